@@ -1,0 +1,283 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Forms;
+using System.Drawing;
+using Telerik.WinControls.Enumerations;
+using Telerik.WinControls.UI;
+using Telerik.WinControls;
+using Telerik.WinControls.Primitives;
+
+#nullable disable
+#pragma warning disable RS0016
+public partial class ClashPropertiesView
+{
+  private string _activePropertyGuid;
+  private RadGridView _propertiesGrid;
+  private RadPanel _propertiesNamePanel;
+  private Panel _propertiesTabPanel;
+  private List<RadToggleButton> _tabButtons;
+  private float _scale;
+  private float _defaultFontSize;
+  private ContextMenuStrip _contextMenuStrip;
+
+  /// <summary>
+  /// The first child control of the name panel is taken as the label that shows the entity name.
+  /// </summary>
+  public unsafe void FillName(Utf8String* entityName)
+  {
+    var text1 = _propertiesNamePanel.Controls[0];
+    var utF8StringToManagedString = Module1.UTF8StringToManagedString(entityName);
+    text1.Text = utF8StringToManagedString;
+    GC.KeepAlive((object) this);
+  }
+
+  public void ClearTabs()
+  {
+    _propertiesTabPanel.Controls.Clear();
+    _tabButtons.Clear();
+    SetDefaultTabsState();
+  }
+
+  public void ClearGrid()
+  {
+    _propertiesGrid.Rows.Clear();
+    SetDefaultGridState();
+  }
+
+  /// <summary>
+  /// Column widths follow the grid width and the active tab, so this runs again after a resize or a
+  /// tab change.
+  /// </summary>
+  public void SizeGrid()
+  {
+    if (_propertiesGrid != null)
+    {
+      // With two columns on tab 1 the name takes 80%, otherwise 40%. The value column gets the
+      // rest less 16 pixels. For a 500 pixel grid on tab 1: 400, and 500 - 16 - 400 = 84.
+      if (_propertiesGrid.ColumnCount == 2)
+      {
+        if (GetTabIndex() == 1)
+          _propertiesGrid.Columns[0].Width = (int) ((double) _propertiesGrid.Width * 0.8);
+        else
+          _propertiesGrid.Columns[0].Width = (int) ((double) _propertiesGrid.Width * 0.4);
+        Telerik.WinControls.UI.GridViewDataColumn column = _propertiesGrid.Columns[1];
+        GridViewColumnCollection columns = _propertiesGrid.Columns;
+        int num1 = -16 - ((GridViewColumn) columns[0]).Width;
+        int num2 = _propertiesGrid.Width + num1;
+        ((GridViewColumn) column).Width = num2;
+      }
+      else if (_propertiesGrid.ColumnCount == 3)
+      {
+        // Three columns use a fixed 35% split, so the active tab does not matter here.
+        GetTabIndex();
+        _propertiesGrid.Columns[0].Width = (int) ((double) _propertiesGrid.Width * 0.35);
+        // The scroll bar width is taken out so the columns fit beside the vertical scroll bar.
+        Size size = _propertiesGrid.TableElement.VScrollBar.Size;
+        int width1 = size.Width;
+        Telerik.WinControls.UI.GridViewDataColumn column1 = _propertiesGrid.Columns[1];
+        GridViewColumnCollection columns1 = _propertiesGrid.Columns;
+        int num3 = _propertiesGrid.Width - width1;
+        GridViewDataColumn gridViewDataColumn1 = columns1[0];
+        int num4 = num3 - ((GridViewColumn) gridViewDataColumn1).Width;
+        ((GridViewColumn) column1).Width = num4;
+        Telerik.WinControls.UI.GridViewDataColumn column2 = _propertiesGrid.Columns[2];
+        GridViewColumnCollection columns2 = _propertiesGrid.Columns;
+        GridViewDataColumn gridViewDataColumn2 = columns2[0];
+        int num6 = _propertiesGrid.Width - width1 - ((GridViewColumn) gridViewDataColumn2).Width;
+        ((GridViewColumn) column2).Width = num6;
+      }
+    }
+    GC.KeepAlive((object) this);
+  }
+
+  /// <summary>
+  /// Returns the first tab whose toggle state is On, or -1 when there are no tabs or none is on.
+  /// </summary>
+  public int GetTabIndex()
+  {
+    if (_tabButtons.Count > 0)
+    {
+      int index = 0;
+      while (index < _tabButtons.Count)
+      {
+        if (_tabButtons[index].ToggleState == ToggleState.On)
+        {
+          GC.KeepAlive((object) this);
+          return index;
+        }
+        ++index;
+      }
+    }
+    return -1;
+  }
+
+  public void SetTabIndex(int tabIndex)
+  {
+    // An out-of-range index, including -1 from GetTabIndex, does nothing.
+    if (tabIndex <= -1 || tabIndex >= _tabButtons.Count)
+      return;
+    _tabButtons[tabIndex].ToggleState = ToggleState.On;
+    // Relaid out because a hidden overflow tab must move into a visible slot once it becomes
+    // active.
+    ResizeButtons();
+  }
+
+  public int TabsCount()
+  {
+    int count = _tabButtons.Count;
+    GC.KeepAlive((object) this);
+    return count;
+  }
+
+  public void SuspendLayout()
+  {
+    IntPtr lParam = IntPtr.Zero;
+    IntPtr wParam = IntPtr.Zero;
+    IntPtr handle = _propertiesTabPanel.Handle;
+    int msg = 11;
+    Module1.SendMessage(handle, msg, wParam, lParam);
+    GC.KeepAlive((object) this);
+  }
+
+  public bool IsActive()
+  {
+    Control parent = _propertiesGrid.Parent.Parent;
+    GC.KeepAlive((object) this);
+    int num = parent == null ? 0 : 1;
+    return num != 0;
+  }
+
+  public void SetContextMenuItem(int row, bool enabled)
+  {
+    ContextMenuStrip contextMenuStrip = _contextMenuStrip;
+    // Rows past the end of the menu are ignored, and so is a null menu.
+    if ((contextMenuStrip != null ? (row < contextMenuStrip.Items.Count ? 1 : 0) : 0) != 0)
+      _contextMenuStrip.Items[row].Visible = enabled;
+    GC.KeepAlive((object) this);
+  }
+
+  public void ShowContextMenu(float x, float y)
+  {
+    ContextMenuStrip contextMenuStrip = _contextMenuStrip;
+    if (contextMenuStrip != null)
+      contextMenuStrip.Show((int) (double) x, (int) (double) y);
+    GC.KeepAlive((object) this);
+  }
+
+  public unsafe void CopyValue(WideString* value)
+  {
+    // The second argument keeps the text on the clipboard after the application exits.
+    Clipboard.SetDataObject((object) Module1.WStringToManagedString(value), true);
+    GC.KeepAlive((object) this);
+  }
+
+  private void OnSizeChanged(object sender, EventArgs e)
+  {
+    ((Control) _propertiesTabPanel).SuspendLayout();
+    ResizeButtons();
+    ((Control) _propertiesTabPanel).ResumeLayout();
+    GC.KeepAlive((object) this);
+  }
+
+  /// <summary>
+  /// Tabs are laid out left to right across the panel width, at least 75 pixels each. Tabs that do
+  /// not fit are hidden, and the active one takes the last visible slot.
+  /// </summary>
+  private void ResizeButtons()
+  {
+    if (_tabButtons.Count <= 0)
+      return;
+    int tabIndex = GetTabIndex();
+    bool flag = false;
+    int width1 = ((Control) _propertiesTabPanel).Width;
+    // Below 225 pixels at most three tabs show. For 200 pixels and 5 tabs each gets 200 / 3 = 66.
+    int val2_1 = width1 / _tabButtons.Count;
+    int val2_2 = width1 / 75;
+    if (width1 < 225 /*0xE1*/)
+    {
+      flag = true;
+      if (_tabButtons.Count >= 3)
+        val2_1 = width1 / 3;
+    }
+    else
+    {
+      // With 10 tabs in 600 pixels, 600 / 75 = 8 fit, so each gets 600 / 8 = 75.
+      if (val2_2 < _tabButtons.Count)
+        val2_1 = width1 / val2_2;
+    }
+    int index = 0;
+    if (0 >= _tabButtons.Count)
+      return;
+    do
+    {
+      // Each button starts one pixel inside the one before it and is one pixel wider, so
+      // neighbouring borders overlap.
+      if (index == 0)
+        ((Control) _tabButtons[0]).Location = new Point(0, 0);
+      else
+        ((Control) _tabButtons[index]).Location = new Point(((Control) _tabButtons[index - 1]).Location.X + ((Control) _tabButtons[index - 1]).Width - 1, 0);
+      // The last button fills the remaining width, which absorbs the rounding left by the integer
+      // division.
+      if (index == _tabButtons.Count - 1)
+      {
+        if (_tabButtons.Count > 1)
+        {
+          Point location = ((Control) _tabButtons[index]).Location;
+          ((Control) _tabButtons[index]).Width = width1 - location.X;
+        }
+        else
+          ((Control) _tabButtons[index]).Width = width1 + 1;
+      }
+      else
+        ((Control) _tabButtons[index]).Width = val2_1 + 1;
+      if (flag && index >= 3)
+      {
+        ((Control) _tabButtons[index]).Visible = false;
+        // An active tab that would be hidden takes the slot of tab 2, and tab 2 is hidden instead.
+        if (tabIndex == index)
+        {
+          ((Control) _tabButtons[index]).Visible = true;
+          ((Control) _tabButtons[index]).Location = ((Control) _tabButtons[2]).Location;
+          ((Control) _tabButtons[index]).Width = width1 - ((Control) _tabButtons[index]).Location.X;
+          ((Control) _tabButtons[2]).Visible = false;
+        }
+      }
+      else if (val2_2 < _tabButtons.Count && index >= val2_2 && index >= 3)
+      {
+        ((Control) _tabButtons[index]).Visible = false;
+        if (tabIndex == index)
+        {
+          ((Control) _tabButtons[index]).Visible = true;
+          ((Control) _tabButtons[index]).Location = ((Control) _tabButtons[val2_2 - 1]).Location;
+          ((Control) _tabButtons[index]).Width = width1 - ((Control) _tabButtons[index]).Location.X;
+          ((Control) _tabButtons[val2_2 - 1]).Visible = false;
+        }
+      }
+      else
+      {
+        ((Control) _tabButtons[index]).Visible = true;
+        if (index >= 3)
+        {
+          int num3 = index;
+          int num4 = val2_2 - 1;
+          // The last tab that fits stretches to the panel edge.
+          if (num3 == num4)
+          {
+            Point location = ((Control) _tabButtons[index]).Location;
+            ((Control) _tabButtons[index]).Width = width1 - location.X;
+          }
+        }
+      }
+      ++index;
+    }
+    while (index < _tabButtons.Count);
+    GC.KeepAlive((object) this);
+  }
+
+  private void OnClick(object sender, EventArgs e)
+  {
+    // The menu item's Tag must hold a boxed int, or this cast throws.
+    SetTabIndex((int) ((RadMenuItem) sender).Tag);
+    GC.KeepAlive((object) this);
+  }
+}

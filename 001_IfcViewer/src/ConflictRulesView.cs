@@ -1,0 +1,217 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Windows.Forms;
+using Telerik.WinControls.UI;
+using Zoom.Conflicts.ViewModel;
+
+internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDisposable
+{
+  private unsafe ConflictRulesViewModel* _viewModel;
+  private RadTreeView _treeView;
+  private RadTreeNode _draggedNode;
+  private DropPosition _currentDropPosition;
+  private bool _preventSelectionEvent;
+  private bool _preventExpandedEvent;
+  private bool _preventFormattingEvent;
+  private bool _multiSelect;
+  private ITreeNodeElementDecorator _treeNodeElementDecorator;
+  private RadTreeViewGenerator _radTreeViewGenerator;
+  private ContextMenuStripGenerator _contextMenuStripGenerator;
+  private ContextMenuStrip _contextMenuStrip;
+  private readonly VoidChangeNotifier _treeChangedEvent;
+  private readonly VoidChangeNotifier _conflictResultsEnableMultiSelect;
+  private readonly VoidChangeNotifier _conflictResultsDisableMultiSelect;
+  private RadTreeNode _selectedNode;
+
+  private void DisposeManagedResources()
+  {
+  }
+
+  public void Activate()
+  {
+    this.OnTreeCollectionChanged();
+  }
+
+  public void Deactivate()
+  {
+  }
+
+  public unsafe ConflictRulesViewModel* GetViewModel()
+  {
+    return this._viewModel;
+  }
+
+  private void OnActivatableRegionChanged(object sender, bool isActivated)
+  {
+    if (isActivated)
+      this.Activate();
+    else
+      this.Deactivate();
+  }
+
+  /// <summary>
+  /// Rebuilds the whole tree from the view model. The three prevent flags stay set while nodes are
+  /// cleared and rebuilt, so selection, expand and formatting handlers don't echo that work back.
+  /// </summary>
+  private void OnTreeCollectionChanged()
+  {
+    this._preventFormattingEvent = true;
+    // The scroll position is read before Nodes.Clear, which would reset it.
+    int scrollValue = this._treeView.VScrollBar.Value;
+    this._treeView.BeginUpdate();
+    this._treeView.Nodes.Clear();
+    this._treeView.ClearSelection();
+    // Reapplies the stored multi-select mode, because the rebuild may come from a mode switch.
+    this._treeView.MultiSelect = this._multiSelect;
+    this._preventSelectionEvent = true;
+    this._preventExpandedEvent = true;
+    this.BuildTree();
+    this.RestoreTreeNodeItemState();
+    this._preventSelectionEvent = false;
+    this._preventExpandedEvent = false;
+    this._preventFormattingEvent = false;
+    this._treeView.EndUpdate();
+    // A value of zero needs no restore. Otherwise the old value is clamped to the last reachable
+    // position. Example: Maximum 100, LargeChange 10 gives a limit of 91, so an old value of 120
+    // becomes 91.
+    if (scrollValue > 0)
+    {
+      int offset = 1 - this._treeView.VScrollBar.LargeChange;
+      RadScrollBarElement vscrollBar = this._treeView.VScrollBar;
+      int newValue = Math.Min(scrollValue, Math.Max(this._treeView.VScrollBar.Maximum + offset, this._treeView.VScrollBar.Minimum));
+      vscrollBar.Value = newValue;
+    }
+    GC.KeepAlive((object) this);
+  }
+
+  private void ConflictResultsEnableMultiSelect()
+  {
+    this.MultiSelectBeforeBuildTree(true);
+  }
+
+  private void ConflictResultsDisableMultiSelect()
+  {
+    this.MultiSelectBeforeBuildTree(false);
+  }
+
+  private void OnNodeMouseUp(object sender, RadTreeViewMouseEventArgs e)
+  {
+    this.UpdateSelection();
+  }
+
+  private void OnSelectedNodeChanging(object sender, RadTreeViewCancelEventArgs e)
+  {
+    // During a right-click on a multi-selection, the selection change is cancelled so the context
+    // menu acts on the whole set. If the click lands outside the set, that node is remembered and
+    // the set is cleared.
+    if (Control.MouseButtons == MouseButtons.Right && this._treeView.SelectedNodes.Count > 1)
+    {
+      e.Cancel = true;
+      if (!this._treeView.SelectedNodes.Contains(e.Node))
+      {
+        this._selectedNode = e.Node;
+        this._treeView.SelectedNodes.Clear();
+      }
+    }
+    GC.KeepAlive((object) this);
+  }
+
+  private void OnContextMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
+  {
+    this.UpdateSelection();
+    // When no menu items were created, the menu is not opened at all.
+    e.Cancel = !this.CreateContextMenuItems();
+    GC.KeepAlive((object) this);
+  }
+
+  /// <summary>
+  /// Setting both the control and the field keeps the next rebuild in the same mode.
+  /// </summary>
+  private void MultiSelectBeforeBuildTree(bool multiSelectBeforeFocus)
+  {
+    this._treeView.MultiSelect = multiSelectBeforeFocus;
+    this._multiSelect = multiSelectBeforeFocus;
+    this.OnTreeCollectionChanged();
+  }
+
+  private string LogMessage(string methodName, RadTreeNode node, RadTreeNode targetNode)
+  {
+    string str1 = methodName + (node == null ? "" : " Node: " + node.Text);
+    string str2 = str1 + (targetNode == null ? "" : " TargetNode: " + targetNode.Text);
+    GC.KeepAlive((object) this);
+    return str2;
+  }
+
+  private unsafe void OnDragStarting(object sender, RadTreeViewDragCancelEventArgs e)
+  {
+    // Separator nodes never start a drag.
+    if (e.Node != null && !((object) e.Node is ToolStripSeparator))
+    {
+      bool canDrag = Module1.ytl(this._viewModel);
+      // The dragged node is kept only when the view model allows dragging. Otherwise it is
+      // cleared, so a stale node can't leak into a later drop.
+      this._draggedNode = canDrag ? e.Node : (RadTreeNode) null;
+      e.Cancel = !canDrag;
+      GC.KeepAlive((object) this);
+    }
+    else
+      GC.KeepAlive((object) this);
+  }
+
+  /// <summary>
+  /// Restores the node state that the drag may have changed, and only then forgets the dragged
+  /// node.
+  /// </summary>
+  private void OnDragStopped(object sender, EventArgs e)
+  {
+    this._treeView.BeginUpdate();
+    this.RestoreTreeNodeItemState();
+    this._treeView.EndUpdate();
+    this._draggedNode = (RadTreeNode) null;
+  }
+
+  private void OnCreateNodeElement(object sender, CreateTreeNodeElementEventArgs e)
+  {
+    e.NodeElement = (TreeNodeElement) new StatusTreeNodeElement();
+    GC.KeepAlive((object) this);
+  }
+
+  /// <summary>
+  /// The nested finally blocks make sure each notifier is disposed even if an earlier dispose
+  /// throws.
+  /// </summary>
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose(bool disposing)
+  {
+    if (!disposing)
+      return;
+    try
+    {
+      this.DisposeManagedResources();
+    }
+    finally
+    {
+      try
+      {
+        ((IDisposable) this._conflictResultsDisableMultiSelect).Dispose();
+      }
+      finally
+      {
+        try
+        {
+          ((IDisposable) this._conflictResultsEnableMultiSelect).Dispose();
+        }
+        finally
+        {
+          ((IDisposable) this._treeChangedEvent).Dispose();
+        }
+      }
+    }
+  }
+
+  public void Dispose()
+  {
+    this.Dispose(true);
+    GC.SuppressFinalize((object) this);
+  }
+}

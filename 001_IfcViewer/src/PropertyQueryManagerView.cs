@@ -1,0 +1,483 @@
+using System;
+using System.Collections.Generic;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Forms;
+using Telerik.WinControls;
+using Telerik.WinControls.UI;
+
+public partial class PropertyQueryManagerView : IDisposable
+{
+    // Controls
+    private Button _buttonDuplicate;
+    private Button _buttonEdit;
+    private Button _buttonAdd;
+    private Button _buttonRemove;
+    private CommandBarDropDownButton _buttonOptions;
+    private RadButtonItem _buttonImport;
+    private RadButtonItem _buttonExport;
+
+    private RadTreeView _treeView;
+    private RadTreeNode _draggedNode;
+    private DragDropEffects _currentEffects;
+
+    // Forms
+    private Form _form;
+
+    // Resources
+    private System.Resources.ResourceManager _resourceManager;
+    private string _suffix;
+
+    // Flags
+    private bool _preventSelectionEvent;
+    private bool _preventExpandedEvent;
+    private bool _multiSelect;
+    private bool _isImported;
+
+    // Pointers
+    private unsafe Zoom.PropertyQueryManagerController* _controller;
+    private unsafe Zoom.PropertyQueryManagerPresenter* _presenter;
+    private unsafe ICommonMessageBox* _commonMessageBox;
+
+    // Events
+    private readonly ChangeNotifier _presenterVisibilityChangedEvent;
+    private readonly VoidChangeNotifier _presenterTreeChangedEvent;
+    private readonly VoidChangeNotifier _presenterSelectionChangedEvent;
+    private readonly VoidChangeNotifier _presenterExpansionChangedEvent;
+
+    // Context menu and tooltips
+    private ContextMenuStrip _contextMenuStrip;
+    private System.Windows.Forms.ToolTip _duplicateButtonTooltip;
+    private System.Windows.Forms.ToolTip _editButtonTooltip;
+    private System.Windows.Forms.ToolTip _addButtonTooltip;
+    private System.Windows.Forms.ToolTip _removeButtonTooltip;
+    private RadTreeNode _selectedNode;
+
+    /// <summary>
+    /// Called by the presenter through the visibility notifier registered in InitEvents; true shows
+    /// the window and rebuilds the tree, false only hides the form, so tree state is kept.
+    /// </summary>
+    private void OnPresenterVisibilityChanged([MarshalAs(UnmanagedType.U1)] bool visible)
+    {
+        if (visible)
+        {
+            ShowWindow();
+        }
+        else
+        {
+            _form.Hide();
+			GC.KeepAlive(this);
+        }
+    }
+    
+    /// <summary>
+    /// Rebuilds the whole tree from the presenter while keeping the user's vertical scroll position
+    /// and horizontal scrollbar state, which are read before the nodes are cleared.
+    /// </summary>
+    private void OnPresenterTreeChanged()
+    {
+        int value = _treeView.VScrollBar.Value;
+        bool flag = _treeView.HScrollBar.Visibility == ElementVisibility.Collapsed;
+        // BeginUpdate and EndUpdate bracket the rebuild so the control repaints once rather than
+        // once per added node.
+        _treeView.BeginUpdate();
+        _treeView.Nodes.Clear();
+        _treeView.ClearSelection();
+        // The multi-select mode requested by the caller is applied for this rebuild only;
+        // afterwards the field is set back to true, so every later rebuild is multi-select unless
+        // a caller clears it again.
+        _treeView.MultiSelect = _multiSelect;
+        // These flags are raised before BuildTree so selection and expansion events fired while
+        // nodes are re-added are ignored rather than sent back to the presenter; they are cleared
+        // only after the scrollbar is restored.
+        _preventSelectionEvent = true;
+        _preventExpandedEvent = true;
+        BuildTree();
+        _multiSelect = true;
+        _treeView.EndUpdate();
+        CommonUI.UpdateVerticalScrollBar(_treeView, value, flag);
+        _preventSelectionEvent = false;
+        _preventExpandedEvent = false;
+    }
+
+    /// <summary>
+    /// Button states always come from the presenter's Can* queries, so the view holds no rules of
+    /// its own about what the current selection allows.
+    /// </summary>
+    private unsafe void OnPresenterTreeSelectionChanged()
+    {
+        _buttonAdd.Enabled = Zoom.PropertyQueryManagerPresenter.CanSelect(_presenter);
+        _buttonRemove.Enabled = Zoom.PropertyQueryManagerPresenter.CanRemove(_presenter);
+        _buttonDuplicate.Enabled = Zoom.PropertyQueryManagerPresenter.CanDuplicate(_presenter);
+        _buttonEdit.Enabled = Zoom.PropertyQueryManagerPresenter.CanEdit(_presenter);
+        // After an import, the first selection change triggers one more rebuild; the flag is
+        // cleared first so that rebuild cannot start another one.
+        if (_isImported)
+        {
+            _isImported = false;
+            OnPresenterTreeChanged();
+        }
+    }
+
+    private unsafe void BuildTreeNode(Zoom.PropertyQueryTreeNode* node)
+    {
+        var radTreeNode = PropertyQueryTreeNodeToRadTreeNode(null, node);
+        FillTreeNode(radTreeNode, node);
+    }
+
+    private void ShowWindow()
+    {
+        _form.Show();
+        _multiSelect = true;
+        OnPresenterTreeChanged();
+    }
+
+    private void CloseWindow()
+    {
+        _form.Hide();
+		GC.KeepAlive(this);
+    }
+
+    private void InitEvents()
+    {
+        _buttonDuplicate.Enabled = false;
+        _buttonEdit.Enabled = false;
+        _buttonAdd.Enabled = false;
+        _buttonRemove.Enabled = false;
+
+        _buttonDuplicate.Click += OnDuplicateButtonClicked;
+        _buttonEdit.Click += OnEditButtonClicked;
+        _buttonAdd.Click += OnAddButtonClicked;
+        _buttonRemove.Click += OnRemoveButtonClicked;
+        _buttonImport.Click += OnImportButtonClicked;
+        _buttonExport.Click += OnExportButtonClicked;
+        // Mouse-up rather than selection-changed drives UpdateSelection, so a click reaches the
+        // presenter once the tree has settled its own selection.
+        _treeView.NodeMouseUp += OnNodeMouseUp; // Leads to a selection of nodes
+        _treeView.KeyUp += OnKeyUp;
+        _treeView.NodeExpandedChanged += OnExpandedChanged;
+        _treeView.SelectedNodeChanging += OnSelectedNodeChanging;
+        _treeView.DragEnding += OnDragEnding;
+        _treeView.DragStarting += OnDragStarting;
+        _treeView.DragOverNode += OnDragOverNode;
+        _treeView.NodeExpandedChanging += OnNodeExpandedChanging;
+        // Fires on every drag end, dropped or cancelled, so the presenter is always told the drag
+        // is over and the dragged node is released.
+        _treeView.TreeViewElement.DragDropService.Stopped += OnDragStopped;
+
+        // Each tag is a key for the handler inside the notifier, so the strings must stay unique
+        // per handler within one notifier.
+        string tag1 = "&PropertyQueryManagerView::OnPresenterVisibilityChanged";
+        var item2 = new Tuple<ChangeNotifier.ChangeHandler, string>(new ChangeNotifier.ChangeHandler(OnPresenterVisibilityChanged), tag1);
+        _presenterVisibilityChangedEvent.op_AdditionAssignment(item2); // The ChangeEvent is a custom event-class which allows us to register a tag-key, agains a value (the method)
+
+        var tag2 = "&PropertyQueryManagerView::OnPresenterTreeChanged" ;
+        var item4 = new Tuple<VoidChangeNotifier.ChangeHandler, string>(new VoidChangeNotifier.ChangeHandler(OnPresenterTreeChanged), tag2);
+        _presenterTreeChangedEvent.op_AdditionAssignment(item4);
+
+        var tag3 = "&PropertyQueryManagerView::OnPresenterTreeSelectionChanged";
+        var item6 = new Tuple<VoidChangeNotifier.ChangeHandler, string>(new VoidChangeNotifier.ChangeHandler(OnPresenterTreeSelectionChanged), tag3);
+        _presenterSelectionChangedEvent.op_AdditionAssignment(item6);
+
+        var tag4 = "&PropertyQueryManagerView::OnPresenterTreeExpansionChanged";
+        var item8 = new Tuple<VoidChangeNotifier.ChangeHandler, string>(new VoidChangeNotifier.ChangeHandler(OnPresenterTreeExpansionChanged), tag4);
+        _presenterExpansionChangedEvent.op_AdditionAssignment(item8);
+
+        GC.KeepAlive(this);
+    }
+    
+    private List<RadTreeNode> GetAllNodesFromTree()
+    {
+        var  result = new List<RadTreeNode>();
+        RadTreeNodeCollection nodes = _treeView.Nodes;
+        for (int index1 = 0; index1 < nodes.Count; ++index1)
+        {
+            GetAllChildNodesFromNode(nodes[index1], result);
+        }
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    private void GetAllChildNodesFromNode(
+      RadTreeNode node,
+      List<RadTreeNode> result)
+    {
+        result.Add(node);
+        RadTreeNodeCollection nodes = node.Nodes;
+        for (int index1 = 0; index1 < nodes.Count; ++index1)
+        {
+            GetAllChildNodesFromNode(nodes[index1], result);
+        }
+        GC.KeepAlive(this);
+    }
+    
+    private unsafe void OnDuplicateButtonClicked(object sender, EventArgs e)
+    {
+        Zoom.PropertyQueryManagerController.Duplicate(_controller);
+        GC.KeepAlive(this);
+    }
+
+    private unsafe void OnEditButtonClicked(object sender, EventArgs e)
+    {
+        Zoom.PropertyQueryManagerController.Edit(_controller);
+        GC.KeepAlive(this);
+    }
+    
+    private void OnRemoveButtonClicked(object sender, EventArgs e)
+    {
+        RemoveSmartProperties();
+    }
+
+    /// <summary>
+    /// The tree is rebuilt in single-select mode before the import, then rebuilt again with
+    /// multi-select on only if the import failed; _isImported makes the next selection change
+    /// rebuild once more.
+    /// </summary>
+    private unsafe void OnImportButtonClicked(object sender, EventArgs e)
+    {
+        _multiSelect = false;
+        OnPresenterTreeChanged();
+        var tryImportSmartProperties = TryImportSmartProperties();
+        _multiSelect = !tryImportSmartProperties;
+        OnPresenterTreeChanged();
+        _isImported = true;
+    }
+
+    [return: MarshalAs(UnmanagedType.U1)]
+    private unsafe bool TryImportSmartProperties()
+    {
+        var importSmartProperties = Zoom.PropertyQueryManagerController.ImportSmartProperties(_controller);
+        GC.KeepAlive(this);
+        return importSmartProperties;
+    }
+
+    private unsafe void OnExportButtonClicked(object sender, EventArgs e)
+    {
+        Zoom.PropertyQueryManagerController.Export(_controller, true);
+        GC.KeepAlive((object) this);
+    }
+    
+    private void OnNodeMouseUp(object sender, RadTreeViewMouseEventArgs e)
+    {
+        UpdateSelection();
+    }
+    
+    /// <summary>
+    /// Only arrow keys, Ctrl+A and Delete act; other keys are left to the tree control.
+    /// </summary>
+    private void OnKeyUp(object sender, KeyEventArgs e)
+    {
+        if (e.KeyCode == Keys.Up || e.KeyCode == Keys.Down || (e.KeyCode == Keys.Left || e.KeyCode == Keys.Right))
+        {
+            UpdateSelection();
+        }
+        if (e.Control && e.KeyCode == Keys.A)
+        {
+            _treeView.SelectAll();
+            UpdateSelection();
+        }
+        if (e.KeyCode != Keys.Delete)
+            return;
+        RemoveSmartProperties();
+    }
+
+    /// <summary>
+    /// While a right mouse button is held over a multi-selection, the selection change is cancelled
+    /// so the context menu acts on all selected nodes; right-clicking a node outside that selection
+    /// remembers it and empties the selection.
+    /// </summary>
+    private void OnSelectedNodeChanging(object sender, RadTreeViewCancelEventArgs e)
+    {
+        if (Control.MouseButtons == MouseButtons.Right && _treeView.SelectedNodes.Count > 1)
+        {
+            e.Cancel = true;
+            var selectedNodes = _treeView.SelectedNodes;
+            var node = e.Node;
+            if (!selectedNodes.Contains(node))
+            {
+                _selectedNode = e.Node;
+                _treeView.SelectedNodes.Clear();
+            }
+        }
+        GC.KeepAlive(this);
+    }
+
+    private void OnContextMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
+    {
+        // Returning false from CreateContextMenuItems cancels the menu, so no empty menu is shown.
+        e.Cancel = !CreateContextMenuItems();
+        GC.KeepAlive((object) this);
+    }
+
+    private void MultiSelectBeforeBuildTree([MarshalAs(UnmanagedType.U1)] bool multiSelectBeforeFocus)
+    {
+        _multiSelect = multiSelectBeforeFocus;
+        OnPresenterTreeChanged();
+    }
+
+    /// <summary>
+    /// A missing node is logged with empty text and level -1, so the message can still be built
+    /// when there is no target during a drag.
+    /// </summary>
+    private string LogMessage(string eventName, RadTreeNode node, RadTreeNode targetNode)
+    {
+        string str1;
+        if (node == null)
+            str1 = "";
+        else
+            str1 = node.Text;
+        string str2;
+        if (targetNode == null)
+            str2 = "";
+        else
+            str2 = targetNode.Text;
+        var num1 = node != null ? node.Level : -1;
+        var num2 = targetNode != null ? targetNode.Level : -1;
+        var s0 = "PropertyQueryManagerView::" + eventName + " : " + str1 + " Level: " + num1.ToString() + " TargetNode:" + str2 + " Level:" + num2.ToString();
+        GC.KeepAlive((object) this);
+        return s0;
+    }
+
+    private unsafe void OnDragStopped(object sender, EventArgs e)
+    {
+        Zoom.PropertyQueryManagerPresenter.DragDone(_presenter);
+        _draggedNode = null;
+    }
+
+    /// <summary>
+    /// The four notifiers are disposed in nested finally blocks so a failure in one still disposes
+    /// the rest, in the reverse order of their registration.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            try
+            {
+                _presenterExpansionChangedEvent.Dispose();
+            }
+            finally
+            {
+                try
+                {
+                    _presenterSelectionChangedEvent.Dispose();
+                }
+                finally
+                {
+                    try
+                    {
+                        _presenterTreeChangedEvent.Dispose();
+                    }
+                    finally
+                    {
+                        _presenterVisibilityChangedEvent.Dispose();
+                    }
+                }
+            }
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
+
+/// <summary>
+/// Wraps a native pro-status listener; _monitor is native memory from ClrAlloc and is freed on
+/// dispose whether or not a listener was attached.
+/// </summary>
+public class ProStatusChangedNotifier : IDisposable
+{
+	public delegate void ChangeHandler(ProStatusChangedArguments args);
+
+	private ChangeHandler _onChangeHandler;
+
+	private unsafe Viewer.Events.NativeEventHandler* _nativeEventHandler;
+
+	private GCHandle _gch;
+
+	private unsafe int* _monitor;
+
+	private bool _attached;
+
+	public unsafe ProStatusChangedNotifier(Viewer.Events.NativeEventHandler* nativeEventHandler)
+	{
+		_nativeEventHandler = nativeEventHandler;
+		// Four bytes hold a single int sized slot, used as the key when the listener is removed.
+		_monitor = (int*)Module1.ClrAlloc(4uL);
+		_attached = false;
+	}
+
+	private unsafe void ReleaseNativeResources()
+	{
+		// The listener is removed only if it was attached, but the monitor memory and GC handle
+		// are released in every case, so this must run only once.
+		if (_attached)
+		{
+			Viewer.Events.NativeEventHandler.RemoveProStatusChangedListener(_nativeEventHandler, _monitor);
+		}
+		Module1.ClrFree(_monitor);
+		if (_gch.IsAllocated)
+		{
+			_gch.Free();
+		}
+		GC.KeepAlive(this);
+	}
+
+	private void Fired(ProStatusChangedArguments a)
+	{
+		// The delegate is copied to a local first so a handler removed on another thread cannot
+		// leave a null between the check and the call.
+		ChangeHandler changeHandler = _onChangeHandler;
+		if (changeHandler != null)
+		{
+			changeHandler(a);
+		}
+	}
+
+	private event ChangeHandler _onChange
+	{
+		// Synchronized add and remove lock on the instance, so concurrent subscribe and
+		// unsubscribe cannot lose a delegate.
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		add
+		{
+			_onChangeHandler = (ChangeHandler)Delegate.Combine(_onChangeHandler, value);
+			GC.KeepAlive(this);
+		}
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
+		remove
+		{
+			_onChangeHandler = (ChangeHandler)Delegate.Remove(_onChangeHandler, value);
+			GC.KeepAlive(this);
+		}
+	}
+
+	private void RaiseOnChange(ProStatusChangedArguments value0)
+	{
+		ChangeHandler changeHandler = _onChangeHandler;
+		if (changeHandler != null)
+		{
+			changeHandler(value0);
+		}
+	}
+
+	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			ReleaseNativeResources();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+using System.Collections.Generic;
+using Telerik.WinControls.UI;
+using Zoom.UI.Component.TreeView;
+
+internal sealed partial class RadTreeViewGenerator
+{
+  private readonly Zoom.Net.Contracts.IIconService _iconService;
+
+  public RadTreeViewGenerator(Zoom.Net.Contracts.IIconService iconService)
+  {
+    this._iconService = iconService;
+  }
+
+  /// <summary>
+  /// Adds the new node under its parent, or to the root list when there is no parent. It returns
+  /// the node so the caller can attach children to it.
+  /// </summary>
+  private unsafe RadTreeNode Generate(
+    TreeViewNodeItem* node,
+    List<RadTreeNode> rootNodes,
+    RadTreeNode parentNode)
+  {
+    RadTreeNode radTreeNode = this.Generate(node);
+    if (parentNode != null)
+      parentNode.Nodes.Add(radTreeNode);
+    else
+      rootNodes.Add(radTreeNode);
+    GC.KeepAlive((object) this);
+    return radTreeNode;
+  }
+}

@@ -1,0 +1,10 @@
+using System;
+
+
+namespace AlleTro.Bindings
+{
+    public interface IBindingsContext
+    {
+        IntPtr GetProcAddress(string procName);
+    }
+}

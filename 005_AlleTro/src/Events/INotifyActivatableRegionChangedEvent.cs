@@ -1,0 +1,10 @@
+using System;
+
+
+namespace AlleTro.Events
+{
+    public interface INotifyActivatableRegionChangedEvent
+    {
+        event EventHandler<bool> ActivatableRegionChangedEvent;
+    }
+}

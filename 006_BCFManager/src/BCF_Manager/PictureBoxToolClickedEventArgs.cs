@@ -1,0 +1,15 @@
+namespace BCF_Manager
+{
+	public sealed class PictureBoxToolClickedEventArgs
+	{
+		public int ToolId
+		{
+			get;
+		}
+
+		public PictureBoxToolClickedEventArgs(int toolId)
+		{
+			ToolId = toolId;
+		}
+	}
+}
