@@ -14,6 +14,7 @@ using System.Net;
 using System.Reflection;
 using AlleTro.Graphics.Wgl;
 using AlleTro.Helpers;
+using PrivivexLicensing;
 using System.Runtime.InteropServices;
 using System.Drawing;
 
@@ -288,6 +289,7 @@ namespace AlleTro
                         Wgl.LoadBindings(new WglBindingsContext());
                         openGLVersion = context.GetVersion();
                     }
+                    graphics.ReleaseHdc(hdc);
                 }
             }
 

@@ -85,8 +85,14 @@ namespace SharedPrivivexLogging
         ///     Shows a messagebox with a specific message
         /// </summary>
         /// <param name="message">String containing message to show</param>
-        internal static void ShowMessage(string message, bool forceOnTop = false)
+        /// <param name="writeToLog">Also writes the message to the log file</param>
+        internal static void ShowMessage(string message, bool forceOnTop = false, bool writeToLog = false)
         {
+            if (writeToLog)
+            {
+                WriteWithDateTime(message);
+            }
+
             if (!forceOnTop)
             {
                 MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
