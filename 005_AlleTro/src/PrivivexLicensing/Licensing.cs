@@ -13,7 +13,7 @@ namespace PrivivexLicensing
     /// </summary>
     public class Licensing
     {
-        public const string LicenseFileName = "license.lic";
+        private const string LicenseFileName = "license.lic";
 
         private IWebProxy _proxy;
         private string _space = string.Empty;
@@ -26,12 +26,14 @@ namespace PrivivexLicensing
             _proxy = activation.CreateProxy();
         }
 
+        // The state of a granted or verified licence. Nothing here grants or verifies one, so these
+        // keep their defaults: not valid, no trial, not borrowed, no reservation, no end date.
         public bool IsLicenseValid { get; }
         public bool IsTrialLicense { get; }
         public bool IsLicenseBorrowed { get; }
         public bool CanConnectToAllSpaces { get; }
         public DateTimeOffset? LicenseReservedUntil { get; }
-        public DateTimeOffset? LicenseEndDate { get; }
+        private DateTimeOffset? LicenseEndDate { get; }
 
         public string LicenseReservedUntilFormatted => LicenseReservedUntil?.ToString("g") ?? string.Empty;
         public string EndDateFormatted => LicenseEndDate?.ToString("d") ?? string.Empty;
@@ -53,7 +55,7 @@ namespace PrivivexLicensing
         public bool IsLicenseDueForReactivation =>
             !IsLicenseValid || !LicenseReservedUntil.HasValue || LicenseReservedUntil.Value.AddMinutes(-MinutesBeforeEnd) <= DateTimeOffset.Now;
 
-        public string LicenseFilePath => Path.Combine(Log.GetLogPath(), LicenseFileName);
+        private string LicenseFilePath => Path.Combine(Log.GetLogPath(), LicenseFileName);
 
         /// <summary>
         /// An absent licence file means no licence. A present one would need the vendor's
