@@ -30,9 +30,17 @@ namespace JaltaTraZoom.Tests
                 if (form == null) return;
                 form.Invoke(new Action(() =>
                 {
-                    var browser = form.Controls.OfType<WebBrowser>().Single();
-                    typeof(WebBrowser).GetMethod("OnNavigated", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(browser, new object[] { new WebBrowserNavigatedEventArgs(new Uri(redirect + "?state=1&Code=a%20b")) });
+                    try
+                    {
+                        var browser = form.Controls.OfType<WebBrowser>().Single();
+                        typeof(WebBrowser).GetMethod("OnNavigated", BindingFlags.Instance | BindingFlags.NonPublic)
+                            .Invoke(browser, new object[] { new WebBrowserNavigatedEventArgs(new Uri(redirect + "?state=1&Code=a%20b")) });
+                    }
+                    finally
+                    {
+                        // Never leaves the dialog open: a failed redirect ends as Cancel.
+                        if (form.Visible) form.Close();
+                    }
                 }));
             }) { IsBackground = true };
             redirecter.Start();
