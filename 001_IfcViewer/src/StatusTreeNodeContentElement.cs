@@ -15,7 +15,7 @@ internal class StatusTreeNodeContentElement : TreeNodeContentElement
     private RadLabelElement _statusImageElement;
     private LightVisualElement _statusTextElement;
 
-    public override void CreateChildElements()
+    protected override void CreateChildElements()
     {
         base.CreateChildElements();
 
@@ -66,9 +66,9 @@ internal class StatusTreeNodeContentElement : TreeNodeContentElement
     /// <summary>
     /// Reports the base type so theme styles for the standard content element still apply.
     /// </summary>
-    public override System.Type ThemeEffectiveType => typeof(TreeNodeContentElement);
+    protected override System.Type ThemeEffectiveType => typeof(TreeNodeContentElement);
 
-    public override void InitializeFields()
+    protected override void InitializeFields()
     {
         base.InitializeFields();
         this.StretchHorizontally = true;

@@ -3,7 +3,7 @@ using Telerik.WinControls.UI;
 
 internal class StatusTreeNodeElement : TreeNodeElement
 {
-    public override void InitializeFields()
+    protected override void InitializeFields()
     {
         base.InitializeFields();
         // Keeps the node element at its content width instead of filling the row.
@@ -14,10 +14,10 @@ internal class StatusTreeNodeElement : TreeNodeElement
     /// <summary>
     /// Every node element built by this class gets the status layout.
     /// </summary>
-    public override TreeNodeContentElement CreateContentElement()
+    protected override TreeNodeContentElement CreateContentElement()
     {
         return new StatusTreeNodeContentElement();
     }
 
-    public override System.Type ThemeEffectiveType => typeof(TreeNodeElement);
+    protected override System.Type ThemeEffectiveType => typeof(TreeNodeElement);
 }

@@ -1,0 +1,186 @@
+// Stand-in for Telerik UI for WinForms (not served by any registry): plain WinForms work only.
+// Grid cell and row elements and the grid's formatting, editing, grouping and drag events.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using Telerik.WinControls.Primitives;
+
+namespace Telerik.WinControls.UI
+{
+    public class GridRowElement : LightVisualElement
+    {
+        public GridRowElement(GridViewRowInfo rowInfo) { RowInfo = rowInfo; }
+        public GridViewRowInfo RowInfo { get; }
+    }
+
+    public class GridDataRowElement : GridRowElement
+    {
+        public GridDataRowElement(GridViewRowInfo rowInfo) : base(rowInfo) { }
+    }
+
+    public class GridCellElement : LightVisualElement
+    {
+        public GridCellElement(GridViewColumn column, GridRowElement row) { ColumnInfo = column; RowElement = row; }
+        public GridViewColumn ColumnInfo { get; }
+        public GridRowElement RowElement { get; }
+        public GridViewRowInfo RowInfo => RowElement?.RowInfo;
+        public int ColumnIndex => ColumnInfo?.Index ?? -1;
+        public int RowIndex => RowInfo?.Index ?? -1;
+        public object Value => RowInfo != null && ColumnInfo != null && ColumnIndex >= 0 ? RowInfo.Cells[ColumnIndex].Value : null;
+        public bool AutoSize { get; set; } = true;
+    }
+
+    public class GridDataCellElement : GridCellElement
+    {
+        public GridDataCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
+    }
+
+    public class GridImageCellElement : GridDataCellElement
+    {
+        public GridImageCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
+    }
+
+    public class GridColorCellElement : GridDataCellElement
+    {
+        public GridColorCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { }
+    }
+
+    public class GridHeaderCellElement : GridCellElement
+    {
+        public GridHeaderCellElement(GridViewColumn column, GridRowElement row) : base(column, row) { Arrow = new ArrowPrimitive(); Children.Add(Arrow); }
+        public ArrowPrimitive Arrow { get; }
+    }
+
+    public class CellFormattingEventArgs : EventArgs
+    {
+        public CellFormattingEventArgs(GridCellElement cellElement) { CellElement = cellElement; }
+        public GridCellElement CellElement { get; }
+        public GridViewRowInfo Row => CellElement.RowInfo;
+        public GridViewColumn Column => CellElement.ColumnInfo;
+    }
+
+    public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
+
+    public class RowFormattingEventArgs : EventArgs
+    {
+        public RowFormattingEventArgs(GridRowElement rowElement) { RowElement = rowElement; }
+        public GridRowElement RowElement { get; }
+    }
+
+    public delegate void RowFormattingEventHandler(object sender, RowFormattingEventArgs e);
+
+    public class GridViewCreateCellEventArgs : EventArgs
+    {
+        public GridViewCreateCellEventArgs(GridRowElement row, GridViewColumn column, Type cellType) { Row = row; Column = column; CellType = cellType; }
+        public GridRowElement Row { get; }
+        public GridViewColumn Column { get; }
+        public Type CellType { get; set; }
+        public GridCellElement CellElement { get; set; }
+    }
+
+    public delegate void GridViewCreateCellEventHandler(object sender, GridViewCreateCellEventArgs e);
+
+    public class EditorRequiredEventArgs : EventArgs
+    {
+        public EditorRequiredEventArgs(Type editorType) { EditorType = editorType; }
+        public Type EditorType { get; set; }
+        public object Editor { get; set; }
+    }
+
+    public delegate void EditorRequiredEventHandler(object sender, EditorRequiredEventArgs e);
+
+    public class GridViewCustomGroupingEventArgs : EventArgs
+    {
+        public GridViewCustomGroupingEventArgs(GridViewRowInfo row, int level) { Row = row; Level = level; }
+        public GridViewRowInfo Row { get; }
+        public int Level { get; }
+        public object GroupKey { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void GridViewCustomGroupingEventHandler(object sender, GridViewCustomGroupingEventArgs e);
+
+    public class DataGroup
+    {
+        public DataGroup(object key, int level) { Key = key; Level = level; }
+        public object Key { get; }
+        public int Level { get; }
+    }
+
+    public class GroupSummaryEvaluationEventArgs : EventArgs
+    {
+        public GroupSummaryEvaluationEventArgs(DataGroup group, string formatString) { Group = group; FormatString = formatString; }
+        public DataGroup Group { get; }
+        public string FormatString { get; set; }
+    }
+
+    public delegate void GroupSummaryEvaluationEventHandler(object sender, GroupSummaryEvaluationEventArgs e);
+
+    public class GroupExpandingEventArgs : CancelEventArgs
+    {
+        public GroupExpandingEventArgs(DataGroup group) { Group = group; }
+        public DataGroup Group { get; }
+    }
+
+    public delegate void GroupExpandingEventHandler(object sender, GroupExpandingEventArgs e);
+
+    public class ContextMenuOpeningEventArgs : CancelEventArgs
+    {
+        public ContextMenuOpeningEventArgs(RadDropDownMenu contextMenu) { ContextMenu = contextMenu; }
+        public RadDropDownMenu ContextMenu { get; set; }
+    }
+
+    public delegate void ContextMenuOpeningEventHandler(object sender, ContextMenuOpeningEventArgs e);
+
+    public class RadDragOverEventArgs : EventArgs
+    {
+        public RadDragOverEventArgs(object dragInstance, object hitTarget) { DragInstance = dragInstance; HitTarget = hitTarget; }
+        public object DragInstance { get; }
+        public object HitTarget { get; }
+        public bool CanDrop { get; set; }
+    }
+
+    public class RadDropEventArgs : CancelEventArgs
+    {
+        public RadDropEventArgs(object dragInstance, object hitTarget) { DragInstance = dragInstance; HitTarget = hitTarget; }
+        public object DragInstance { get; }
+        public object HitTarget { get; }
+        public bool Handled { get; set; }
+    }
+
+    public class PreviewDragStartEventArgs : EventArgs
+    {
+        public PreviewDragStartEventArgs(object dragInstance) { DragInstance = dragInstance; }
+        public object DragInstance { get; }
+        public bool CanStart { get; set; } = true;
+    }
+
+    /// <summary>Asks the grid's handlers before a row drag starts, moves over a row, and drops.</summary>
+    public class RadGridViewDragDropService
+    {
+        public event EventHandler<PreviewDragStartEventArgs> PreviewDragStart;
+        public event EventHandler<RadDragOverEventArgs> PreviewDragOver;
+        public event EventHandler<RadDropEventArgs> PreviewDragDrop;
+
+        internal bool CanStart(object dragInstance)
+        {
+            var e = new PreviewDragStartEventArgs(dragInstance);
+            PreviewDragStart?.Invoke(this, e);
+            return e.CanStart;
+        }
+
+        internal bool CanDrop(object dragInstance, object hitTarget)
+        {
+            var e = new RadDragOverEventArgs(dragInstance, hitTarget) { CanDrop = true };
+            PreviewDragOver?.Invoke(this, e);
+            return e.CanDrop;
+        }
+
+        internal bool Drop(object dragInstance, object hitTarget)
+        {
+            var e = new RadDropEventArgs(dragInstance, hitTarget);
+            PreviewDragDrop?.Invoke(this, e);
+            return !e.Cancel;
+        }
+    }
+}

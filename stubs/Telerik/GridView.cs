@@ -1,0 +1,434 @@
+// Stand-in for Telerik UI for WinForms (not served by any registry): plain WinForms work only.
+// The grid view: rows, columns and cells kept in collections and shown in a WinForms DataGridView.
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+
+namespace Telerik.WinControls.UI
+{
+    public enum GridViewAutoSizeColumnsMode { None, Fill }
+
+    public class GridViewColumn
+    {
+        public GridViewColumn() { }
+        public GridViewColumn(string fieldName) { Name = fieldName; FieldName = fieldName; HeaderText = fieldName; }
+        public string Name { get; set; }
+        public string FieldName { get; set; }
+        public string HeaderText { get; set; }
+        public int Width { get; set; } = 100;
+        public int Index { get; internal set; } = -1;
+        public bool ReadOnly { get; set; }
+        public bool IsVisible { get; set; } = true;
+        public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
+        public SizeF DpiScale { get; set; } = new SizeF(1f, 1f);
+        public object Tag { get; set; }
+    }
+
+    public class GridViewDataColumn : GridViewColumn
+    {
+        public GridViewDataColumn() { }
+        public GridViewDataColumn(string fieldName) : base(fieldName) { }
+    }
+
+    public class GridViewTextBoxColumn : GridViewDataColumn
+    {
+        public GridViewTextBoxColumn() { }
+        public GridViewTextBoxColumn(string fieldName) : base(fieldName) { }
+    }
+
+    public class GridViewColorColumn : GridViewDataColumn
+    {
+        public GridViewColorColumn() { }
+        public GridViewColorColumn(string fieldName) : base(fieldName) { }
+    }
+
+    public class GridViewColumnCollection : Collection<GridViewDataColumn>
+    {
+        private readonly RadGridView _grid;
+        internal GridViewColumnCollection(RadGridView grid) { _grid = grid; }
+        public GridViewDataColumn this[string name] => this.FirstOrDefault(c => c.Name == name);
+        public void Add(string name) => Add(new GridViewTextBoxColumn(name));
+        public void AddRange(params GridViewDataColumn[] columns) { foreach (var c in columns) Add(c); }
+        protected override void InsertItem(int index, GridViewDataColumn item) { base.InsertItem(index, item); Renumber(); }
+        protected override void RemoveItem(int index) { base.RemoveItem(index); Renumber(); }
+        protected override void ClearItems() { base.ClearItems(); Renumber(); }
+        private void Renumber()
+        {
+            for (int i = 0; i < Count; i++) this[i].Index = i;
+            _grid.SyncView();
+        }
+    }
+
+    /// <summary>One cell: its value, tag, row and column.</summary>
+    public class GridViewCellInfo
+    {
+        private object _value;
+        internal GridViewCellInfo(GridViewRowInfo row, GridViewColumn column) { RowInfo = row; ColumnInfo = column; }
+        public GridViewRowInfo RowInfo { get; }
+        public GridViewColumn ColumnInfo { get; }
+        public object Tag { get; set; }
+        public object Value
+        {
+            get => _value;
+            set { _value = value; RowInfo.Grid?.SyncCell(this); }
+        }
+        public int ColumnIndex => ColumnInfo.Index;
+        public int RowIndex => RowInfo.Index;
+    }
+
+    public class GridViewCellInfoCollection : IEnumerable<GridViewCellInfo>
+    {
+        private readonly GridViewRowInfo _row;
+        private readonly Dictionary<GridViewColumn, GridViewCellInfo> _cells = new Dictionary<GridViewColumn, GridViewCellInfo>();
+        internal GridViewCellInfoCollection(GridViewRowInfo row) { _row = row; }
+        private IList<GridViewDataColumn> Columns => _row.ViewInfo?.Grid.Columns ?? (IList<GridViewDataColumn>)new GridViewDataColumn[0];
+        public int Count => Columns.Count;
+        public GridViewCellInfo this[int index] => Cell(Columns[index]);
+        public GridViewCellInfo this[string name] => Cell(Columns.First(c => c.Name == name));
+        private GridViewCellInfo Cell(GridViewColumn column)
+        {
+            if (!_cells.TryGetValue(column, out GridViewCellInfo cell)) _cells[column] = cell = new GridViewCellInfo(_row, column);
+            return cell;
+        }
+        public IEnumerator<GridViewCellInfo> GetEnumerator() => Columns.Select(Cell).GetEnumerator();
+        System.Collections.IEnumerator System.Collections.IEnumerable.GetEnumerator() => GetEnumerator();
+    }
+
+    public class GridViewInfo
+    {
+        internal GridViewInfo(RadGridView grid) { Grid = grid; }
+        internal RadGridView Grid { get; }
+    }
+
+    /// <summary>A row of the grid.</summary>
+    public class GridViewRowInfo
+    {
+        public GridViewRowInfo(GridViewInfo viewInfo) { ViewInfo = viewInfo; Cells = new GridViewCellInfoCollection(this); }
+        public GridViewInfo ViewInfo { get; }
+        internal RadGridView Grid => ViewInfo?.Grid;
+        public GridViewCellInfoCollection Cells { get; }
+        public object Tag { get; set; }
+        public int Height { get; set; } = 24;
+        public int Index => Grid?.Rows.IndexOf(this) ?? -1;
+        public bool IsCurrent => Grid?.CurrentRow == this;
+        public bool IsSelected
+        {
+            get => Grid != null && Grid.SelectedRows.Contains(this);
+            set { if (Grid != null) Grid.SetSelected(this, value); }
+        }
+        public bool IsVisible { get; set; } = true;
+    }
+
+    public class GridViewDataRowInfo : GridViewRowInfo
+    {
+        public GridViewDataRowInfo(GridViewInfo viewInfo) : base(viewInfo) { }
+    }
+
+    public class GridViewRowCollection : Collection<GridViewRowInfo>
+    {
+        private readonly RadGridView _grid;
+        internal GridViewRowCollection(RadGridView grid) { _grid = grid; }
+
+        /// <summary>Adds a row holding the values given, one per column.</summary>
+        public GridViewRowInfo Add(params object[] values)
+        {
+            var row = new GridViewDataRowInfo(_grid.MasterView);
+            Add(row);
+            for (int i = 0; i < values.Length && i < row.Cells.Count; i++) row.Cells[i].Value = values[i];
+            return row;
+        }
+        public GridViewRowInfo AddNew() => Add(new object[0]);
+        protected override void InsertItem(int index, GridViewRowInfo item) { base.InsertItem(index, item); _grid.OnRowsChanged(); }
+        protected override void RemoveItem(int index) { GridViewRowInfo row = this[index]; base.RemoveItem(index); _grid.ForgetRow(row); _grid.OnRowsChanged(); }
+        protected override void ClearItems() { base.ClearItems(); _grid.ForgetRow(null); _grid.OnRowsChanged(); }
+    }
+
+    public class GridViewTemplate
+    {
+        private readonly RadGridView _grid;
+        internal GridViewTemplate(RadGridView grid) { _grid = grid; }
+        public bool AllowAutoSizeColumns { get; set; }
+        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => _grid.AutoSizeColumnsMode; set => _grid.AutoSizeColumnsMode = value; }
+        public void Refresh() => _grid.SyncView();
+    }
+
+    public class GridTableElement : LightVisualElement
+    {
+        internal GridTableElement() { VScrollBar = new RadScrollBarElement(); Children.Add(VScrollBar); }
+        public RadScrollBarElement VScrollBar { get; }
+    }
+
+    public class GroupDescriptorCollection : Collection<Telerik.WinControls.Data.GroupDescriptor>
+    {
+        public string Expression { get; set; } = string.Empty;
+    }
+
+    public class GridViewCellEventArgs : EventArgs
+    {
+        public GridViewCellEventArgs(GridViewRowInfo row, GridViewColumn column) { Row = row; Column = column; }
+        public GridViewRowInfo Row { get; }
+        public GridViewColumn Column { get; }
+        public int RowIndex => Row?.Index ?? -1;
+        public int ColumnIndex => Column?.Index ?? -1;
+    }
+
+    public class CurrentCellChangedEventArgs : EventArgs
+    {
+        public CurrentCellChangedEventArgs(GridViewCellInfo oldCell, GridViewCellInfo newCell) { OldCell = oldCell; NewCell = newCell; }
+        public GridViewCellInfo OldCell { get; }
+        public GridViewCellInfo NewCell { get; }
+    }
+
+    public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
+
+    public class CellValidatedEventArgs : GridViewCellEventArgs
+    {
+        public CellValidatedEventArgs(GridViewRowInfo row, GridViewColumn column, object value) : base(row, column) { Value = value; }
+        public object Value { get; }
+    }
+
+    public delegate void CellValidatedEventHandler(object sender, CellValidatedEventArgs e);
+    public delegate void CurrentCellChangedEventHandler(object sender, CurrentCellChangedEventArgs e);
+
+    public class GridViewCollectionChangedEventArgs : EventArgs { }
+    public delegate void GridViewCollectionChangedEventHandler(object sender, GridViewCollectionChangedEventArgs e);
+
+    /// <summary>A grid of rows and columns shown in a DataGridView filling the control.</summary>
+    public class RadGridView : UserControl
+    {
+        private readonly DataGridView _view = new DataGridView { Dock = DockStyle.Fill, AllowUserToAddRows = false, RowHeadersVisible = false, SelectionMode = DataGridViewSelectionMode.FullRowSelect };
+        private readonly List<GridViewRowInfo> _selected = new List<GridViewRowInfo>();
+        private GridViewRowInfo _currentRow;
+        private int _updateCount;
+        private bool _syncing;
+
+        public RadGridView()
+        {
+            MasterView = new GridViewInfo(this);
+            Columns = new GridViewColumnCollection(this);
+            Rows = new GridViewRowCollection(this);
+            MasterTemplate = new GridViewTemplate(this);
+            TableElement = new GridTableElement();
+            GridViewElement = new RadGridViewElement(this);
+            RootElement = new RootRadElement();
+            RootElement.Children.Add(GridViewElement);
+            GridViewElement.Children.Add(TableElement);
+            ElementTree = new ComponentThemableElementTree(RootElement);
+            SelectedRows = new ReadOnlyCollection<GridViewRowInfo>(_selected);
+            Controls.Add(_view);
+            _view.CurrentCellChanged += (s, e) =>
+            {
+                if (_syncing || _view.CurrentCell == null) return;
+                int r = _view.CurrentCell.RowIndex, c = _view.CurrentCell.ColumnIndex;
+                if (r >= 0 && r < Rows.Count) { CurrentColumn = c >= 0 && c < Columns.Count ? Columns[c] : null; CurrentRow = Rows[r]; }
+            };
+            _view.CellClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0 && e.RowIndex < Rows.Count)
+                    CellClick?.Invoke(this, new GridViewCellEventArgs(Rows[e.RowIndex], e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null));
+            };
+            _view.CellFormatting += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+                var cell = new GridDataCellElement(Columns[e.ColumnIndex], new GridDataRowElement(Rows[e.RowIndex]));
+                var args = new CellFormattingEventArgs(cell);
+                CellFormatting?.Invoke(this, args);
+                ViewCellFormatting?.Invoke(this, args);
+                if (!cell.ForeColor.IsEmpty) e.CellStyle.ForeColor = cell.ForeColor;
+                if (!cell.BackColor.IsEmpty) e.CellStyle.BackColor = cell.BackColor;
+                if (cell.TextWrap) e.CellStyle.WrapMode = DataGridViewTriState.True;
+            };
+            _view.RowPrePaint += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.RowIndex >= Rows.Count) return;
+                var row = new GridDataRowElement(Rows[e.RowIndex]);
+                RowFormatting?.Invoke(this, new RowFormattingEventArgs(row));
+                if (!row.BackColor.IsEmpty) _view.Rows[e.RowIndex].DefaultCellStyle.BackColor = row.BackColor;
+            };
+            _view.EditingControlShowing += (s, e) => CellEditorInitialized?.Invoke(this, EventArgs.Empty);
+            _view.CellMouseClick += (s, e) =>
+            {
+                if (e.Button != MouseButtons.Right) return;
+                var menu = new RadDropDownMenu();
+                var args = new ContextMenuOpeningEventArgs(menu);
+                ContextMenuOpening?.Invoke(this, args);
+                if (!args.Cancel && args.ContextMenu != null && args.ContextMenu.Items.Count > 0) args.ContextMenu.Show(Cursor.Position);
+            };
+            _view.CellValueChanged += (s, e) =>
+            {
+                if (_syncing || e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+                GridViewCellInfo cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                _syncing = true;
+                try { cell.Value = _view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value; } finally { _syncing = false; }
+                CellValidated?.Invoke(this, new CellValidatedEventArgs(cell.RowInfo, cell.ColumnInfo, cell.Value));
+            };
+        }
+
+        public GridViewInfo MasterView { get; }
+        public GridViewTemplate MasterTemplate { get; }
+        public GridViewColumnCollection Columns { get; }
+        public GridViewRowCollection Rows { get; }
+        public ReadOnlyCollection<GridViewRowInfo> SelectedRows { get; }
+        public IList<GridViewCellInfo> SelectedCells => _selected.SelectMany(r => r.Cells).ToList();
+        public GroupDescriptorCollection GroupDescriptors { get; } = new GroupDescriptorCollection();
+        public GridTableElement TableElement { get; }
+        public RadGridViewElement GridViewElement { get; }
+        public RootRadElement RootElement { get; }
+        public ComponentThemableElementTree ElementTree { get; }
+        public string ThemeName { get; set; }
+        public int RowCount => Rows.Count;
+        public int ColumnCount => Columns.Count;
+        public bool EnableGrouping { get; set; }
+        public bool EnableCustomGrouping { get; set; }
+        public bool ShowGroupedColumns { get; set; }
+        public bool AutoGenerateHierarchy { get; set; }
+        public bool AllowAddNewRow { get; set; }
+        public bool ReadOnly { get => _view.ReadOnly; set => _view.ReadOnly = value; }
+        public GridViewAutoSizeColumnsMode AutoSizeColumnsMode
+        {
+            get => _view.AutoSizeColumnsMode == DataGridViewAutoSizeColumnsMode.Fill ? GridViewAutoSizeColumnsMode.Fill : GridViewAutoSizeColumnsMode.None;
+            set => _view.AutoSizeColumnsMode = value == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
+        }
+        public GridViewColumn CurrentColumn { get; set; }
+        public GridViewCellInfo CurrentCell => _currentRow != null && CurrentColumn != null ? _currentRow.Cells[CurrentColumn.Index] : null;
+        public bool IsInEditMode => _view.IsCurrentCellInEditMode;
+
+        public event GridViewCellEventHandler CellClick;
+        public event CellValidatedEventHandler CellValidated;
+        public event CurrentRowChangedEventHandler CurrentRowChanged;
+        public event CurrentCellChangedEventHandler CurrentCellChanged;
+        public event EventHandler SelectionChanged;
+        public event GridViewCollectionChangedEventHandler RowsChanged;
+        public event CellFormattingEventHandler CellFormatting;
+        public event CellFormattingEventHandler ViewCellFormatting;
+        public event RowFormattingEventHandler RowFormatting;
+        public event GridViewCreateCellEventHandler CreateCell;
+        public event EditorRequiredEventHandler EditorRequired;
+        public event EventHandler CellEditorInitialized;
+        public event GridViewCustomGroupingEventHandler CustomGrouping;
+        public event GroupSummaryEvaluationEventHandler GroupSummaryEvaluate;
+        public event GroupExpandingEventHandler GroupExpanding;
+        public event ContextMenuOpeningEventHandler ContextMenuOpening;
+
+        public GridViewRowInfo CurrentRow
+        {
+            get => _currentRow;
+            set
+            {
+                if (_currentRow == value) return;
+                GridViewCellInfo oldCell = CurrentCell;
+                GridViewRowInfo old = _currentRow;
+                _currentRow = value;
+                _selected.Clear();
+                if (value != null) _selected.Add(value);
+                ShowCurrent();
+                CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(old, value));
+                CurrentCellChanged?.Invoke(this, new CurrentCellChangedEventArgs(oldCell, CurrentCell));
+                SelectionChanged?.Invoke(this, EventArgs.Empty);
+            }
+        }
+
+        internal void SetSelected(GridViewRowInfo row, bool selected)
+        {
+            if (selected && !_selected.Contains(row)) _selected.Add(row);
+            else if (!selected) _selected.Remove(row);
+            SelectionChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        internal void ForgetRow(GridViewRowInfo row)
+        {
+            if (row == null) { _selected.Clear(); _currentRow = null; }
+            else { _selected.Remove(row); if (_currentRow == row) _currentRow = null; }
+        }
+
+        internal void OnRowsChanged()
+        {
+            SyncView();
+            RowsChanged?.Invoke(this, new GridViewCollectionChangedEventArgs());
+        }
+
+        public void BeginUpdate() => _updateCount++;
+
+        public void EndUpdate()
+        {
+            if (_updateCount > 0) _updateCount--;
+            SyncView();
+        }
+
+        public bool BeginEdit() => _view.BeginEdit(true);
+        public bool EndEdit() => _view.EndEdit();
+
+        /// <summary>Rebuilds the shown table from the rows and columns.</summary>
+        internal void SyncView()
+        {
+            if (_updateCount > 0) return;
+            _syncing = true;
+            try
+            {
+                _view.Rows.Clear();
+                _view.Columns.Clear();
+                foreach (GridViewDataColumn column in Columns)
+                {
+                    int i = _view.Columns.Add(column.Name ?? "", column.HeaderText ?? column.Name ?? "");
+                    _view.Columns[i].Width = Math.Max(2, column.Width);
+                    _view.Columns[i].Visible = column.IsVisible;
+                }
+                if (Columns.Count == 0) return;
+                foreach (GridViewRowInfo row in Rows)
+                    _view.Rows.Add(row.Cells.Select(c => c.Value).ToArray());
+                ShowCurrent();
+            }
+            finally { _syncing = false; }
+        }
+
+        internal void SyncCell(GridViewCellInfo cell)
+        {
+            if (_syncing || _updateCount > 0) return;
+            int r = cell.RowIndex, c = cell.ColumnIndex;
+            if (r < 0 || r >= _view.Rows.Count || c < 0 || c >= _view.Columns.Count) return;
+            _syncing = true;
+            try { _view.Rows[r].Cells[c].Value = cell.Value; } finally { _syncing = false; }
+        }
+
+        private void ShowCurrent()
+        {
+            int r = _currentRow?.Index ?? -1;
+            if (r < 0 || r >= _view.Rows.Count || _view.Columns.Count == 0) return;
+            bool was = _syncing;
+            _syncing = true;
+            try { _view.CurrentCell = _view.Rows[r].Cells[Math.Max(0, CurrentColumn?.Index ?? 0)]; } catch (InvalidOperationException) { } finally { _syncing = was; }
+        }
+    }
+
+    public class CurrentRowChangedEventArgs : EventArgs
+    {
+        public CurrentRowChangedEventArgs(GridViewRowInfo oldRow, GridViewRowInfo currentRow) { OldRow = oldRow; CurrentRow = currentRow; }
+        public GridViewRowInfo OldRow { get; }
+        public GridViewRowInfo CurrentRow { get; }
+    }
+
+    public delegate void CurrentRowChangedEventHandler(object sender, CurrentRowChangedEventArgs e);
+
+    public class RadGridViewElement : LightVisualElement
+    {
+        private readonly RadGridView _grid;
+        private readonly RadGridViewDragDropService _dragDrop = new RadGridViewDragDropService();
+        internal RadGridViewElement(RadGridView grid) { _grid = grid; }
+        public void UpdateLayout() => _grid.SyncView();
+        public RadGridViewDragDropService GetDragDropService() => _dragDrop;
+    }
+}
+
+namespace Telerik.WinControls.Data
+{
+    public class GroupDescriptor
+    {
+        public GroupDescriptor() { }
+        public GroupDescriptor(string expression) { Expression = expression; }
+        public string Expression { get; set; }
+    }
+}
