@@ -6,12 +6,14 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using Telerik.WinControls.Enumerations;
+using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls.UI
 {
     public class RadCommandBarBaseItem : RadItem
     {
         public bool VisibleInStrip { get; set; } = true;
+        public bool VisibleInOverflowMenu { get; set; } = true;
         public Control HostControl { get; internal set; }
         public Form FindForm() => HostControl?.FindForm();
         public RadElement HierarchyParent => Parent;
@@ -54,8 +56,14 @@ namespace Telerik.WinControls.UI
     /// <summary>A bar button with a menu of items that opens when it is clicked.</summary>
     public class CommandBarDropDownButton : RadCommandBarBaseItem
     {
-        public CommandBarDropDownButton() { DropDownMenu = new RadDropDownMenu(this); }
+        public CommandBarDropDownButton()
+        {
+            DropDownMenu = new RadDropDownMenu(this);
+            ArrowPart = new RadArrowButtonElement();
+            Children.Add(ArrowPart);
+        }
         public RadDropDownMenu DropDownMenu { get; }
+        public RadArrowButtonElement ArrowPart { get; }
         public RadItemCollection Items => DropDownMenu.Items;
 
         protected override void OnClick(EventArgs e)
@@ -80,7 +88,24 @@ namespace Telerik.WinControls.UI
 
     public class CommandBarSeparator : RadCommandBarBaseItem { }
 
-    public class CommandBarTextBox : RadCommandBarBaseItem { }
+    public class CommandBarTextBox : RadCommandBarBaseItem
+    {
+        public CommandBarTextBox() { TextBoxElement = new RadTextBoxElement(); Children.Add(TextBoxElement); }
+        public RadTextBoxElement TextBoxElement { get; }
+    }
+
+    public class RadTextBoxElement : RadItem
+    {
+        public RadTextBoxElement()
+        {
+            Fill = new FillPrimitive();
+            Border = new BorderPrimitive();
+            Children.Add(Fill);
+            Children.Add(Border);
+        }
+        public FillPrimitive Fill { get; }
+        public BorderPrimitive Border { get; }
+    }
 
     /// <summary>Places a WinForms control in a strip.</summary>
     public class CommandBarHostItem : RadCommandBarBaseItem
@@ -93,6 +118,11 @@ namespace Telerik.WinControls.UI
 
     public class CommandBarOverflowButton : RadItem { }
 
+    public class CommandBarItemsLayout : RadElement
+    {
+        public bool AllowOverflow { get; set; } = true;
+    }
+
     /// <summary>One tool strip: its items in order, and the menu that customizes it.</summary>
     public class CommandBarStripElement : RadElement
     {
@@ -104,6 +134,8 @@ namespace Telerik.WinControls.UI
             ElementTree = new ComponentThemableElementTree(new RootRadElement());
         }
         public RadCommandBarBaseItemCollection Items { get; }
+        public CommandBarItemsLayout ItemsLayout { get; } = new CommandBarItemsLayout();
+        public PointF DesiredLocation { get; set; }
         public CommandBarOverflowButton OverflowButton { get; }
         public RadDropDownMenu CustomizeContextMenu { get; }
         public ComponentThemableElementTree ElementTree { get; }

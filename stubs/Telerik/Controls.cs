@@ -112,6 +112,10 @@ namespace Telerik.WinControls.UI
         public RadButtonElement ButtonElement { get; }
         public string ThemeName { get; set; }
         public virtual string ThemeClassName => GetType().FullName;
+        public bool AllowShowFocusCues { get => _focusCues; set => _focusCues = value; }
+        protected override bool ShowFocusCues => _focusCues && base.ShowFocusCues;
+        private bool _focusCues = true;
+        public ContentAlignment ImageAlignment { get => ImageAlign; set => ImageAlign = value; }
 
         /// <summary>Runs once, when the control is first created.</summary>
         protected virtual void OnLoad(Size desiredSize) { }
@@ -142,6 +146,9 @@ namespace Telerik.WinControls.UI
         public RootRadElement RootElement { get; }
         public RadButtonElement ButtonElement { get; }
         public string ThemeName { get; set; }
+        public bool AllowShowFocusCues { get => _focusCues; set => _focusCues = value; }
+        protected override bool ShowFocusCues => _focusCues && base.ShowFocusCues;
+        private bool _focusCues = true;
 
         public event StateChangingEventHandler ToggleStateChanging;
         public event StateChangedEventHandler ToggleStateChanged;
@@ -232,6 +239,13 @@ namespace Telerik.WinControls.UI
             _box.Items.Clear();
         }
         public void Add(string text) => Add(new RadListDataItem(text));
+
+        /// <summary>Index of the first item showing the text, or -1.</summary>
+        public int IndexOf(string text)
+        {
+            for (int i = 0; i < Count; i++) if (this[i].Text == text) return i;
+            return -1;
+        }
     }
 
     public class RadDropDownList : ComboBox

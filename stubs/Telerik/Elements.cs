@@ -39,6 +39,16 @@ namespace Telerik.WinControls
 
     public delegate void RadPropertyChangedEventHandler(object sender, RadPropertyChangedEventArgs e);
 
+    /// <summary>Asks for the tool tip of the item under the mouse.</summary>
+    public class ToolTipTextNeededEventArgs : EventArgs
+    {
+        public ToolTipTextNeededEventArgs(object item, string toolTipText) { Item = item; ToolTipText = toolTipText; }
+        public object Item { get; }
+        public string ToolTipText { get; set; }
+    }
+
+    public delegate void ToolTipTextNeededEventHandler(object sender, ToolTipTextNeededEventArgs e);
+
     /// <summary>The children of an element; adding a child makes the element its parent.</summary>
     public class RadElementCollection : Collection<RadElement>
     {
@@ -101,6 +111,8 @@ namespace Telerik.WinControls
         public bool ShouldHandleMouseInput { get; set; } = true;
         public bool Enabled { get; set; } = true;
         public bool ContainsMouse { get; set; }
+        public bool AutoSize { get; set; } = true;
+        public SizeF PositionOffset { get; set; }
         public ElementShape Shape { get; set; }
         public ContentAlignment Alignment { get; set; }
         protected virtual Type ThemeEffectiveType => GetType();
@@ -126,6 +138,15 @@ namespace Telerik.WinControls
 
         /// <summary>Visible when it and every parent are visible.</summary>
         public bool IsElementVisible => Visibility == ElementVisibility.Visible && (Parent == null || Parent.IsElementVisible);
+
+        /// <summary>Moves the element after its siblings, so it is on top of them.</summary>
+        public void BringToFront()
+        {
+            RadElement parent = Parent;
+            if (parent == null) return;
+            parent.Children.Remove(this);
+            parent.Children.Add(this);
+        }
 
         /// <summary>First element of the type below this one, depth first.</summary>
         public T FindDescendant<T>() where T : RadElement
@@ -239,7 +260,10 @@ namespace Telerik.WinControls.Enumerations
 namespace Telerik.WinControls.Primitives
 {
     public class BasePrimitive : VisualElement { }
-    public class FillPrimitive : BasePrimitive { }
+    public class FillPrimitive : BasePrimitive
+    {
+        public Color BackColor2 { get; set; }
+    }
     public class BorderPrimitive : BasePrimitive
     {
         public BorderBoxStyle BoxStyle { get; set; }

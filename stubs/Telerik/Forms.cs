@@ -111,7 +111,7 @@ namespace Telerik.WinControls.UI
 
         public new DialogResult ShowDialog(IWin32Window owner)
         {
-            using (var dialog = new ColorDialog { Color = OldColor, FullOpen = ShowCustomColors, AnyColor = true })
+            using (var dialog = new ColorDialog { Color = OldColor.IsEmpty ? SelectedColor : OldColor, FullOpen = ShowCustomColors, AnyColor = true })
             {
                 DialogResult result = owner == null ? dialog.ShowDialog() : dialog.ShowDialog(owner);
                 if (result == DialogResult.OK)

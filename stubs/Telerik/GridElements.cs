@@ -27,7 +27,7 @@ namespace Telerik.WinControls.UI
         public int ColumnIndex => ColumnInfo?.Index ?? -1;
         public int RowIndex => RowInfo?.Index ?? -1;
         public object Value => RowInfo != null && ColumnInfo != null && ColumnIndex >= 0 ? RowInfo.Cells[ColumnIndex].Value : null;
-        public bool AutoSize { get; set; } = true;
+        public bool IsInEditMode { get; internal set; }
     }
 
     public class GridDataCellElement : GridCellElement
@@ -57,6 +57,8 @@ namespace Telerik.WinControls.UI
         public GridCellElement CellElement { get; }
         public GridViewRowInfo Row => CellElement.RowInfo;
         public GridViewColumn Column => CellElement.ColumnInfo;
+        public int RowIndex => CellElement.RowIndex;
+        public int ColumnIndex => CellElement.ColumnIndex;
     }
 
     public delegate void CellFormattingEventHandler(object sender, CellFormattingEventArgs e);
@@ -182,5 +184,57 @@ namespace Telerik.WinControls.UI
             PreviewDragDrop?.Invoke(this, e);
             return !e.Cancel;
         }
+    }
+}
+
+namespace Telerik.WinControls.UI
+{
+    /// <summary>An editor a grid opens in a cell: its element and the value being edited.</summary>
+    public abstract class BaseInputEditor
+    {
+        public RadElement EditorElement { get; protected set; }
+        public virtual object Value { get; set; }
+    }
+
+    public abstract class BaseGridEditor : BaseInputEditor { }
+
+    public class RadTextBoxItem : RadItem { }
+
+    public class RadColorDialog
+    {
+        public RadColorDialog() { ColorDialogForm = new RadColorDialogForm(); }
+        public System.Windows.Forms.Form ColorDialogForm { get; }
+    }
+
+    public class RadColorPickerEditorElement : RadItem
+    {
+        public RadColorPickerEditorElement()
+        {
+            ColorDialog = new RadColorDialog();
+            TextBoxItem = new RadTextBoxItem();
+            ColorPickerButton = new RadButtonElement();
+            ColorBox = new LightVisualElement();
+            Children.Add(ColorBox);
+            Children.Add(TextBoxItem);
+            Children.Add(ColorPickerButton);
+        }
+        public RadColorDialog ColorDialog { get; }
+        public RadTextBoxItem TextBoxItem { get; }
+        public RadButtonElement ColorPickerButton { get; }
+        public LightVisualElement ColorBox { get; }
+        public Color Value { get; private set; }
+
+        /// <summary>Keeps the colour and shows it in the colour box.</summary>
+        public void SetColorValue(Color color)
+        {
+            Value = color;
+            ColorBox.BackColor = color;
+        }
+    }
+
+    /// <summary>Edits a colour cell through the colour dialog.</summary>
+    public class GridColorPickerEditor : BaseGridEditor
+    {
+        public GridColorPickerEditor() { EditorElement = new RadColorPickerEditorElement(); }
     }
 }

@@ -78,6 +78,28 @@ namespace Telerik.WinControls.UI
         }
         public int ColumnIndex => ColumnInfo.Index;
         public int RowIndex => RowInfo.Index;
+        public bool ReadOnly { get; set; }
+
+        /// <summary>The selected cell is the grid's current cell.</summary>
+        public bool IsSelected
+        {
+            get { RadGridView grid = RowInfo.Grid; return grid != null && grid.CurrentRow == RowInfo && grid.CurrentColumn == ColumnInfo; }
+            set
+            {
+                RadGridView grid = RowInfo.Grid;
+                if (grid == null || !value) return;
+                grid.CurrentColumn = ColumnInfo;
+                grid.CurrentRow = RowInfo;
+            }
+        }
+
+        /// <summary>Makes the cell current and opens its editor, unless it is read-only.</summary>
+        public bool BeginEdit()
+        {
+            if (ReadOnly || RowInfo.Grid == null) return false;
+            IsSelected = true;
+            return RowInfo.Grid.BeginEdit();
+        }
     }
 
     public class GridViewCellInfoCollection : IEnumerable<GridViewCellInfo>
@@ -162,14 +184,26 @@ namespace Telerik.WinControls.UI
         public RadScrollBarElement VScrollBar { get; }
     }
 
+    /// <summary>The grouping levels; an expression such as "A, B" groups by A, then by B.</summary>
     public class GroupDescriptorCollection : Collection<Telerik.WinControls.Data.GroupDescriptor>
     {
-        public string Expression { get; set; } = string.Empty;
+        public string Expression
+        {
+            get => string.Join(", ", this.Select(g => g.Expression));
+            set
+            {
+                Clear();
+                foreach (string name in (value ?? "").Split(new[] { ',', '>' }, StringSplitOptions.RemoveEmptyEntries))
+                    if (name.Trim().Length > 0) Add(new Telerik.WinControls.Data.GroupDescriptor(name.Trim()));
+            }
+        }
     }
 
     public class GridViewCellEventArgs : EventArgs
     {
         public GridViewCellEventArgs(GridViewRowInfo row, GridViewColumn column) { Row = row; Column = column; }
+        public GridViewCellEventArgs(GridViewRowInfo row, GridViewColumn column, BaseInputEditor activeEditor) : this(row, column) { ActiveEditor = activeEditor; }
+        public BaseInputEditor ActiveEditor { get; }
         public GridViewRowInfo Row { get; }
         public GridViewColumn Column { get; }
         public int RowIndex => Row?.Index ?? -1;
@@ -249,7 +283,18 @@ namespace Telerik.WinControls.UI
                 RowFormatting?.Invoke(this, new RowFormattingEventArgs(row));
                 if (!row.BackColor.IsEmpty) _view.Rows[e.RowIndex].DefaultCellStyle.BackColor = row.BackColor;
             };
-            _view.EditingControlShowing += (s, e) => CellEditorInitialized?.Invoke(this, EventArgs.Empty);
+            _view.CellBeginEdit += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+                GridViewCellInfo cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                if (cell.ReadOnly || cell.ColumnInfo.ReadOnly) { e.Cancel = true; return; }
+                var required = new EditorRequiredEventArgs(cell.ColumnInfo is GridViewColorColumn ? typeof(GridColorPickerEditor) : null);
+                EditorRequired?.Invoke(this, required);
+                BaseInputEditor editor = required.Editor as BaseInputEditor
+                    ?? (required.EditorType != null && typeof(BaseInputEditor).IsAssignableFrom(required.EditorType) ? (BaseInputEditor)Activator.CreateInstance(required.EditorType) : null);
+                if (editor != null) editor.Value = cell.Value;
+                CellEditorInitialized?.Invoke(this, new GridViewCellEventArgs(cell.RowInfo, cell.ColumnInfo, editor));
+            };
             _view.CellMouseClick += (s, e) =>
             {
                 if (e.Button != MouseButtons.Right) return;
@@ -257,6 +302,14 @@ namespace Telerik.WinControls.UI
                 var args = new ContextMenuOpeningEventArgs(menu);
                 ContextMenuOpening?.Invoke(this, args);
                 if (!args.Cancel && args.ContextMenu != null && args.ContextMenu.Items.Count > 0) args.ContextMenu.Show(Cursor.Position);
+            };
+            _view.CellToolTipTextNeeded += (s, e) =>
+            {
+                if (e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+                GridViewCellInfo cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                var args = new ToolTipTextNeededEventArgs(cell, e.ToolTipText);
+                ToolTipTextNeeded?.Invoke(this, args);
+                e.ToolTipText = args.ToolTipText;
             };
             _view.CellValueChanged += (s, e) =>
             {
@@ -294,8 +347,24 @@ namespace Telerik.WinControls.UI
             set => _view.AutoSizeColumnsMode = value == GridViewAutoSizeColumnsMode.Fill ? DataGridViewAutoSizeColumnsMode.Fill : DataGridViewAutoSizeColumnsMode.None;
         }
         public GridViewColumn CurrentColumn { get; set; }
-        public GridViewCellInfo CurrentCell => _currentRow != null && CurrentColumn != null ? _currentRow.Cells[CurrentColumn.Index] : null;
+        /// <summary>The element of the current cell, or null when no cell is current.</summary>
+        public GridDataCellElement CurrentCell
+        {
+            get
+            {
+                if (_currentRow == null || CurrentColumn == null) return null;
+                int r = _currentRow.Index, c = CurrentColumn.Index;
+                Point p = _view.PointToClient(Cursor.Position);
+                DataGridView.HitTestInfo hit = _view.HitTest(p.X, p.Y);
+                return new GridDataCellElement(CurrentColumn, new GridDataRowElement(_currentRow))
+                {
+                    ContainsMouse = hit.RowIndex == r && hit.ColumnIndex == c,
+                    IsInEditMode = _view.IsCurrentCellInEditMode && _view.CurrentCell != null && _view.CurrentCell.RowIndex == r && _view.CurrentCell.ColumnIndex == c
+                };
+            }
+        }
         public bool IsInEditMode => _view.IsCurrentCellInEditMode;
+        private GridViewCellInfo CurrentCellInfo => _currentRow != null && CurrentColumn != null && CurrentColumn.Index >= 0 ? _currentRow.Cells[CurrentColumn.Index] : null;
 
         public event GridViewCellEventHandler CellClick;
         public event CellValidatedEventHandler CellValidated;
@@ -303,12 +372,14 @@ namespace Telerik.WinControls.UI
         public event CurrentCellChangedEventHandler CurrentCellChanged;
         public event EventHandler SelectionChanged;
         public event GridViewCollectionChangedEventHandler RowsChanged;
+        public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
+        public bool ShowItemToolTips { get => _view.ShowCellToolTips; set => _view.ShowCellToolTips = value; }
         public event CellFormattingEventHandler CellFormatting;
         public event CellFormattingEventHandler ViewCellFormatting;
         public event RowFormattingEventHandler RowFormatting;
         public event GridViewCreateCellEventHandler CreateCell;
         public event EditorRequiredEventHandler EditorRequired;
-        public event EventHandler CellEditorInitialized;
+        public event GridViewCellEventHandler CellEditorInitialized;
         public event GridViewCustomGroupingEventHandler CustomGrouping;
         public event GroupSummaryEvaluationEventHandler GroupSummaryEvaluate;
         public event GroupExpandingEventHandler GroupExpanding;
@@ -320,14 +391,14 @@ namespace Telerik.WinControls.UI
             set
             {
                 if (_currentRow == value) return;
-                GridViewCellInfo oldCell = CurrentCell;
+                GridViewCellInfo oldCell = CurrentCellInfo;
                 GridViewRowInfo old = _currentRow;
                 _currentRow = value;
                 _selected.Clear();
                 if (value != null) _selected.Add(value);
                 ShowCurrent();
                 CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(old, value));
-                CurrentCellChanged?.Invoke(this, new CurrentCellChangedEventArgs(oldCell, CurrentCell));
+                CurrentCellChanged?.Invoke(this, new CurrentCellChangedEventArgs(oldCell, CurrentCellInfo));
                 SelectionChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -359,7 +430,11 @@ namespace Telerik.WinControls.UI
             SyncView();
         }
 
-        public bool BeginEdit() => _view.BeginEdit(true);
+        public bool BeginEdit()
+        {
+            ShowCurrent();
+            return _view.CurrentCell != null && _view.BeginEdit(true);
+        }
         public bool EndEdit() => _view.EndEdit();
 
         /// <summary>Rebuilds the shown table from the rows and columns.</summary>
@@ -425,10 +500,20 @@ namespace Telerik.WinControls.UI
 
 namespace Telerik.WinControls.Data
 {
+    using System.Linq;
+
+    public class SortDescriptor
+    {
+        public SortDescriptor(string propertyName) { PropertyName = propertyName; }
+        public string PropertyName { get; set; }
+    }
+
+    /// <summary>One grouping level: the properties whose values make the groups.</summary>
     public class GroupDescriptor
     {
         public GroupDescriptor() { }
-        public GroupDescriptor(string expression) { Expression = expression; }
-        public string Expression { get; set; }
+        public GroupDescriptor(string propertyName) { GroupNames.Add(new SortDescriptor(propertyName)); }
+        public System.Collections.ObjectModel.Collection<SortDescriptor> GroupNames { get; } = new System.Collections.ObjectModel.Collection<SortDescriptor>();
+        public string Expression => string.Join(", ", GroupNames.Select(n => n.PropertyName));
     }
 }

@@ -139,10 +139,34 @@ namespace Telerik.WinControls.UI
         public int LeftColumnMinWidth { get; set; }
     }
 
+    public enum ScrollState { AutoHide, AlwaysShow, AlwaysHide }
+
+    public class RadScrollViewer : RadElement
+    {
+        public RadScrollViewer()
+        {
+            VerticalScrollBar = new RadScrollBarElement { Visibility = ElementVisibility.Collapsed };
+            HorizontalScrollBar = new RadScrollBarElement { Visibility = ElementVisibility.Collapsed };
+            Children.Add(VerticalScrollBar);
+            Children.Add(HorizontalScrollBar);
+        }
+        public RadScrollBarElement VerticalScrollBar { get; }
+        public RadScrollBarElement HorizontalScrollBar { get; }
+        public ScrollState HorizontalScrollState { get; set; }
+        public ScrollState VerticalScrollState { get; set; }
+    }
+
     public class RadDropDownMenuElement : RadElement
     {
-        public RadDropDownMenuElement() { Layout = new RadMenuItemsLayout(); Children.Add(Layout); }
+        public RadDropDownMenuElement()
+        {
+            Layout = new RadMenuItemsLayout();
+            ScrollPanel = new RadScrollViewer();
+            Children.Add(Layout);
+            Children.Add(ScrollPanel);
+        }
         public RadMenuItemsLayout Layout { get; }
+        public RadScrollViewer ScrollPanel { get; }
     }
 
     /// <summary>A popup listing items: each time it opens it shows them as WinForms menu entries.</summary>
@@ -231,7 +255,8 @@ namespace Telerik.WinControls.UI
 
     public class RadArrowButtonElement : RadItem
     {
-        public RadArrowButtonElement() { Children.Add(new ImagePrimitive()); Children.Add(new ArrowPrimitive()); }
+        public RadArrowButtonElement() { Arrow = new ArrowPrimitive(); Children.Add(new ImagePrimitive()); Children.Add(Arrow); }
+        public ArrowPrimitive Arrow { get; }
     }
 
     /// <summary>A button element that opens its drop-down menu of items.</summary>
@@ -268,6 +293,8 @@ namespace Telerik.WinControls.UI
             if (Host != null && Host.IsHandleCreated) DropDownMenu.Show(Host, new Point(0, Host.Height));
             else DropDownMenu.Show(Cursor.Position);
         }
+
+        public void HideDropDown() => DropDownMenu.Close();
 
         internal Control Host { get; set; }
     }

@@ -113,6 +113,7 @@ namespace Telerik.WinControls.UI
         public Font Font { get; set; }
         public Color ForeColor { get; set; } = Color.Empty;
         public string ToolTipText { get; set; }
+        public bool Visible { get; set; } = true;
 
         public string Text
         {
@@ -261,8 +262,9 @@ namespace Telerik.WinControls.UI
 
     public class SelectedTreeNodeCollection : ReadOnlyCollection<RadTreeNode>
     {
-        internal SelectedTreeNodeCollection(IList<RadTreeNode> list) : base(list) { }
-        internal IList<RadTreeNode> Inner => Items;
+        private readonly RadTreeView _tree;
+        internal SelectedTreeNodeCollection(IList<RadTreeNode> list, RadTreeView tree) : base(list) { _tree = tree; }
+        public void Clear() => _tree.ClearSelection();
     }
 
     public class RadScrollBarElement : RadItem
@@ -270,6 +272,8 @@ namespace Telerik.WinControls.UI
         public int Value { get; set; }
         public int Minimum { get; set; }
         public int Maximum { get; set; } = 100;
+        public int SmallChange { get; set; } = 1;
+        public int LargeChange { get; set; } = 10;
     }
 
     /// <summary>The scroll bar kind the code names by alias.</summary>
@@ -372,7 +376,7 @@ namespace Telerik.WinControls.UI
         public RadTreeView()
         {
             Nodes = new RadTreeNodeCollection(null, this);
-            SelectedNodes = new SelectedTreeNodeCollection(_selected);
+            SelectedNodes = new SelectedTreeNodeCollection(_selected, this);
             TreeViewElement = new RadTreeViewElement(this);
             RootElement = new RootRadElement();
             RootElement.Children.Add(TreeViewElement);
@@ -400,6 +404,8 @@ namespace Telerik.WinControls.UI
         public bool AllowEdit { get; set; }
         public bool AllowDragDrop { get; set; }
         public bool ShowLines { get; set; }
+        public bool FullRowSelect { get; set; } = true;
+        public bool TriStateMode { get; set; }
         public int ItemHeight { get; set; } = 20;
         public int SpacingBetweenNodes { get; set; }
         public Color LineColor { get; set; } = Color.Gray;
@@ -424,6 +430,10 @@ namespace Telerik.WinControls.UI
         public event TreeNodeEditingEventHandler Editing;
         public event TreeNodeEditorInitializedEventHandler EditorInitialized;
         public event TreeNodeEditedEventHandler Edited;
+        public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
+        public bool ShowNodeToolTips { get; set; }
+        private readonly ToolTip _toolTip = new ToolTip();
+        private RadTreeNode _toolTipNode;
 
         public RadTreeNode SelectedNode
         {
@@ -462,10 +472,28 @@ namespace Telerik.WinControls.UI
             return !e.Cancel;
         }
 
+        private bool _propagating;
+
+        /// <summary>In tri-state mode a node's state goes down to its children, and a parent is
+        /// on, off or indeterminate after its children.</summary>
         internal void OnNodeCheckedChanged(RadTreeNode node)
         {
             Invalidate();
             NodeCheckedChanged?.Invoke(this, new TreeNodeCheckedEventArgs(node));
+            if (!TriStateMode || _propagating) return;
+            _propagating = true;
+            try
+            {
+                if (node.CheckState != ToggleState.Indeterminate)
+                    foreach (RadTreeNode child in node.Nodes.GetAll()) child.CheckState = node.CheckState;
+                for (RadTreeNode p = node.Parent; p != null; p = p.Parent)
+                {
+                    bool allOn = p.Nodes.All(n => n.CheckState == ToggleState.On);
+                    bool allOff = p.Nodes.All(n => n.CheckState == ToggleState.Off);
+                    p.CheckState = allOn ? ToggleState.On : allOff ? ToggleState.Off : ToggleState.Indeterminate;
+                }
+            }
+            finally { _propagating = false; }
         }
 
         internal void ForgetSelection(RadTreeNode node)
@@ -534,6 +562,7 @@ namespace Telerik.WinControls.UI
             {
                 foreach (RadTreeNode node in nodes)
                 {
+                    if (!node.Visible) continue;
                     lines.Add(node);
                     if (node.Expanded) Walk(node.Nodes);
                 }
@@ -593,6 +622,17 @@ namespace Telerik.WinControls.UI
         protected override void OnMouseMove(MouseEventArgs e)
         {
             base.OnMouseMove(e);
+            if (ShowNodeToolTips)
+            {
+                RadTreeNode hovered = GetNodeAt(e.X, e.Y);
+                if (hovered != _toolTipNode)
+                {
+                    _toolTipNode = hovered;
+                    var args = new ToolTipTextNeededEventArgs(hovered, hovered?.ToolTipText);
+                    if (hovered != null) ToolTipTextNeeded?.Invoke(this, args);
+                    _toolTip.SetToolTip(this, hovered == null ? null : args.ToolTipText);
+                }
+            }
             if (_dragNode == null || e.Button != MouseButtons.Left) return;
             RadTreeNode node = _dragNode;
             _dragNode = null;
