@@ -12,7 +12,6 @@ namespace Telerik.WinControls.UI
 {
     public class RadCommandBarBaseItem : RadItem
     {
-        public bool VisibleInStrip { get; set; } = true;
         public bool VisibleInOverflowMenu { get; set; } = true;
         public Control HostControl { get; internal set; }
         public Form FindForm() => HostControl?.FindForm();
@@ -36,7 +35,7 @@ namespace Telerik.WinControls.UI
             set
             {
                 if (_state == value) return;
-                var changing = new StateChangingEventArgs(_state, value, false);
+                var changing = new StateChangingEventArgs(false);
                 ToggleStateChanging?.Invoke(this, changing);
                 if (changing.Cancel) return;
                 _state = value;
@@ -79,10 +78,7 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class CommandBarSplitButton : CommandBarDropDownButton
-    {
-        public RadItem DefaultItem { get; set; }
-    }
+    public class CommandBarSplitButton : CommandBarDropDownButton { }
 
     public class CommandBarLabel : RadCommandBarBaseItem { }
 
@@ -107,12 +103,9 @@ namespace Telerik.WinControls.UI
         public BorderPrimitive Border { get; }
     }
 
-    /// <summary>Places a WinForms control in a strip.</summary>
+    /// <summary>A strip item showing a background image.</summary>
     public class CommandBarHostItem : RadCommandBarBaseItem
     {
-        public CommandBarHostItem() { }
-        public CommandBarHostItem(Control hostedControl) { HostedControl = hostedControl; }
-        public Control HostedControl { get; set; }
         public Image BackgroundImage { get; set; }
     }
 

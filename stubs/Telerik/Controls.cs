@@ -48,12 +48,7 @@ namespace Telerik.WinControls.UI
 
     public class StateChangingEventArgs : CancelEventArgs
     {
-        public StateChangingEventArgs(ToggleState oldValue, ToggleState newValue, bool cancel) : base(cancel)
-        {
-            OldValue = oldValue; NewValue = newValue;
-        }
-        public ToggleState OldValue { get; }
-        public ToggleState NewValue { get; }
+        public StateChangingEventArgs(bool cancel) : base(cancel) { }
     }
 
     public delegate void StateChangingEventHandler(object sender, StateChangingEventArgs args);
@@ -64,7 +59,6 @@ namespace Telerik.WinControls.UI
         public bool AutoEllipsis { get; set; }
         public bool TextWrap { get; set; }
         public bool DrawText { get; set; } = true;
-        public bool DrawFill { get; set; }
         public bool DrawBorder { get; set; }
         public GradientStyles GradientStyle { get; set; }
         public BorderBoxStyle BorderBoxStyle { get; set; }
@@ -159,7 +153,7 @@ namespace Telerik.WinControls.UI
             set
             {
                 if (_state == value) return;
-                var changing = new StateChangingEventArgs(_state, value, false);
+                var changing = new StateChangingEventArgs(false);
                 ToggleStateChanging?.Invoke(this, changing);
                 if (changing.Cancel) return;
                 _state = value;
@@ -206,10 +200,7 @@ namespace Telerik.WinControls.UI
     {
         public RadListDataItem() { }
         public RadListDataItem(string text) { Text = text; }
-        public RadListDataItem(string text, object value) { Text = text; Value = value; }
         public string Text { get; set; } = string.Empty;
-        public object Value { get; set; }
-        public object Tag { get; set; }
         public override string ToString() => Text;
     }
 
@@ -272,8 +263,4 @@ namespace Telerik.WinControls.UI
         public string ThemeName { get; set; }
     }
 
-    public class RadForm : Form
-    {
-        public string ThemeName { get; set; }
-    }
 }

@@ -28,13 +28,8 @@ namespace Telerik.WinControls
 
     public class RadPropertyChangedEventArgs : EventArgs
     {
-        public RadPropertyChangedEventArgs(RadProperty property, object oldValue, object newValue)
-        {
-            Property = property; OldValue = oldValue; NewValue = newValue;
-        }
+        public RadPropertyChangedEventArgs(RadProperty property) { Property = property; }
         public RadProperty Property { get; }
-        public object OldValue { get; }
-        public object NewValue { get; }
     }
 
     public delegate void RadPropertyChangedEventHandler(object sender, RadPropertyChangedEventArgs e);
@@ -88,9 +83,9 @@ namespace Telerik.WinControls
 
         public event RadPropertyChangedEventHandler RadPropertyChanged;
 
-        protected void OnRadPropertyChanged(RadProperty property, object oldValue, object newValue)
+        protected void OnRadPropertyChanged(RadProperty property)
         {
-            RadPropertyChanged?.Invoke(this, new RadPropertyChangedEventArgs(property, oldValue, newValue));
+            RadPropertyChanged?.Invoke(this, new RadPropertyChangedEventArgs(property));
         }
 
         public string Name { get; set; }
@@ -130,9 +125,8 @@ namespace Telerik.WinControls
             set
             {
                 if (_visibility == value) return;
-                ElementVisibility old = _visibility;
                 _visibility = value;
-                OnRadPropertyChanged(VisibilityProperty, old, value);
+                OnRadPropertyChanged(VisibilityProperty);
             }
         }
 
@@ -268,14 +262,12 @@ namespace Telerik.WinControls.Primitives
     {
         public BorderBoxStyle BoxStyle { get; set; }
         public float Width { get; set; } = 1f;
-        public Color ForeColor2 { get; set; }
     }
     public class ImagePrimitive : BasePrimitive
     {
         public Image Image { get; set; }
     }
     public class ArrowPrimitive : BasePrimitive { }
-    public class TextPrimitive : BasePrimitive { }
 }
 
 namespace Telerik.WinControls.Themes

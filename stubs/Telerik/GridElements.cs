@@ -136,24 +136,19 @@ namespace Telerik.WinControls.UI
 
     public class RadDragOverEventArgs : EventArgs
     {
-        public RadDragOverEventArgs(object dragInstance, object hitTarget) { DragInstance = dragInstance; HitTarget = hitTarget; }
-        public object DragInstance { get; }
+        public RadDragOverEventArgs(object hitTarget) { HitTarget = hitTarget; }
         public object HitTarget { get; }
         public bool CanDrop { get; set; }
     }
 
     public class RadDropEventArgs : CancelEventArgs
     {
-        public RadDropEventArgs(object dragInstance, object hitTarget) { DragInstance = dragInstance; HitTarget = hitTarget; }
-        public object DragInstance { get; }
+        public RadDropEventArgs(object hitTarget) { HitTarget = hitTarget; }
         public object HitTarget { get; }
-        public bool Handled { get; set; }
     }
 
     public class PreviewDragStartEventArgs : EventArgs
     {
-        public PreviewDragStartEventArgs(object dragInstance) { DragInstance = dragInstance; }
-        public object DragInstance { get; }
         public bool CanStart { get; set; } = true;
     }
 
@@ -164,23 +159,23 @@ namespace Telerik.WinControls.UI
         public event EventHandler<RadDragOverEventArgs> PreviewDragOver;
         public event EventHandler<RadDropEventArgs> PreviewDragDrop;
 
-        internal bool CanStart(object dragInstance)
+        internal bool CanStart()
         {
-            var e = new PreviewDragStartEventArgs(dragInstance);
+            var e = new PreviewDragStartEventArgs();
             PreviewDragStart?.Invoke(this, e);
             return e.CanStart;
         }
 
-        internal bool CanDrop(object dragInstance, object hitTarget)
+        internal bool CanDrop(object hitTarget)
         {
-            var e = new RadDragOverEventArgs(dragInstance, hitTarget) { CanDrop = true };
+            var e = new RadDragOverEventArgs(hitTarget) { CanDrop = true };
             PreviewDragOver?.Invoke(this, e);
             return e.CanDrop;
         }
 
-        internal bool Drop(object dragInstance, object hitTarget)
+        internal bool Drop(object hitTarget)
         {
-            var e = new RadDropEventArgs(dragInstance, hitTarget);
+            var e = new RadDropEventArgs(hitTarget);
             PreviewDragDrop?.Invoke(this, e);
             return !e.Cancel;
         }

@@ -15,9 +15,8 @@ namespace Telerik.WinControls.UI
     public class GridViewColumn
     {
         public GridViewColumn() { }
-        public GridViewColumn(string fieldName) { Name = fieldName; FieldName = fieldName; HeaderText = fieldName; }
+        public GridViewColumn(string fieldName) { Name = fieldName; HeaderText = fieldName; }
         public string Name { get; set; }
-        public string FieldName { get; set; }
         public string HeaderText { get; set; }
         public int Width { get; set; } = 100;
         public int Index { get; internal set; } = -1;
@@ -159,11 +158,11 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo Add(params object[] values)
         {
             var row = new GridViewDataRowInfo(_grid.MasterView);
-            Add(row);
+            base.Add(row);
             for (int i = 0; i < values.Length && i < row.Cells.Count; i++) row.Cells[i].Value = values[i];
             return row;
         }
-        public GridViewRowInfo AddNew() => Add(new object[0]);
+        public new void Add(GridViewRowInfo row) => base.Add(row);
         protected override void InsertItem(int index, GridViewRowInfo item) { base.InsertItem(index, item); _grid.OnRowsChanged(); }
         protected override void RemoveItem(int index) { GridViewRowInfo row = this[index]; base.RemoveItem(index); _grid.ForgetRow(row); _grid.OnRowsChanged(); }
         protected override void ClearItems() { base.ClearItems(); _grid.ForgetRow(null); _grid.OnRowsChanged(); }
@@ -212,9 +211,7 @@ namespace Telerik.WinControls.UI
 
     public class CurrentCellChangedEventArgs : EventArgs
     {
-        public CurrentCellChangedEventArgs(GridViewCellInfo oldCell, GridViewCellInfo newCell) { OldCell = oldCell; NewCell = newCell; }
-        public GridViewCellInfo OldCell { get; }
-        public GridViewCellInfo NewCell { get; }
+        public CurrentCellChangedEventArgs() { }
     }
 
     public delegate void GridViewCellEventHandler(object sender, GridViewCellEventArgs e);
@@ -256,9 +253,43 @@ namespace Telerik.WinControls.UI
             Controls.Add(_view);
             _view.CurrentCellChanged += (s, e) =>
             {
-                if (_syncing || _view.CurrentCell == null) return;
+                // Only the user's moves count; the view also moves its cell by itself when shown.
+                if (_syncing || _view.CurrentCell == null || !_view.ContainsFocus) return;
                 int r = _view.CurrentCell.RowIndex, c = _view.CurrentCell.ColumnIndex;
                 if (r >= 0 && r < Rows.Count) { CurrentColumn = c >= 0 && c < Columns.Count ? Columns[c] : null; CurrentRow = Rows[r]; }
+            };
+            _view.VisibleChanged += (s, e) => ShowCurrent();
+            _view.AllowDrop = true;
+            _view.MouseDown += (s, e) =>
+            {
+                DataGridView.HitTestInfo hit = _view.HitTest(e.X, e.Y);
+                _dragRow = e.Button == MouseButtons.Left && hit.RowIndex >= 0 && hit.RowIndex < Rows.Count ? Rows[hit.RowIndex] : null;
+            };
+            _view.MouseUp += (s, e) => _dragRow = null;
+            _view.MouseMove += (s, e) =>
+            {
+                GridViewRowInfo row = _dragRow;
+                if (row == null || e.Button != MouseButtons.Left || _view.IsCurrentCellInEditMode) return;
+                _dragRow = null;
+                if (GridViewElement.DragDropService.CanStart()) _view.DoDragDrop(row, DragDropEffects.Move);
+            };
+            _view.DragOver += (s, e) =>
+            {
+                GridViewRowInfo target = DropTarget(e);
+                e.Effect = target != null && e.Data.GetDataPresent(typeof(GridViewDataRowInfo))
+                    && GridViewElement.DragDropService.CanDrop(new GridDataRowElement(target)) ? DragDropEffects.Move : DragDropEffects.None;
+            };
+            _view.DragDrop += (s, e) =>
+            {
+                var row = e.Data.GetData(typeof(GridViewDataRowInfo)) as GridViewRowInfo;
+                GridViewRowInfo target = DropTarget(e);
+                if (row == null || target == null || row == target || row.Grid != this) return;
+                if (!GridViewElement.DragDropService.Drop(new GridDataRowElement(target))) return;
+                // The dragged row takes the place of the row it is dropped on.
+                int index = target.Index;
+                Rows.Remove(row);
+                Rows.Insert(index, row);
+                CurrentRow = row;
             };
             _view.CellClick += (s, e) =>
             {
@@ -311,6 +342,11 @@ namespace Telerik.WinControls.UI
                 ToolTipTextNeeded?.Invoke(this, args);
                 e.ToolTipText = args.ToolTipText;
             };
+            _view.CellDoubleClick += (s, e) =>
+            {
+                if (e.RowIndex >= 0 && e.RowIndex < Rows.Count)
+                    CellDoubleClick?.Invoke(this, new GridViewCellEventArgs(Rows[e.RowIndex], e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null));
+            };
             _view.CellValueChanged += (s, e) =>
             {
                 if (_syncing || e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
@@ -319,6 +355,15 @@ namespace Telerik.WinControls.UI
                 try { cell.Value = _view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value; } finally { _syncing = false; }
                 CellValidated?.Invoke(this, new CellValidatedEventArgs(cell.RowInfo, cell.ColumnInfo, cell.Value));
             };
+        }
+
+        private GridViewRowInfo _dragRow;
+
+        private GridViewRowInfo DropTarget(DragEventArgs e)
+        {
+            Point p = _view.PointToClient(new Point(e.X, e.Y));
+            int r = _view.HitTest(p.X, p.Y).RowIndex;
+            return r >= 0 && r < Rows.Count ? Rows[r] : null;
         }
 
         public GridViewInfo MasterView { get; }
@@ -339,7 +384,6 @@ namespace Telerik.WinControls.UI
         public bool EnableCustomGrouping { get; set; }
         public bool ShowGroupedColumns { get; set; }
         public bool AutoGenerateHierarchy { get; set; }
-        public bool AllowAddNewRow { get; set; }
         public bool ReadOnly { get => _view.ReadOnly; set => _view.ReadOnly = value; }
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode
         {
@@ -367,8 +411,8 @@ namespace Telerik.WinControls.UI
         private GridViewCellInfo CurrentCellInfo => _currentRow != null && CurrentColumn != null && CurrentColumn.Index >= 0 ? _currentRow.Cells[CurrentColumn.Index] : null;
 
         public event GridViewCellEventHandler CellClick;
+        public event GridViewCellEventHandler CellDoubleClick;
         public event CellValidatedEventHandler CellValidated;
-        public event CurrentRowChangedEventHandler CurrentRowChanged;
         public event CurrentCellChangedEventHandler CurrentCellChanged;
         public event EventHandler SelectionChanged;
         public event GridViewCollectionChangedEventHandler RowsChanged;
@@ -391,14 +435,11 @@ namespace Telerik.WinControls.UI
             set
             {
                 if (_currentRow == value) return;
-                GridViewCellInfo oldCell = CurrentCellInfo;
-                GridViewRowInfo old = _currentRow;
                 _currentRow = value;
                 _selected.Clear();
                 if (value != null) _selected.Add(value);
                 ShowCurrent();
-                CurrentRowChanged?.Invoke(this, new CurrentRowChangedEventArgs(old, value));
-                CurrentCellChanged?.Invoke(this, new CurrentCellChangedEventArgs(oldCell, CurrentCellInfo));
+                CurrentCellChanged?.Invoke(this, new CurrentCellChangedEventArgs());
                 SelectionChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -479,20 +520,13 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class CurrentRowChangedEventArgs : EventArgs
-    {
-        public CurrentRowChangedEventArgs(GridViewRowInfo oldRow, GridViewRowInfo currentRow) { OldRow = oldRow; CurrentRow = currentRow; }
-        public GridViewRowInfo OldRow { get; }
-        public GridViewRowInfo CurrentRow { get; }
-    }
-
-    public delegate void CurrentRowChangedEventHandler(object sender, CurrentRowChangedEventArgs e);
 
     public class RadGridViewElement : LightVisualElement
     {
         private readonly RadGridView _grid;
         private readonly RadGridViewDragDropService _dragDrop = new RadGridViewDragDropService();
         internal RadGridViewElement(RadGridView grid) { _grid = grid; }
+        internal RadGridViewDragDropService DragDropService => _dragDrop;
         public void UpdateLayout() => _grid.SyncView();
         public RadGridViewDragDropService GetDragDropService() => _dragDrop;
     }

@@ -146,14 +146,10 @@ namespace Telerik.WinControls.UI
         public RadScrollViewer()
         {
             VerticalScrollBar = new RadScrollBarElement { Visibility = ElementVisibility.Collapsed };
-            HorizontalScrollBar = new RadScrollBarElement { Visibility = ElementVisibility.Collapsed };
             Children.Add(VerticalScrollBar);
-            Children.Add(HorizontalScrollBar);
         }
         public RadScrollBarElement VerticalScrollBar { get; }
-        public RadScrollBarElement HorizontalScrollBar { get; }
         public ScrollState HorizontalScrollState { get; set; }
-        public ScrollState VerticalScrollState { get; set; }
     }
 
     public class RadDropDownMenuElement : RadElement
@@ -237,21 +233,6 @@ namespace Telerik.WinControls.UI
         internal RadDropDownMenu(RadItemCollection items) : base(items) { }
     }
 
-    public class RadContextMenu : Component
-    {
-        public RadContextMenu() { DropDown = new RadDropDownMenu(); }
-        public RadContextMenu(IContainer container) : this() { container?.Add(this); }
-        public RadDropDownMenu DropDown { get; }
-        public RadItemCollection Items => DropDown.Items;
-        public string ThemeName { get; set; }
-        public event CancelEventHandler DropDownOpening
-        {
-            add => DropDown.DropDownOpening += value;
-            remove => DropDown.DropDownOpening -= value;
-        }
-        public void Show(Control control, Point location) => DropDown.Show(control, location);
-        public void Show(Point screenLocation) => DropDown.Show(screenLocation);
-    }
 
     public class RadArrowButtonElement : RadItem
     {
@@ -280,11 +261,6 @@ namespace Telerik.WinControls.UI
         {
             add => DropDownMenu.DropDownClosing += value;
             remove => DropDownMenu.DropDownClosing -= value;
-        }
-        public event EventHandler DropDownOpened
-        {
-            add => DropDownMenu.Opened += value;
-            remove => DropDownMenu.Opened -= value;
         }
 
         /// <summary>Opens the menu under the control that shows this element, or at the mouse.</summary>

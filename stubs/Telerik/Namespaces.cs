@@ -11,3 +11,6 @@ namespace Telerik.WinControls.UI.Docking { internal sealed class NamespaceMarker
 namespace Telerik.WinControls.UI.Layout { internal sealed class NamespaceMarker { } }
 namespace Telerik.WinControls.UI.Commands { internal sealed class NamespaceMarker { } }
 namespace Telerik.WinControls.UI.CommandPalette { internal sealed class NamespaceMarker { } }
+// The code also imports the namespace of Telerik's control spy tool, in two spellings.
+namespace RadControlSpy { internal sealed class NamespaceMarker { } }
+namespace RADControlSpy { internal sealed class NamespaceMarker { } }

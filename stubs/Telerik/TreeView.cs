@@ -44,9 +44,7 @@ namespace Telerik.WinControls.UI
 
     public class RadTreeViewDragEventArgs : RadTreeViewEventArgs
     {
-        public RadTreeViewDragEventArgs(RadTreeNode node, RadTreeNode targetNode) : base(node) { TargetNode = targetNode; }
-        public RadTreeNode TargetNode { get; }
-        public DropPosition DropPosition { get; set; }
+        public RadTreeViewDragEventArgs(RadTreeNode node) : base(node) { }
     }
 
     public class RadTreeViewDragCancelEventArgs : RadTreeViewCancelEventArgs
@@ -86,8 +84,7 @@ namespace Telerik.WinControls.UI
 
     public class TreeNodeEditedEventArgs : RadTreeViewEventArgs
     {
-        public TreeNodeEditedEventArgs(RadTreeNode node, bool canceled) : base(node) { Canceled = canceled; }
-        public bool Canceled { get; }
+        public TreeNodeEditedEventArgs(RadTreeNode node) : base(node) { }
     }
 
     /// <summary>A node: text, tag, children and the states the tree shows.</summary>
@@ -128,7 +125,6 @@ namespace Telerik.WinControls.UI
         public RadTreeNode FirstNode => Nodes.Count > 0 ? Nodes[0] : null;
         public RadTreeNode LastNode => Nodes.Count > 0 ? Nodes[Nodes.Count - 1] : null;
         public RadTreeNode NextNode { get { var s = Siblings; int i = Index; return s != null && i >= 0 && i + 1 < s.Count ? s[i + 1] : null; } }
-        public RadTreeNode PrevNode { get { var s = Siblings; int i = Index; return s != null && i > 0 ? s[i - 1] : null; } }
 
         public bool Expanded
         {
@@ -177,7 +173,6 @@ namespace Telerik.WinControls.UI
         public bool Current => TreeView?.SelectedNode == this;
 
         public void Expand() => Expanded = true;
-        public void Collapse() => Expanded = false;
 
         /// <summary>Expands every parent so the node is on a shown line.</summary>
         public void EnsureVisible()
@@ -272,7 +267,6 @@ namespace Telerik.WinControls.UI
         public int Value { get; set; }
         public int Minimum { get; set; }
         public int Maximum { get; set; } = 100;
-        public int SmallChange { get; set; } = 1;
         public int LargeChange { get; set; } = 10;
     }
 
@@ -343,9 +337,7 @@ namespace Telerik.WinControls.UI
 
     public class RadDragDropService
     {
-        public event EventHandler Started;
         public event EventHandler Stopped;
-        internal void OnStarted() => Started?.Invoke(this, EventArgs.Empty);
         internal void OnStopped() => Stopped?.Invoke(this, EventArgs.Empty);
     }
 
@@ -403,14 +395,12 @@ namespace Telerik.WinControls.UI
         public bool HotTracking { get; set; }
         public bool AllowEdit { get; set; }
         public bool AllowDragDrop { get; set; }
-        public bool ShowLines { get; set; }
         public bool FullRowSelect { get; set; } = true;
         public bool TriStateMode { get; set; }
         public int ItemHeight { get; set; } = 20;
         public int SpacingBetweenNodes { get; set; }
         public Color LineColor { get; set; } = Color.Gray;
         private int LineHeight => Math.Max(1, ItemHeight + SpacingBetweenNodes);
-        public bool IsEditing => _editor != null;
 
         public event RadTreeViewCancelEventHandler SelectedNodeChanging;
         public event RadTreeViewEventHandler SelectedNodeChanged;
@@ -423,10 +413,13 @@ namespace Telerik.WinControls.UI
         public event RadTreeViewMouseEventHandler NodeMouseDown;
         public event RadTreeViewMouseEventHandler NodeMouseUp;
         public event RadTreeViewEventHandler NodeMouseDoubleClick;
+        public event RadTreeViewEventHandler NodeMouseClick;
+        public event RadTreeViewEventHandler SelectedNodesChanged;
+        public event RadTreeViewEventHandler ItemDrag;
+        public event RadTreeViewDragEventHandler DragStarted;
         public event RadTreeViewDragCancelEventHandler DragStarting;
         public event RadTreeViewDragCancelEventHandler DragOverNode;
         public event RadTreeViewDragCancelEventHandler DragEnding;
-        public event RadTreeViewDragEventHandler DragEnded;
         public event TreeNodeEditingEventHandler Editing;
         public event TreeNodeEditorInitializedEventHandler EditorInitialized;
         public event TreeNodeEditedEventHandler Edited;
@@ -449,6 +442,7 @@ namespace Telerik.WinControls.UI
                 if (value != null && !_selected.Contains(value)) _selected.Add(value);
                 Invalidate();
                 SelectedNodeChanged?.Invoke(this, new RadTreeViewEventArgs(value));
+                SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(value));
             }
         }
 
@@ -518,6 +512,7 @@ namespace Telerik.WinControls.UI
             _selected.Clear();
             SelectedNode = null;
             Invalidate();
+            SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(null));
         }
 
         /// <summary>Selects every node (with MultiSelect).</summary>
@@ -527,16 +522,12 @@ namespace Telerik.WinControls.UI
             _selected.Clear();
             _selected.AddRange(Nodes.GetAll());
             Invalidate();
+            SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(_selectedNode));
         }
 
         public void CollapseAll()
         {
             foreach (RadTreeNode node in Nodes.GetAll()) node.Expanded = false;
-        }
-
-        public void ExpandAll()
-        {
-            foreach (RadTreeNode node in Nodes.GetAll()) node.Expanded = true;
         }
 
         /// <summary>First node, depth first, whose text is the one given.</summary>
@@ -595,7 +586,7 @@ namespace Telerik.WinControls.UI
                     bool selected = _selected.Contains(node);
                     if (selected) e.Graphics.FillRectangle(SystemBrushes.Highlight, line);
                     string prefix = node.Nodes.Count > 0 ? (node.Expanded ? "- " : "+ ") : "  ";
-                    if (CheckBoxes) prefix += node.Checked ? "[x] " : "[ ] ";
+                    if (CheckBoxes) prefix += node.CheckState == ToggleState.On ? "[x] " : node.CheckState == ToggleState.Indeterminate ? "[-] " : "[ ] ";
                     Color color = selected ? SystemColors.HighlightText : element.ForeColor.IsEmpty ? ForeColor : element.ForeColor;
                     TextRenderer.DrawText(e.Graphics, prefix + element.ContentElement.Text, node.Font ?? Font, line, color, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                 }
@@ -639,7 +630,8 @@ namespace Telerik.WinControls.UI
             var starting = new RadTreeViewDragCancelEventArgs(node, null);
             DragStarting?.Invoke(this, starting);
             if (starting.Cancel) return;
-            TreeViewElement.DragDropService.OnStarted();
+            ItemDrag?.Invoke(this, new RadTreeViewEventArgs(node));
+            DragStarted?.Invoke(this, new RadTreeViewDragEventArgs(node));
             AllowDrop = true;
             DoDragDrop(node, DragDropEffects.Move);
             TreeViewElement.DragDropService.OnStopped();
@@ -686,7 +678,6 @@ namespace Telerik.WinControls.UI
                 RadTreeNodeCollection siblings = target.Parent != null ? target.Parent.Nodes : Nodes;
                 siblings.Insert(target.Index + (args.DropPosition == DropPosition.AfterNode ? 1 : 0), node);
             }
-            DragEnded?.Invoke(this, new RadTreeViewDragEventArgs(node, target) { DropPosition = args.DropPosition });
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
@@ -694,6 +685,13 @@ namespace Telerik.WinControls.UI
             base.OnMouseUp(e);
             _dragNode = null;
             NodeMouseUp?.Invoke(this, new RadTreeViewMouseEventArgs(GetNodeAt(e.X, e.Y), e));
+        }
+
+        protected override void OnMouseClick(MouseEventArgs e)
+        {
+            base.OnMouseClick(e);
+            RadTreeNode node = GetNodeAt(e.X, e.Y);
+            if (node != null) NodeMouseClick?.Invoke(this, new RadTreeViewEventArgs(node));
         }
 
         protected override void OnMouseDoubleClick(MouseEventArgs e)
@@ -735,7 +733,7 @@ namespace Telerik.WinControls.UI
             if (!cancel) node.Text = editor.Text;
             Controls.Remove(editor);
             editor.Dispose();
-            Edited?.Invoke(this, new TreeNodeEditedEventArgs(node, cancel));
+            Edited?.Invoke(this, new TreeNodeEditedEventArgs(node));
         }
     }
 
