@@ -2,6 +2,7 @@
 // The command bar: rows of strips of items, shown as WinForms tool strips.
 using System;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -132,19 +133,33 @@ namespace Telerik.WinControls.UI
         public CommandBarOverflowButton OverflowButton { get; }
         public RadDropDownMenu CustomizeContextMenu { get; }
         public ComponentThemableElementTree ElementTree { get; }
+        internal CommandBarRowElement Row { get; set; }
+        internal RadCommandBar Bar => Row?.Bar;
         public Rectangle ClientRectangle => new Rectangle(Point.Empty, Size);
         public event EventHandler GotFocus;
         public Point PointToClient(Point screenPoint) => new Point(screenPoint.X - Location.X, screenPoint.Y - Location.Y);
     }
 
+    /// <summary>Items of a strip; a change rebuilds the bar that shows the strip.</summary>
     public class RadCommandBarBaseItemCollection : Collection<RadCommandBarBaseItem>
     {
-        private readonly RadElement _owner;
-        public RadCommandBarBaseItemCollection(RadElement owner) { _owner = owner; }
+        private readonly CommandBarStripElement _owner;
+        public RadCommandBarBaseItemCollection(CommandBarStripElement owner) { _owner = owner; }
         protected override void InsertItem(int index, RadCommandBarBaseItem item)
         {
             item.Parent = _owner;
             base.InsertItem(index, item);
+            _owner.Bar?.Rebuild();
+        }
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            _owner.Bar?.Rebuild();
+        }
+        protected override void ClearItems()
+        {
+            base.ClearItems();
+            _owner.Bar?.Rebuild();
         }
         public void AddRange(params RadCommandBarBaseItem[] items)
         {
@@ -152,24 +167,153 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class CommandBarRowElement : RadElement
+    public class CommandBarStripCollection : Collection<CommandBarStripElement>
     {
-        public CommandBarRowElement() { Strips = new Collection<CommandBarStripElement>(); }
-        public Collection<CommandBarStripElement> Strips { get; }
+        private readonly CommandBarRowElement _row;
+        internal CommandBarStripCollection(CommandBarRowElement row) { _row = row; }
+        protected override void InsertItem(int index, CommandBarStripElement item)
+        {
+            item.Row = _row;
+            base.InsertItem(index, item);
+            _row.Bar?.Rebuild();
+        }
+        protected override void RemoveItem(int index)
+        {
+            this[index].Row = null;
+            base.RemoveItem(index);
+            _row.Bar?.Rebuild();
+        }
     }
 
-    /// <summary>A control holding rows of strips.</summary>
+    public class CommandBarRowElement : RadElement
+    {
+        public CommandBarRowElement() { Strips = new CommandBarStripCollection(this); }
+        public CommandBarStripCollection Strips { get; }
+        internal RadCommandBar Bar { get; set; }
+    }
+
+    public class CommandBarRowCollection : Collection<CommandBarRowElement>
+    {
+        private readonly RadCommandBar _bar;
+        internal CommandBarRowCollection(RadCommandBar bar) { _bar = bar; }
+        protected override void InsertItem(int index, CommandBarRowElement item)
+        {
+            item.Bar = _bar;
+            base.InsertItem(index, item);
+            _bar.Rebuild();
+        }
+        protected override void RemoveItem(int index)
+        {
+            this[index].Bar = null;
+            base.RemoveItem(index);
+            _bar.Rebuild();
+        }
+    }
+
+    /// <summary>Rows of strips, each strip shown as a WinForms tool strip whose entries read
+    /// their text, image and state from the items.</summary>
     public class RadCommandBar : Control
     {
+        private int _suspend;
+
         public RadCommandBar()
         {
-            Rows = new Collection<CommandBarRowElement>();
+            Rows = new CommandBarRowCollection(this);
             CustomizeContextMenu = new RadDropDownMenu();
             RootElement = new RootRadElement();
         }
-        public Collection<CommandBarRowElement> Rows { get; }
+        public CommandBarRowCollection Rows { get; }
         public RadDropDownMenu CustomizeContextMenu { get; }
         public RootRadElement RootElement { get; }
         public string ThemeName { get; set; }
+
+        /// <summary>Shows the strips again after the rows, strips or items changed.</summary>
+        internal void Rebuild()
+        {
+            if (_suspend > 0) return;
+            _suspend++;
+            try
+            {
+                SuspendLayout();
+                foreach (Control old in Controls.Cast<Control>().ToList()) { Controls.Remove(old); old.Dispose(); }
+                // Docked strips stack from the last added one down, so they are added last first.
+                foreach (CommandBarStripElement strip in Rows.SelectMany(r => r.Strips).Reverse())
+                {
+                    var bar = new ToolStrip { GripStyle = ToolStripGripStyle.Hidden, Dock = DockStyle.Top, Text = strip.Text };
+                    foreach (RadCommandBarBaseItem item in strip.Items)
+                    {
+                        item.HostControl = bar;
+                        bar.Items.Add(ToToolStrip(item));
+                    }
+                    Controls.Add(bar);
+                }
+                ResumeLayout();
+            }
+            finally { _suspend--; }
+        }
+
+        private static ToolStripItem ToToolStrip(RadCommandBarBaseItem item)
+        {
+            ToolStripItem entry;
+            if (item is CommandBarSeparator) entry = new ToolStripSeparator();
+            else if (item is CommandBarTextBox)
+            {
+                var box = new ToolStripTextBox { Text = item.Text };
+                box.TextChanged += (s, e) => item.Text = box.Text;
+                item.TextChanged += (s, e) => { if (box.Text != item.Text) box.Text = item.Text; };
+                entry = box;
+            }
+            else entry = new ItemEntry(item);
+            entry.Visible = item.Visibility == ElementVisibility.Visible;
+            item.RadPropertyChanged += (s, e) => { if (e.Property == RadElement.VisibilityProperty) entry.Visible = item.Visibility == ElementVisibility.Visible; };
+            return entry;
+        }
+
+        /// <summary>A tool strip entry that shows the item's current text, image and state and
+        /// passes clicks and mouse moves on to it.</summary>
+        private sealed class ItemEntry : ToolStripButton
+        {
+            private readonly RadCommandBarBaseItem _item;
+
+            public ItemEntry(RadCommandBarBaseItem item)
+            {
+                _item = item;
+                DisplayStyle = ToolStripItemDisplayStyle.ImageAndText;
+                Sync();
+                item.TextChanged += (s, e) => Sync();
+            }
+
+            /// <summary>Takes over what the code set on the item since the last look.</summary>
+            private void Sync()
+            {
+                if (Text != _item.Text) Text = _item.Text;
+                if (Image != _item.Image) Image = _item.Image;
+                if (Enabled != _item.Enabled) Enabled = _item.Enabled;
+                bool on = _item is CommandBarToggleButton toggle && toggle.IsChecked;
+                if (Checked != on) Checked = on;
+            }
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                Sync();
+                base.OnPaint(e);
+            }
+
+            protected override void OnMouseEnter(EventArgs e)
+            {
+                ToolTipText = _item.ToolTipText;
+                base.OnMouseEnter(e);
+            }
+
+            protected override void OnClick(EventArgs e)
+            {
+                base.OnClick(e);
+                if (!(_item is CommandBarLabel) && !(_item is CommandBarHostItem)) _item.PerformClick();
+            }
+            protected override void OnMouseDown(MouseEventArgs e) { base.OnMouseDown(e); _item.OnMouseDown(e); }
+            protected override void OnMouseUp(MouseEventArgs e) { base.OnMouseUp(e); _item.OnMouseUp(e); }
+            protected override void OnMouseHover(EventArgs e) { base.OnMouseHover(e); _item.OnMouseHover(e); }
+            protected override void OnMouseLeave(EventArgs e) { base.OnMouseLeave(e); _item.OnMouseLeave(e); }
+        }
     }
 }

@@ -254,6 +254,15 @@ namespace Telerik.WinControls.UI
         }
         public bool DropDownAnimationEnabled { get; set; }
         public string ThemeName { get; set; }
+
+        /// <summary>Reports the new selected position.</summary>
+        public new event Telerik.WinControls.UI.Data.PositionChangedEventHandler SelectedIndexChanged;
+
+        protected override void OnSelectedIndexChanged(EventArgs e)
+        {
+            base.OnSelectedIndexChanged(e);
+            SelectedIndexChanged?.Invoke(this, new Telerik.WinControls.UI.Data.PositionChangedEventArgs(SelectedIndex));
+        }
     }
 
     /// <summary>A form; the shape only names the outline it would have.</summary>

@@ -214,10 +214,10 @@ namespace Telerik.WinControls
 
         public virtual void PerformClick() => OnClick(EventArgs.Empty);
         protected virtual void OnClick(EventArgs e) => Click?.Invoke(this, e);
-        protected void OnMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
-        protected void OnMouseUp(MouseEventArgs e) => MouseUp?.Invoke(this, e);
-        protected void OnMouseHover(EventArgs e) => MouseHover?.Invoke(this, e);
-        protected void OnMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);
+        protected internal void OnMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
+        protected internal void OnMouseUp(MouseEventArgs e) => MouseUp?.Invoke(this, e);
+        protected internal void OnMouseHover(EventArgs e) => MouseHover?.Invoke(this, e);
+        protected internal void OnMouseLeave(EventArgs e) => MouseLeave?.Invoke(this, e);
     }
 
     public class ElementShape : Component
