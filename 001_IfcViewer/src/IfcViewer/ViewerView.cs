@@ -16,6 +16,8 @@ namespace IfcViewer
     /// </summary>
     public class ViewerView
     {
+        public ViewerView(IHost host) { _host = host; }
+
         public unsafe void ShowEventInConsole(WideString* ev)
         {
             _host.ShowEventInConsole(NativeInterop.WStringToManagedString(ev));

@@ -525,7 +525,8 @@ namespace IfcViewer
 	public enum ManagedActiveTreeViewCode
 	{
 		IfcTreeView,
-		TypesTreeView
+		TypesTreeView,
+		ModelTreeView = IfcTreeView
 	}
 
 	public enum ManagedAnnotationType
@@ -609,7 +610,8 @@ namespace IfcViewer
 	public enum ManagedFloorplansMode
 	{
 		None,
-		Active
+		Active,
+		Slice = Active
 	}
 
 	/// <summary>
@@ -664,6 +666,8 @@ namespace IfcViewer
 		RightShift = 43,
 		Control = 44,
 		Command = 45,
+		Up = UpArrow,
+		Down = DownArrow,
 	};
 
 	/// <summary>
@@ -687,7 +691,8 @@ namespace IfcViewer
 	public enum ManagedSectionBoxMode
 	{
 		None,
-		Active
+		Active,
+		Model = Active
 	}
 
 	public enum ManagedSettingsTab
@@ -699,7 +704,10 @@ namespace IfcViewer
 		Numbers,
 		Properties,
 		Connection,
-		Licensing
+		Licensing,
+		general = General,
+		BCF = Properties,
+		MST_Licences = Licensing
 	}
 
 	public interface IManagedMessageBoxAdapter
