@@ -4,6 +4,7 @@
 // natives in ViewerControllerNatives.cs. Nothing is drawn.
 using System;
 using Viewer;
+using Zoom;
 
 internal unsafe partial class Module1
 {

@@ -541,6 +541,15 @@ internal unsafe partial class Module1
     }
     internal static string ViewerControllerGetText(ViewerController* vc, string key) { return VcGet(vc, key, ""); }
     internal static void ViewerControllerSetValue(ViewerController* vc, string key, object value) { VcSet(vc, key, value); }
+    internal static object ViewerControllerGetValue(ViewerController* vc, string key) { return VcGet<object>(vc, key, null); }
+    internal static void ViewerControllerSelect(ViewerController* vc, List<ulong> entities)
+    {
+        var s = VcState(vc);
+        s.Selection.Clear();
+        s.Selection.UnionWith(entities);
+        var model = s.Models.FirstOrDefault(m => entities.Contains(m.Root));
+        if (model != null) s.SelectedModel = model;
+    }
     internal static void ViewerControllerCommand(ViewerController* vc, string name) { VcCommand(vc, name); }
 
     // Smart views, tables, property queries and clash rules (kept by the core's lists)

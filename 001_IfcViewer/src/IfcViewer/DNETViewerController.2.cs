@@ -16,10 +16,13 @@ namespace IfcViewer
         public bool _byTargetComponent;
         public bool _byGrid;
         public bool _byStory;
+        /// <summary>The property the clashes are grouped by as well; null for none.</summary>
+        public ManagedPropertyAttributes _PropertyAttributes;
 
         public static bool operator ==(ManagedClashResultsGroupSettings a, ManagedClashResultsGroupSettings b)
         {
-            return a._bySourceComponent == b._bySourceComponent && a._byTargetComponent == b._byTargetComponent && a._byGrid == b._byGrid && a._byStory == b._byStory;
+            return a._bySourceComponent == b._bySourceComponent && a._byTargetComponent == b._byTargetComponent && a._byGrid == b._byGrid && a._byStory == b._byStory
+                && Equals(a._PropertyAttributes, b._PropertyAttributes);
         }
         public static bool operator !=(ManagedClashResultsGroupSettings a, ManagedClashResultsGroupSettings b) { return !(a == b); }
         public override bool Equals(object obj) { return obj is ManagedClashResultsGroupSettings && this == (ManagedClashResultsGroupSettings)obj; }
@@ -400,6 +403,22 @@ namespace IfcViewer
         }
 
         // Selection, visibility and colours
+
+        /// <summary>The active tree's selected nodes become the selection, after a click at x, y.</summary>
+        public unsafe void TreeViewModifySelection(ManagedEventType eventType, ManagedModifierFlags flags, float x, float y)
+        {
+            ManagedTreeView tree = GetActiveManagedTreeView();
+            RadTreeView control = _managedIfcTreeView == tree ? _host.GetIGuiTreeView().GetIfcTreeControl() : _host.GetIGuiTreeView().GetTypesTreeControl();
+            var entities = new List<ulong>();
+            foreach (RadTreeNode node in control.SelectedNodes)
+            {
+                entities.Add(tree.GetEntity(node));
+            }
+            Module1.ViewerControllerSetModifiers(_viewerController, Modifiers(flags));
+            Module1.ViewerControllerSelect(_viewerController, entities);
+            Module1.yje(_viewerController);
+            GC.KeepAlive(this);
+        }
         public unsafe void ShowAll() { Module1.ViewerControllerShowAll(_viewerController); GC.KeepAlive(this); }
         public unsafe void ClearSelectionSetCommand() { Module1.ViewerControllerClearSelectionSet(_viewerController); GC.KeepAlive(this); }
         public unsafe void ChangeColor(Color color) { Module1.ViewerControllerColorSelection(_viewerController, color.ToArgb()); GC.KeepAlive(this); }
@@ -506,10 +525,16 @@ namespace IfcViewer
         public unsafe ManagedClashResultsGroupSettings GetClashResultsGroupSettings()
         {
             int groupBy = Module1.ViewerControllerGetClashGrouping(_viewerController);
-            var unsafe_ret = new ManagedClashResultsGroupSettings { _bySourceComponent = (groupBy & 1) != 0, _byTargetComponent = (groupBy & 2) != 0, _byGrid = (groupBy & 4) != 0, _byStory = (groupBy & 8) != 0 };
+            var unsafe_ret = new ManagedClashResultsGroupSettings { _bySourceComponent = (groupBy & 1) != 0, _byTargetComponent = (groupBy & 2) != 0, _byGrid = (groupBy & 4) != 0, _byStory = (groupBy & 8) != 0,
+                _PropertyAttributes = Module1.ViewerControllerGetValue(_viewerController, "ClashGroupProperty") as ManagedPropertyAttributes };
             GC.KeepAlive(this);
             return unsafe_ret;
         }
-        public unsafe void SetClashResultsGroupSettings(ManagedClashResultsGroupSettings settings) { Module1.ViewerControllerSetClashGrouping(_viewerController, settings.GetHashCode()); GC.KeepAlive(this); }
+        public unsafe void SetClashResultsGroupSettings(ManagedClashResultsGroupSettings settings)
+        {
+            Module1.ViewerControllerSetClashGrouping(_viewerController, (settings._bySourceComponent ? 1 : 0) | (settings._byTargetComponent ? 2 : 0) | (settings._byGrid ? 4 : 0) | (settings._byStory ? 8 : 0));
+            Module1.ViewerControllerSetValue(_viewerController, "ClashGroupProperty", settings._PropertyAttributes);
+            GC.KeepAlive(this);
+        }
     }
 }

@@ -526,7 +526,8 @@ namespace IfcViewer
 	{
 		IfcTreeView,
 		TypesTreeView,
-		ModelTreeView = IfcTreeView
+		ModelTreeView = IfcTreeView,
+		SpatialStructureTreeView = IfcTreeView
 	}
 
 	public enum ManagedAnnotationType
@@ -704,10 +705,7 @@ namespace IfcViewer
 		Numbers,
 		Properties,
 		Connection,
-		Licensing,
-		general = General,
-		BCF = Properties,
-		MST_Licences = Licensing
+		Licensing
 	}
 
 	public interface IManagedMessageBoxAdapter
