@@ -45,3 +45,42 @@ internal unsafe partial class Module1
     internal static bool ypq(TableSet* ts) { return ts != null; }
     internal static bool ypp(Table* t) { return t != null; }
 }
+
+/// <summary>The controller's lookups the model trees use.</summary>
+public unsafe partial struct ViewerController
+{
+    private static readonly System.Collections.Generic.Dictionary<ulong, IntPtr> NodeInfos = new System.Collections.Generic.Dictionary<ulong, IntPtr>();
+    private static readonly System.Collections.Generic.Dictionary<ulong, IntPtr> ModelFileInfos = new System.Collections.Generic.Dictionary<ulong, IntPtr>();
+
+    private static IntPtr BlockFor(System.Collections.Generic.Dictionary<ulong, IntPtr> blocks, ulong root, int size)
+    {
+        IntPtr block;
+        if (!blocks.TryGetValue(root, out block))
+        {
+            block = System.Runtime.InteropServices.Marshal.AllocHGlobal(size);
+            for (int i = 0; i < size; i++) ((byte*)block)[i] = 0;
+            blocks[root] = block;
+        }
+        return block;
+    }
+
+    /// <summary>The node info of a loaded model's root; null when the core does not know it (any more).</summary>
+    public node_info_t* GetNodeInfoFromEntity(ulong root)
+    {
+        fixed (ViewerController* self = &this)
+        {
+            var model = ViewerControllerState.Of(self).Models.Find(m => m.Root == root);
+            return model == null || !model.Loaded ? null : (node_info_t*)BlockFor(NodeInfos, root, sizeof(node_info_t));
+        }
+    }
+
+    /// <summary>The file info of the model with this root; null when it is no model of the project.</summary>
+    public ModelFileInfo* getModelFileInfo(ulong root)
+    {
+        fixed (ViewerController* self = &this)
+        {
+            var model = ViewerControllerState.Of(self).Models.Find(m => m.Root == root);
+            return model == null ? null : (ModelFileInfo*)BlockFor(ModelFileInfos, root, sizeof(ModelFileInfo));
+        }
+    }
+}
