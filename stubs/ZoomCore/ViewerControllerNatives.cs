@@ -132,11 +132,11 @@ internal unsafe partial class Module1
 
     // Section planes: each plane is kept with its enabled flag; the box adds six.
     internal static void yjz(ViewerController* vc) { VcSet(vc, "AddClipPlaneOnClick", true); }
-    internal static void yjy(ViewerController* vc) { VcState(vc).ClipPlanes.Add(true); VcSet(vc, "ClipPlanesVisible", true); }
+    internal static void yjy(ViewerController* vc) { VcState(vc).ClipPlanes.Add(true); VcSet(vc, "ClipPlanesVisible", true); VcSet(vc, "SelectedClipPlanes", 1); }
     internal static void yjx(ViewerController* vc, bool fitToModels) { for (int i = 0; i < 6; i++) VcState(vc).ClipPlanes.Add(true); VcSet(vc, "SectionBox", true); VcSet(vc, "ClipPlanesVisible", true); }
     internal static void yjw(ViewerController* vc) { VcSet(vc, "ClipPlaneFlipped", !VcGet(vc, "ClipPlaneFlipped", false)); }
-    internal static void yjv(ViewerController* vc) { var p = VcState(vc).ClipPlanes; if (p.Count > 0) p.RemoveAt(p.Count - 1); if (p.Count == 0) VcSet(vc, "SectionBox", false); }
-    internal static void yju(ViewerController* vc) { VcState(vc).ClipPlanes.Clear(); VcSet(vc, "SectionBox", false); }
+    internal static void yjv(ViewerController* vc) { var p = VcState(vc).ClipPlanes; if (p.Count > 0) p.RemoveAt(p.Count - 1); if (p.Count == 0) VcSet(vc, "SectionBox", false); VcSet(vc, "SelectedClipPlanes", 0); }
+    internal static void yju(ViewerController* vc) { VcState(vc).ClipPlanes.Clear(); VcSet(vc, "SectionBox", false); VcSet(vc, "SelectedClipPlanes", 0); }
     internal static bool yjt(ViewerController* vc) { return VcState(vc).ClipPlanes.Count > 0 && VcGet(vc, "ClipPlanesVisible", true); }
     internal static bool yjs(ViewerController* vc) { return VcState(vc).ClipPlanes.Contains(true); }
     internal static void yjr(ViewerController* vc) { VcSet(vc, "ClipPlanesVisible", false); }

@@ -475,6 +475,7 @@ internal unsafe partial class Module1
                 s.ClipPlanes.Add(true);
                 s.Set("AddClipPlaneOnClick", false);
                 s.Set("ClipPlanesVisible", true);
+                s.Set("SelectedClipPlanes", 1);
             }
             else if (s.Get("DrawingAnnotation", false))
             {
