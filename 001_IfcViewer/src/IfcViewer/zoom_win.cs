@@ -525,7 +525,9 @@ namespace IfcViewer
 	public enum ManagedActiveTreeViewCode
 	{
 		IfcTreeView,
-		TypesTreeView
+		TypesTreeView,
+		ModelTreeView = IfcTreeView,
+		SpatialStructureTreeView = IfcTreeView
 	}
 
 	public enum ManagedAnnotationType
@@ -609,7 +611,8 @@ namespace IfcViewer
 	public enum ManagedFloorplansMode
 	{
 		None,
-		Active
+		Active,
+		Slice = Active
 	}
 
 	/// <summary>
@@ -664,6 +667,8 @@ namespace IfcViewer
 		RightShift = 43,
 		Control = 44,
 		Command = 45,
+		Up = UpArrow,
+		Down = DownArrow,
 	};
 
 	/// <summary>
@@ -687,7 +692,8 @@ namespace IfcViewer
 	public enum ManagedSectionBoxMode
 	{
 		None,
-		Active
+		Active,
+		Model = Active
 	}
 
 	public enum ManagedSettingsTab
