@@ -20,6 +20,7 @@ namespace BCF_Manager
 {
     internal partial class DlgIssue : Form
     {
+#if DLGISSUE_FIELDS_REPEAT // these fields are declared in DlgIssue.cs and DlgIssue.Designer.cs; this repeat stays out
         private Globals.IssueCreationStatus copyToDoStatus;
         private IssueLastUsedValues lastUsedValues;
         private bool topActionsLayoutInitialized;
@@ -67,6 +68,7 @@ namespace BCF_Manager
 
         private string sEnumError;
         private string sCurrentDeadline;
+#endif
 
         //Dynamic combo filling functions
         private void FillTypes(ref BC_Project project, bool editMode, ref List<BC_Issue> issues)

@@ -47,7 +47,7 @@ using BCF_Manager.Globalization;
 using BCF_Manager.ImportIssues;
 using BCF_Manager.ProjectData;
 using BCF_Manager.Properties;
-using BCF_Manager.Resources;
+using BCF_Manager.BcfManagerResources;
 using BCF_Manager.SelectNotifiedUsers;
 using BCF_Manager.WebService;
 using JetBrains.Annotations;

@@ -1,0 +1,38 @@
+using System;
+using System.Runtime.InteropServices;
+
+[System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
+public class BC_Message : IDisposable {
+  private HandleRef swigCPtr;
+  protected bool swigCMemOwn;
+
+  internal BC_Message(IntPtr cPtr, bool cMemoryOwn) {
+    swigCMemOwn = cMemoryOwn;
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(BC_Message obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~BC_Message() {
+    Dispose();
+  }
+
+  public virtual void Dispose() {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          JaltaTra_ProjectManagerPINVOKE.delete_BC_Message(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      GC.SuppressFinalize(this);
+    }
+  }
+
+  public BC_Message() : this(JaltaTra_ProjectManagerPINVOKE.new_BC_Message(), true) {
+  }
+
+}

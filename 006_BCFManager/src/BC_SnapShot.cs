@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.InteropServices;
+
+[System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
+public class BC_SnapShot : BC_ControllableData {
+  private HandleRef swigCPtr;
+
+  internal BC_SnapShot(IntPtr cPtr, bool cMemoryOwn) : base(JaltaTra_CommentPINVOKE.BC_SnapShot_SWIGUpcast(cPtr), cMemoryOwn) {
+    swigCPtr = new HandleRef(this, cPtr);
+  }
+
+  internal static HandleRef getCPtr(BC_SnapShot obj) {
+    return (obj == null) ? new HandleRef(null, IntPtr.Zero) : obj.swigCPtr;
+  }
+
+  ~BC_SnapShot() {
+    Dispose();
+  }
+
+  public override void Dispose() {
+    lock(this) {
+      if (swigCPtr.Handle != IntPtr.Zero) {
+        if (swigCMemOwn) {
+          swigCMemOwn = false;
+          JaltaTra_CommentPINVOKE.delete_BC_SnapShot(swigCPtr);
+        }
+        swigCPtr = new HandleRef(null, IntPtr.Zero);
+      }
+      GC.SuppressFinalize(this);
+      base.Dispose();
+    }
+  }
+
+  public BC_SnapShot() : this(JaltaTra_CommentPINVOKE.new_BC_SnapShot(), true) {
+  }
+
+}

@@ -1,0 +1,712 @@
+// Stand-in for the native BCF core's P/Invoke entry points (the *PINVOKE classes SWIG generates
+// over the C++ library). Each entry point hands its call to BcfCore, which keeps the native
+// objects as managed objects in a handle table. Written from the wrappers' calls (stubs/BCFMCore/gen note in README).
+using System;
+using System.Runtime.InteropServices;
+
+internal partial class Core_IDSPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static IntPtr IDSQueryParameter_IfcClassNames_get(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQueryParameter_IfcClassNames_get", a0)); }
+  public static void IDSQueryParameter_IfcClassNames_set(HandleRef a0, HandleRef a1) { BcfCore.Call("IDSQueryParameter_IfcClassNames_set", a0, a1); }
+  public static bool IDSQueryParameter_IsEmpty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IDSQueryParameter_IsEmpty", a0)); }
+  public static string IDSQueryParameter_SearchText_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSQueryParameter_SearchText_get", a0)); }
+  public static void IDSQueryParameter_SearchText_set(HandleRef a0, string a1) { BcfCore.Call("IDSQueryParameter_SearchText_set", a0, a1); }
+  public static uint IDSQueryParameter_SetIdx_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IDSQueryParameter_SetIdx_get", a0)); }
+  public static void IDSQueryParameter_SetIdx_set(HandleRef a0, uint a1) { BcfCore.Call("IDSQueryParameter_SetIdx_set", a0, a1); }
+  public static IntPtr IDSQuerySystem_ByIfcClass(HandleRef a0, HandleRef a1, HandleRef a2, uint a3) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_ByIfcClass", a0, a1, a2, a3)); }
+  public static IntPtr IDSQuerySystem_ByIndex(HandleRef a0, HandleRef a1, HandleRef a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_ByIndex", a0, a1, a2)); }
+  public static uint IDSQuerySystem_GetSpecificationCountOf(HandleRef a0, HandleRef a1, uint a2) { return BcfCore.Ret<uint>(BcfCore.Call("IDSQuerySystem_GetSpecificationCountOf", a0, a1, a2)); }
+  public static IntPtr IDSQuerySystem_InvalidSpecification_get() { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_InvalidSpecification_get")); }
+  public static IntPtr IDSQuerySystem_NotMatches(HandleRef a0, HandleRef a1, HandleRef a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_NotMatches", a0, a1, a2)); }
+  public static string IDSSpecificationSet_Description_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSSpecificationSet_Description_get", a0)); }
+  public static void IDSSpecificationSet_Description_set(HandleRef a0, string a1) { BcfCore.Call("IDSSpecificationSet_Description_set", a0, a1); }
+  public static long IDSSpecificationSet_Id_get(HandleRef a0) { return BcfCore.Ret<long>(BcfCore.Call("IDSSpecificationSet_Id_get", a0)); }
+  public static void IDSSpecificationSet_Id_set(HandleRef a0, long a1) { BcfCore.Call("IDSSpecificationSet_Id_set", a0, a1); }
+  public static string IDSSpecificationSet_Name_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSSpecificationSet_Name_get", a0)); }
+  public static void IDSSpecificationSet_Name_set(HandleRef a0, string a1) { BcfCore.Call("IDSSpecificationSet_Name_set", a0, a1); }
+  public static string IDSToHTMLGenerator_GenerateSimpleMessage(HandleRef a0, string a1) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GenerateSimpleMessage", a0, a1)); }
+  public static string IDSToHTMLGenerator_GetApplicabilityClassName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetApplicabilityClassName", a0)); }
+  public static string IDSToHTMLGenerator_GetClassNameFor(HandleRef a0, HandleRef a1) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetClassNameFor", a0, a1)); }
+  public static string IDSToHTMLGenerator_GetFilterStylesId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetFilterStylesId", a0)); }
+  public static string IDSToHTMLGenerator_GetRequirementClassName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetRequirementClassName", a0)); }
+  public static string IDSToHTMLGenerator_GetSelectionApplicabilityColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionApplicabilityColor", a0)); }
+  public static string IDSToHTMLGenerator_GetSelectionBgColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionBgColor", a0)); }
+  public static string IDSToHTMLGenerator_GetSelectionRequirementColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionRequirementColor", a0)); }
+  public static string IDSToHTMLGenerator_GetSelectionStylesId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionStylesId", a0)); }
+  public static string IDSToHTMLGenerator_GetSelectionTextColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionTextColor", a0)); }
+  public static void LocalizationMap_Add(HandleRef a0, string a1, string a2) { BcfCore.Call("LocalizationMap_Add", a0, a1, a2); }
+  public static void LocalizationMap_Clear(HandleRef a0) { BcfCore.Call("LocalizationMap_Clear", a0); }
+  public static bool LocalizationMap_ContainsKey(HandleRef a0, string a1) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_ContainsKey", a0, a1)); }
+  public static bool LocalizationMap_Remove(HandleRef a0, string a1) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_Remove", a0, a1)); }
+  public static IntPtr LocalizationMap_create_iterator_begin(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("LocalizationMap_create_iterator_begin", a0)); }
+  public static void LocalizationMap_destroy_iterator(HandleRef a0, IntPtr a1) { BcfCore.Call("LocalizationMap_destroy_iterator", a0, a1); }
+  public static bool LocalizationMap_empty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_empty", a0)); }
+  public static string LocalizationMap_get_next_key(HandleRef a0, IntPtr a1) { return BcfCore.Ret<string>(BcfCore.Call("LocalizationMap_get_next_key", a0, a1)); }
+  public static string LocalizationMap_getitem(HandleRef a0, string a1) { return BcfCore.Ret<string>(BcfCore.Call("LocalizationMap_getitem", a0, a1)); }
+  public static void LocalizationMap_setitem(HandleRef a0, string a1, string a2) { BcfCore.Call("LocalizationMap_setitem", a0, a1, a2); }
+  public static uint LocalizationMap_size(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("LocalizationMap_size", a0)); }
+  public static string PropertyChangedArgs_PropertyChanged_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("PropertyChangedArgs_PropertyChanged_get", a0)); }
+  public static void PropertyChangedArgs_PropertyChanged_set(HandleRef a0, string a1) { BcfCore.Call("PropertyChangedArgs_PropertyChanged_set", a0, a1); }
+  public static void PropertyChangedCallback_OnModelPropertyChanged(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCallback_OnModelPropertyChanged", a0, a1); }
+  public static void PropertyChangedCallback_OnModelPropertyChangedSwigExplicitPropertyChangedCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCallback_OnModelPropertyChangedSwigExplicitPropertyChangedCallback", a0, a1); }
+  public static void PropertyChangedCallback_director_connect(HandleRef a0, PropertyChangedCallback.SwigDelegatePropertyChangedCallback_0 a1) { BcfCore.Call("PropertyChangedCallback_director_connect", a0, a1); }
+  public static void PropertyChangedCaller_NotifyPropertyChanged(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCaller_NotifyPropertyChanged", a0, a1); }
+  public static void PropertyChangedCaller_ResetCallback(HandleRef a0) { BcfCore.Call("PropertyChangedCaller_ResetCallback", a0); }
+  public static void PropertyChangedCaller_SetCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCaller_SetCallback", a0, a1); }
+  public static void delete_IDSModelIndex(HandleRef a0) { BcfCore.Call("delete_IDSModelIndex", a0); }
+  public static void delete_IDSModelIndices(HandleRef a0) { BcfCore.Call("delete_IDSModelIndices", a0); }
+  public static void delete_IDSPaletteModel(HandleRef a0) { BcfCore.Call("delete_IDSPaletteModel", a0); }
+  public static void delete_IDSQueryParameter(HandleRef a0) { BcfCore.Call("delete_IDSQueryParameter", a0); }
+  public static void delete_IDSQuerySystem(HandleRef a0) { BcfCore.Call("delete_IDSQuerySystem", a0); }
+  public static void delete_IDSSpecificationSet(HandleRef a0) { BcfCore.Call("delete_IDSSpecificationSet", a0); }
+  public static void delete_IDSToHTMLGenerator(HandleRef a0) { BcfCore.Call("delete_IDSToHTMLGenerator", a0); }
+  public static void delete_LocalizationMap(HandleRef a0) { BcfCore.Call("delete_LocalizationMap", a0); }
+  public static void delete_PropertyChangedArgs(HandleRef a0) { BcfCore.Call("delete_PropertyChangedArgs", a0); }
+  public static void delete_PropertyChangedCallback(HandleRef a0) { BcfCore.Call("delete_PropertyChangedCallback", a0); }
+  public static void delete_PropertyChangedCaller(HandleRef a0) { BcfCore.Call("delete_PropertyChangedCaller", a0); }
+  public static void delete_wstring_vector(HandleRef a0) { BcfCore.Call("delete_wstring_vector", a0); }
+  public static IntPtr new_IDSModelIndex() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndex")); }
+  public static IntPtr new_IDSModelIndices() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndices")); }
+  public static IntPtr new_IDSPaletteModel() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteModel")); }
+  public static IntPtr new_IDSQueryParameter() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSQueryParameter")); }
+  public static IntPtr new_IDSQuerySystem() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSQuerySystem")); }
+  public static IntPtr new_IDSSpecificationSet() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSSpecificationSet")); }
+  public static IntPtr new_IDSToHTMLGenerator__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSToHTMLGenerator__SWIG_0")); }
+  public static IntPtr new_IDSToHTMLGenerator__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSToHTMLGenerator__SWIG_1", a0)); }
+  public static IntPtr new_LocalizationMap__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_LocalizationMap__SWIG_0")); }
+  public static IntPtr new_LocalizationMap__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_LocalizationMap__SWIG_1", a0)); }
+  public static IntPtr new_PropertyChangedArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedArgs")); }
+  public static IntPtr new_PropertyChangedCallback() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedCallback")); }
+  public static IntPtr new_PropertyChangedCaller() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedCaller")); }
+  public static IntPtr new_wstring_vector() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_wstring_vector")); }
+}
+
+internal partial class Core_IssueFilterPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static void IssueFilterCallback_Run(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_Run", a0, a1); }
+  public static void IssueFilterCallback_RunSwigExplicitIssueFilterCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_RunSwigExplicitIssueFilterCallback", a0, a1); }
+  public static void IssueFilterCallback_TrackAnalyticsEvent(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_TrackAnalyticsEvent", a0, a1); }
+  public static void IssueFilterCallback_TrackAnalyticsEventSwigExplicitIssueFilterCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_TrackAnalyticsEventSwigExplicitIssueFilterCallback", a0, a1); }
+  public static void IssueFilterCallback_director_connect(HandleRef a0, IssueFilterCallback.SwigDelegateIssueFilterCallback_0 a1, IssueFilterCallback.SwigDelegateIssueFilterCallback_1 a2) { BcfCore.Call("IssueFilterCallback_director_connect", a0, a1, a2); }
+  public static void IssueFilterCaller_Call__SWIG_0(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_Call__SWIG_0", a0, a1); }
+  public static void IssueFilterCaller_Call__SWIG_1(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_Call__SWIG_1", a0, a1); }
+  public static void IssueFilterCaller_DeleteCallback(HandleRef a0) { BcfCore.Call("IssueFilterCaller_DeleteCallback", a0); }
+  public static void IssueFilterCaller_ResetCallback(HandleRef a0) { BcfCore.Call("IssueFilterCaller_ResetCallback", a0); }
+  public static void IssueFilterCaller_SetCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_SetCallback", a0, a1); }
+  public static void IssueFilterController_DeleteProjectFilter(HandleRef a0, string a1) { BcfCore.Call("IssueFilterController_DeleteProjectFilter", a0, a1); }
+  public static void IssueFilterController_FilterIssues(int a0, HandleRef a1, HandleRef a2) { BcfCore.Call("IssueFilterController_FilterIssues", a0, a1, a2); }
+  public static IntPtr IssueFilterController_GetSelectedIssueFilterValues(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterController_GetSelectedIssueFilterValues", a0)); }
+  public static void IssueFilterController_InitializeView(HandleRef a0, int a1) { BcfCore.Call("IssueFilterController_InitializeView", a0, a1); }
+  public static void IssueFilterController_ResetProjectFilterToDefaults(HandleRef a0) { BcfCore.Call("IssueFilterController_ResetProjectFilterToDefaults", a0); }
+  public static void IssueFilterController_SaveFilterProject(HandleRef a0, string a1, bool a2) { BcfCore.Call("IssueFilterController_SaveFilterProject", a0, a1, a2); }
+  public static void IssueFilterController_SelectFilterForFilterValues(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterController_SelectFilterForFilterValues", a0, a1); }
+  public static void IssueFilterController_SelectFilterForProject(HandleRef a0, string a1) { BcfCore.Call("IssueFilterController_SelectFilterForProject", a0, a1); }
+  public static void IssueFilterController_UpdateView(HandleRef a0) { BcfCore.Call("IssueFilterController_UpdateView", a0); }
+  public static void IssueFilterPresenter_ClearDeadline(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_ClearDeadline", a0); }
+  public static uint IssueFilterPresenter_GetAvailableSavedFilterCount(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterCount", a0)); }
+  public static string IssueFilterPresenter_GetAvailableSavedFilterGuidAt(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterGuidAt", a0, a1)); }
+  public static string IssueFilterPresenter_GetAvailableSavedFilterNameAt(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterNameAt", a0, a1)); }
+  public static string IssueFilterPresenter_GetCheckBoxLabel(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetCheckBoxLabel", a0, a1)); }
+  public static uint IssueFilterPresenter_GetDeadlineInDaysSinceEpoch(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDeadlineInDaysSinceEpoch", a0)); }
+  public static string IssueFilterPresenter_GetDeadlineLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDeadlineLabel", a0)); }
+  public static string IssueFilterPresenter_GetDeleteButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDeleteButtonLabel", a0)); }
+  public static IntPtr IssueFilterPresenter_GetDropdownItemAt(HandleRef a0, uint a1, uint a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemAt", a0, a1, a2)); }
+  public static IntPtr IssueFilterPresenter_GetDropdownItemByValue(HandleRef a0, uint a1, string a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemByValue", a0, a1, a2)); }
+  public static uint IssueFilterPresenter_GetDropdownItemsCount(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemsCount", a0, a1)); }
+  public static string IssueFilterPresenter_GetDropdownLabel(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDropdownLabel", a0, a1)); }
+  public static uint IssueFilterPresenter_GetDropdownSelectedId(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDropdownSelectedId", a0, a1)); }
+  public static string IssueFilterPresenter_GetDropdownSelectedValue(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDropdownSelectedValue", a0, a1)); }
+  public static IntPtr IssueFilterPresenter_GetEventCaller(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetEventCaller", a0)); }
+  public static string IssueFilterPresenter_GetGuiStringAll(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetGuiStringAll", a0)); }
+  public static string IssueFilterPresenter_GetGuiStringUnassigned(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetGuiStringUnassigned", a0)); }
+  public static uint IssueFilterPresenter_GetIdDropdownItemAll() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemAll")); }
+  public static uint IssueFilterPresenter_GetIdDropdownItemNoSelection() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemNoSelection")); }
+  public static uint IssueFilterPresenter_GetIdDropdownItemUnassigned() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemUnassigned")); }
+  public static string IssueFilterPresenter_GetOKButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetOKButtonLabel", a0)); }
+  public static string IssueFilterPresenter_GetResetButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetResetButtonLabel", a0)); }
+  public static string IssueFilterPresenter_GetSaveButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetSaveButtonLabel", a0)); }
+  public static string IssueFilterPresenter_GetSelectedSavedFilterGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetSelectedSavedFilterGuid", a0)); }
+  public static bool IssueFilterPresenter_IsCheckBoxChecked(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsCheckBoxChecked", a0, a1)); }
+  public static bool IssueFilterPresenter_IsCheckBoxEnabled(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsCheckBoxEnabled", a0, a1)); }
+  public static bool IssueFilterPresenter_IsDeadlineEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDeadlineEnabled", a0)); }
+  public static bool IssueFilterPresenter_IsDeleteButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDeleteButtonEnabled", a0)); }
+  public static bool IssueFilterPresenter_IsDropdownEnabled(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDropdownEnabled", a0, a1)); }
+  public static bool IssueFilterPresenter_IsOKButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsOKButtonEnabled", a0)); }
+  public static bool IssueFilterPresenter_IsResetButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsResetButtonEnabled", a0)); }
+  public static bool IssueFilterPresenter_IsSaveButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsSaveButtonEnabled", a0)); }
+  public static void IssueFilterPresenter_SelectFilterValues(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SelectFilterValues", a0, a1); }
+  public static void IssueFilterPresenter_SelectProjectFilter(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SelectProjectFilter", a0, a1); }
+  public static void IssueFilterPresenter_SetAvailableProjectFilters(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SetAvailableProjectFilters", a0, a1); }
+  public static void IssueFilterPresenter_SetCheckBoxChecked(HandleRef a0, uint a1, bool a2) { BcfCore.Call("IssueFilterPresenter_SetCheckBoxChecked", a0, a1, a2); }
+  public static void IssueFilterPresenter_SetCustomSelectLabels(HandleRef a0, string a1, string a2) { BcfCore.Call("IssueFilterPresenter_SetCustomSelectLabels", a0, a1, a2); }
+  public static void IssueFilterPresenter_SetDeadlineInDaysSinceEpoch(HandleRef a0, uint a1) { BcfCore.Call("IssueFilterPresenter_SetDeadlineInDaysSinceEpoch", a0, a1); }
+  public static void IssueFilterPresenter_SetDropdownSelectedId(HandleRef a0, uint a1, uint a2) { BcfCore.Call("IssueFilterPresenter_SetDropdownSelectedId", a0, a1, a2); }
+  public static void IssueFilterPresenter_SetEventCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SetEventCallback", a0, a1); }
+  public static void IssueFilterPresenter_TrackAnalyticsEvent(HandleRef a0, int a1) { BcfCore.Call("IssueFilterPresenter_TrackAnalyticsEvent", a0, a1); }
+  public static void IssueFilterPresenter_UnselectSelectedFilter(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_UnselectSelectedFilter", a0); }
+  public static void IssueFilterPresenter_UpdateProjectFilter(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_UpdateProjectFilter", a0, a1); }
+  public static void IssueFilterPresenter_UpdateView(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_UpdateView", a0); }
+  public static string IssueFilterValues_GetApprovalEmail(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetApprovalEmail", a0)); }
+  public static int IssueFilterValues_GetAreaIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetAreaIndex", a0)); }
+  public static string IssueFilterValues_GetAssignedToEmail(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetAssignedToEmail", a0)); }
+  public static string IssueFilterValues_GetCreatedByEmail(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetCreatedByEmail", a0)); }
+  public static int IssueFilterValues_GetCustom1Index(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetCustom1Index", a0)); }
+  public static int IssueFilterValues_GetCustom2Index(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetCustom2Index", a0)); }
+  public static uint IssueFilterValues_GetDeadline(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterValues_GetDeadline", a0)); }
+  public static int IssueFilterValues_GetDeadlineOperator(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetDeadlineOperator", a0)); }
+  public static UInt32 IssueFilterValues_GetFavoriteSet(HandleRef a0) { return BcfCore.Ret<UInt32>(BcfCore.Call("IssueFilterValues_GetFavoriteSet", a0)); }
+  public static int IssueFilterValues_GetLabelIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetLabelIndex", a0)); }
+  public static int IssueFilterValues_GetMilestoneIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetMilestoneIndex", a0)); }
+  public static int IssueFilterValues_GetPriorityIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetPriorityIndex", a0)); }
+  public static int IssueFilterValues_GetPriorityOperator(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetPriorityOperator", a0)); }
+  public static string IssueFilterValues_GetSearchText(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetSearchText", a0)); }
+  public static int IssueFilterValues_GetTypeIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetTypeIndex", a0)); }
+  public static bool IssueFilterValues_IsDifferentThan(HandleRef a0, HandleRef a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsDifferentThan", a0, a1)); }
+  public static bool IssueFilterValues_IsHideInvisibleForAll(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsHideInvisibleForAll", a0)); }
+  public static bool IssueFilterValues_IsSearchComments(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsSearchComments", a0)); }
+  public static bool IssueFilterValues_IsShowActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsShowActive", a0)); }
+  public static bool IssueFilterValues_IsShowClosed(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsShowClosed", a0)); }
+  public static bool IssueFilterValues_IsShowResolved(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsShowResolved", a0)); }
+  public static bool IssueFilterValues_IsShowToApprove(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsShowToApprove", a0)); }
+  public static void IssueFilterValues_SetApprovalEmail(HandleRef a0, string a1) { BcfCore.Call("IssueFilterValues_SetApprovalEmail", a0, a1); }
+  public static void IssueFilterValues_SetAreaIndex(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetAreaIndex", a0, a1); }
+  public static void IssueFilterValues_SetAssignedToEmail(HandleRef a0, string a1) { BcfCore.Call("IssueFilterValues_SetAssignedToEmail", a0, a1); }
+  public static void IssueFilterValues_SetCreatedByEmail(HandleRef a0, string a1) { BcfCore.Call("IssueFilterValues_SetCreatedByEmail", a0, a1); }
+  public static void IssueFilterValues_SetCustom1Index(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetCustom1Index", a0, a1); }
+  public static void IssueFilterValues_SetCustom2Index(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetCustom2Index", a0, a1); }
+  public static void IssueFilterValues_SetDeadline(HandleRef a0, uint a1) { BcfCore.Call("IssueFilterValues_SetDeadline", a0, a1); }
+  public static void IssueFilterValues_SetDeadlineOperator(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetDeadlineOperator", a0, a1); }
+  public static void IssueFilterValues_SetFavoriteSet(HandleRef a0, uint a1) { BcfCore.Call("IssueFilterValues_SetFavoriteSet", a0, a1); }
+  public static void IssueFilterValues_SetHideInvisibleForAll(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetHideInvisibleForAll", a0, a1); }
+  public static void IssueFilterValues_SetLabelIndex(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetLabelIndex", a0, a1); }
+  public static void IssueFilterValues_SetMilestoneIndex(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetMilestoneIndex", a0, a1); }
+  public static void IssueFilterValues_SetPriorityIndex(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetPriorityIndex", a0, a1); }
+  public static void IssueFilterValues_SetPriorityOperator(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetPriorityOperator", a0, a1); }
+  public static void IssueFilterValues_SetSearchComments(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetSearchComments", a0, a1); }
+  public static void IssueFilterValues_SetSearchText(HandleRef a0, string a1) { BcfCore.Call("IssueFilterValues_SetSearchText", a0, a1); }
+  public static void IssueFilterValues_SetShowActive(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetShowActive", a0, a1); }
+  public static void IssueFilterValues_SetShowClosed(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetShowClosed", a0, a1); }
+  public static void IssueFilterValues_SetShowResolved(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetShowResolved", a0, a1); }
+  public static void IssueFilterValues_SetShowToApprove(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetShowToApprove", a0, a1); }
+  public static void IssueFilterValues_SetTypeIndex(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetTypeIndex", a0, a1); }
+  public static void IssueFiltering_FilterIssues(HandleRef a0, HandleRef a1, HandleRef a2) { BcfCore.Call("IssueFiltering_FilterIssues", a0, a1, a2); }
+  public static uint RefreshIssueFilterPanelEventArgs__refreshHint_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("RefreshIssueFilterPanelEventArgs__refreshHint_get", a0)); }
+  public static void RefreshIssueFilterPanelEventArgs__refreshHint_set(HandleRef a0, uint a1) { BcfCore.Call("RefreshIssueFilterPanelEventArgs__refreshHint_set", a0, a1); }
+  public static uint RuleValue_id_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("RuleValue_id_get", a0)); }
+  public static void RuleValue_id_set(HandleRef a0, uint a1) { BcfCore.Call("RuleValue_id_set", a0, a1); }
+  public static string RuleValue_value_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("RuleValue_value_get", a0)); }
+  public static void RuleValue_value_set(HandleRef a0, string a1) { BcfCore.Call("RuleValue_value_set", a0, a1); }
+  public static string SavedFilterEntry_guid_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("SavedFilterEntry_guid_get", a0)); }
+  public static void SavedFilterEntry_guid_set(HandleRef a0, string a1) { BcfCore.Call("SavedFilterEntry_guid_set", a0, a1); }
+  public static string SavedFilterEntry_name_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("SavedFilterEntry_name_get", a0)); }
+  public static void SavedFilterEntry_name_set(HandleRef a0, string a1) { BcfCore.Call("SavedFilterEntry_name_set", a0, a1); }
+  public static void SelectedIssueFilterRules_ConvertFromFilterValues(HandleRef a0, HandleRef a1, HandleRef a2, HandleRef a3) { BcfCore.Call("SelectedIssueFilterRules_ConvertFromFilterValues", a0, a1, a2, a3); }
+  public static void SelectedIssueFilterRules_ConvertToFilterValues(HandleRef a0, HandleRef a1, HandleRef a2) { BcfCore.Call("SelectedIssueFilterRules_ConvertToFilterValues", a0, a1, a2); }
+  public static IntPtr SelectedIssueFilterRules_CreateFilterRule(HandleRef a0, int a1, int a2, int a3) { return BcfCore.Ret<IntPtr>(BcfCore.Call("SelectedIssueFilterRules_CreateFilterRule", a0, a1, a2, a3)); }
+  public static IntPtr SelectedIssueFilterRules_GetFilterRule(HandleRef a0, int a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("SelectedIssueFilterRules_GetFilterRule", a0, a1)); }
+  public static IntPtr SelectedIssueFilterRules_GetFilterRules(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("SelectedIssueFilterRules_GetFilterRules", a0)); }
+  public static uint SelectedIssueFilterRules_GetFilterValueId(HandleRef a0, int a1, string a2, uint a3) { return BcfCore.Ret<uint>(BcfCore.Call("SelectedIssueFilterRules_GetFilterValueId", a0, a1, a2, a3)); }
+  public static bool SelectedIssueFilterRules_GetFilterValue__SWIG_0(HandleRef a0, int a1, bool a2) { return BcfCore.Ret<bool>(BcfCore.Call("SelectedIssueFilterRules_GetFilterValue__SWIG_0", a0, a1, a2)); }
+  public static double SelectedIssueFilterRules_GetFilterValue__SWIG_1(HandleRef a0, int a1, double a2) { return BcfCore.Ret<double>(BcfCore.Call("SelectedIssueFilterRules_GetFilterValue__SWIG_1", a0, a1, a2)); }
+  public static string SelectedIssueFilterRules_GetFilterValue__SWIG_2(HandleRef a0, int a1, string a2) { return BcfCore.Ret<string>(BcfCore.Call("SelectedIssueFilterRules_GetFilterValue__SWIG_2", a0, a1, a2)); }
+  public static string SelectedIssueFilterRules_GetRuleValueById(HandleRef a0, int a1, uint a2) { return BcfCore.Ret<string>(BcfCore.Call("SelectedIssueFilterRules_GetRuleValueById", a0, a1, a2)); }
+  public static void SelectedIssueFilterRules_SetFilterValue__SWIG_0(HandleRef a0, int a1, bool a2) { BcfCore.Call("SelectedIssueFilterRules_SetFilterValue__SWIG_0", a0, a1, a2); }
+  public static void SelectedIssueFilterRules_SetFilterValue__SWIG_1(HandleRef a0, int a1, double a2) { BcfCore.Call("SelectedIssueFilterRules_SetFilterValue__SWIG_1", a0, a1, a2); }
+  public static void SelectedIssueFilterRules_SetFilterValue__SWIG_2(HandleRef a0, int a1, string a2) { BcfCore.Call("SelectedIssueFilterRules_SetFilterValue__SWIG_2", a0, a1, a2); }
+  public static int StringHelpersW_CompareUnderscoreAwareCI(string a0, string a1) { return BcfCore.Ret<int>(BcfCore.Call("StringHelpersW_CompareUnderscoreAwareCI", a0, a1)); }
+  public static uint TrackIssueFilterAnalyticsEventArgs__analyticEvent_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("TrackIssueFilterAnalyticsEventArgs__analyticEvent_get", a0)); }
+  public static void TrackIssueFilterAnalyticsEventArgs__analyticEvent_set(HandleRef a0, uint a1) { BcfCore.Call("TrackIssueFilterAnalyticsEventArgs__analyticEvent_set", a0, a1); }
+  public static void ValuesById_Add(HandleRef a0, uint a1, string a2) { BcfCore.Call("ValuesById_Add", a0, a1, a2); }
+  public static void ValuesById_Clear(HandleRef a0) { BcfCore.Call("ValuesById_Clear", a0); }
+  public static bool ValuesById_ContainsKey(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_ContainsKey", a0, a1)); }
+  public static bool ValuesById_Remove(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_Remove", a0, a1)); }
+  public static IntPtr ValuesById_create_iterator_begin(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("ValuesById_create_iterator_begin", a0)); }
+  public static void ValuesById_destroy_iterator(HandleRef a0, IntPtr a1) { BcfCore.Call("ValuesById_destroy_iterator", a0, a1); }
+  public static bool ValuesById_empty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_empty", a0)); }
+  public static uint ValuesById_get_next_key(HandleRef a0, IntPtr a1) { return BcfCore.Ret<uint>(BcfCore.Call("ValuesById_get_next_key", a0, a1)); }
+  public static string ValuesById_getitem(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("ValuesById_getitem", a0, a1)); }
+  public static void ValuesById_setitem(HandleRef a0, uint a1, string a2) { BcfCore.Call("ValuesById_setitem", a0, a1, a2); }
+  public static uint ValuesById_size(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("ValuesById_size", a0)); }
+  public static void delete_IssueFilterCallback(HandleRef a0) { BcfCore.Call("delete_IssueFilterCallback", a0); }
+  public static void delete_IssueFilterCaller(HandleRef a0) { BcfCore.Call("delete_IssueFilterCaller", a0); }
+  public static void delete_IssueFilterController(HandleRef a0) { BcfCore.Call("delete_IssueFilterController", a0); }
+  public static void delete_IssueFilterPresenter(HandleRef a0) { BcfCore.Call("delete_IssueFilterPresenter", a0); }
+  public static void delete_IssueFilterValues(HandleRef a0) { BcfCore.Call("delete_IssueFilterValues", a0); }
+  public static void delete_IssueFiltering(HandleRef a0) { BcfCore.Call("delete_IssueFiltering", a0); }
+  public static void delete_IssueIndexVector(HandleRef a0) { BcfCore.Call("delete_IssueIndexVector", a0); }
+  public static void delete_RefreshIssueFilterPanelEventArgs(HandleRef a0) { BcfCore.Call("delete_RefreshIssueFilterPanelEventArgs", a0); }
+  public static void delete_RuleValue(HandleRef a0) { BcfCore.Call("delete_RuleValue", a0); }
+  public static void delete_SavedFilterEntry(HandleRef a0) { BcfCore.Call("delete_SavedFilterEntry", a0); }
+  public static void delete_SelectedIssueFilterRules(HandleRef a0) { BcfCore.Call("delete_SelectedIssueFilterRules", a0); }
+  public static void delete_TrackIssueFilterAnalyticsEventArgs(HandleRef a0) { BcfCore.Call("delete_TrackIssueFilterAnalyticsEventArgs", a0); }
+  public static void delete_ValuesById(HandleRef a0) { BcfCore.Call("delete_ValuesById", a0); }
+  public static IntPtr new_IssueFilterCallback() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterCallback")); }
+  public static IntPtr new_IssueFilterCaller() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterCaller")); }
+  public static IntPtr new_IssueFilterController(HandleRef a0, string a1, string a2, string a3) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterController", a0, a1, a2, a3)); }
+  public static IntPtr new_IssueFilterPresenter(string a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterPresenter", a0, a1)); }
+  public static IntPtr new_IssueFilterValues() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterValues")); }
+  public static IntPtr new_IssueIndexVector() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueIndexVector")); }
+  public static IntPtr new_RefreshIssueFilterPanelEventArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_RefreshIssueFilterPanelEventArgs")); }
+  public static IntPtr new_RuleValue(uint a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_RuleValue", a0, a1)); }
+  public static IntPtr new_SavedFilterEntry(string a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_SavedFilterEntry", a0, a1)); }
+  public static IntPtr new_SelectedIssueFilterRules__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_SelectedIssueFilterRules__SWIG_0")); }
+  public static IntPtr new_SelectedIssueFilterRules__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_SelectedIssueFilterRules__SWIG_1", a0)); }
+  public static IntPtr new_TrackIssueFilterAnalyticsEventArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_TrackIssueFilterAnalyticsEventArgs")); }
+  public static IntPtr new_ValuesById__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_ValuesById__SWIG_0")); }
+  public static IntPtr new_ValuesById__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_ValuesById__SWIG_1", a0)); }
+}
+
+internal partial class JaltaTra_2DPointPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static double BC_2DPoint_GetX(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_2DPoint_GetX", a0)); }
+  public static double BC_2DPoint_GetY(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_2DPoint_GetY", a0)); }
+  public static IntPtr BC_2DPoint_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_2DPoint_SWIGUpcast", a0)); }
+  public static void delete_BC_2DPoint(HandleRef a0) { BcfCore.Call("delete_BC_2DPoint", a0); }
+  public static IntPtr new_BC_2DPoint(double a0, double a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_2DPoint", a0, a1)); }
+}
+
+internal partial class JaltaTra_3DPointPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static double BC_3DPoint_GetX(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_3DPoint_GetX", a0)); }
+  public static double BC_3DPoint_GetY(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_3DPoint_GetY", a0)); }
+  public static double BC_3DPoint_GetZ(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_3DPoint_GetZ", a0)); }
+  public static IntPtr BC_3DPoint_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_3DPoint_SWIGUpcast", a0)); }
+  public static void delete_BC_3DPoint(HandleRef a0) { BcfCore.Call("delete_BC_3DPoint", a0); }
+  public static IntPtr new_BC_3DPoint(double a0, double a1, double a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_3DPoint", a0, a1, a2)); }
+}
+
+internal partial class JaltaTra_AnnotationPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static uint BC_Annotation_GetAnnotationType(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Annotation_GetAnnotationType", a0)); }
+  public static double BC_Annotation_GetCharacterWidth(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_Annotation_GetCharacterWidth", a0)); }
+  public static string BC_Annotation_GetColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Annotation_GetColor", a0)); }
+  public static string BC_Annotation_GetExtendedData(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Annotation_GetExtendedData", a0)); }
+  public static IntPtr BC_Annotation_GetHeightPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Annotation_GetHeightPoint", a0)); }
+  public static uint BC_Annotation_GetLineEndPointSymbol(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Annotation_GetLineEndPointSymbol", a0)); }
+  public static uint BC_Annotation_GetLineStartPointSymbol(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Annotation_GetLineStartPointSymbol", a0)); }
+  public static uint BC_Annotation_GetLineType(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Annotation_GetLineType", a0)); }
+  public static double BC_Annotation_GetLineWidth(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_Annotation_GetLineWidth", a0)); }
+  public static IntPtr BC_Annotation_GetNormal(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Annotation_GetNormal", a0)); }
+  public static IntPtr BC_Annotation_GetOrigin(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Annotation_GetOrigin", a0)); }
+  public static string BC_Annotation_GetText(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Annotation_GetText", a0)); }
+  public static IntPtr BC_Annotation_GetWidthPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Annotation_GetWidthPoint", a0)); }
+  public static IntPtr BC_Annotation_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Annotation_SWIGUpcast", a0)); }
+  public static void BC_Annotation_SetExtendedData(HandleRef a0, string a1) { BcfCore.Call("BC_Annotation_SetExtendedData", a0, a1); }
+  public static void BC_Annotation_SetLineParameters(HandleRef a0, uint a1, uint a2, uint a3) { BcfCore.Call("BC_Annotation_SetLineParameters", a0, a1, a2, a3); }
+  public static void BC_Annotation_SetTextParameters(HandleRef a0, string a1, double a2) { BcfCore.Call("BC_Annotation_SetTextParameters", a0, a1, a2); }
+  public static void delete_BC_Annotation(HandleRef a0) { BcfCore.Call("delete_BC_Annotation", a0); }
+  public static IntPtr new_BC_Annotation() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Annotation")); }
+}
+
+internal partial class JaltaTra_AvatarPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static void BC_Avatar_GetImageBuffer(HandleRef a0, byte[] a1, uint a2) { BcfCore.Call("BC_Avatar_GetImageBuffer", a0, a1, a2); }
+  public static uint BC_Avatar_GetImageSize(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Avatar_GetImageSize", a0)); }
+  public static int BC_Avatar_GetType(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Avatar_GetType", a0)); }
+  public static bool BC_Avatar_HasImage(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Avatar_HasImage", a0)); }
+  public static bool BC_Avatar_IsLoaded(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Avatar_IsLoaded", a0)); }
+  public static void delete_BC_Avatar(HandleRef a0) { BcfCore.Call("delete_BC_Avatar", a0); }
+  public static IntPtr new_BC_Avatar() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Avatar")); }
+}
+
+internal partial class JaltaTra_ClippingPlanePINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static IntPtr BC_ClippingPlane_GetDirection(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ClippingPlane_GetDirection", a0)); }
+  public static IntPtr BC_ClippingPlane_GetLocation(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ClippingPlane_GetLocation", a0)); }
+  public static IntPtr BC_ClippingPlane_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ClippingPlane_SWIGUpcast", a0)); }
+  public static void delete_BC_ClippingPlane(HandleRef a0) { BcfCore.Call("delete_BC_ClippingPlane", a0); }
+  public static IntPtr new_BC_ClippingPlane() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_ClippingPlane")); }
+}
+
+internal partial class JaltaTra_CommentPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static IntPtr BC_Comment_CreateDuplicateViewPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_CreateDuplicateViewPoint", a0)); }
+  public static IntPtr BC_Comment_CreateViewPointWithSortedComponents__SWIG_0(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_CreateViewPointWithSortedComponents__SWIG_0", a0)); }
+  public static IntPtr BC_Comment_CreateViewPointWithSortedComponents__SWIG_1(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_CreateViewPointWithSortedComponents__SWIG_1", a0, a1)); }
+  public static string BC_Comment_GetCreatedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetCreatedOn", a0)); }
+  public static IntPtr BC_Comment_GetCreator(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_GetCreator", a0)); }
+  public static uint BC_Comment_GetCreatorIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Comment_GetCreatorIndex", a0)); }
+  public static uint BC_Comment_GetEpochCreatedOn(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Comment_GetEpochCreatedOn", a0)); }
+  public static ulong BC_Comment_GetEpochMicroSecCreatedOn(HandleRef a0) { return BcfCore.Ret<ulong>(BcfCore.Call("BC_Comment_GetEpochMicroSecCreatedOn", a0)); }
+  public static ulong BC_Comment_GetEpochMicroSecModifiedOn(HandleRef a0) { return BcfCore.Ret<ulong>(BcfCore.Call("BC_Comment_GetEpochMicroSecModifiedOn", a0)); }
+  public static uint BC_Comment_GetEpochModifiedOn(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Comment_GetEpochModifiedOn", a0)); }
+  public static string BC_Comment_GetExtendedData(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetExtendedData", a0)); }
+  public static string BC_Comment_GetGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetGuid", a0)); }
+  public static string BC_Comment_GetISOCreatedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetISOCreatedOn", a0)); }
+  public static string BC_Comment_GetISOModifiedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetISOModifiedOn", a0)); }
+  public static IntPtr BC_Comment_GetIssue(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_GetIssue", a0)); }
+  public static string BC_Comment_GetModifiedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetModifiedOn", a0)); }
+  public static IntPtr BC_Comment_GetModifier(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_GetModifier", a0)); }
+  public static uint BC_Comment_GetModifierIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Comment_GetModifierIndex", a0)); }
+  public static string BC_Comment_GetText(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetText", a0)); }
+  public static IntPtr BC_Comment_GetViewPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_GetViewPoint", a0)); }
+  public static string BC_Comment_GetViewPointGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetViewPointGuid", a0)); }
+  public static bool BC_Comment_HasViewPoint(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Comment_HasViewPoint", a0)); }
+  public static bool BC_Comment_IsOperationAllowed(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Comment_IsOperationAllowed", a0, a1)); }
+  public static bool BC_Comment_IsPublished(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Comment_IsPublished", a0)); }
+  public static void BC_Comment_RemoveViewPoint(HandleRef a0) { BcfCore.Call("BC_Comment_RemoveViewPoint", a0); }
+  public static IntPtr BC_Comment_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_SWIGUpcast", a0)); }
+  public static void BC_Comment_SetCreatedOn(HandleRef a0, string a1) { BcfCore.Call("BC_Comment_SetCreatedOn", a0, a1); }
+  public static void BC_Comment_SetCreator(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Comment_SetCreator", a0, a1); }
+  public static void BC_Comment_SetCreatorByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Comment_SetCreatorByIndex", a0, a1); }
+  public static void BC_Comment_SetEpochCreatedOn(HandleRef a0, uint a1) { BcfCore.Call("BC_Comment_SetEpochCreatedOn", a0, a1); }
+  public static void BC_Comment_SetEpochModifiedOn(HandleRef a0, uint a1) { BcfCore.Call("BC_Comment_SetEpochModifiedOn", a0, a1); }
+  public static void BC_Comment_SetExtendedData(HandleRef a0, string a1) { BcfCore.Call("BC_Comment_SetExtendedData", a0, a1); }
+  public static void BC_Comment_SetModifiedOn(HandleRef a0, string a1) { BcfCore.Call("BC_Comment_SetModifiedOn", a0, a1); }
+  public static void BC_Comment_SetModifier(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Comment_SetModifier", a0, a1); }
+  public static void BC_Comment_SetModifierByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Comment_SetModifierByIndex", a0, a1); }
+  public static void BC_Comment_SetText(HandleRef a0, string a1) { BcfCore.Call("BC_Comment_SetText", a0, a1); }
+  public static void BC_Comment_SetViewPoint(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Comment_SetViewPoint", a0, a1); }
+  public static void BC_Comment_SetViewPointGuid(HandleRef a0, string a1) { BcfCore.Call("BC_Comment_SetViewPointGuid", a0, a1); }
+  public static IntPtr BC_Component_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Component_SWIGUpcast", a0)); }
+  public static IntPtr BC_Line_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Line_SWIGUpcast", a0)); }
+  public static IntPtr BC_SnapShot_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_SnapShot_SWIGUpcast", a0)); }
+  public static IntPtr BC_ViewPoint_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_SWIGUpcast", a0)); }
+  public static void delete_BC_Comment(HandleRef a0) { BcfCore.Call("delete_BC_Comment", a0); }
+  public static void delete_BC_Component(HandleRef a0) { BcfCore.Call("delete_BC_Component", a0); }
+  public static void delete_BC_Line(HandleRef a0) { BcfCore.Call("delete_BC_Line", a0); }
+  public static void delete_BC_SnapShot(HandleRef a0) { BcfCore.Call("delete_BC_SnapShot", a0); }
+  public static void delete_BC_ViewPoint(HandleRef a0) { BcfCore.Call("delete_BC_ViewPoint", a0); }
+  public static IntPtr new_BC_Comment() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Comment")); }
+  public static IntPtr new_BC_Component() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Component")); }
+  public static IntPtr new_BC_Line() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Line")); }
+  public static IntPtr new_BC_SnapShot() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_SnapShot")); }
+  public static IntPtr new_BC_ViewPoint() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_ViewPoint")); }
+}
+
+internal partial class JaltaTra_ControllableDataPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static void delete_BC_ControllableData(HandleRef a0) { BcfCore.Call("delete_BC_ControllableData", a0); }
+  public static IntPtr new_BC_ControllableData() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_ControllableData")); }
+}
+
+internal partial class JaltaTra_EnumerationPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static string BC_Enumeration_GetLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Enumeration_GetLabel", a0)); }
+  public static uint BC_Enumeration_GetValue(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Enumeration_GetValue", a0)); }
+  public static bool BC_Enumeration_IsActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Enumeration_IsActive", a0)); }
+  public static bool BC_Enumeration_IsDefault(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Enumeration_IsDefault", a0)); }
+  public static void delete_BC_Enumeration(HandleRef a0) { BcfCore.Call("delete_BC_Enumeration", a0); }
+  public static IntPtr new_BC_Enumeration() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Enumeration")); }
+}
+
+internal partial class JaltaTra_ExceptionPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static int BC_Exception_GetErrorCode(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Exception_GetErrorCode", a0)); }
+  public static string BC_Exception_what(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Exception_what", a0)); }
+  public static void delete_BC_Exception(HandleRef a0) { BcfCore.Call("delete_BC_Exception", a0); }
+  public static IntPtr new_BC_Exception__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Exception__SWIG_0")); }
+  public static IntPtr new_BC_Exception__SWIG_1(uint a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Exception__SWIG_1", a0, a1)); }
+  public static IntPtr new_BC_Exception__SWIG_2(int a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Exception__SWIG_2", a0, a1)); }
+}
+
+internal partial class JaltaTra_FeaturePINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static int BC_Feature_GetLimit(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Feature_GetLimit", a0)); }
+  public static int BC_Feature_GetLimitType(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Feature_GetLimitType", a0)); }
+  public static bool BC_Feature_IsActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Feature_IsActive", a0)); }
+  public static void delete_BC_Feature(HandleRef a0) { BcfCore.Call("delete_BC_Feature", a0); }
+  public static IntPtr new_BC_Feature() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Feature")); }
+}
+
+internal partial class JaltaTra_FieldPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static uint BC_Field_GetDefaultOptionIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Field_GetDefaultOptionIndex", a0)); }
+  public static int BC_Field_GetFieldType(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Field_GetFieldType", a0)); }
+  public static string BC_Field_GetLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Field_GetLabel", a0)); }
+  public static uint BC_Field_GetNumberOfOptions(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Field_GetNumberOfOptions", a0)); }
+  public static IntPtr BC_Field_GetOptionByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Field_GetOptionByIndex", a0, a1)); }
+  public static bool BC_Field_IsCustom(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Field_IsCustom", a0)); }
+  public static bool BC_Field_IsEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Field_IsEnabled", a0)); }
+  public static bool BC_Field_IsMandatory(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Field_IsMandatory", a0)); }
+  public static void delete_BC_Field(HandleRef a0) { BcfCore.Call("delete_BC_Field", a0); }
+  public static IntPtr new_BC_Field() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Field")); }
+}
+
+internal partial class JaltaTra_HelperPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static bool BC_BimSnippet_GetAttributeIsExternal(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_BimSnippet_GetAttributeIsExternal", a0)); }
+  public static string BC_BimSnippet_GetAttributeSnippetType(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_BimSnippet_GetAttributeSnippetType", a0)); }
+  public static string BC_BimSnippet_GetElementReference(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_BimSnippet_GetElementReference", a0)); }
+  public static string BC_BimSnippet_GetElementReferenceSchema(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_BimSnippet_GetElementReferenceSchema", a0)); }
+  public static void BC_BimSnippet_SetAttributeIsExternal(HandleRef a0, bool a1) { BcfCore.Call("BC_BimSnippet_SetAttributeIsExternal", a0, a1); }
+  public static void BC_BimSnippet_SetAttributeSnippetType(HandleRef a0, string a1) { BcfCore.Call("BC_BimSnippet_SetAttributeSnippetType", a0, a1); }
+  public static void BC_BimSnippet_SetElementReference(HandleRef a0, string a1) { BcfCore.Call("BC_BimSnippet_SetElementReference", a0, a1); }
+  public static void BC_BimSnippet_SetElementReferenceSchema(HandleRef a0, string a1) { BcfCore.Call("BC_BimSnippet_SetElementReferenceSchema", a0, a1); }
+  public static string BC_RelatedIssue_GetAttributeGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_RelatedIssue_GetAttributeGuid", a0)); }
+  public static void BC_RelatedIssue_SetAttributeGuid(HandleRef a0, string a1) { BcfCore.Call("BC_RelatedIssue_SetAttributeGuid", a0, a1); }
+  public static void delete_BC_BimSnippet(HandleRef a0) { BcfCore.Call("delete_BC_BimSnippet", a0); }
+  public static void delete_BC_RelatedIssue(HandleRef a0) { BcfCore.Call("delete_BC_RelatedIssue", a0); }
+  public static IntPtr new_BC_BimSnippet() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_BimSnippet")); }
+  public static IntPtr new_BC_RelatedIssue() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_RelatedIssue")); }
+}
+
+internal partial class JaltaTra_IssuePINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static bool BC_Approver_m_hasApproved_get(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Approver_m_hasApproved_get", a0)); }
+  public static void BC_Approver_m_hasApproved_set(HandleRef a0, bool a1) { BcfCore.Call("BC_Approver_m_hasApproved_set", a0, a1); }
+  public static IntPtr BC_Approver_m_pUser_get(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Approver_m_pUser_get", a0)); }
+  public static void BC_Approver_m_pUser_set(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Approver_m_pUser_set", a0, a1); }
+  public static int BC_ConflictsInfo_m_nrReported_get(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_ConflictsInfo_m_nrReported_get", a0)); }
+  public static void BC_ConflictsInfo_m_nrReported_set(HandleRef a0, int a1) { BcfCore.Call("BC_ConflictsInfo_m_nrReported_set", a0, a1); }
+  public static int BC_ConflictsInfo_m_nrResolved_get(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_ConflictsInfo_m_nrResolved_get", a0)); }
+  public static void BC_ConflictsInfo_m_nrResolved_set(HandleRef a0, int a1) { BcfCore.Call("BC_ConflictsInfo_m_nrResolved_set", a0, a1); }
+  public static void BC_Issue_AddApprover(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Issue_AddApprover", a0, a1); }
+  public static void BC_Issue_AddApproverByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_AddApproverByIndex", a0, a1); }
+  public static void BC_Issue_AddFavoritesSet(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_AddFavoritesSet", a0, a1); }
+  public static void BC_Issue_AddLabel(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_AddLabel", a0, a1); }
+  public static void BC_Issue_AddNotifiedUser(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Issue_AddNotifiedUser", a0, a1); }
+  public static void BC_Issue_AddNotifiedUserByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_AddNotifiedUserByIndex", a0, a1); }
+  public static void BC_Issue_AddReferenceLink(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_AddReferenceLink", a0, a1); }
+  public static void BC_Issue_Approve(HandleRef a0, bool a1) { BcfCore.Call("BC_Issue_Approve", a0, a1); }
+  public static bool BC_Issue_CanRemoveCommentByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_CanRemoveCommentByIndex", a0, a1)); }
+  public static bool BC_Issue_CanUserAccessThisIssue(HandleRef a0, HandleRef a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_CanUserAccessThisIssue", a0, a1)); }
+  public static IntPtr BC_Issue_CreateComment(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_CreateComment", a0)); }
+  public static IntPtr BC_Issue_CreateDuplicateViewPoint(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_CreateDuplicateViewPoint", a0, a1)); }
+  public static IntPtr BC_Issue_CreateIfcFile(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_CreateIfcFile", a0)); }
+  public static IntPtr BC_Issue_CreateViewPointWithSortedComponents(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_CreateViewPointWithSortedComponents", a0)); }
+  public static IntPtr BC_Issue_GetActiveError(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetActiveError", a0)); }
+  public static int BC_Issue_GetApprovalStatus(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Issue_GetApprovalStatus", a0)); }
+  public static IntPtr BC_Issue_GetApproverByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetApproverByIndex", a0, a1)); }
+  public static uint BC_Issue_GetArea(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetArea", a0)); }
+  public static string BC_Issue_GetClientIssueId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetClientIssueId", a0)); }
+  public static IntPtr BC_Issue_GetCommentByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetCommentByIndex", a0, a1)); }
+  public static IntPtr BC_Issue_GetConflictStatus(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetConflictStatus", a0)); }
+  public static string BC_Issue_GetCreatedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetCreatedOn", a0)); }
+  public static IntPtr BC_Issue_GetCreator(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetCreator", a0)); }
+  public static uint BC_Issue_GetCreatorIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetCreatorIndex", a0)); }
+  public static uint BC_Issue_GetCustomSelectFieldValueById(HandleRef a0, int a1) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetCustomSelectFieldValueById", a0, a1)); }
+  public static string BC_Issue_GetCustomTextFieldValueById(HandleRef a0, int a1) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetCustomTextFieldValueById", a0, a1)); }
+  public static string BC_Issue_GetDeadline(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetDeadline", a0)); }
+  public static uint BC_Issue_GetDeadlineStatus(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetDeadlineStatus", a0)); }
+  public static IntPtr BC_Issue_GetDefaultSnapShot(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetDefaultSnapShot", a0)); }
+  public static IntPtr BC_Issue_GetDefaultViewPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetDefaultViewPoint", a0)); }
+  public static string BC_Issue_GetDescription(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetDescription", a0)); }
+  public static uint BC_Issue_GetEpochCreatedOn(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetEpochCreatedOn", a0)); }
+  public static uint BC_Issue_GetEpochDeadline(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetEpochDeadline", a0)); }
+  public static ulong BC_Issue_GetEpochMicroSecCreatedOn(HandleRef a0) { return BcfCore.Ret<ulong>(BcfCore.Call("BC_Issue_GetEpochMicroSecCreatedOn", a0)); }
+  public static ulong BC_Issue_GetEpochMicroSecDeadline(HandleRef a0) { return BcfCore.Ret<ulong>(BcfCore.Call("BC_Issue_GetEpochMicroSecDeadline", a0)); }
+  public static ulong BC_Issue_GetEpochMicroSecModifiedOn(HandleRef a0) { return BcfCore.Ret<ulong>(BcfCore.Call("BC_Issue_GetEpochMicroSecModifiedOn", a0)); }
+  public static uint BC_Issue_GetEpochModifiedOn(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetEpochModifiedOn", a0)); }
+  public static string BC_Issue_GetExtendedData(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetExtendedData", a0)); }
+  public static uint BC_Issue_GetFavoritesSetByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetFavoritesSetByIndex", a0, a1)); }
+  public static string BC_Issue_GetGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetGuid", a0)); }
+  public static string BC_Issue_GetISOCreatedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetISOCreatedOn", a0)); }
+  public static string BC_Issue_GetISODeadline(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetISODeadline", a0)); }
+  public static string BC_Issue_GetISOModifiedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetISOModifiedOn", a0)); }
+  public static IntPtr BC_Issue_GetIfcFileByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetIfcFileByIndex", a0, a1)); }
+  public static int BC_Issue_GetIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Issue_GetIndex", a0)); }
+  public static IntPtr BC_Issue_GetIssueLocation(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetIssueLocation", a0)); }
+  public static uint BC_Issue_GetIssueType(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetIssueType", a0)); }
+  public static string BC_Issue_GetJaltaTraUrl(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetJaltaTraUrl", a0)); }
+  public static uint BC_Issue_GetLabelByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetLabelByIndex", a0, a1)); }
+  public static IntPtr BC_Issue_GetMessageByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetMessageByIndex", a0, a1)); }
+  public static uint BC_Issue_GetMilestone(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetMilestone", a0)); }
+  public static string BC_Issue_GetModifiedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetModifiedOn", a0)); }
+  public static IntPtr BC_Issue_GetModifier(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetModifier", a0)); }
+  public static uint BC_Issue_GetModifierIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetModifierIndex", a0)); }
+  public static IntPtr BC_Issue_GetNotifiedUserByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetNotifiedUserByIndex", a0, a1)); }
+  public static uint BC_Issue_GetNumberOfApprovers(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfApprovers", a0)); }
+  public static uint BC_Issue_GetNumberOfComments(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfComments", a0)); }
+  public static uint BC_Issue_GetNumberOfFavoritesSets(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfFavoritesSets", a0)); }
+  public static uint BC_Issue_GetNumberOfIfcFiles(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfIfcFiles", a0)); }
+  public static uint BC_Issue_GetNumberOfLabels(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfLabels", a0)); }
+  public static uint BC_Issue_GetNumberOfMessages(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfMessages", a0)); }
+  public static uint BC_Issue_GetNumberOfNotifiedUsers(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfNotifiedUsers", a0)); }
+  public static uint BC_Issue_GetNumberOfReferenceLinks(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfReferenceLinks", a0)); }
+  public static uint BC_Issue_GetNumberOfSnapshots(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfSnapshots", a0)); }
+  public static uint BC_Issue_GetNumberOfViewPoints(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfViewPoints", a0)); }
+  public static IntPtr BC_Issue_GetOwner(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetOwner", a0)); }
+  public static uint BC_Issue_GetOwnerIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetOwnerIndex", a0)); }
+  public static uint BC_Issue_GetPriority(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetPriority", a0)); }
+  public static IntPtr BC_Issue_GetProject(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetProject", a0)); }
+  public static string BC_Issue_GetReferenceLinkByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetReferenceLinkByIndex", a0, a1)); }
+  public static IntPtr BC_Issue_GetSnapShotByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetSnapShotByIndex", a0, a1)); }
+  public static uint BC_Issue_GetStatus(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetStatus", a0)); }
+  public static string BC_Issue_GetTitle(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetTitle", a0)); }
+  public static IntPtr BC_Issue_GetViewPointByGuid(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetViewPointByGuid", a0, a1)); }
+  public static IntPtr BC_Issue_GetViewPointByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetViewPointByIndex", a0, a1)); }
+  public static uint BC_Issue_GetVisibility(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetVisibility", a0)); }
+  public static bool BC_Issue_HasActiveError(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasActiveError", a0)); }
+  public static bool BC_Issue_HasChangedColdProperties(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasChangedColdProperties", a0)); }
+  public static bool BC_Issue_HasChangedHotProperties(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasChangedHotProperties", a0)); }
+  public static bool BC_Issue_HasChangedProperties(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasChangedProperties", a0)); }
+  public static bool BC_Issue_HasChanges(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasChanges", a0)); }
+  public static bool BC_Issue_HasCustomSelectField(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasCustomSelectField", a0, a1)); }
+  public static bool BC_Issue_HasCustomTextField(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasCustomTextField", a0, a1)); }
+  public static bool BC_Issue_HasDefaultSnapShot(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasDefaultSnapShot", a0)); }
+  public static bool BC_Issue_HasDefaultViewPoint(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasDefaultViewPoint", a0)); }
+  public static bool BC_Issue_HasIssueLocation(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasIssueLocation", a0)); }
+  public static bool BC_Issue_HasOwner(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasOwner", a0)); }
+  public static bool BC_Issue_HasUpdates(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasUpdates", a0)); }
+  public static bool BC_Issue_HaveToApprove(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HaveToApprove", a0)); }
+  public static void BC_Issue_IncludeInPublish(HandleRef a0, bool a1) { BcfCore.Call("BC_Issue_IncludeInPublish", a0, a1); }
+  public static bool BC_Issue_IsApprovalComplete(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsApprovalComplete", a0)); }
+  public static bool BC_Issue_IsDeleted(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsDeleted", a0)); }
+  public static bool BC_Issue_IsIncludedInPublish(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsIncludedInPublish", a0)); }
+  public static bool BC_Issue_IsOperationAllowed__SWIG_0(HandleRef a0, int a1, uint a2) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsOperationAllowed__SWIG_0", a0, a1, a2)); }
+  public static bool BC_Issue_IsOperationAllowed__SWIG_1(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsOperationAllowed__SWIG_1", a0, a1)); }
+  public static bool BC_Issue_IsPublishActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsPublishActive", a0)); }
+  public static bool BC_Issue_IsPublished(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsPublished", a0)); }
+  public static void BC_Issue_OverwriteServerChanges(HandleRef a0) { BcfCore.Call("BC_Issue_OverwriteServerChanges", a0); }
+  public static void BC_Issue_Publish(HandleRef a0) { BcfCore.Call("BC_Issue_Publish", a0); }
+  public static void BC_Issue_PublishAsync(HandleRef a0, bool a1) { BcfCore.Call("BC_Issue_PublishAsync", a0, a1); }
+  public static void BC_Issue_Refresh(HandleRef a0) { BcfCore.Call("BC_Issue_Refresh", a0); }
+  public static void BC_Issue_Reload(HandleRef a0) { BcfCore.Call("BC_Issue_Reload", a0); }
+  public static void BC_Issue_RemoveAllApprovers(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllApprovers", a0); }
+  public static void BC_Issue_RemoveAllFavoritesSets(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllFavoritesSets", a0); }
+  public static void BC_Issue_RemoveAllIfcFiles(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllIfcFiles", a0); }
+  public static void BC_Issue_RemoveAllLabels(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllLabels", a0); }
+  public static void BC_Issue_RemoveAllNotifiedUsers(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllNotifiedUsers", a0); }
+  public static void BC_Issue_RemoveAllReferenceLinks(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllReferenceLinks", a0); }
+  public static void BC_Issue_RemoveApproverByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveApproverByIndex", a0, a1); }
+  public static void BC_Issue_RemoveCommentByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveCommentByIndex", a0, a1); }
+  public static void BC_Issue_RemoveFavoritesSet(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveFavoritesSet", a0, a1); }
+  public static void BC_Issue_RemoveFavoritesSetByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveFavoritesSetByIndex", a0, a1); }
+  public static void BC_Issue_RemoveIfcFileByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveIfcFileByIndex", a0, a1); }
+  public static void BC_Issue_RemoveLabel(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveLabel", a0, a1); }
+  public static void BC_Issue_RemoveLabelByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveLabelByIndex", a0, a1); }
+  public static void BC_Issue_RemoveNotifiedUserByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveNotifiedUserByIndex", a0, a1); }
+  public static void BC_Issue_RemoveOwner(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveOwner", a0); }
+  public static void BC_Issue_RemoveReferenceLink(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_RemoveReferenceLink", a0, a1); }
+  public static void BC_Issue_RemoveReferenceLinkByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveReferenceLinkByIndex", a0, a1); }
+  public static IntPtr BC_Issue_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_SWIGUpcast", a0)); }
+  public static bool BC_Issue_Save(HandleRef a0, string a1, int a2) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_Save", a0, a1, a2)); }
+  public static void BC_Issue_SetArea(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetArea", a0, a1); }
+  public static void BC_Issue_SetClientIssueId(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetClientIssueId", a0, a1); }
+  public static void BC_Issue_SetCreatedOn(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetCreatedOn", a0, a1); }
+  public static void BC_Issue_SetCreator(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Issue_SetCreator", a0, a1); }
+  public static void BC_Issue_SetCreatorByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetCreatorByIndex", a0, a1); }
+  public static void BC_Issue_SetCustomSelectFieldValueById(HandleRef a0, int a1, uint a2) { BcfCore.Call("BC_Issue_SetCustomSelectFieldValueById", a0, a1, a2); }
+  public static void BC_Issue_SetCustomTextFieldValueById(HandleRef a0, int a1, string a2) { BcfCore.Call("BC_Issue_SetCustomTextFieldValueById", a0, a1, a2); }
+  public static void BC_Issue_SetDeadline(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetDeadline", a0, a1); }
+  public static void BC_Issue_SetDescription(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetDescription", a0, a1); }
+  public static void BC_Issue_SetEpochCreatedOn(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetEpochCreatedOn", a0, a1); }
+  public static void BC_Issue_SetEpochDeadline(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetEpochDeadline", a0, a1); }
+  public static void BC_Issue_SetEpochModifiedOn(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetEpochModifiedOn", a0, a1); }
+  public static void BC_Issue_SetExtendedData(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetExtendedData", a0, a1); }
+  public static void BC_Issue_SetIssueLocation(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Issue_SetIssueLocation", a0, a1); }
+  public static void BC_Issue_SetIssueType(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetIssueType", a0, a1); }
+  public static void BC_Issue_SetMilestone(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetMilestone", a0, a1); }
+  public static void BC_Issue_SetModifiedOn(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetModifiedOn", a0, a1); }
+  public static void BC_Issue_SetOwner(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Issue_SetOwner", a0, a1); }
+  public static void BC_Issue_SetOwnerByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetOwnerByIndex", a0, a1); }
+  public static void BC_Issue_SetPriority(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetPriority", a0, a1); }
+  public static void BC_Issue_SetStatus(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetStatus", a0, a1); }
+  public static void BC_Issue_SetTitle(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetTitle", a0, a1); }
+  public static void BC_Issue_SetVisibility(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetVisibility", a0, a1); }
+  public static void BC_Issue_WaitForPublishToFinish(HandleRef a0) { BcfCore.Call("BC_Issue_WaitForPublishToFinish", a0); }
+  public static void delete_BC_Approver(HandleRef a0) { BcfCore.Call("delete_BC_Approver", a0); }
+  public static void delete_BC_ConflictsInfo(HandleRef a0) { BcfCore.Call("delete_BC_ConflictsInfo", a0); }
+  public static void delete_BC_Issue(HandleRef a0) { BcfCore.Call("delete_BC_Issue", a0); }
+  public static IntPtr new_BC_Approver() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Approver")); }
+  public static IntPtr new_BC_ConflictsInfo() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_ConflictsInfo")); }
+  public static IntPtr new_BC_Issue() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Issue")); }
+}
+
+internal partial class JaltaTra_ProjectManagerPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static void BC_ProjectManager_ClearProxy(HandleRef a0) { BcfCore.Call("BC_ProjectManager_ClearProxy", a0); }
+  public static void BC_ProjectManager_Connect(HandleRef a0, string a1, string a2, bool a3) { BcfCore.Call("BC_ProjectManager_Connect", a0, a1, a2, a3); }
+  public static void BC_ProjectManager_ConnectCancel(HandleRef a0) { BcfCore.Call("BC_ProjectManager_ConnectCancel", a0); }
+  public static void BC_ProjectManager_ConnectFinalize(HandleRef a0) { BcfCore.Call("BC_ProjectManager_ConnectFinalize", a0); }
+  public static string BC_ProjectManager_ConnectGetSessionId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_ConnectGetSessionId", a0)); }
+  public static bool BC_ProjectManager_ConnectIsInteractionPhaseDone(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_ConnectIsInteractionPhaseDone", a0)); }
+  public static int BC_ProjectManager_ConnectSetupConnection(HandleRef a0, string a1, bool a2) { return BcfCore.Ret<int>(BcfCore.Call("BC_ProjectManager_ConnectSetupConnection", a0, a1, a2)); }
+  public static bool BC_ProjectManager_ConnectStartAuthentication(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_ConnectStartAuthentication", a0)); }
+  public static uint BC_ProjectManager_CreateBcfImportExportProject(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_CreateBcfImportExportProject", a0)); }
+  public static uint BC_ProjectManager_CreateCsvImportProject(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_CreateCsvImportProject", a0)); }
+  public static uint BC_ProjectManager_CreateFileProject(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_CreateFileProject", a0)); }
+  public static void BC_ProjectManager_Discard(HandleRef a0) { BcfCore.Call("BC_ProjectManager_Discard", a0); }
+  public static void BC_ProjectManager_ForceProxy(HandleRef a0, string a1, uint a2, string a3, string a4) { BcfCore.Call("BC_ProjectManager_ForceProxy", a0, a1, a2, a3, a4); }
+  public static string BC_ProjectManager_GetAPIVersionString(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetAPIVersionString", a0)); }
+  public static IntPtr BC_ProjectManager_GetActiveProject(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ProjectManager_GetActiveProject", a0)); }
+  public static string BC_ProjectManager_GetActiveUser(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetActiveUser", a0)); }
+  public static string BC_ProjectManager_GetAddOnDownloadUrl(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetAddOnDownloadUrl", a0)); }
+  public static string BC_ProjectManager_GetAvailableAddOnVersion(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetAvailableAddOnVersion", a0)); }
+  public static int BC_ProjectManager_GetConnectedMode(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_ProjectManager_GetConnectedMode", a0)); }
+  public static string BC_ProjectManager_GetDBVersionString(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetDBVersionString", a0)); }
+  public static IntPtr BC_ProjectManager_GetFeatureById(HandleRef a0, int a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ProjectManager_GetFeatureById", a0, a1)); }
+  public static IntPtr BC_ProjectManager_GetInstance(string a0, string a1, string a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ProjectManager_GetInstance", a0, a1, a2)); }
+  public static uint BC_ProjectManager_GetMaxNumberOfAnnotationsInViewpoint(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetMaxNumberOfAnnotationsInViewpoint", a0)); }
+  public static uint BC_ProjectManager_GetMaxNumberOfClippingPlanesInViewpoint(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetMaxNumberOfClippingPlanesInViewpoint", a0)); }
+  public static uint BC_ProjectManager_GetMaxNumberOfDimensionsInViewpoint(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetMaxNumberOfDimensionsInViewpoint", a0)); }
+  public static uint BC_ProjectManager_GetMaxNumberOfLinesInViewpoint(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetMaxNumberOfLinesInViewpoint", a0)); }
+  public static string BC_ProjectManager_GetMessageByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetMessageByIndex", a0, a1)); }
+  public static uint BC_ProjectManager_GetNumberOfComponentsInViewpointUpperLimit(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetNumberOfComponentsInViewpointUpperLimit", a0)); }
+  public static uint BC_ProjectManager_GetNumberOfComponentsInViewpointWarnLimit(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetNumberOfComponentsInViewpointWarnLimit", a0)); }
+  public static uint BC_ProjectManager_GetNumberOfMessages(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetNumberOfMessages", a0)); }
+  public static uint BC_ProjectManager_GetNumberOfProjects(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetNumberOfProjects", a0)); }
+  public static IntPtr BC_ProjectManager_GetProjectByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ProjectManager_GetProjectByIndex", a0, a1)); }
+  public static string BC_ProjectManager_GetRefreshToken(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetRefreshToken", a0)); }
+  public static uint BC_ProjectManager_GetTimestampFormatMode(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetTimestampFormatMode", a0)); }
+  public static string BC_ProjectManager_GetTimestampFormatString(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetTimestampFormatString", a0)); }
+  public static uint BC_ProjectManager_GetVersionCheckStatus(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetVersionCheckStatus", a0)); }
+  public static string BC_ProjectManager_GetWSVersionString(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetWSVersionString", a0)); }
+  public static bool BC_ProjectManager_HasFeature(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_HasFeature", a0, a1)); }
+  public static bool BC_ProjectManager_IsOfflineMode(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_IsOfflineMode", a0)); }
+  public static bool BC_ProjectManager_IsOnlineMode(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_IsOnlineMode", a0)); }
+  public static bool BC_ProjectManager_IsPublishActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_IsPublishActive", a0)); }
+  public static void BC_ProjectManager_SelectProjectByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_ProjectManager_SelectProjectByIndex", a0, a1); }
+  public static void BC_ProjectManager_SelectProjectByIndexAsync(HandleRef a0, uint a1) { BcfCore.Call("BC_ProjectManager_SelectProjectByIndexAsync", a0, a1); }
+  public static void BC_ProjectManager_SetActiveUser__SWIG_0(HandleRef a0, string a1, string a2, string a3, string a4, string a5) { BcfCore.Call("BC_ProjectManager_SetActiveUser__SWIG_0", a0, a1, a2, a3, a4, a5); }
+  public static void BC_ProjectManager_SetActiveUser__SWIG_1(HandleRef a0, string a1, string a2) { BcfCore.Call("BC_ProjectManager_SetActiveUser__SWIG_1", a0, a1, a2); }
+  public static void BC_ProjectManager_SetConnectData__SWIG_0(HandleRef a0, string a1, int a2) { BcfCore.Call("BC_ProjectManager_SetConnectData__SWIG_0", a0, a1, a2); }
+  public static void BC_ProjectManager_SetConnectData__SWIG_1(HandleRef a0, string a1, int a2, int a3, int a4) { BcfCore.Call("BC_ProjectManager_SetConnectData__SWIG_1", a0, a1, a2, a3, a4); }
+  public static void BC_ProjectManager_SetIssueSelectionFilter(HandleRef a0, bool a1, bool a2, bool a3, bool a4) { BcfCore.Call("BC_ProjectManager_SetIssueSelectionFilter", a0, a1, a2, a3, a4); }
+  public static void BC_ProjectManager_SetProxy(HandleRef a0, string a1, uint a2, string a3, string a4) { BcfCore.Call("BC_ProjectManager_SetProxy", a0, a1, a2, a3, a4); }
+  public static void BC_ProjectManager_SetTimestampFormat__SWIG_0(HandleRef a0, uint a1, string a2) { BcfCore.Call("BC_ProjectManager_SetTimestampFormat__SWIG_0", a0, a1, a2); }
+  public static void BC_ProjectManager_SetTimestampFormat__SWIG_1(HandleRef a0, uint a1) { BcfCore.Call("BC_ProjectManager_SetTimestampFormat__SWIG_1", a0, a1); }
+  public static void BC_ProjectManager_StartGetAvailableAddOnVersion(HandleRef a0) { BcfCore.Call("BC_ProjectManager_StartGetAvailableAddOnVersion", a0); }
+  public static int BC_ProjectManager_TestConnection(HandleRef a0, string a1) { return BcfCore.Ret<int>(BcfCore.Call("BC_ProjectManager_TestConnection", a0, a1)); }
+  public static void BC_ProjectManager_ToggleUniformLogin(HandleRef a0) { BcfCore.Call("BC_ProjectManager_ToggleUniformLogin", a0); }
+  public static void BC_ProjectManager_WaitForPublishToFinish(HandleRef a0) { BcfCore.Call("BC_ProjectManager_WaitForPublishToFinish", a0); }
+  public static IntPtr BC_Project_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Project_SWIGUpcast", a0)); }
+  public static void delete_BC_IfcFile(HandleRef a0) { BcfCore.Call("delete_BC_IfcFile", a0); }
+  public static void delete_BC_Message(HandleRef a0) { BcfCore.Call("delete_BC_Message", a0); }
+  public static void delete_BC_Project(HandleRef a0) { BcfCore.Call("delete_BC_Project", a0); }
+  public static void delete_BC_ProjectManager(HandleRef a0) { BcfCore.Call("delete_BC_ProjectManager", a0); }
+  public static void delete_BC_SeverityTags(HandleRef a0) { BcfCore.Call("delete_BC_SeverityTags", a0); }
+  public static IntPtr new_BC_IfcFile() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_IfcFile")); }
+  public static IntPtr new_BC_Message() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Message")); }
+  public static IntPtr new_BC_Project() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Project")); }
+  public static IntPtr new_BC_ProjectManager() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_ProjectManager")); }
+  public static IntPtr new_BC_SeverityTags() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_SeverityTags")); }
+}
+
+internal partial class JaltaTra_SynchronizationObjectPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static IntPtr BC_SynchronizationObject_GetCreator(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_SynchronizationObject_GetCreator", a0)); }
+  public static uint BC_SynchronizationObject_GetCreatorIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_SynchronizationObject_GetCreatorIndex", a0)); }
+  public static string BC_SynchronizationObject_GetData(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_SynchronizationObject_GetData", a0)); }
+  public static ulong BC_SynchronizationObject_GetEpochMicroSecCreatedOn(HandleRef a0) { return BcfCore.Ret<ulong>(BcfCore.Call("BC_SynchronizationObject_GetEpochMicroSecCreatedOn", a0)); }
+  public static string BC_SynchronizationObject_GetISOCreatedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_SynchronizationObject_GetISOCreatedOn", a0)); }
+  public static string BC_SynchronizationObject_GetISOModifiedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_SynchronizationObject_GetISOModifiedOn", a0)); }
+  public static IntPtr BC_SynchronizationObject_GetModifier(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_SynchronizationObject_GetModifier", a0)); }
+  public static uint BC_SynchronizationObject_GetModifierIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_SynchronizationObject_GetModifierIndex", a0)); }
+  public static bool BC_SynchronizationObject_IsOperationAllowed(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_SynchronizationObject_IsOperationAllowed", a0, a1)); }
+  public static void BC_SynchronizationObject_SetData(HandleRef a0, string a1) { BcfCore.Call("BC_SynchronizationObject_SetData", a0, a1); }
+  public static void delete_BC_SynchronizationObject(HandleRef a0) { BcfCore.Call("delete_BC_SynchronizationObject", a0); }
+  public static IntPtr new_BC_SynchronizationObject() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_SynchronizationObject")); }
+}
+
+internal partial class JaltaTra_UserPINVOKE {
+  public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static bool BC_User_CanBeNotified(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_CanBeNotified", a0)); }
+  public static bool BC_User_CanBecomeApprover(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_CanBecomeApprover", a0)); }
+  public static bool BC_User_CanBecomeOwner(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_CanBecomeOwner", a0)); }
+  public static IntPtr BC_User_GetAvatar(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_User_GetAvatar", a0)); }
+  public static string BC_User_GetCompany(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_User_GetCompany", a0)); }
+  public static string BC_User_GetEmail(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_User_GetEmail", a0)); }
+  public static string BC_User_GetFirstName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_User_GetFirstName", a0)); }
+  public static string BC_User_GetGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_User_GetGuid", a0)); }
+  public static string BC_User_GetInitials(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_User_GetInitials", a0)); }
+  public static string BC_User_GetLastName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_User_GetLastName", a0)); }
+  public static string BC_User_GetName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_User_GetName", a0)); }
+  public static int BC_User_GetRole(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_User_GetRole", a0)); }
+  public static bool BC_User_IsDeleted(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_IsDeleted", a0)); }
+  public static bool BC_User_IsOperationAllowed(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_IsOperationAllowed", a0, a1)); }
+  public static bool BC_User_IsProjectLeader(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_IsProjectLeader", a0)); }
+  public static void delete_BC_User(HandleRef a0) { BcfCore.Call("delete_BC_User", a0); }
+  public static IntPtr new_BC_User() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_User")); }
+}
