@@ -35,4 +35,19 @@ public class IDSModelIndex : IDisposable {
   public IDSModelIndex() : this(Core_IDSPINVOKE.new_IDSModelIndex(), true) {
   }
 
+  public IDSModelIndex(int specificationSetIndex, int specificationIndex) : this(Core_IDSPINVOKE.new_IDSModelIndex__SWIG_1(specificationSetIndex, specificationIndex), true) {
+  }
+
+  public int GetSpecificationSetIndex() {
+    int ret = Core_IDSPINVOKE.IDSModelIndex_GetSpecificationSetIndex(swigCPtr);
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public int GetSpecificationIndex() {
+    int ret = Core_IDSPINVOKE.IDSModelIndex_GetSpecificationIndex(swigCPtr);
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
 }

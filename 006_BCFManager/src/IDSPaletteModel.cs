@@ -2,12 +2,10 @@ using System;
 using System.Runtime.InteropServices;
 
 [System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
-public class IDSPaletteModel : IDisposable {
+public class IDSPaletteModel : BindableModel {
   private HandleRef swigCPtr;
-  protected bool swigCMemOwn;
 
-  internal IDSPaletteModel(IntPtr cPtr, bool cMemoryOwn) {
-    swigCMemOwn = cMemoryOwn;
+  internal IDSPaletteModel(IntPtr cPtr, bool cMemoryOwn) : base(Core_IDSPINVOKE.IDSPaletteModel_SWIGUpcast(cPtr), cMemoryOwn) {
     swigCPtr = new HandleRef(this, cPtr);
   }
 
@@ -19,7 +17,7 @@ public class IDSPaletteModel : IDisposable {
     Dispose();
   }
 
-  public virtual void Dispose() {
+  public override void Dispose() {
     lock(this) {
       if (swigCPtr.Handle != IntPtr.Zero) {
         if (swigCMemOwn) {
@@ -29,10 +27,53 @@ public class IDSPaletteModel : IDisposable {
         swigCPtr = new HandleRef(null, IntPtr.Zero);
       }
       GC.SuppressFinalize(this);
+      base.Dispose();
     }
   }
 
   public IDSPaletteModel() : this(Core_IDSPINVOKE.new_IDSPaletteModel(), true) {
+  }
+
+  public IDSPaletteModel(LocalizationMap localizations) : this(Core_IDSPINVOKE.new_IDSPaletteModel__SWIG_1(LocalizationMap.getCPtr(localizations)), true) {
+  }
+
+  public string GeneratedHTML() {
+    string ret = Core_IDSPINVOKE.IDSPaletteModel_GeneratedHTML(swigCPtr);
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public void SetGeneratedHTML(string html) {
+    Core_IDSPINVOKE.IDSPaletteModel_SetGeneratedHTML(swigCPtr, html);
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public bool IsConnected() {
+    bool ret = Core_IDSPINVOKE.IDSPaletteModel_IsConnected(swigCPtr);
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public long SelectedIDSSpecificationSetId() {
+    long ret = Core_IDSPINVOKE.IDSPaletteModel_SelectedIDSSpecificationSetId(swigCPtr);
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public void SetSelectedIDSSpecificationSetId(long id) {
+    Core_IDSPINVOKE.IDSPaletteModel_SetSelectedIDSSpecificationSetId(swigCPtr, id);
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
+  }
+
+  public uint GetSpecificationSetCount() {
+    uint ret = Core_IDSPINVOKE.IDSPaletteModel_GetSpecificationSetCount(swigCPtr);
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public void GetSpecificationSetAt(uint index, IDSSpecificationSet specificationSet) {
+    Core_IDSPINVOKE.IDSPaletteModel_GetSpecificationSetAt(swigCPtr, index, IDSSpecificationSet.getCPtr(specificationSet));
+    if (Core_IDSPINVOKE.SWIGPendingException.Pending) throw Core_IDSPINVOKE.SWIGPendingException.Retrieve();
   }
 
 }

@@ -6,6 +6,22 @@ using System.Runtime.InteropServices;
 
 internal partial class Core_IDSPINVOKE {
   public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static void BindableModel_Bind(HandleRef a0, HandleRef a1) { BcfCore.Call("BindableModel_Bind", a0, a1); }
+  public static void BindableModel_Unbind(HandleRef a0) { BcfCore.Call("BindableModel_Unbind", a0); }
+  public static int IDSModelIndex_GetSpecificationIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IDSModelIndex_GetSpecificationIndex", a0)); }
+  public static int IDSModelIndex_GetSpecificationSetIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IDSModelIndex_GetSpecificationSetIndex", a0)); }
+  public static void IDSPaletteController_ConnectedToProject(HandleRef a0, bool a1) { BcfCore.Call("IDSPaletteController_ConnectedToProject", a0, a1); }
+  public static IntPtr IDSPaletteController_GetQuerySystem(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSPaletteController_GetQuerySystem", a0)); }
+  public static void IDSPaletteController_IDSSpecificationSetSelected(HandleRef a0) { BcfCore.Call("IDSPaletteController_IDSSpecificationSetSelected", a0); }
+  public static void IDSPaletteController_Synchronize(HandleRef a0) { BcfCore.Call("IDSPaletteController_Synchronize", a0); }
+  public static string IDSPaletteModel_GeneratedHTML(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSPaletteModel_GeneratedHTML", a0)); }
+  public static void IDSPaletteModel_GetSpecificationSetAt(HandleRef a0, uint a1, HandleRef a2) { BcfCore.Call("IDSPaletteModel_GetSpecificationSetAt", a0, a1, a2); }
+  public static uint IDSPaletteModel_GetSpecificationSetCount(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IDSPaletteModel_GetSpecificationSetCount", a0)); }
+  public static bool IDSPaletteModel_IsConnected(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IDSPaletteModel_IsConnected", a0)); }
+  public static IntPtr IDSPaletteModel_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSPaletteModel_SWIGUpcast", a0)); }
+  public static long IDSPaletteModel_SelectedIDSSpecificationSetId(HandleRef a0) { return BcfCore.Ret<long>(BcfCore.Call("IDSPaletteModel_SelectedIDSSpecificationSetId", a0)); }
+  public static void IDSPaletteModel_SetGeneratedHTML(HandleRef a0, string a1) { BcfCore.Call("IDSPaletteModel_SetGeneratedHTML", a0, a1); }
+  public static void IDSPaletteModel_SetSelectedIDSSpecificationSetId(HandleRef a0, long a1) { BcfCore.Call("IDSPaletteModel_SetSelectedIDSSpecificationSetId", a0, a1); }
   public static IntPtr IDSQueryParameter_IfcClassNames_get(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQueryParameter_IfcClassNames_get", a0)); }
   public static void IDSQueryParameter_IfcClassNames_set(HandleRef a0, HandleRef a1) { BcfCore.Call("IDSQueryParameter_IfcClassNames_set", a0, a1); }
   public static bool IDSQueryParameter_IsEmpty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IDSQueryParameter_IsEmpty", a0)); }
@@ -53,8 +69,10 @@ internal partial class Core_IDSPINVOKE {
   public static void PropertyChangedCaller_NotifyPropertyChanged(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCaller_NotifyPropertyChanged", a0, a1); }
   public static void PropertyChangedCaller_ResetCallback(HandleRef a0) { BcfCore.Call("PropertyChangedCaller_ResetCallback", a0); }
   public static void PropertyChangedCaller_SetCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCaller_SetCallback", a0, a1); }
+  public static void delete_BindableModel(HandleRef a0) { BcfCore.Call("delete_BindableModel", a0); }
   public static void delete_IDSModelIndex(HandleRef a0) { BcfCore.Call("delete_IDSModelIndex", a0); }
   public static void delete_IDSModelIndices(HandleRef a0) { BcfCore.Call("delete_IDSModelIndices", a0); }
+  public static void delete_IDSPaletteController(HandleRef a0) { BcfCore.Call("delete_IDSPaletteController", a0); }
   public static void delete_IDSPaletteModel(HandleRef a0) { BcfCore.Call("delete_IDSPaletteModel", a0); }
   public static void delete_IDSQueryParameter(HandleRef a0) { BcfCore.Call("delete_IDSQueryParameter", a0); }
   public static void delete_IDSQuerySystem(HandleRef a0) { BcfCore.Call("delete_IDSQuerySystem", a0); }
@@ -65,9 +83,14 @@ internal partial class Core_IDSPINVOKE {
   public static void delete_PropertyChangedCallback(HandleRef a0) { BcfCore.Call("delete_PropertyChangedCallback", a0); }
   public static void delete_PropertyChangedCaller(HandleRef a0) { BcfCore.Call("delete_PropertyChangedCaller", a0); }
   public static void delete_wstring_vector(HandleRef a0) { BcfCore.Call("delete_wstring_vector", a0); }
+  public static IntPtr new_BindableModel() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BindableModel")); }
   public static IntPtr new_IDSModelIndex() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndex")); }
+  public static IntPtr new_IDSModelIndex__SWIG_1(int a0, int a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndex__SWIG_1", a0, a1)); }
   public static IntPtr new_IDSModelIndices() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndices")); }
+  public static IntPtr new_IDSPaletteController() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteController")); }
+  public static IntPtr new_IDSPaletteController__SWIG_1(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteController__SWIG_1", a0, a1)); }
   public static IntPtr new_IDSPaletteModel() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteModel")); }
+  public static IntPtr new_IDSPaletteModel__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteModel__SWIG_1", a0)); }
   public static IntPtr new_IDSQueryParameter() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSQueryParameter")); }
   public static IntPtr new_IDSQuerySystem() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSQuerySystem")); }
   public static IntPtr new_IDSSpecificationSet() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSSpecificationSet")); }
@@ -83,6 +106,10 @@ internal partial class Core_IDSPINVOKE {
 
 internal partial class Core_IssueFilterPINVOKE {
   public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static uint DropdownItemPair_first_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("DropdownItemPair_first_get", a0)); }
+  public static void DropdownItemPair_first_set(HandleRef a0, uint a1) { BcfCore.Call("DropdownItemPair_first_set", a0, a1); }
+  public static string DropdownItemPair_second_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("DropdownItemPair_second_get", a0)); }
+  public static void DropdownItemPair_second_set(HandleRef a0, string a1) { BcfCore.Call("DropdownItemPair_second_set", a0, a1); }
   public static void IssueFilterCallback_Run(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_Run", a0, a1); }
   public static void IssueFilterCallback_RunSwigExplicitIssueFilterCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_RunSwigExplicitIssueFilterCallback", a0, a1); }
   public static void IssueFilterCallback_TrackAnalyticsEvent(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_TrackAnalyticsEvent", a0, a1); }
@@ -227,6 +254,7 @@ internal partial class Core_IssueFilterPINVOKE {
   public static string ValuesById_getitem(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("ValuesById_getitem", a0, a1)); }
   public static void ValuesById_setitem(HandleRef a0, uint a1, string a2) { BcfCore.Call("ValuesById_setitem", a0, a1, a2); }
   public static uint ValuesById_size(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("ValuesById_size", a0)); }
+  public static void delete_DropdownItemPair(HandleRef a0) { BcfCore.Call("delete_DropdownItemPair", a0); }
   public static void delete_IssueFilterCallback(HandleRef a0) { BcfCore.Call("delete_IssueFilterCallback", a0); }
   public static void delete_IssueFilterCaller(HandleRef a0) { BcfCore.Call("delete_IssueFilterCaller", a0); }
   public static void delete_IssueFilterController(HandleRef a0) { BcfCore.Call("delete_IssueFilterController", a0); }
@@ -240,6 +268,7 @@ internal partial class Core_IssueFilterPINVOKE {
   public static void delete_SelectedIssueFilterRules(HandleRef a0) { BcfCore.Call("delete_SelectedIssueFilterRules", a0); }
   public static void delete_TrackIssueFilterAnalyticsEventArgs(HandleRef a0) { BcfCore.Call("delete_TrackIssueFilterAnalyticsEventArgs", a0); }
   public static void delete_ValuesById(HandleRef a0) { BcfCore.Call("delete_ValuesById", a0); }
+  public static IntPtr new_DropdownItemPair__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_DropdownItemPair__SWIG_0")); }
   public static IntPtr new_IssueFilterCallback() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterCallback")); }
   public static IntPtr new_IssueFilterCaller() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterCaller")); }
   public static IntPtr new_IssueFilterController(HandleRef a0, string a1, string a2, string a3) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterController", a0, a1, a2, a3)); }

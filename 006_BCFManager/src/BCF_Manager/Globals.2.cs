@@ -64,13 +64,13 @@ namespace BCF_Manager
 
         #region ClashTest
         // Contains the current DataModel, which is used by one or multiple views of the filter panel
-        public static DataModel mDataModel = null;
+        public static BC_ProjectManager mDataModel = null;
         #endregion ClashTest
 
         #region Issue Filter & issue filter
         // Contains the reference to the issue filter tab to be able to refresh its view when: new issues are imported, login/XML loading, sorting columns, resizing columns
         // Is set to null when the form closes
-        public static IssueFilterPanel issueFilterView = null;
+        public static IssueFilterView issueFilterView = null;
 
         public static string sLastStartedVersion = "";
 

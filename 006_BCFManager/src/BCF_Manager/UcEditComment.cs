@@ -1,4 +1,4 @@
-using BcfManagerResources = BCF_Manager.Resources;
+using BcfManagerResources = BCF_Manager.BcfManagerResources;
 
 using System;
 using System.Drawing;

@@ -2,7 +2,7 @@ using BCF_Manager.Properties;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BcfManagerResources = BCF_Manager.Resources;
+using BcfManagerResources = BCF_Manager.BcfManagerResources;
 
 namespace BCF_Manager
 {

@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+
+namespace BCF_Manager
+{
+    /// <summary>
+    /// Owner-drawn combo box of the issue dialog's labels: items carry their own images and are drawn
+    /// by the dialog's DrawItem handler; the item height follows the neighbouring combo boxes.
+    /// </summary>
+    public class ImagedComboBox : ComboBox
+    {
+        /// <summary>Creates the control's child collection and handle before it is first shown.</summary>
+        public void CreateControlsInstancePublic()
+        {
+            CreateControlsInstance();
+            CreateControl();
+        }
+
+        public void SetItemheight(int height)
+        {
+            if (height > 0) ItemHeight = height;
+        }
+    }
+}
