@@ -121,6 +121,8 @@ namespace AlleTro
     {
       _url = url;
 
+      if (_browser == null)
+        InitChromium();
       if (_browser.IsBrowserInitialized)
       {
         using (var mframe = _browser.GetMainFrame())
