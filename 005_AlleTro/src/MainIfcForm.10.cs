@@ -500,7 +500,7 @@ namespace AlleTro
             }
 
             // ctrl+f focuses the search bar
-            if (ModifierKeys.HasFlag(Keys.Control) && key == ManagedKeyboardKey.INFINITY)
+            if (ModifierKeys.HasFlag(Keys.Control) && key == ManagedKeyboardKey.F)
             {
                 tb_SearchTextBox.TextBoxElement.Focus();
             }

@@ -259,7 +259,6 @@ namespace AlleTro
                         break;
                     }
                 case ManagedKeyboardKey.KEY_DELETE: 
-                case ManagedKeyboardKey.KEY_DEL: 
                 case ManagedKeyboardKey.KEY_ENTER:
                 case ManagedKeyboardKey.KEY_ESCAPE:
                     {

@@ -14,7 +14,9 @@ namespace IfcViewer
         Company,
         Trial,
         NotAvailable,
-        Free
+        Free,
+        // Spellings used by 005 (AlleTro).
+        PersonalUse = Personal, Professional = Company
     }
 
     /// <summary>

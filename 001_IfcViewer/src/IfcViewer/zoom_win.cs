@@ -525,7 +525,9 @@ namespace IfcViewer
 	public enum ManagedActiveTreeViewCode
 	{
 		IfcTreeView,
-		TypesTreeView
+		TypesTreeView,
+		// Spellings used by 005 (AlleTro).
+		projectTree = IfcTreeView, productTree = TypesTreeView,
 	}
 
 	public enum ManagedAnnotationType
@@ -537,7 +539,9 @@ namespace IfcViewer
 		Rectangle,
 		Text,
 		PropertyStamp,
-		Undefined
+		Undefined,
+		// Spellings used by 005 (AlleTro).
+		Freehand = Undefined,
 	}
 
 	public enum ManagedCREditorActiveGridView
@@ -550,7 +554,9 @@ namespace IfcViewer
 	{
 		Regular,
 		Schematic,
-		Selected
+		Selected,
+		// Spellings used by 005 (AlleTro).
+		Default = Regular, Centroids = Schematic, Selections = Selected,
 	}
 
 	/// <summary>
@@ -563,7 +569,9 @@ namespace IfcViewer
 		ConflictResultsToolbar = 1,
 		ConflictResultsTreeContextMenu = 2,
 		ThreeDViewContextMenu = 3,
-		Unknown = 4
+		Unknown = 4,
+		// Spellings used by 005 (AlleTro).
+		ContextMenu = MenuBar, ReportNavigation = ConflictResultsToolbar, TreeViewContextMenu = ConflictResultsTreeContextMenu, ViewerContextMenu = ThreeDViewContextMenu,
 	}
 
 	public enum ManagedConflictTrackerStatus
@@ -582,7 +590,10 @@ namespace IfcViewer
 		dlgCancel,
 		dlgOverwrite,
 		dlgDiscard,
-		dlgKeepBoth
+		dlgKeepBoth,
+		// Spellings used by 005 (AlleTro).
+		NO = dlgNo, No = dlgNo, YES = dlgYes, Yes = dlgYes, OK = dlgOk, Ok = dlgOk, OPTION_2 = dlgOk, CANCEL = dlgCancel, Cancel = dlgCancel,
+		KEEP_LATEST_CHANGES = dlgOverwrite, DISCARD_LATEST_CHANGES = dlgDiscard, KEEP_BOTH_VERSIONS = dlgKeepBoth,
 	}
 
 	/// <summary>
@@ -603,13 +614,18 @@ namespace IfcViewer
 		RightButton,
 		MiddleButton,
 		KeyboardKey,
-		OtherEvent
+		OtherEvent,
+		// Spellings used by 005 (AlleTro).
+		ViewMouse_Left = LeftButton, EV_PICK = LeftButton, MULTI_SELECT = LeftButton, ViewMouse_Right = RightButton, MET_SINGLE_RIGHT = RightButton, MouseRButtonDown = RightButton,
+		ViewMouse_Middle = MiddleButton, ViewMouse_None = OtherEvent,
 	}
 
 	public enum ManagedFloorplansMode
 	{
 		None,
-		Active
+		Active,
+		// Spellings used by 005 (AlleTro).
+		Disabled = None, Enabled = Active,
 	}
 
 	/// <summary>
@@ -664,6 +680,15 @@ namespace IfcViewer
 		RightShift = 43,
 		Control = 44,
 		Command = 45,
+		// Spellings used by 005 (AlleTro).
+		ManagedKey_Unknown = NoKey, ManagedKeyboardKey_Undefined = NoKey, ManagedKeyboardKey_None = NoKey,
+		ManagedKey_Up = UpArrow, KEY_UP = UpArrow, UP = UpArrow, ManagedKeyboardKey_UpArrow = UpArrow, ManagedKey_Down = DownArrow, KEY_DOWN = DownArrow, ManagedKeyboardKey_DownArrow = DownArrow,
+		ManagedKey_Left = LeftArrow, KEY_LEFT = LeftArrow, LEFT = LeftArrow, ManagedKeyboardKey_LeftArrow = LeftArrow, ManagedKey_Right = RightArrow, KEY_RIGHT = RightArrow, RIGHT = RightArrow, ManagedKeyboardKey_RightArrow = RightArrow,
+		ManagedKey_A = A, KEY_A = A, MKK_A = A, ManagedKey_C = C, KEY_C = C, ManagedKey_D = D, ManagedKey_E = E, ManagedKey_F = F, ManagedKey_L = L, ManagedKey_M = M, ManagedKey_N = N, ManagedKey_O = O, ManagedKey_P = P,
+		ManagedKey_Q = Q, ManagedKey_R = R, KEY_R = R, ManagedKey_S = S, KEY_S = S, ManagedKey_T = T, ManagedKey_W = W, ManagedKey_Y = Y, ManagedKey_Z = Z,
+		ManagedKey_PageUp = PageUp, ManagedKey_PageDown = PageDown, ManagedKey_Home = Home, ManagedKey_End = End, ManagedKey_Delete = Delete, KEY_DELETE = Delete, ManagedKey_BackSpace = Backspace,
+		ManagedKey_Return = Return, KEY_ENTER = Return, ManagedKey_Escape = Escape, KEY_ESCAPE = Escape, ESC = Escape, ManagedKey_Space = Spacebar, ManagedKey_Comma = Comma, ManagedKey_Period = Dot,
+		ManagedKey_LeftBracket = OpeningSquareBracket, ManagedKey_RightBracket = ClosingSquareBracket, ManagedKey_Equals = Equals, ManagedKey_KeyPad_Plus = Plus, ManagedKey_KeyPad_Minus = Minus, ManagedKey_KeyPad_Multiply = Multiply,
 	};
 
 	/// <summary>
@@ -681,13 +706,17 @@ namespace IfcViewer
 		iconExclamation = 48,
 		iconWarning = 48,
 		iconInformation = 64,
-		iconAsterisk = 64
+		iconAsterisk = 64,
+		// Spellings used by 005 (AlleTro).
+		ICON_NONE = iconNone, ICON_ERROR = iconError, ICON_QUESTION = iconQuestion, ICON_WARNING = iconWarning, ICON_INFORMATION = iconInformation,
 	}
 
 	public enum ManagedSectionBoxMode
 	{
 		None,
-		Active
+		Active,
+		// Spellings used by 005 (AlleTro).
+		Disabled = None, Enabled = Active,
 	}
 
 	public enum ManagedSettingsTab
@@ -699,7 +728,9 @@ namespace IfcViewer
 		Numbers,
 		Properties,
 		Connection,
-		Licensing
+		Licensing,
+		// Spellings used by 005 (AlleTro).
+		general = General, MST_Licences = Licensing, BCF = Properties,
 	}
 
 	public interface IManagedMessageBoxAdapter

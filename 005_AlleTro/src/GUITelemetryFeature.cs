@@ -1,0 +1,10 @@
+namespace AlleTro
+{
+    /// <summary>Features reported with the feedback smiley (FeedbackSmile).</summary>
+    public enum GUITelemetryFeature
+    {
+        SmilePositiveTotal,
+        SmilePositiveClash,
+        SmilePositiveIssues
+    }
+}
