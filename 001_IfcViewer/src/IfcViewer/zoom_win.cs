@@ -526,13 +526,10 @@ namespace IfcViewer
 	{
 		IfcTreeView,
 		TypesTreeView,
-<<<<<<< HEAD
 		ModelTreeView = IfcTreeView,
-		SpatialStructureTreeView = IfcTreeView
-=======
+		SpatialStructureTreeView = IfcTreeView,
 		// Spellings used by 005 (AlleTro).
 		projectTree = IfcTreeView, productTree = TypesTreeView,
->>>>>>> mainform
 	}
 
 	public enum ManagedAnnotationType
@@ -629,12 +626,9 @@ namespace IfcViewer
 	{
 		None,
 		Active,
-<<<<<<< HEAD
-		Slice = Active
-=======
+		Slice = Active,
 		// Spellings used by 005 (AlleTro).
 		Disabled = None, Enabled = Active,
->>>>>>> mainform
 	}
 
 	/// <summary>
@@ -689,10 +683,8 @@ namespace IfcViewer
 		RightShift = 43,
 		Control = 44,
 		Command = 45,
-<<<<<<< HEAD
 		Up = UpArrow,
 		Down = DownArrow,
-=======
 		// Spellings used by 005 (AlleTro).
 		ManagedKey_Unknown = NoKey, ManagedKeyboardKey_Undefined = NoKey, ManagedKeyboardKey_None = NoKey,
 		ManagedKey_Up = UpArrow, KEY_UP = UpArrow, UP = UpArrow, ManagedKeyboardKey_UpArrow = UpArrow, ManagedKey_Down = DownArrow, KEY_DOWN = DownArrow, ManagedKeyboardKey_DownArrow = DownArrow,
@@ -702,7 +694,6 @@ namespace IfcViewer
 		ManagedKey_PageUp = PageUp, ManagedKey_PageDown = PageDown, ManagedKey_Home = Home, ManagedKey_End = End, ManagedKey_Delete = Delete, KEY_DELETE = Delete, ManagedKey_BackSpace = Backspace,
 		ManagedKey_Return = Return, KEY_ENTER = Return, ManagedKey_Escape = Escape, KEY_ESCAPE = Escape, ESC = Escape, ManagedKey_Space = Spacebar, ManagedKey_Comma = Comma, ManagedKey_Period = Dot,
 		ManagedKey_LeftBracket = OpeningSquareBracket, ManagedKey_RightBracket = ClosingSquareBracket, ManagedKey_Equals = Equals, ManagedKey_KeyPad_Plus = Plus, ManagedKey_KeyPad_Minus = Minus, ManagedKey_KeyPad_Multiply = Multiply,
->>>>>>> mainform
 	};
 
 	/// <summary>
@@ -729,12 +720,9 @@ namespace IfcViewer
 	{
 		None,
 		Active,
-<<<<<<< HEAD
-		Model = Active
-=======
+		Model = Active,
 		// Spellings used by 005 (AlleTro).
 		Disabled = None, Enabled = Active,
->>>>>>> mainform
 	}
 
 	public enum ManagedSettingsTab
