@@ -28,9 +28,16 @@ namespace Telerik.WinControls.UI
     public class RadPageViewPage : Panel
     {
         public RadPageViewPage() { Dock = DockStyle.Fill; }
-        public RadPageViewPage(string text) : this() { Text = text; }
         public Image Image { get; set; }
         public RadPageViewItem Item { get; internal set; }
+        internal RadPageView View { get; set; }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            if (Item != null) Item.Text = Text;
+            View?.ShowTitle(this);
+        }
     }
 
     public class RadPageViewPageCollection : Collection<RadPageViewPage>
@@ -40,35 +47,40 @@ namespace Telerik.WinControls.UI
         protected override void InsertItem(int index, RadPageViewPage item)
         {
             base.InsertItem(index, item);
+            item.View = _view;
             item.Item = new RadPageViewItem(item) { Text = item.Text, Image = item.Image };
             _view.ViewElement.Items.Insert(index, item.Item);
-            _view.Controls.Add(item);
-            if (_view.SelectedPage == null) _view.SelectedPage = item;
-            else item.Visible = false;
+            _view.Added(index, item);
         }
         protected override void RemoveItem(int index)
         {
             RadPageViewPage page = this[index];
             base.RemoveItem(index);
+            page.View = null;
             _view.ViewElement.Items.Remove(page.Item);
-            _view.Controls.Remove(page);
-            if (_view.SelectedPage == page) _view.SelectedPage = Count > 0 ? this[0] : null;
+            _view.Removed(index, page);
         }
     }
 
-    /// <summary>Pages of which the selected one is shown.</summary>
+    /// <summary>Pages listed by title on the left; the selected one fills the rest.</summary>
     public class RadPageView : Control
     {
+        private readonly ListBox _titles = new ListBox { Dock = DockStyle.Left, Width = 160, IntegralHeight = false };
         private RadPageViewPage _selected;
+
         public RadPageView()
         {
             ViewElement = new RadPageViewBackstageElement();
             Pages = new RadPageViewPageCollection(this);
+            Controls.Add(_titles);
+            _titles.SelectedIndexChanged += (s, e) =>
+            {
+                if (_titles.SelectedIndex >= 0 && _titles.SelectedIndex < Pages.Count) SelectedPage = Pages[_titles.SelectedIndex];
+            };
         }
         public RadPageViewPageCollection Pages { get; }
         public RadPageViewElement ViewElement { get; }
         public string ThemeName { get; set; }
-        public event EventHandler SelectedPageChanged;
 
         public RadPageViewPage SelectedPage
         {
@@ -78,8 +90,31 @@ namespace Telerik.WinControls.UI
                 if (_selected == value) return;
                 _selected = value;
                 foreach (RadPageViewPage page in Pages) page.Visible = page == value;
-                SelectedPageChanged?.Invoke(this, EventArgs.Empty);
+                int index = value == null ? -1 : Pages.IndexOf(value);
+                if (_titles.SelectedIndex != index) _titles.SelectedIndex = index;
             }
+        }
+
+        internal void Added(int index, RadPageViewPage page)
+        {
+            _titles.Items.Insert(index, page.Text);
+            page.Visible = false;
+            Controls.Add(page);
+            page.BringToFront();
+            if (_selected == null) SelectedPage = page;
+        }
+
+        internal void Removed(int index, RadPageViewPage page)
+        {
+            _titles.Items.RemoveAt(index);
+            Controls.Remove(page);
+            if (_selected == page) { _selected = null; SelectedPage = Pages.Count > 0 ? Pages[0] : null; }
+        }
+
+        internal void ShowTitle(RadPageViewPage page)
+        {
+            int index = Pages.IndexOf(page);
+            if (index >= 0) _titles.Items[index] = page.Text;
         }
     }
 
