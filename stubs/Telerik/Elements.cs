@@ -37,8 +37,7 @@ namespace Telerik.WinControls
     /// <summary>Asks for the tool tip of the item under the mouse.</summary>
     public class ToolTipTextNeededEventArgs : EventArgs
     {
-        public ToolTipTextNeededEventArgs(object item, string toolTipText) { Item = item; ToolTipText = toolTipText; }
-        public object Item { get; }
+        public ToolTipTextNeededEventArgs(string toolTipText) { ToolTipText = toolTipText; }
         public string ToolTipText { get; set; }
     }
 

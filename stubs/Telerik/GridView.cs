@@ -16,12 +16,16 @@ namespace Telerik.WinControls.UI
     {
         public GridViewColumn() { }
         public GridViewColumn(string fieldName) { Name = fieldName; HeaderText = fieldName; }
+        private string _headerText;
+        private int _width = 100;
+        private bool _readOnly;
+
         public string Name { get; set; }
-        public string HeaderText { get; set; }
-        public int Width { get; set; } = 100;
         public int Index { get; internal set; } = -1;
-        public bool ReadOnly { get; set; }
-        public bool IsVisible { get; set; } = true;
+        internal RadGridView Grid { get; set; }
+        public string HeaderText { get => _headerText; set { _headerText = value; Grid?.SyncColumn(this); } }
+        public int Width { get => _width; set { _width = value; Grid?.SyncColumn(this); } }
+        public bool ReadOnly { get => _readOnly; set { _readOnly = value; Grid?.SyncColumn(this); } }
         public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public SizeF DpiScale { get; set; } = new SizeF(1f, 1f);
         public object Tag { get; set; }
@@ -51,13 +55,12 @@ namespace Telerik.WinControls.UI
         internal GridViewColumnCollection(RadGridView grid) { _grid = grid; }
         public GridViewDataColumn this[string name] => this.FirstOrDefault(c => c.Name == name);
         public void Add(string name) => Add(new GridViewTextBoxColumn(name));
-        public void AddRange(params GridViewDataColumn[] columns) { foreach (var c in columns) Add(c); }
         protected override void InsertItem(int index, GridViewDataColumn item) { base.InsertItem(index, item); Renumber(); }
-        protected override void RemoveItem(int index) { base.RemoveItem(index); Renumber(); }
-        protected override void ClearItems() { base.ClearItems(); Renumber(); }
+        protected override void RemoveItem(int index) { this[index].Grid = null; this[index].Index = -1; base.RemoveItem(index); Renumber(); }
+        protected override void ClearItems() { foreach (var c in this) { c.Grid = null; c.Index = -1; } base.ClearItems(); Renumber(); }
         private void Renumber()
         {
-            for (int i = 0; i < Count; i++) this[i].Index = i;
+            for (int i = 0; i < Count; i++) { this[i].Index = i; this[i].Grid = _grid; }
             _grid.SyncView();
         }
     }
@@ -337,8 +340,7 @@ namespace Telerik.WinControls.UI
             _view.CellToolTipTextNeeded += (s, e) =>
             {
                 if (e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
-                GridViewCellInfo cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
-                var args = new ToolTipTextNeededEventArgs(cell, e.ToolTipText);
+                var args = new ToolTipTextNeededEventArgs(e.ToolTipText);
                 ToolTipTextNeeded?.Invoke(this, args);
                 e.ToolTipText = args.ToolTipText;
             };
@@ -491,7 +493,7 @@ namespace Telerik.WinControls.UI
                 {
                     int i = _view.Columns.Add(column.Name ?? "", column.HeaderText ?? column.Name ?? "");
                     _view.Columns[i].Width = Math.Max(2, column.Width);
-                    _view.Columns[i].Visible = column.IsVisible;
+                    _view.Columns[i].ReadOnly = column.ReadOnly;
                 }
                 if (Columns.Count == 0) return;
                 foreach (GridViewRowInfo row in Rows)
@@ -499,6 +501,15 @@ namespace Telerik.WinControls.UI
                 ShowCurrent();
             }
             finally { _syncing = false; }
+        }
+
+        internal void SyncColumn(GridViewColumn column)
+        {
+            if (_updateCount > 0 || column.Index < 0 || column.Index >= _view.Columns.Count) return;
+            DataGridViewColumn shown = _view.Columns[column.Index];
+            shown.HeaderText = column.HeaderText ?? "";
+            shown.Width = Math.Max(2, column.Width);
+            shown.ReadOnly = column.ReadOnly;
         }
 
         internal void SyncCell(GridViewCellInfo cell)

@@ -96,7 +96,6 @@ namespace Telerik.WinControls.UI
 
         public RadTreeNode() { Nodes = new RadTreeNodeCollection(this, null); }
         public RadTreeNode(string text) : this() { _text = text ?? string.Empty; }
-        public RadTreeNode(string text, bool expanded) : this(text) { _expanded = expanded; }
 
         public RadTreeNodeCollection Nodes { get; }
         public RadTreeNode Parent { get; internal set; }
@@ -164,9 +163,7 @@ namespace Telerik.WinControls.UI
             set
             {
                 RadTreeView tree = TreeView;
-                if (tree == null) return;
-                if (value) tree.SelectedNode = this;
-                else if (tree.SelectedNode == this) tree.SelectedNode = null;
+                if (tree != null) tree.SetSelected(this, value);
             }
         }
 
@@ -202,15 +199,6 @@ namespace Telerik.WinControls.UI
             Add(node);
             return node;
         }
-
-        public void AddRange(IEnumerable<RadTreeNode> nodes)
-        {
-            foreach (RadTreeNode node in nodes.ToList()) Add(node);
-        }
-
-        public void AddRange(params RadTreeNode[] nodes) => AddRange((IEnumerable<RadTreeNode>)nodes);
-
-        public RadTreeNode this[string name] => this.FirstOrDefault(n => n.Name == name);
 
         private RadTreeView Tree => _tree ?? _owner?.TreeView;
 
@@ -446,6 +434,31 @@ namespace Telerik.WinControls.UI
             }
         }
 
+        /// <summary>With MultiSelect a node joins or leaves the selection; otherwise selecting a
+        /// node makes it the only selected one.</summary>
+        internal void SetSelected(RadTreeNode node, bool selected)
+        {
+            if (!MultiSelect)
+            {
+                if (selected) SelectedNode = node;
+                else if (_selectedNode == node) SelectedNode = null;
+                return;
+            }
+            if (selected == _selected.Contains(node)) return;
+            if (selected)
+            {
+                _selected.Add(node);
+                if (_selectedNode == null) _selectedNode = node;
+            }
+            else
+            {
+                _selected.Remove(node);
+                if (_selectedNode == node) _selectedNode = _selected.Count > 0 ? _selected[0] : null;
+            }
+            Invalidate();
+            SelectedNodesChanged?.Invoke(this, new RadTreeViewEventArgs(node));
+        }
+
         internal bool OnNodeExpandedChanging(RadTreeNode node)
         {
             var e = new RadTreeViewCancelEventArgs(node);
@@ -533,8 +546,6 @@ namespace Telerik.WinControls.UI
         /// <summary>First node, depth first, whose text is the one given.</summary>
         public RadTreeNode Find(string text) => Nodes.GetAll().FirstOrDefault(n => n.Text == text);
 
-        public RadTreeNode Find(Predicate<RadTreeNode> match) => Nodes.GetAll().FirstOrDefault(n => match(n));
-
         /// <summary>The node on the line under the point, or null.</summary>
         public RadTreeNode GetNodeAt(int x, int y)
         {
@@ -619,7 +630,7 @@ namespace Telerik.WinControls.UI
                 if (hovered != _toolTipNode)
                 {
                     _toolTipNode = hovered;
-                    var args = new ToolTipTextNeededEventArgs(hovered, hovered?.ToolTipText);
+                    var args = new ToolTipTextNeededEventArgs(hovered?.ToolTipText);
                     if (hovered != null) ToolTipTextNeeded?.Invoke(this, args);
                     _toolTip.SetToolTip(this, hovered == null ? null : args.ToolTipText);
                 }
