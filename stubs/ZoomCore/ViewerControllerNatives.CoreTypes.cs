@@ -1,7 +1,8 @@
 // Stand-in for the native viewer core functions that IfcViewer.DNETViewerController calls with
 // the core's own native types (annotation types, keys, view modes, smart view and table sets):
 // an engine that cannot be had. They keep the state of the ViewerController like the other
-// natives in ViewerControllerNatives.cs. Nothing is drawn.
+// natives in ViewerControllerNatives.cs, and the fields of the list items like the rest of
+// stubs/ZoomCore (Module1.Engine.cs). Nothing is drawn.
 using System;
 using Viewer;
 using Zoom;
@@ -35,15 +36,36 @@ internal unsafe partial class Module1
     internal static SectionBoxMode yns(ViewerController* vc) { return VcGet(vc, "SectionBoxMode", false) ? SectionBoxMode.SectionBoxMode_Model : SectionBoxMode.SectionBoxMode_None; }
     internal static FloorplansMode ynq(ViewerController* vc) { return VcGet(vc, "FloorplansMode", false) ? FloorplansMode.FloorplansMode_Slice : FloorplansMode.FloorplansMode_None; }
 
-    // Online state of smart view sets, clash rule sets and tables: this core's lists are kept on
-    // this machine, so none is online and none is changed against a server copy.
-    internal static bool xvv(SmartViewSet* svs) { return false; }
-    internal static bool xvu(SmartViewSet* svs) { return false; }
-    internal static bool xvr(SmartView* sv) { return false; }
-    internal static bool ydp(ClashRuleSet* crs) { return false; }
-    internal static bool xqf(TableSet* ts) { return false; }
-    internal static bool ypq(TableSet* ts) { return ts != null; }
-    internal static bool ypp(Table* t) { return t != null; }
+    // Smart view sets, smart views, clash rule sets and tables keep their name and flags as fields
+    // of the native object: "Online" for a set shared through the issue server, "Changed" for one
+    // changed since it was last synchronized, "ProOnly" for one that needs the Pro mode.
+    internal static bool xvv(SmartViewSet* svs) { return Field<bool>(svs, "Online"); }
+    internal static bool xvu(SmartViewSet* svs) { return Field<bool>(svs, "Changed"); }
+    internal static bool xvr(SmartView* sv) { return Field<bool>(sv, "Changed"); }
+    internal static bool ydp(ClashRuleSet* crs) { return Field<bool>(crs, "Online"); }
+    internal static bool xqf(TableSet* ts) { return Field<bool>(ts, "Online"); }
+    internal static bool ypq(TableSet* ts) { return ybj(null) || !Field<bool>(ts, "ProOnly"); }
+    internal static bool ypp(Table* t) { return ybj(null) || !Field<bool>(t, "ProOnly"); }
+    internal static std.WideString* xvo(SmartViewSet* svs) { return NameString(svs); }
+    internal static std.WideString* xus(SmartView* sv) { return NameString(sv); }
+
+    /// <summary>The object's name as a native string kept with the object.</summary>
+    private static std.WideString* NameString(void* item)
+    {
+        long block = Field<long>(item, "NameString");
+        string name = Field<string>(item, "Name", "");
+        if (block == 0)
+        {
+            block = (long)NativeHeap.Alloc(32);
+            SetField(item, "NameString", block);
+            NativeString.InitWide((void*)block, name);
+        }
+        else
+        {
+            NativeString.AssignWide((void*)block, name);
+        }
+        return (std.WideString*)block;
+    }
 }
 
 /// <summary>The controller's lookups the model trees use.</summary>
