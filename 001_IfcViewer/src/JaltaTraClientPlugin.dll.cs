@@ -6,15 +6,6 @@ using System.Security;
 
 internal partial class Module1
 {
-    [DllImport("", CallingConvention = CallingConvention.Cdecl, EntryPoint = "", SetLastError = true)]
-    [SuppressUnmanagedCodeSecurity]
-    [MethodImpl(MethodImplOptions.Unmanaged)]
-    internal static extern unsafe ulong GetUniquePropertyAttributesId(Viewer.UniquePropertyAttributes* attributes);
-
-    [MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig)]
-    [SuppressUnmanagedCodeSecurity]
-    internal static extern unsafe void delete(void* pointer, ulong size);
-
     internal static unsafe std.cde** StoreCdePointer(std.cde** _Location, std.cde** source)
     {
         *(long*)_Location = *(long*)source;

@@ -10,14 +10,6 @@ using Zoom;
 
 internal partial class Module1
 {
-	[MethodImpl(MethodImplOptions.Unmanaged | MethodImplOptions.PreserveSig), SuppressUnmanagedCodeSecurity]
-	extern internal unsafe static void delete(void* pointer, ulong size);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	extern internal unsafe static void DisposeMessageBox(CommonMessageBox* messageBox);
-	[DllImport("", EntryPoint = "", SetLastError = true, CallingConvention = CallingConvention.Cdecl)]
-	[MethodImpl(MethodImplOptions.Unmanaged), SuppressUnmanagedCodeSecurity]
-	extern internal unsafe static void DisposePropertyQueryTreeNode(PropertyQueryTreeNode* node);
 	internal unsafe static NativeItem* ExchangeAddress(NativeItem** _Val, void** _New_val)
 	{
 		// Returns the old address after storing the new one, so the caller can still release what

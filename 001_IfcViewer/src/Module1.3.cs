@@ -6,10 +6,6 @@ internal partial class Module1
 {
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
 	[global::System.Security.SuppressUnmanagedCodeSecurity]
-	internal unsafe static extern void delete(void* p0, ulong p1);
-
-	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]
-	[global::System.Security.SuppressUnmanagedCodeSecurity]
 	internal unsafe static extern ulong __std_find_last_of_trivial_pos_2(void* p0, ulong p1, void* p2, ulong p3);
 
 	[global::System.Runtime.CompilerServices.MethodImpl(global::System.Runtime.CompilerServices.MethodImplOptions.Unmanaged | global::System.Runtime.CompilerServices.MethodImplOptions.PreserveSig)]

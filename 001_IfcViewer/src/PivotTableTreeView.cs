@@ -4,9 +4,8 @@ using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
 using System.Resources;
-using IfcViewer.IHost;
+using static IfcViewer.IHost;
 
-using std = global::std;
 
 /// <summary>
 /// Wraps a tree whose top-level nodes carry a ManagedTableSet tag and whose third-level nodes carry

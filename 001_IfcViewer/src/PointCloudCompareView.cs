@@ -1,7 +1,7 @@
 using System;
 
 using Telerik.WinControls.UI;
-using IfcViewer.IHost;
+using static IfcViewer.IHost;
 using System.Windows.Forms;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using System;
 using System.Windows.Forms;
-using IfcViewer.IHost;
+using static IfcViewer.IHost;
 
 /// <summary>
 /// Thin wrapper: window handling goes to the dialog, progress and state changes go to the form

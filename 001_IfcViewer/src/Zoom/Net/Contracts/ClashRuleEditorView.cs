@@ -382,28 +382,6 @@ public partial class ClashRuleEditorView : IDisposable
     }
 }
 
-namespace Zoom.Net.Contracts
-{
-    /// <summary>
-    /// Event args for validator changed.
-    /// </summary>
-    public class ValidatorChangedEventArgs
-    {
-        /// <summary>
-        /// Name of the property whose validation changed, compared against nameof values by the
-        /// editor view.
-        /// </summary>
-        private readonly string _propertyName;
-
-        public ValidatorChangedEventArgs(string propertyName)
-        {
-            _propertyName = propertyName;
-        }
-
-        public string PropertyName => _propertyName;
-    }
-}
-
 /// <summary>
 /// Size 8 matches the single 64-bit handle field.
 /// </summary>

@@ -1,0 +1,292 @@
+// Stands in for the native viewer core's engine functions that the bridge's views call through
+// Module1 (clash rules and rule sets, property values, rule conditions, smart views, property
+// dropdowns, the conflict toolbar, event listeners, entity tables, licence and progress blocks).
+// Each native object keeps what is set on it, and the getters read that back; nothing is
+// computed by an IFC or clash engine.
+using System.Collections.Generic;
+
+internal unsafe partial class Module1
+{
+	private static Dictionary<string, object> Fields(void* nativeObject) => NativeHeap.Get<Dictionary<string, object>>(nativeObject);
+
+	private static T Field<T>(void* nativeObject, string name, T fallback = default)
+	{
+		return Fields(nativeObject).TryGetValue(name, out object v) && v is T t ? t : fallback;
+	}
+
+	private static void SetField(void* nativeObject, string name, object value) => Fields(nativeObject)[name] = value;
+
+	// ---- clash rules -------------------------------------------------------------------------
+
+	internal static bool ClashRule_IsPointClashTypeEnabled(Zoom.ClashRule* rule) => Field<bool>(rule, "Point");
+
+	internal static bool ClashRule_IsSurfaceClashTypeEnabled(Zoom.ClashRule* rule) => Field<bool>(rule, "Surface");
+
+	internal static bool ClashRule_IsVolumeClashTypeEnabled(Zoom.ClashRule* rule) => Field<bool>(rule, "Volume");
+
+	/// <summary>A hard clash is a point, surface or volume clash, so all three follow it.</summary>
+	internal static void ClashRule_SetIsHardTypeEnabled(Zoom.ClashRule* rule, bool enabled)
+	{
+		SetField(rule, "Point", enabled);
+		SetField(rule, "Surface", enabled);
+		SetField(rule, "Volume", enabled);
+	}
+
+	internal static void ClashRule_SetIsDuplicateTypeEnabled(Zoom.ClashRule* rule, bool enabled) => SetField(rule, "Duplicate", enabled);
+
+	internal static void ClashRule_SetIsDistanceTypeEnabled(Zoom.ClashRule* rule, bool enabled) => SetField(rule, "Distance", enabled);
+
+	internal static void ClashRule_SetMinimumDistanceValue(Zoom.ClashRule* rule, double metres) => SetField(rule, "MinimumDistance", metres);
+
+	internal static void ClashRule_SetIsVolumetricToleranceEnabled(Zoom.ClashRule* rule, bool enabled) => SetField(rule, "VolumetricTolerance", enabled);
+
+	internal static void ClashRule_SetIsPenetrationDepthEnabled(Zoom.ClashRule* rule, bool enabled) => SetField(rule, "PenetrationDepth", enabled);
+
+	internal static void ClashRule_SetIgnoreClashesComponentsWithinTheSameModelIsEnabled(Zoom.ClashRule* rule, bool enabled) => SetField(rule, "IgnoreSameModel", enabled);
+
+	internal static void ClashRule_SetIgnoreClashesComponentsWithinTheSameSystemIsEnabled(Zoom.ClashRule* rule, bool enabled) => SetField(rule, "IgnoreSameSystem", enabled);
+
+	internal static void ClashRule_SetIgnoreClashesSubpartsOfTheSameComponentIsEnabled(Zoom.ClashRule* rule, bool enabled) => SetField(rule, "IgnoreSubparts", enabled);
+
+	internal static void ClashRuleSet_SetName(Zoom.ClashRuleSet* ruleSet, std.WideString* name) => SetField(ruleSet, "Name", NativeString.ReadWide(name));
+
+	internal static void ClashRuleSet_SetDesc(Zoom.ClashRuleSet* ruleSet, std.WideString* desc) => SetField(ruleSet, "Description", NativeString.ReadWide(desc));
+
+	/// <summary>Destroys a clash rule set.</summary>
+	internal static void xxb(Zoom.ClashRuleSet* ruleSet) => NativeHeap.Drop(ruleSet);
+
+	/// <summary>Destroys a conflict rule's results.</summary>
+	internal static void xlq(Viewer.ConflictRuleResults* results) => NativeHeap.Drop(results);
+
+	// ---- property values (80 bytes: a string value in place at 0, the rest kept here) ---------
+
+	private sealed class PropertyValueState
+	{
+		public PropertyValueType Type;
+		public object Value;
+		public StateValue State;
+	}
+
+	private static PropertyValue* ConstructValue(PropertyValue* value, PropertyValueType type, object v, StateValue state)
+	{
+		NativeHeap.Set(value, new PropertyValueState { Type = type, Value = v, State = state });
+		NativeString.InitWide(value, type == PropertyValueType.STRING ? (string)v : "");
+		return value;
+	}
+
+	internal static PropertyValue* PropertyValue_Construct(PropertyValue* value, LogicalValue logical, StateValue state) => ConstructValue(value, PropertyValueType.BOOL, logical, state);
+
+	internal static PropertyValue* PropertyValue_Construct(PropertyValue* value, bool b, StateValue state) => ConstructValue(value, PropertyValueType.BOOL, b, state);
+
+	internal static PropertyValue* PropertyValue_Construct(PropertyValue* value, double d, StateValue state) => ConstructValue(value, PropertyValueType.DOUBLE, d, state);
+
+	internal static PropertyValue* PropertyValue_Construct(PropertyValue* value, std.WideString* s, StateValue state) => ConstructValue(value, PropertyValueType.STRING, NativeString.ReadWide(s), state);
+
+	/// <summary>Copy-constructs a property value.</summary>
+	internal static PropertyValue* PropertyValue_Construct(PropertyValue* value, PropertyValue* source)
+	{
+		NativeHeap.TryGet(source, out PropertyValueState s);
+		return ConstructValue(value, s?.Type ?? PropertyValueType.NONE, s?.Value, s?.State ?? StateValue.Undefined);
+	}
+
+	internal static PropertyValue* xlp(PropertyValue* value, PropertyValue* source) => PropertyValue_Construct(value, source);
+
+	internal static void PropertyValue_Dispose(PropertyValue* value)
+	{
+		NativeString.DestroyWide(value);
+		NativeHeap.Drop(value);
+	}
+
+	internal static void xlo(PropertyValue* value) => PropertyValue_Dispose(value);
+
+	internal static std.WideString* PropertyValue_GetStringValue(PropertyValue* value) => (std.WideString*)value;
+
+	internal static void PropertyAttributes_Dispose(PropertyAttributes* attributes) => NativeHeap.Drop(attributes);
+
+	internal static void SmartRule_Dispose(SmartRule* rule) => NativeHeap.Drop(rule);
+
+	// ---- rule conditions (144 bytes: the condition type at 0, its value at 8) ----------------
+
+	private static PropertyValue* ConditionValue(RuleCondition* condition) => (PropertyValue*)((byte*)condition + 8);
+
+	internal static RuleCondition* RuleCondition_Construct(RuleCondition* condition, ConditionType type, LogicalValue value)
+	{
+		*(ConditionType*)condition = type;
+		PropertyValue_Construct(ConditionValue(condition), value, StateValue.Defined);
+		return condition;
+	}
+
+	internal static RuleCondition* RuleCondition_Construct(RuleCondition* condition, ConditionType type, bool value)
+	{
+		*(ConditionType*)condition = type;
+		PropertyValue_Construct(ConditionValue(condition), value, StateValue.Defined);
+		return condition;
+	}
+
+	internal static RuleCondition* RuleCondition_Construct(RuleCondition* condition, ConditionType type, double value)
+	{
+		*(ConditionType*)condition = type;
+		PropertyValue_Construct(ConditionValue(condition), value, StateValue.Defined);
+		return condition;
+	}
+
+	internal static RuleCondition* RuleCondition_Construct(RuleCondition* condition, ConditionType type, std.WideString* value)
+	{
+		*(ConditionType*)condition = type;
+		PropertyValue_Construct(ConditionValue(condition), value, StateValue.Defined);
+		return condition;
+	}
+
+	/// <summary>Copy-constructs a condition from the one whose type field is at source.</summary>
+	internal static RuleCondition* RuleCondition_Construct(RuleCondition* condition, ConditionType* source)
+	{
+		*(ConditionType*)condition = *source;
+		PropertyValue_Construct(ConditionValue(condition), ConditionValue((RuleCondition*)source));
+		return condition;
+	}
+
+	internal static PropertyValue* RuleCondition_GetValue(RuleCondition* condition) => ConditionValue(condition);
+
+	/// <summary>Only the conditions that test existence or a truth value take no value.</summary>
+	internal static bool RuleCondition_ValueNeeded(RuleCondition* condition)
+	{
+		switch (*(ConditionType*)condition)
+		{
+			case ConditionType.Exists:
+			case ConditionType.Not_Exists:
+			case ConditionType.Does_NOT_Exist:
+			case ConditionType.True_Or_False:
+			case ConditionType.Is_True:
+			case ConditionType.Is_False:
+			case ConditionType.Bool_Has_Value:
+				return false;
+			default:
+				return true;
+		}
+	}
+
+	internal static void RuleCondition_Dispose(RuleCondition* condition) => PropertyValue_Dispose(ConditionValue(condition));
+
+	// ---- smart views -------------------------------------------------------------------------
+
+	/// <summary>The smart view's GUID string, kept in the view's first 32 bytes.</summary>
+	internal static std.WideString* GetSmartViewGuid(SmartView* view) => (std.WideString*)view;
+
+	internal static std.WideString* GetSmartViewSetGuid(SmartViewSet* set) => (std.WideString*)set;
+
+	/// <summary>A view is enabled unless it was marked as needing the Pro mode and that is off.</summary>
+	internal static bool IsSmartViewEnabled(SmartView* view, bool inProMode) => inProMode || !Field<bool>(view, "ProOnly");
+
+	// ---- property dropdowns ------------------------------------------------------------------
+
+	/// <summary>The dropdown items cached for a type filter: a native array of item pointers.</summary>
+	internal static Zoom.PropertyDropdownItem** LoadDropdownItems(DropdownCache* cache, int typeFilter, Zoom.TypePropertyMap* typePropertyMap, bool includeAttributes)
+	{
+		return Field<long>(cache, "Items" + typeFilter) is long items && items != 0 ? (Zoom.PropertyDropdownItem**)items : null;
+	}
+
+	internal static int GetDropdownItemIndex(Zoom.IPropertyDropdownItem* item) => Zoom.PropertiesDropdownGroup.get_Index(item);
+
+	internal static int GetIndex(Zoom.IPropertyDropdownItem* item) => Zoom.PropertiesDropdownGroup.get_Index(item);
+
+	// ---- conflict rules and toolbar ----------------------------------------------------------
+
+	/// <summary>Rules can be dragged once there are any.</summary>
+	internal static bool ytl(Zoom.Conflicts.ViewModel.ConflictRulesViewModel* viewModel) => Field<int>(viewModel, "Rules") > 0;
+
+	private static int ToolbarRules(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => Field<int>(viewModel, "Rules");
+
+	private static void ToolbarCommand(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel, string command)
+	{
+		NativeHeap.Get<Dictionary<string, object>>(viewModel);
+		SetField(viewModel, "Last", command);
+	}
+
+	/// <summary>Run.</summary>
+	internal static void yub(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Run");
+
+	/// <summary>Edit.</summary>
+	internal static void yua(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Edit");
+
+	/// <summary>Show specification.</summary>
+	internal static void ytz(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "ShowSpecification");
+
+	/// <summary>Add a rule.</summary>
+	internal static void yty(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel)
+	{
+		ToolbarCommand(viewModel, "Add");
+		SetField(viewModel, "Rules", ToolbarRules(viewModel) + 1);
+	}
+
+	/// <summary>Remove a rule.</summary>
+	internal static void ytx(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel)
+	{
+		ToolbarCommand(viewModel, "Remove");
+		SetField(viewModel, "Rules", System.Math.Max(0, ToolbarRules(viewModel) - 1));
+	}
+
+	/// <summary>Import.</summary>
+	internal static void ytw(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Import");
+
+	/// <summary>Export.</summary>
+	internal static void ytv(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Export");
+
+	// CanExecute of Run, Edit, Show specification, Add, Remove, Import, Export.
+	internal static bool yup(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+
+	internal static bool yuo(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+
+	internal static bool yun(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+
+	internal static bool yum(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => true;
+
+	internal static bool yul(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+
+	internal static bool yuk(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => true;
+
+	internal static bool yuj(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+
+	// ---- event listeners ---------------------------------------------------------------------
+
+	private static void Detach(void* nativeEvent, void* monitor) => NativeHeap.Items(nativeEvent).Remove((long)monitor);
+
+	internal static void DetachValueEventMonitor(Viewer.Events.NativeValueEvent* nativeEvent, void* monitor) => Detach(nativeEvent, monitor);
+
+	internal static void DetachVoidEventMonitor(Viewer.Events.NativeVoidEvent* nativeEvent, void* monitor) => Detach(nativeEvent, monitor);
+
+	internal static void DetachChangeMonitor(Viewer.Events.NativeEventHandler2* nativeEvent, void* monitor) => Detach(nativeEvent, monitor);
+
+	// ---- entity tables -----------------------------------------------------------------------
+
+	internal static std.NativeEntityTable* ConstructEntityTable(std.NativeEntityTable* table)
+	{
+		NativeHeap.Items(table).Clear();
+		return table;
+	}
+
+	internal static void ClearEntityTable(std.NativeEntityBase* table) => NativeHeap.Items(table).Clear();
+
+	internal static void DestroyEntityTable(std.NativeEntityBase* table) => NativeHeap.Drop(table);
+
+	// ---- plain blocks copied and destroyed as a whole (licence data, licence connection
+	// components, progress event arguments) ---------------------------------------------------
+
+	internal static void acmi(void* target, void* source) => NativeHeap.CopyState(target, source);
+
+	internal static void vuh(void* target) => NativeHeap.Drop(target);
+
+	internal static void acmh(void* target, void* source) => NativeHeap.CopyState(target, source);
+
+	internal static void vug(void* target) => NativeHeap.Drop(target);
+
+	internal static void acnj(void* target, void* source) => NativeHeap.CopyState(target, source);
+
+	internal static void xxl(void* target) => NativeHeap.Drop(target);
+
+	/// <summary>The name and the property set of a property identifier, kept in place.</summary>
+	internal static std.WideString* xmm(Viewer.PropertyIdentifier* identifier) => (std.WideString*)identifier;
+
+	internal static std.WideString* xmn(Viewer.PropertyIdentifier* identifier) => (std.WideString*)((byte*)identifier + 32);
+
+	internal static void wdr(std.ViewerAdapterSlot* slot, IViewerView* view) => *(IViewerView**)slot = view;
+}
