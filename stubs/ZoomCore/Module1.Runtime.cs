@@ -280,6 +280,12 @@ internal unsafe partial class Module1
 
 	internal static void uuo(std.NodeAllocator* self) => DestroyContainer(self);
 
+	internal static TreeNodeEntityInfo* uuc(std.EntityAllocator* self, TreeNodeEntityInfo* info)
+	{
+		Add(self, (long)info);
+		return info;
+	}
+
 	internal static void uur(std.btf* self, std.btf* source) => NativeHeap.MoveState(self, source);
 
 	internal static void uuu(std.EntityAllocator* self) => DestroyContainer(self);

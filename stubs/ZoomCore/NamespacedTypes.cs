@@ -141,7 +141,7 @@ namespace Zoom.UI.Component
 
 namespace Zoom.UI.Component.ContextMenu
 {
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	[StructLayout(LayoutKind.Sequential, Size = 40)]
 	public partial struct ContextMenuItem { private long data; }
 
 }

@@ -370,3 +370,7 @@ namespace IfcParamTables
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	public struct TableSet { private long data; }
 }
+
+/// <summary>The core's 64-byte entity entry of a tree node (not ManagedTreeView.TreeNodeEntityInfo).</summary>
+[StructLayout(LayoutKind.Sequential, Size = 64)]
+public struct TreeNodeEntityInfo { private long data; }

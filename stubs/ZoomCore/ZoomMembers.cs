@@ -59,3 +59,29 @@ namespace Viewer.Events
 		public static void RemoveProStatusChangedListener(NativeEventHandler* handler, int* monitor) => NativeHeap.Items(handler).Remove((long)monitor);
 	}
 }
+
+namespace Zoom.UI.Component.ContextMenu
+{
+	/// <summary>The items of a native context menu, in order.</summary>
+	public unsafe partial struct ContextMenuItemCollection
+	{
+		public static int Count(ContextMenuItemCollection* items) => NativeHeap.Items(items).Count;
+
+		public static ContextMenuItem* ItemAt(ContextMenuItemCollection* items, int index) => (ContextMenuItem*)NativeHeap.Items(items)[index];
+	}
+
+	/// <summary>A native context menu item: its text kept in its first 32 bytes, the rest kept here.</summary>
+	public unsafe partial struct ContextMenuItem
+	{
+		private static Dictionary<string, object> Fields(ContextMenuItem* item) => NativeHeap.Get<Dictionary<string, object>>(item);
+
+		public static std.WideString* Text(ContextMenuItem* item) => (std.WideString*)item;
+
+		public static bool IsEnabled(ContextMenuItem* item) => !Fields(item).TryGetValue("Enabled", out object v) || (bool)v;
+
+		public static bool IsSeparator(ContextMenuItem* item) => Fields(item).TryGetValue("Separator", out object v) && (bool)v;
+
+		/// <summary>Runs the item's command: counts the runs, which is all this core does with it.</summary>
+		public static void Execute(ContextMenuItem* item) => Fields(item)["Runs"] = (Fields(item).TryGetValue("Runs", out object v) ? (int)v : 0) + 1;
+	}
+}
