@@ -281,3 +281,16 @@ public partial class ClashPropertiesView
     GC.KeepAlive((object) this);
   }
 }
+
+public partial class ClashPropertiesView
+{
+    private void SetDefaultTabsState()
+    {
+        _tabButtons?.Clear();
+    }
+
+    private void SetDefaultGridState()
+    {
+        _propertiesGrid.CurrentRow = null;
+    }
+}

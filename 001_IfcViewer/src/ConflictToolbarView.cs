@@ -146,3 +146,15 @@ internal partial class ConflictToolbarView : IDisposable
     GC.SuppressFinalize((object) this);
   }
 }
+
+internal partial class ConflictToolbarView
+{
+    /// <summary>A rule that can be edited shows Edit; one that cannot shows its specification instead.</summary>
+    private unsafe void OnVisibilityChanged()
+    {
+        bool canEdit = Module1.yuo(this._conflictToolbarViewModel);
+        this._buttonEdit.Visibility = canEdit ? ElementVisibility.Visible : ElementVisibility.Collapsed;
+        this._buttonShowSpecification.Visibility = canEdit ? ElementVisibility.Collapsed : ElementVisibility.Visible;
+        GC.KeepAlive((object) this);
+    }
+}

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-public class ChangeNotifier : IDisposable
+public partial class ChangeNotifier : IDisposable
 {
   private GCHandle _gch;
   private unsafe Viewer.Events.NativeValueEvent* _nativeEventHandler;
@@ -81,7 +81,7 @@ public class ChangeNotifier : IDisposable
   }
 }
 
-public class VoidChangeNotifier : IDisposable
+public partial class VoidChangeNotifier : IDisposable
 {
   private GCHandle _gch;
   private unsafe Viewer.Events.NativeVoidEvent* _nativeEventHandler;
@@ -148,6 +148,39 @@ public class VoidChangeNotifier : IDisposable
   {
     Dispose(true);
     GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
+  }
+}
+
+// The "+=" of the native event wrappers: the handler is added under its tag, and on the first one
+// the wrapper attaches its monitor to the native event, which then calls Fired when it is raised.
+
+public partial class ChangeNotifier
+{
+  public unsafe void op_AdditionAssignment(Tuple<ChangeHandler, string> handler)
+  {
+    _onChange += handler.Item1;
+    if (!_attached)
+    {
+      _gch = GCHandle.Alloc(this);
+      Module1.AttachValueEventMonitor(_nativeEventHandler, _monitor, new ChangeHandler(Fired));
+      _attached = true;
+    }
+    GC.KeepAlive(this);
+  }
+}
+
+public partial class VoidChangeNotifier
+{
+  public unsafe void op_AdditionAssignment(Tuple<ChangeHandler, string> handler)
+  {
+    _onChange += handler.Item1;
+    if (!_attached)
+    {
+      _gch = GCHandle.Alloc(this);
+      Module1.AttachVoidEventMonitor(_nativeEventHandler, _monitor, new ChangeHandler(Fired));
+      _attached = true;
+    }
     GC.KeepAlive(this);
   }
 }

@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Telerik.WinControls.UI;
 
-public class ManagedIfcTreeView : ManagedTreeView
+public partial class ManagedIfcTreeView : ManagedTreeView
 {
     public ManagedIfcTreeView(RadTreeView treeView)
         : base(treeView)
@@ -145,5 +145,65 @@ public class ManagedIfcTreeView : ManagedTreeView
         bool result = _extraViewsInfo->EntityExistsInExt(entity);
         GC.KeepAlive(this);
         return result;
+    }
+}
+
+public partial class ManagedIfcTreeView
+{
+    /// <summary>
+    /// Adds the node for an entity under parent, or as a root of the tree with its own map, and
+    /// maps it. The core reports no names, so a node shows its entity number.
+    /// </summary>
+    private void BuildNode(ulong entity, RadTreeNode parent)
+    {
+        var node = new RadTreeNode(entity.ToString());
+        if (parent == null)
+        {
+            node.Tag = new RootTreeNodeEntityInfo(entity, entity.ToString());
+            _treeView.Nodes.Add(node);
+            InitTreeMaps(entity.ToString());
+        }
+        else
+        {
+            node.Tag = new TreeNodeEntityInfo(entity);
+            parent.Nodes.Add(node);
+        }
+        AddPair(node, entity);
+    }
+
+    /// <summary>Children still marked as to be discovered are dropped: the core reports no more below.</summary>
+    public override void ExpandNode(RadTreeNode node)
+    {
+        if (HasOnlyDummyNodeChildren(node))
+            node.Nodes.Clear();
+        GC.KeepAlive(this);
+    }
+
+    public override unsafe void CollectEntities(RadTreeNode node, NativeConflictRangeHolder* entities)
+    {
+        CollectNodeEntities(node, entities);
+    }
+
+    public bool IsRootNodeLoaded(RadTreeNode node)
+    {
+        return IsRootLoaded(NodeToEntityMappings.GetRootNode(node));
+    }
+
+    public bool IsFileLoadedForRootNode(RadTreeNode node)
+    {
+        return IsRootNodeLoaded(node);
+    }
+
+    /// <summary>The file of a root is available when the core knows it as a model of the project.</summary>
+    public unsafe bool IsFileAvailableForRoot(RadTreeNode node)
+    {
+        ulong entity = GetEntity(NodeToEntityMappings.GetRootNode(node));
+        return entity != 0 && (_viewerController == null || _viewerController->getModelFileInfo(entity) != null);
+    }
+
+    /// <summary>No newer version of a model file is known to this core.</summary>
+    public bool IsFileUpdated(RadTreeNode node)
+    {
+        return false;
     }
 }

@@ -80,6 +80,21 @@ internal sealed class ManagedPropertyDropdownItem : IPropertyDropdownItem
         _propertyType = propertyType;
     }
 
+    /// <summary>
+    /// Copies the native item's position, level, names and type, so later reads do not touch the
+    /// native item.
+    /// </summary>
+    public unsafe ManagedPropertyDropdownItem(Zoom.PropertyDropdownItem* propertyDropdownItem)
+    {
+        var item = (Zoom.IPropertyDropdownItem*) propertyDropdownItem;
+        _index = Zoom.PropertiesDropdownGroup.get_Index(item);
+        _level = (int) Zoom.IPropertyDropdownItem.get_Level(item);
+        _propertyName = Module1.WStringToManagedString(Zoom.PropertyDropdownItem.get_PropertyName(item));
+        _propertySetName = Module1.WStringToManagedString(Zoom.PropertyDropdownItem.get_PropertySetName(item));
+        _propertyType = (PropertyTypeManaged) Zoom.PropertyDropdownItem.get_PropertyType(item);
+        GC.KeepAlive(this);
+    }
+
     public int Index
     {
         get

@@ -455,3 +455,57 @@ public abstract partial class ManagedTreeView : IDisposable
     }
     #endregion
 }
+
+public abstract partial class ManagedTreeView
+{
+    private static readonly string[] ScanExtensions = { ".e57", ".las", ".laz", ".pts", ".ptx", ".rcp", ".rcs" };
+
+    protected ManagedTreeView(RadTreeView treeView)
+    {
+        _treeView = treeView;
+        _mapping = new NodeToEntityMappings();
+    }
+
+    public unsafe partial class TreeNodeEntityInfo
+    {
+        public TreeNodeEntityInfo(ulong entity)
+        {
+            _entity = entity;
+        }
+    }
+
+    /// <summary>A node belongs to a point cloud scan when its root stands for a scan file.</summary>
+    public bool IsScanNode(RadTreeNode node)
+    {
+        RadTreeNode root = node == null ? null : NodeToEntityMappings.GetRootNode(node);
+        var info = root?.Tag as RootTreeNodeEntityInfo;
+        return info != null && ScanExtensions.Contains(System.IO.Path.GetExtension(info.GetFileName() ?? "").ToLowerInvariant());
+    }
+
+    public bool IsScanLoadedForNode(RadTreeNode node)
+    {
+        return IsScanNode(node) && IsRootLoaded(NodeToEntityMappings.GetRootNode(node));
+    }
+
+    /// <summary>
+    /// A root is loaded while the core has node info for its entity; without a core only the
+    /// tree's own node counts.
+    /// </summary>
+    protected unsafe bool IsRootLoaded(RadTreeNode root)
+    {
+        ulong entity = GetEntity(root);
+        if (entity == 0)
+            return false;
+        return _viewerController == null || _viewerController->GetNodeInfoFromEntity(entity) != null;
+    }
+
+    /// <summary>Adds the node's entity and those of all nodes below it.</summary>
+    protected unsafe void CollectNodeEntities(RadTreeNode node, NativeConflictRangeHolder* entities)
+    {
+        ulong entity = GetEntity(node);
+        if (entity != 0)
+            Module1.ulq(entities, &entity);
+        foreach (RadTreeNode child in node.Nodes)
+            CollectNodeEntities(child, entities);
+    }
+}

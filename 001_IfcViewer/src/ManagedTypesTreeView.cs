@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 using Telerik.WinControls.UI;
 using Viewer;
 
-public class ManagedTypesTreeView : ManagedTreeView
+public partial class ManagedTypesTreeView : ManagedTreeView
 {
 
     public ManagedTypesTreeView(RadTreeView treeView)
@@ -141,5 +141,54 @@ public class ManagedTypesTreeView : ManagedTreeView
         {
             base.Dispose(false);
         }
+    }
+}
+
+public partial class ManagedTypesTreeView
+{
+    /// <summary>
+    /// One top-level node per object type the core knows, each with a to-be-discovered child so it
+    /// can be expanded.
+    /// </summary>
+    private void BuildTypeNodes(RadTreeView treeView)
+    {
+        InitTreeMaps();
+        foreach (IfcObjectType type in Enum.GetValues(typeof(IfcObjectType)))
+        {
+            if (type == IfcObjectType.Unknown || FindTypesNode(type) != null)
+                continue;
+            var node = new RadTreeNode(type.ToString()) { Tag = new TypesTreeNodeIfcObjectTypeInfo { _typeInfo = type } };
+            node.Nodes.Add(new RadTreeNode("") { Tag = new TreeNodeDummyNodeMarker() });
+            treeView.Nodes.Add(node);
+        }
+    }
+
+    /// <summary>Expanding a type node drops its to-be-discovered child and selects selectNode if given.</summary>
+    private void ExpandingEntitiesForTypeTree(RadTreeNode node, RadTreeNode selectNode)
+    {
+        if (HasOnlyDummyNodeChildren(node))
+            node.Nodes.Clear();
+        if (selectNode != null)
+            selectNode.Selected = true;
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>Entity nodes answer from the extra views; type nodes when any node below does.</summary>
+    private unsafe bool HasAnyVisibleChildrenInTypes(RadTreeNode node, ViewerController* viewerController)
+    {
+        ulong entity = GetEntity(node);
+        if (entity != 0)
+            return _extraViewsInfo == null || _extraViewsInfo->EntityExistsInExt(entity);
+        foreach (RadTreeNode child in node.Nodes)
+        {
+            if (HasAnyVisibleChildrenInTypes(child, viewerController))
+                return true;
+        }
+        return false;
+    }
+
+    public override unsafe void CollectEntities(RadTreeNode node, NativeConflictRangeHolder* entities)
+    {
+        CollectNodeEntities(node, entities);
     }
 }

@@ -347,7 +347,7 @@ public class ModelView
     /// </summary>
     public unsafe void SetDraw(std.ale* draw)
     {
-        _renderPanel.SetDraw(draw);
+        _renderPanel.SetDraw((std.NativeDrawTarget*)draw);
 
         GC.KeepAlive(this);
     }

@@ -91,6 +91,19 @@ internal class NodeToEntityMapping : IDisposable
         GC.KeepAlive(this);
     }
 
+    public void AddPair(RadTreeNode treeNode, UInt64 entity)
+    {
+        _nodes[entity] = treeNode;
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>Maps the entity to the node without touching the native table.</summary>
+    public void AddInEntityToNodeMapOnly(RadTreeNode treeNode, UInt64 entity)
+    {
+        _nodes[entity] = treeNode;
+        GC.KeepAlive(this);
+    }
+
     public RadTreeNode GetNode(UInt64 entity)
     {
         // Lookup uses only the managed dictionary, so a missing entity gives null rather than an

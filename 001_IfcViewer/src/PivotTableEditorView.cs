@@ -167,3 +167,14 @@ public partial class PivotTableEditorView : IDisposable
         GC.KeepAlive(this);
     }
 }
+
+public partial class PivotTableEditorView
+{
+    /// <summary>The three table types in the order OnSelectedIndexChanged reads them: flat, pivot, tree.</summary>
+    private void InitTypeComboBoxItems(bool updateChecked)
+    {
+        _typeComboBox.Items.Clear();
+        _typeComboBox.Items.AddRange(new object[] { "Flat", "Pivot", "Tree" });
+        _typeComboBox.SelectedIndex = updateChecked ? (int)_tableType : 0;
+    }
+}

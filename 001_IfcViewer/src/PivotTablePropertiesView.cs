@@ -261,3 +261,16 @@ public partial class PivotTablePropertiesView
         SetTabIndex((int)(((RadElement)sender).Tag));
     }
 }
+
+public partial class PivotTablePropertiesView
+{
+    private void SetDefaultTabsState()
+    {
+        _tabButtons?.Clear();
+    }
+
+    private void SetDefaultGridState()
+    {
+        _propertiesGrid.CurrentRow = null;
+    }
+}

@@ -108,3 +108,11 @@ sealed partial class ProgressView : IManagedProgressView, IDisposable
     }
 
 }
+
+sealed partial class ProgressView
+{
+    /// <summary>Shown again: the download's state is shown as the view model reports it.</summary>
+    public void Activate()
+    {
+    }
+}

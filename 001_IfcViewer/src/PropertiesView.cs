@@ -498,3 +498,14 @@ public partial class PropertiesView
         return item;
     }
 }
+
+public partial class PropertiesView
+{
+    /// <summary>With the tabs cleared no tab is pressed, and no tab is left over for the extra tabs button.</summary>
+    private void SetDefaultTabsState()
+    {
+        _tabButtons?.Clear();
+        if (_extraTabsButton != null)
+            _extraTabsButton.Visible = false;
+    }
+}

@@ -428,6 +428,19 @@ public class ProStatusChangedNotifier : IDisposable
 		GC.KeepAlive(this);
 	}
 
+	/// <summary>Adds the handler; the first one attaches the monitor to the native event.</summary>
+	public unsafe void op_AdditionAssignment(Tuple<ChangeHandler, string> handler)
+	{
+		_onChange += handler.Item1;
+		if (!_attached)
+		{
+			_gch = GCHandle.Alloc(this);
+			Module1.AttachProStatusChangedListener(_nativeEventHandler, _monitor, new ChangeHandler(Fired));
+			_attached = true;
+		}
+		GC.KeepAlive(this);
+	}
+
 	private void Fired(ProStatusChangedArguments a)
 	{
 		// The delegate is copied to a local first so a handler removed on another thread cannot

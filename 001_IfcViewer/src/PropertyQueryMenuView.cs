@@ -73,3 +73,14 @@ public partial class PropertyQueryMenuView : IDisposable
         GC.KeepAlive(this);
     }
 }
+
+public partial class PropertyQueryMenuView
+{
+    /// <summary>Smart properties can be managed and imported in the Pro mode only.</summary>
+    private void ProStatusChanged(ProStatusChangedArguments args)
+    {
+        _toolStripMenuItem.Enabled = args.IsProMode;
+        _importToolStripMenuItem.Enabled = args.IsProMode;
+        GC.KeepAlive(this);
+    }
+}

@@ -30,3 +30,17 @@ internal sealed partial class RadTreeViewGenerator
     return radTreeNode;
   }
 }
+
+internal sealed partial class RadTreeViewGenerator
+{
+  /// <summary>A tree node with the item's text and, when the icon service has one, its icon.</summary>
+  private unsafe RadTreeNode Generate(TreeViewNodeItem* node)
+  {
+    var radTreeNode = new RadTreeNode(NativeInterop.WStringToManagedString(TreeViewNodeItem.Text(node)));
+    string iconName = NativeInterop.WStringToManagedString(TreeViewNodeItem.IconName(node));
+    if (iconName.Length > 0 && this._iconService != null && this._iconService.TryGetIcon(iconName, out System.Drawing.Image image))
+      radTreeNode.Image = image;
+    GC.KeepAlive((object) this);
+    return radTreeNode;
+  }
+}

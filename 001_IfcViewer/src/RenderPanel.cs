@@ -41,6 +41,8 @@ public unsafe class RenderPanel
     /// </summary>
     public System.IntPtr Handle => GetHandle();
 
+    public System.Drawing.Point ClientToScreen(System.Drawing.Point point) => _renderPanelInternal.PointToScreen(point);
+
     public void SetDraw(std.NativeDrawTarget* draw)
     {
         Draw = draw;

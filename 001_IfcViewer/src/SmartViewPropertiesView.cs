@@ -315,3 +315,17 @@ unsafe public partial class SmartViewPropertiesView
         SetTabIndex((int)((sender as RadMenuItem).Tag));
     }
 }
+
+unsafe public partial class SmartViewPropertiesView
+{
+    private void SetDefaultTabsState()
+    {
+        _tabButtons?.Clear();
+    }
+
+    /// <summary>An emptied grid has no current row and nothing selected.</summary>
+    private void SetDefaultGridState()
+    {
+        _propertiesGrid.CurrentRow = null;
+    }
+}

@@ -441,3 +441,13 @@ public partial class TreeViewSelectionView : IDisposable
     {
     }
 }
+
+public partial class TreeViewSelectionView
+{
+    private void OnNodeCheckedChanged(object sender, TreeNodeCheckedEventArgs e)
+    {
+        if (_disabledNodeCheckedChanged)
+            return;
+        EnableSaveButton();
+    }
+}

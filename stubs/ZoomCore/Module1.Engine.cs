@@ -101,6 +101,13 @@ internal unsafe partial class Module1
 
 	internal static std.WideString* PropertyValue_GetStringValue(PropertyValue* value) => (std.WideString*)value;
 
+	/// <summary>The index a unique property attribute was registered under.</summary>
+	internal static ulong GetUniquePropertyAttributesId(Viewer.UniquePropertyAttributes* attributes) => (ulong)Field<int>(attributes, "Index");
+
+	internal static void DisposeMessageBox(CommonMessageBox* messageBox) => NativeHeap.Drop(messageBox);
+
+	internal static void DisposePropertyQueryTreeNode(Zoom.PropertyQueryTreeNode* node) => NativeHeap.Drop(node);
+
 	internal static void PropertyAttributes_Dispose(PropertyAttributes* attributes) => NativeHeap.Drop(attributes);
 
 	internal static void SmartRule_Dispose(SmartRule* rule) => NativeHeap.Drop(rule);
@@ -248,11 +255,49 @@ internal unsafe partial class Module1
 
 	// ---- event listeners ---------------------------------------------------------------------
 
-	private static void Detach(void* nativeEvent, void* monitor) => NativeHeap.Items(nativeEvent).Remove((long)monitor);
+	/// <summary>The listeners of a native event: monitor token to the callback it raises.</summary>
+	private static readonly Dictionary<System.IntPtr, Dictionary<long, System.Delegate>> _listeners = new Dictionary<System.IntPtr, Dictionary<long, System.Delegate>>();
+
+	private static Dictionary<long, System.Delegate> Listeners(void* nativeEvent)
+	{
+		lock (_listeners)
+		{
+			if (!_listeners.TryGetValue((System.IntPtr)nativeEvent, out var listeners))
+				_listeners[(System.IntPtr)nativeEvent] = listeners = new Dictionary<long, System.Delegate>();
+			return listeners;
+		}
+	}
+
+	private static void Attach(void* nativeEvent, void* monitor, System.Delegate callback)
+	{
+		NativeHeap.Items(nativeEvent).Add((long)monitor);
+		Listeners(nativeEvent)[(long)monitor] = callback;
+	}
+
+	private static void Detach(void* nativeEvent, void* monitor)
+	{
+		NativeHeap.Items(nativeEvent).Remove((long)monitor);
+		Listeners(nativeEvent).Remove((long)monitor);
+	}
+
+	/// <summary>Raises a native event: every attached listener's callback is called with the arguments.</summary>
+	internal static void RaiseNativeEvent(void* nativeEvent, params object[] arguments)
+	{
+		foreach (System.Delegate callback in new List<System.Delegate>(Listeners(nativeEvent).Values))
+			callback.DynamicInvoke(arguments);
+	}
+
+	internal static void AttachValueEventMonitor(Viewer.Events.NativeValueEvent* nativeEvent, void* monitor, System.Delegate callback) => Attach(nativeEvent, monitor, callback);
+
+	internal static void AttachVoidEventMonitor(Viewer.Events.NativeVoidEvent* nativeEvent, void* monitor, System.Delegate callback) => Attach(nativeEvent, monitor, callback);
+
+	internal static void AttachProStatusChangedListener(Viewer.Events.NativeEventHandler* nativeEvent, void* monitor, System.Delegate callback) => Attach(nativeEvent, monitor, callback);
 
 	internal static void DetachValueEventMonitor(Viewer.Events.NativeValueEvent* nativeEvent, void* monitor) => Detach(nativeEvent, monitor);
 
 	internal static void DetachVoidEventMonitor(Viewer.Events.NativeVoidEvent* nativeEvent, void* monitor) => Detach(nativeEvent, monitor);
+
+	internal static void DetachProStatusChangedListener(Viewer.Events.NativeEventHandler* nativeEvent, void* monitor) => Detach(nativeEvent, monitor);
 
 	internal static void DetachChangeMonitor(Viewer.Events.NativeEventHandler2* nativeEvent, void* monitor) => Detach(nativeEvent, monitor);
 

@@ -49,16 +49,16 @@ namespace Zoom
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	public partial struct ClashRuleSet { private long data; }
 
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	[StructLayout(LayoutKind.Sequential, Size = 64)]
 	public partial struct IPropertyDropdownItem { private long data; }
 
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	[StructLayout(LayoutKind.Sequential, Size = 64)]
 	public partial struct PropertyDropdownItem { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
 	public partial struct PropertyDropdownSeparator { private long data; }
 
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	[StructLayout(LayoutKind.Sequential, Size = 64)]
 	public partial struct PropertiesDropdownGroup { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
@@ -186,6 +186,13 @@ namespace Zoom.UI.Component.ContextMenu
 	public partial struct ContextMenuItemCollection { private long data; }
 }
 
-/// <summary>The native pro-status change event's arguments, passed by value.</summary>
+/// <summary>The native pro-status change event's arguments, passed by value: whether Pro mode is on.</summary>
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ProStatusChangedArguments { private long data; }
+public struct ProStatusChangedArguments
+{
+	private long data;
+
+	public ProStatusChangedArguments(bool proMode) { data = proMode ? 1 : 0; }
+
+	public bool IsProMode => data != 0;
+}

@@ -3,320 +3,317 @@
 // opaque block of the size the bridge allocates and frees.
 using System.Runtime.InteropServices;
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct AnalyticsLocation { private long data; }
-
-[StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct AutoColorSortState { private long data; }
+/// <summary>Where an analytics event comes from: a one-byte index (0 to 4).</summary>
+public enum AnalyticsLocation : sbyte { }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct BaseArgument { private long data; }
+public partial struct AutoColorSortState { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct BaseArgumentAlt { private long data; }
+public partial struct BaseArgument { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct BlockArray { private long data; }
+public partial struct BaseArgumentAlt { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct BufferGuard { private long data; }
+public partial struct BlockArray { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct CommonMessageBox { private long data; }
+public partial struct BufferGuard { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ComparatorHolder { private long data; }
+public partial struct CommonMessageBox { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ComparatorHolderAlt { private long data; }
+public partial struct ComparatorHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuHolder { private long data; }
+public partial struct ComparatorHolderAlt { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuItem { private long data; }
+public partial struct ContextMenuHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuItemAllocator { private long data; }
+public partial struct ContextMenuItem { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuItemBufferGuard { private long data; }
+public partial struct ContextMenuItemAllocator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuItemVector { private long data; }
+public partial struct ContextMenuItemBufferGuard { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuItemVectorHolder { private long data; }
+public partial struct ContextMenuItemVector { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuList { private long data; }
+public partial struct ContextMenuItemVectorHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuStripVisitor { private long data; }
+public partial struct ContextMenuList { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ContextMenuTree { private long data; }
+public partial struct ContextMenuStripVisitor { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct DataNodeTree { private long data; }
+public partial struct ContextMenuTree { private long data; }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct DeletableBlock { private long data; }
+[StructLayout(LayoutKind.Sequential, Size = 32)]
+public partial struct DataNodeTree { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct DeletableBlockAlt { private long data; }
+public partial struct DeletableBlock { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct DownloadProgressViewModel { private long data; }
+public partial struct DeletableBlockAlt { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct DropdownCache { private long data; }
+public partial struct DownloadProgressViewModel { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct EntityQueryGridModel { private long data; }
+public partial struct DropdownCache { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct EntityQueryGridModelRow { private long data; }
+public partial struct EntityQueryGridModel { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct EntryAllocator { private long data; }
+public partial struct EntityQueryGridModelRow { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct EntryAllocatorHolder { private long data; }
+public partial struct EntryAllocator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct EntryLocation { private long data; }
+public partial struct EntryAllocatorHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct EntryVectorBase { private long data; }
+public partial struct EntryLocation { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct EntryVectorState { private long data; }
+public partial struct EntryVectorBase { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ExtraViewsInfo { private long data; }
+public partial struct EntryVectorState { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct FormHandle { private long data; }
+public partial struct ExtraViewsInfo { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct GuiLicenseInfoHandle { private long data; }
+public partial struct FormHandle { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct HandleSlot { private long data; }
+public partial struct GuiLicenseInfoHandle { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ICommonMessageBox { private long data; }
+public partial struct HandleSlot { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ICursorFacade { private long data; }
+public partial struct ICommonMessageBox { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct IMessageBoxHandler { private long data; }
+public partial struct ICursorFacade { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct IPointCloudCompareView { private long data; }
+public partial struct IMessageBoxHandler { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct IPropertyQueryEditorView { private long data; }
+public partial struct IPointCloudCompareView { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ISmartViewsEditorController { private long data; }
+public partial struct IPropertyQueryEditorView { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct IViewerView { private long data; }
+public partial struct ISmartViewsEditorController { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ItemAllocator { private long data; }
+public partial struct IViewerView { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ItemAllocatorHolder { private long data; }
+public partial struct ItemAllocator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ItemVectorBase { private long data; }
+public partial struct ItemAllocatorHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ItemVectorState { private long data; }
+public partial struct ItemVectorBase { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ListAllocatorHolder { private long data; }
+public partial struct ItemVectorState { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ListConstIterator { private long data; }
+public partial struct ListAllocatorHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ListIterator { private long data; }
+public partial struct ListConstIterator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ListNode { private long data; }
+public partial struct ListIterator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ListNodeAllocator { private long data; }
+public partial struct ListNode { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ListValueHolder { private long data; }
+public partial struct ListNodeAllocator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct LoadingController { private long data; }
+public partial struct ListValueHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NativeBlockHandle { private long data; }
+public partial struct LoadingController { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NativeEntry { private long data; }
+public partial struct NativeBlockHandle { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NativeHandle4 { private long data; }
+public partial struct NativeEntry { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NativeItem { private long data; }
+public partial struct NativeHandle4 { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NativeObjectHandle { private long data; }
+public partial struct NativeItem { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NativeRecord { private long data; }
+public partial struct NativeObjectHandle { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NativeSlot { private long data; }
+public partial struct NativeRecord { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NativeTableHandle { private long data; }
+public partial struct NativeSlot { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NodeContainer { private long data; }
+public partial struct NativeTableHandle { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NodeContainerAlt { private long data; }
+public partial struct NodeContainer { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NodeList { private long data; }
+public partial struct NodeContainerAlt { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NodeRef { private long data; }
+public partial struct NodeList { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NodeSlot { private long data; }
+public partial struct NodeRef { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct NodeTree { private long data; }
+public partial struct NodeSlot { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct OpaqueLongBlock8 { private long data; }
+public partial struct NodeTree { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PivotTableTreeHandle { private long data; }
+public partial struct OpaqueLongBlock8 { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PivotTableTreeViewAdapter { private long data; }
+public partial struct PivotTableTreeHandle { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PointCloudCompareHandle { private long data; }
+public partial struct PivotTableTreeViewAdapter { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PointerLess { private long data; }
+public partial struct PointCloudCompareHandle { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PropertyAttributes { private long data; }
+public partial struct PointerLess { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PropertyQueryNodeAllocator { private long data; }
+public partial struct PropertyAttributes { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PropertyQueryNodeBufferGuard { private long data; }
+public partial struct PropertyQueryNodeAllocator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PropertyQueryNodeVector { private long data; }
+public partial struct PropertyQueryNodeBufferGuard { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PropertyQueryNodeVectorHolder { private long data; }
+public partial struct PropertyQueryNodeVector { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct PropertyValue { private long data; }
+public partial struct PropertyQueryNodeVectorHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct RuleCondition { private long data; }
+public partial struct PropertyValue { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct SelectedNodeParameters { private long data; }
+public partial struct RuleCondition { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct SmartRule { private long data; }
+public partial struct SelectedNodeParameters { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct SmartView { private long data; }
+public partial struct SmartRule { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct SmartViewPropertiesViewAdapter { private long data; }
+public partial struct SmartView { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct SmartViewSet { private long data; }
+public partial struct SmartViewPropertiesViewAdapter { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct SmartViewsPropertiesController { private long data; }
+public partial struct SmartViewSet { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct StorageConstIterator { private long data; }
+public partial struct SmartViewsPropertiesController { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct StorageCore { private long data; }
+public partial struct StorageConstIterator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct StorageIterator { private long data; }
+public partial struct StorageCore { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct StoragePair { private long data; }
+public partial struct StorageIterator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct StringList { private long data; }
+public partial struct StoragePair { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct StringTree { private long data; }
+public partial struct StringList { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableAllocator { private long data; }
+public partial struct StringTree { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableAllocatorHolder { private long data; }
+public partial struct TableAllocator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableSet { private long data; }
+public partial struct TableAllocatorHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableSetAllocator { private long data; }
+public partial struct TableSetAllocator { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableSetAllocatorHolder { private long data; }
+public partial struct TableSetAllocatorHolder { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableSetPointerBox { private long data; }
+public partial struct TableSetPointerBox { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableSetTuple { private long data; }
+public partial struct TableSetTuple { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableSetVectorState { private long data; }
+public partial struct TableSetVectorState { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TableVectorState { private long data; }
+public partial struct TableVectorState { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TreeViewAdapter { private long data; }
+public partial struct TreeViewAdapter { private long data; }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TreeViewNodeItem { private long data; }
+[StructLayout(LayoutKind.Sequential, Size = 64)]
+public partial struct TreeViewNodeItem { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct TypesTreeConstructionTypeNodeInfo { private long data; }
+public partial struct TypesTreeConstructionTypeNodeInfo { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct ViewerViewAdapter { private long data; }
+public partial struct ViewerViewAdapter { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct WindowRecord { private long data; }
+public partial struct WindowRecord { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct type_info { private long data; }
+public partial struct type_info { private long data; }
 
 public struct ab { public struct __clr_placement_new_t { } }
 
@@ -354,23 +351,46 @@ public struct h { public struct __l2 { [StructLayout(LayoutKind.Sequential, Size
 
 public struct d { [StructLayout(LayoutKind.Sequential, Size = 8)] public struct cod { private long data; } }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
-public struct Table
-{
-	private long data;
-
-	public enum TableType { FLAT, PIVOT, TREE }
-}
-
+/// <summary>
+/// Pivot tables and their sets (the views name them with and without the namespace). The GUID
+/// string is kept in the first 32 bytes, the rest in the stand-in's dictionary.
+/// </summary>
 namespace IfcParamTables
 {
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct Table { private long data; }
+	[StructLayout(LayoutKind.Sequential, Size = 64)]
+	public unsafe struct Table
+	{
+		private long data;
 
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct TableSet { private long data; }
+		/// <summary>FLAT tables are list tables.</summary>
+		public enum TableType { FLAT, PIVOT, TREE, LIST_TABLE = FLAT, PIVOT_TABLE = PIVOT }
+
+		public std.WideString* GetGuid()
+		{
+			fixed (Table* self = &this)
+				return (std.WideString*)self;
+		}
+
+		public TableType GetTableType()
+		{
+			fixed (Table* self = &this)
+				return NativeHeap.Get<System.Collections.Generic.Dictionary<string, object>>(self).TryGetValue("Type", out object v) ? (TableType)v : TableType.FLAT;
+		}
+	}
+
+	[StructLayout(LayoutKind.Sequential, Size = 64)]
+	public unsafe struct TableSet
+	{
+		private long data;
+
+		public std.WideString* GetGuid()
+		{
+			fixed (TableSet* self = &this)
+				return (std.WideString*)self;
+		}
+	}
 }
 
 /// <summary>The core's 64-byte entity entry of a tree node (not ManagedTreeView.TreeNodeEntityInfo).</summary>
 [StructLayout(LayoutKind.Sequential, Size = 64)]
-public struct TreeNodeEntityInfo { private long data; }
+public partial struct TreeNodeEntityInfo { private long data; }

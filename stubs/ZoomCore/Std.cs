@@ -5,264 +5,266 @@
 global using WideString = std.WideString;
 global using Utf8String = std.Utf8String;
 global using NativeConflictRangeHolder = std.NativeConflictRangeHolder;
+global using Table = IfcParamTables.Table;
+global using TableSet = IfcParamTables.TableSet;
 using System.Runtime.InteropServices;
 
 namespace std
 {
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ArgHandle { private long data; }
+	public partial struct ArgHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct BlockHeader { private long data; }
+	public partial struct BlockHeader { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct BuhHandle { private long data; }
+	public partial struct BuhHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct BuiHandle { private long data; }
+	public partial struct BuiHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct BukHandle { private long data; }
+	public partial struct BukHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ByeHandle { private long data; }
+	public partial struct ByeHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ByteCursor { private long data; }
+	public partial struct ByteCursor { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct CadPair { private long data; }
+	public partial struct CadPair { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct CarHandle { private long data; }
+	public partial struct CarHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct CarSource { private long data; }
+	public partial struct CarSource { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct CarTarget { private long data; }
+	public partial struct CarTarget { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct CauHandle { private long data; }
+	public partial struct CauHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct CharPointerCell { private long data; }
+	public partial struct CharPointerCell { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ClashesHandle { private long data; }
+	public partial struct ClashesHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ConflictGroupBuffer { private long data; }
+	public partial struct ConflictGroupBuffer { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ConflictRulesHandle { private long data; }
+	public partial struct ConflictRulesHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ConflictTrackerHandle { private long data; }
+	public partial struct ConflictTrackerHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ConflictTypeBuffer { private long data; }
+	public partial struct ConflictTypeBuffer { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct EntityAllocator { private long data; }
+	public partial struct EntityAllocator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct EntityBlockAllocator { private long data; }
+	public partial struct EntityBlockAllocator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct EntityBlockHandle { private long data; }
+	public partial struct EntityBlockHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct EntityNodeSlot { private long data; }
+	public partial struct EntityNodeSlot { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct EntryAllocator32 { private long data; }
+	public partial struct EntryAllocator32 { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct EntryAllocator40 { private long data; }
+	public partial struct EntryAllocator40 { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct EntryBuffer { private long data; }
+	public partial struct EntryBuffer { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct EntryRaw { private long data; }
+	public partial struct EntryRaw { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct FloatValue { private long data; }
+	public partial struct FloatValue { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct FnSlot { private long data; }
+	public partial struct FnSlot { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct FnSlotAlt { private long data; }
+	public partial struct FnSlotAlt { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct FoPair { private long data; }
+	public partial struct FoPair { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct FpWrapper { private long data; }
+	public partial struct FpWrapper { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct IndexBuffer { private long data; }
+	public partial struct IndexBuffer { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ItemPtr { private long data; }
+	public partial struct ItemPtr { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct KeyedSlot { private long data; }
+	public partial struct KeyedSlot { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct KeyedSource { private long data; }
+	public partial struct KeyedSource { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct LargeBuffer { private long data; }
+	public partial struct LargeBuffer { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct LoadingControllerHandle { private long data; }
+	public partial struct LoadingControllerHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct MessageBoxStorage { private long data; }
+	public partial struct MessageBoxStorage { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeBytePointerHolder { private long data; }
+	public partial struct NativeBytePointerHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeCharPointerHolder { private long data; }
+	public partial struct NativeCharPointerHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictGroupHolder { private long data; }
+	public partial struct NativeConflictGroupHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictGroupList { private long data; }
+	public partial struct NativeConflictGroupList { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictGroupSet { private long data; }
+	public partial struct NativeConflictGroupSet { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictGroupSetBase { private long data; }
+	public partial struct NativeConflictGroupSetBase { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictGroupSetHead { private long data; }
+	public partial struct NativeConflictGroupSetHead { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictGroupSetNode { private long data; }
+	public partial struct NativeConflictGroupSetNode { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictGroupStorage { private long data; }
+	public partial struct NativeConflictGroupStorage { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictGroupVector { private long data; }
+	public partial struct NativeConflictGroupVector { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictKeyValue { private long data; }
+	public partial struct NativeConflictKeyValue { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictMapSet { private long data; }
+	public partial struct NativeConflictMapSet { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRangeHolder { private long data; }
+	public partial struct NativeConflictRangeHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRecordBase { private long data; }
+	public partial struct NativeConflictRecordBase { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRecordHolder { private long data; }
+	public partial struct NativeConflictRecordHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRecordKey { private long data; }
+	public partial struct NativeConflictRecordKey { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRecordKeyBox { private long data; }
+	public partial struct NativeConflictRecordKeyBox { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRecordMap { private long data; }
+	public partial struct NativeConflictRecordMap { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRecordSet { private long data; }
+	public partial struct NativeConflictRecordSet { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRecordSetBase { private long data; }
+	public partial struct NativeConflictRecordSetBase { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictRecordSetNode { private long data; }
+	public partial struct NativeConflictRecordSetNode { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictSetNode { private long data; }
+	public partial struct NativeConflictSetNode { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictTypeBaseVector { private long data; }
+	public partial struct NativeConflictTypeBaseVector { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictTypeGroupHolder { private long data; }
+	public partial struct NativeConflictTypeGroupHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictTypeHolder { private long data; }
+	public partial struct NativeConflictTypeHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictTypeIterator { private long data; }
+	public partial struct NativeConflictTypeIterator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictTypeMapHolder { private long data; }
+	public partial struct NativeConflictTypeMapHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictTypeNode { private long data; }
+	public partial struct NativeConflictTypeNode { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictTypeSet { private long data; }
+	public partial struct NativeConflictTypeSet { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeConflictVisitorHolder { private long data; }
+	public partial struct NativeConflictVisitorHolder { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeContextMenuItemBase { private long data; }
+	public partial struct NativeContextMenuItemBase { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeDrawTarget { private long data; }
+	public partial struct NativeDrawTarget { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeEntityBase { private long data; }
+	public partial struct NativeEntityBase { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeEntityTable { private long data; }
+	public partial struct NativeEntityTable { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeEqualityOperator { private long data; }
+	public partial struct NativeEqualityOperator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeOwnerHandle { private long data; }
+	public partial struct NativeOwnerHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyAllocator { private long data; }
+	public partial struct NativePropertyAllocator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyStorageProxy { private long data; }
+	public partial struct NativePropertyStorageProxy { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyValueIterator { private long data; }
+	public partial struct NativePropertyValueIterator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyValueNode { private long data; }
+	public partial struct NativePropertyValueNode { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyValueProxy { private long data; }
+	public partial struct NativePropertyValueProxy { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyValueStorage { private long data; }
+	public partial struct NativePropertyValueStorage { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyVector { private long data; }
+	public partial struct NativePropertyVector { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyVectorBase { private long data; }
+	public partial struct NativePropertyVectorBase { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyVectorIterator { private long data; }
+	public partial struct NativePropertyVectorIterator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativePropertyVectorProxy { private long data; }
+	public partial struct NativePropertyVectorProxy { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeRelationalOperatorA { private long data; }
+	public partial struct NativeRelationalOperatorA { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	public struct NativeStringNode { private long data;
@@ -271,7 +273,7 @@ namespace std
 	 }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeStringProxy { private long data; }
+	public partial struct NativeStringProxy { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
 	public struct NativeWideStringNode { private long data;
@@ -280,468 +282,468 @@ namespace std
 	 }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NativeWideStringProxy { private long data; }
+	public partial struct NativeWideStringProxy { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NodeAllocator { private long data; }
+	public partial struct NodeAllocator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NodeBlockAllocator { private long data; }
+	public partial struct NodeBlockAllocator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NodeBlockHandle { private long data; }
+	public partial struct NodeBlockHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NodeIterator { private long data; }
+	public partial struct NodeIterator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NodeRecord { private long data; }
+	public partial struct NodeRecord { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NodeRecordHandle { private long data; }
+	public partial struct NodeRecordHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NodeSlotRef { private long data; }
+	public partial struct NodeSlotRef { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NullCheckBztHandle { private long data; }
+	public partial struct NullCheckBztHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct NullCheckHandle { private long data; }
+	public partial struct NullCheckHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ObjectTypeSlot { private long data; }
+	public partial struct ObjectTypeSlot { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct PointerCell { private long data; }
+	public partial struct PointerCell { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct PointerSlot { private long data; }
+	public partial struct PointerSlot { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ProjectCacheHandle { private long data; }
+	public partial struct ProjectCacheHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ProjectInfoHandle { private long data; }
+	public partial struct ProjectInfoHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ProxySettingsHandle { private long data; }
+	public partial struct ProxySettingsHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct QkHandle { private long data; }
+	public partial struct QkHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct RangeHandle { private long data; }
+	public partial struct RangeHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct RangeView { private long data; }
+	public partial struct RangeView { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct RawAllocator { private long data; }
+	public partial struct RawAllocator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct RawStorage { private long data; }
+	public partial struct RawStorage { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ResultsControllerHandle { private long data; }
+	public partial struct ResultsControllerHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct RuleBuffer { private long data; }
+	public partial struct RuleBuffer { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct SmartViewsHandle { private long data; }
+	public partial struct SmartViewsHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct TreeNodeIterator { private long data; }
+	public partial struct TreeNodeIterator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct TypesNodeAllocator { private long data; }
+	public partial struct TypesNodeAllocator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct TypesNodeBlockAllocator { private long data; }
+	public partial struct TypesNodeBlockAllocator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct TypesNodeBlockHandle { private long data; }
+	public partial struct TypesNodeBlockHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct TypesNodeCursor { private long data; }
+	public partial struct TypesNodeCursor { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct TypesNodeIterator { private long data; }
+	public partial struct TypesNodeIterator { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct UlongSlot { private long data; }
-
-	[StructLayout(LayoutKind.Sequential, Size = 32)]
-	public struct Utf8String { private long data; }
-
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ValueRangeHandle { private long data; }
-
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ValueRangeView { private long data; }
-
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ViewerAdapterRef { private long data; }
-
-	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ViewerAdapterSlot { private long data; }
+	public partial struct UlongSlot { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 32)]
-	public struct WideString { private long data; }
+	public partial struct Utf8String { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct _Container_base0 { private long data; }
+	public partial struct ValueRangeHandle { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct _Exact_args_t { private long data; }
+	public partial struct ValueRangeView { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct _Fake_allocator { private long data; }
+	public partial struct ViewerAdapterRef { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct _Fake_proxy_ptr_impl { private long data; }
+	public partial struct ViewerAdapterSlot { private long data; }
 
+	[StructLayout(LayoutKind.Sequential, Size = 32)]
+	public partial struct WideString { private long data; }
+
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	public partial struct _Container_base0 { private long data; }
+
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	public partial struct _Exact_args_t { private long data; }
+
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	public partial struct _Fake_allocator { private long data; }
+
+	[StructLayout(LayoutKind.Sequential, Size = 8)]
+	public partial struct _Fake_proxy_ptr_impl { private long data; }
+
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct _Nontrivial_dummy_type { private long data; }
+	public partial struct _Nontrivial_dummy_type { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct _One_then_variadic_args_t { private long data; }
+	public partial struct _One_then_variadic_args_t { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct _Ref_count_base { private long data; }
+	public partial struct _Ref_count_base { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ale { private long data; }
+	public partial struct ale { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct asu { private long data; }
+	public partial struct asu { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct asv { private long data; }
+	public partial struct asv { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bap { private long data; }
+	public partial struct bap { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct blk { private long data; }
+	public partial struct blk { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct blp { private long data; }
+	public partial struct blp { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct blv { private long data; }
+	public partial struct blv { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bmh { private long data; }
+	public partial struct bmh { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bnk { private long data; }
+	public partial struct bnk { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bnl { private long data; }
+	public partial struct bnl { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bnr { private long data; }
+	public partial struct bnr { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bnt { private long data; }
+	public partial struct bnt { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bnv { private long data; }
+	public partial struct bnv { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bnw { private long data; }
+	public partial struct bnw { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bnz { private long data; }
+	public partial struct bnz { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct boa { private long data; }
+	public partial struct boa { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bob { private long data; }
+	public partial struct bob { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bod { private long data; }
+	public partial struct bod { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct boe { private long data; }
+	public partial struct boe { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bof { private long data; }
+	public partial struct bof { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bog { private long data; }
+	public partial struct bog { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct boi { private long data; }
+	public partial struct boi { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bom { private long data; }
+	public partial struct bom { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct boo { private long data; }
+	public partial struct boo { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct boq { private long data; }
+	public partial struct boq { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bor { private long data; }
+	public partial struct bor { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bov { private long data; }
+	public partial struct bov { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bow { private long data; }
+	public partial struct bow { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bpc { private long data; }
+	public partial struct bpc { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bpj { private long data; }
+	public partial struct bpj { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bpk { private long data; }
+	public partial struct bpk { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bpl { private long data; }
+	public partial struct bpl { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bpo { private long data; }
+	public partial struct bpo { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bpw { private long data; }
+	public partial struct bpw { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqb { private long data; }
+	public partial struct bqb { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqd { private long data; }
+	public partial struct bqd { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqe { private long data; }
+	public partial struct bqe { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqh { private long data; }
+	public partial struct bqh { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqm { private long data; }
+	public partial struct bqm { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqn { private long data; }
+	public partial struct bqn { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqo { private long data; }
+	public partial struct bqo { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqp { private long data; }
+	public partial struct bqp { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqt { private long data; }
+	public partial struct bqt { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bqz { private long data; }
+	public partial struct bqz { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bra { private long data; }
+	public partial struct bra { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct brf { private long data; }
+	public partial struct brf { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bro { private long data; }
+	public partial struct bro { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct brp { private long data; }
+	public partial struct brp { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bsd { private long data; }
+	public partial struct bsd { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bsl { private long data; }
+	public partial struct bsl { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct btf { private long data; }
+	public partial struct btf { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bwh { private long data; }
+	public partial struct bwh { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bwp { private long data; }
+	public partial struct bwp { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bwq { private long data; }
+	public partial struct bwq { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct bwt { private long data; }
+	public partial struct bwt { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ccy { private long data; }
+	public partial struct ccy { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cde { private long data; }
+	public partial struct cde { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cek { private long data; }
+	public partial struct cek { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cel { private long data; }
+	public partial struct cel { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cfj { private long data; }
+	public partial struct cfj { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cge { private long data; }
+	public partial struct cge { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cgg { private long data; }
+	public partial struct cgg { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cgm { private long data; }
+	public partial struct cgm { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct chj { private long data; }
+	public partial struct chj { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cid { private long data; }
+	public partial struct cid { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ciy { private long data; }
+	public partial struct ciy { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ciz { private long data; }
+	public partial struct ciz { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cjn { private long data; }
+	public partial struct cjn { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cka { private long data; }
+	public partial struct cka { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cke { private long data; }
+	public partial struct cke { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ckj { private long data; }
+	public partial struct ckj { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ckz { private long data; }
+	public partial struct ckz { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cla { private long data; }
+	public partial struct cla { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cli { private long data; }
+	public partial struct cli { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct clj { private long data; }
+	public partial struct clj { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct clk { private long data; }
+	public partial struct clk { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct clu { private long data; }
+	public partial struct clu { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct clw { private long data; }
+	public partial struct clw { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cly { private long data; }
+	public partial struct cly { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct clz { private long data; }
+	public partial struct clz { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cnt { private long data; }
+	public partial struct cnt { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cnu { private long data; }
+	public partial struct cnu { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cob { private long data; }
+	public partial struct cob { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct coc { private long data; }
+	public partial struct coc { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct coe { private long data; }
+	public partial struct coe { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cof { private long data; }
+	public partial struct cof { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cog { private long data; }
+	public partial struct cog { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct coh { private long data; }
+	public partial struct coh { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct coi { private long data; }
+	public partial struct coi { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct coj { private long data; }
+	public partial struct coj { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cok { private long data; }
+	public partial struct cok { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cos { private long data; }
+	public partial struct cos { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cot { private long data; }
+	public partial struct cot { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cou { private long data; }
+	public partial struct cou { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cov { private long data; }
+	public partial struct cov { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cow { private long data; }
+	public partial struct cow { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cox { private long data; }
+	public partial struct cox { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct coz { private long data; }
+	public partial struct coz { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cpa { private long data; }
+	public partial struct cpa { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cpb { private long data; }
+	public partial struct cpb { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cpc { private long data; }
+	public partial struct cpc { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cpd { private long data; }
+	public partial struct cpd { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct cpe { private long data; }
+	public partial struct cpe { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct ia { private long data; }
+	public partial struct ia { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct piecewise_construct_t { private long data; }
+	public partial struct piecewise_construct_t { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct pq { private long data; }
+	public partial struct pq { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct qd { private long data; }
+	public partial struct qd { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct tt { private long data; }
+	public partial struct tt { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct uu { private long data; }
+	public partial struct uu { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct wf { private long data; }
+	public partial struct wf { private long data; }
 
 	[StructLayout(LayoutKind.Sequential, Size = 8)]
-	public struct xg { private long data; }
+	public partial struct xg { private long data; }
 
 }

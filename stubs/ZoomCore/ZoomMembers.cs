@@ -56,7 +56,7 @@ namespace Viewer.Events
 {
 	public unsafe partial struct NativeEventHandler
 	{
-		public static void RemoveProStatusChangedListener(NativeEventHandler* handler, int* monitor) => NativeHeap.Items(handler).Remove((long)monitor);
+		public static void RemoveProStatusChangedListener(NativeEventHandler* handler, int* monitor) => Module1.DetachProStatusChangedListener(handler, monitor);
 	}
 }
 
@@ -83,5 +83,145 @@ namespace Zoom.UI.Component.ContextMenu
 
 		/// <summary>Runs the item's command: counts the runs, which is all this core does with it.</summary>
 		public static void Execute(ContextMenuItem* item) => Fields(item)["Runs"] = (Fields(item).TryGetValue("Runs", out object v) ? (int)v : 0) + 1;
+	}
+}
+
+namespace std
+{
+	/// <summary>The core's draw call for a render panel: nothing is drawn; the draws are counted.</summary>
+	public unsafe partial struct NativeDrawTarget
+	{
+		public void DoDraw()
+		{
+			fixed (NativeDrawTarget* self = &this)
+			{
+				var fields = NativeHeap.Get<Dictionary<string, object>>(self);
+				fields["Draws"] = (fields.TryGetValue("Draws", out object v) ? (int)v : 0) + 1;
+			}
+		}
+	}
+}
+
+namespace Viewer
+{
+	/// <summary>Where a model file of the project comes from, as recorded for it.</summary>
+	public unsafe partial struct ModelFileInfo
+	{
+		public ProjectFileSource getModelSource()
+		{
+			fixed (ModelFileInfo* self = &this)
+				return NativeHeap.Get<Dictionary<string, object>>(self).TryGetValue("Source", out object v) ? (ProjectFileSource)v : ProjectFileSource.ProjectFileSource_Local;
+		}
+	}
+}
+
+/// <summary>The entities the extra (filtered) views show.</summary>
+public unsafe partial struct ExtraViewsInfo
+{
+	public bool EntityExistsInExt(ulong entity)
+	{
+		fixed (ExtraViewsInfo* self = &this)
+			return NativeHeap.Items(self).Contains((long)entity);
+	}
+}
+
+/// <summary>A running download; cancelling it is recorded.</summary>
+public unsafe partial struct DownloadProgressViewModel
+{
+	public void CancelProcess()
+	{
+		fixed (DownloadProgressViewModel* self = &this)
+			NativeHeap.Get<Dictionary<string, object>>(self)["Cancelled"] = true;
+	}
+}
+
+/// <summary>The rows of an entity query editor's grid, kept as a list of row blocks.</summary>
+public unsafe partial struct EntityQueryGridModel
+{
+	public ulong RowsCount
+	{
+		get
+		{
+			fixed (EntityQueryGridModel* self = &this)
+				return (ulong)NativeHeap.Items(self).Count;
+		}
+	}
+
+	public EntityQueryGridModelRow* RowAt(ulong index)
+	{
+		fixed (EntityQueryGridModel* self = &this)
+			return (EntityQueryGridModelRow*)NativeHeap.Items(self)[(int)index];
+	}
+
+	public int ScrollPos
+	{
+		get
+		{
+			fixed (EntityQueryGridModel* self = &this)
+				return NativeHeap.Get<Dictionary<string, object>>(self).TryGetValue("ScrollPos", out object v) ? (int)v : 0;
+		}
+	}
+}
+
+/// <summary>A grid row, kept as a list of cell blocks.</summary>
+public unsafe partial struct EntityQueryGridModelRow
+{
+	public ulong CellsCount
+	{
+		get
+		{
+			fixed (EntityQueryGridModelRow* self = &this)
+				return (ulong)NativeHeap.Items(self).Count;
+		}
+	}
+
+	public EntityQueryGridModelCell* CellAt(ulong index)
+	{
+		fixed (EntityQueryGridModelRow* self = &this)
+			return (EntityQueryGridModelCell*)NativeHeap.Items(self)[(int)index];
+	}
+}
+
+/// <summary>A grid cell: its text kept in its first 32 bytes.</summary>
+[System.Runtime.InteropServices.StructLayout(System.Runtime.InteropServices.LayoutKind.Sequential, Size = 32)]
+public unsafe struct EntityQueryGridModelCell
+{
+	private long data;
+
+	public std.WideString* Text()
+	{
+		fixed (EntityQueryGridModelCell* self = &this)
+			return (std.WideString*)self;
+	}
+}
+
+/// <summary>A node of the core's folder tree: its name kept in its first 32 bytes, its children as a list.</summary>
+public unsafe partial struct DataNodeTree
+{
+	public static int ChildCount(DataNodeTree* node) => node == null ? 0 : NativeHeap.Items(node).Count;
+
+	public static DataNodeTree* ChildAt(DataNodeTree* node, int index) => (DataNodeTree*)NativeHeap.Items(node)[index];
+
+	public static std.WideString* Name(DataNodeTree* node) => (std.WideString*)node;
+}
+
+/// <summary>An item of a core tree view: its text in its first 32 bytes, its icon's name in the next 32.</summary>
+public unsafe partial struct TreeViewNodeItem
+{
+	public static std.WideString* Text(TreeViewNodeItem* item) => (std.WideString*)item;
+
+	public static std.WideString* IconName(TreeViewNodeItem* item) => (std.WideString*)((byte*)item + 32);
+}
+
+namespace Zoom
+{
+	/// <summary>A property entry of a dropdown: its name in the first 32 bytes, its set's name in the next 32.</summary>
+	public unsafe partial struct PropertyDropdownItem
+	{
+		public static std.WideString* get_PropertyName(IPropertyDropdownItem* item) => (std.WideString*)item;
+
+		public static std.WideString* get_PropertySetName(IPropertyDropdownItem* item) => (std.WideString*)((byte*)item + 32);
+
+		public static int get_PropertyType(IPropertyDropdownItem* item) => NativeHeap.Get<Dictionary<string, object>>(item).TryGetValue("Type", out object v) ? (int)v : 0;
 	}
 }

@@ -593,6 +593,7 @@ namespace IfcViewer
 		dlgOverwrite,
 		dlgDiscard,
 		dlgKeepBoth,
+		Abort, Retry, Ignore,
 		// Spellings used by 005 (AlleTro).
 		NO = dlgNo, No = dlgNo, YES = dlgYes, Yes = dlgYes, OK = dlgOk, Ok = dlgOk, OPTION_2 = dlgOk, CANCEL = dlgCancel, Cancel = dlgCancel,
 		KEEP_LATEST_CHANGES = dlgOverwrite, DISCARD_LATEST_CHANGES = dlgDiscard, KEEP_BOTH_VERSIONS = dlgKeepBoth,

@@ -395,3 +395,33 @@ internal struct NativeObjectRef
         Module1.FreeClashRuleEditorHandle(reference);
     }
 }
+
+public partial class ClashRuleEditorView
+{
+    /// <summary>
+    /// Reads the number in text (units stripped), formats it with decimals places and, when
+    /// withUnit is set, appends the unit of the kind, e.g. "12.5000 mm".
+    /// </summary>
+    private string FormatDecimalStringToNumberString(string text, Unit unit, bool inUserUnits, bool withUnit, int decimals)
+    {
+        string number = ToValueStrWithoutUnits(text).ToString(GetDecimalFormatter(decimals), CultureInfo.InvariantCulture);
+        string unitText = unit == Unit.UNIT_VOLUME ? _volumeUnit : _lengthUnit;
+        return withUnit && !string.IsNullOrEmpty(unitText) ? number + " " + unitText : number;
+    }
+
+    /// <summary>A length in the user's length unit, in metres.</summary>
+    private double ValueUserUnitToMetre(double value)
+    {
+        switch ((_lengthUnit ?? "m").Trim().ToLowerInvariant())
+        {
+            case "mm": return value / 1000.0;
+            case "cm": return value / 100.0;
+            case "dm": return value / 10.0;
+            case "km": return value * 1000.0;
+            case "in": case "\"": return value * 0.0254;
+            case "ft": case "'": return value * 0.3048;
+            case "yd": return value * 0.9144;
+            default: return value;
+        }
+    }
+}
