@@ -6,14 +6,15 @@ namespace JaltaTraZoom.Tests
     public unsafe class ZoomCoreTests
     {
         [Fact]
-        public void PropertyValueKeepsItsText()
+        public void RuleConditionKeepsItsTextValue()
         {
             var text = (std.WideString*)Module1.@new(32);
             NativeString.InitWide(text, "Concrete wall C30/37, exterior");
-            using (var value = new ManagedPropertyValue(text, StateValue.Defined))
+            using (var condition = new ManagedRuleCondition(ConditionType.Contains, text))
             {
-                Assert.Equal("Concrete wall C30/37, exterior",
-                    NativeInterop.WStringToManagedString(Module1.PropertyValue_GetStringValue(value.Unmanaged)));
+                Assert.Equal(ConditionType.Contains, condition.Type);
+                Assert.Equal("Concrete wall C30/37, exterior", condition.StringValue);
+                Assert.True(condition.ValueNeeded);
             }
             NativeString.DestroyWide(text);
             Module1.delete(text, 32);
