@@ -34,4 +34,28 @@ public class BC_Component : BC_ControllableData {
   public BC_Component() : this(JaltaTra_CommentPINVOKE.new_BC_Component(), true) {
   }
 
+  public string GetIfcGlobalId() {
+    string ret = JaltaTra_CommentPINVOKE.BC_Component_GetIfcGlobalId(swigCPtr);
+    if (JaltaTra_CommentPINVOKE.SWIGPendingException.Pending) throw JaltaTra_CommentPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public string GetColor() {
+    string ret = JaltaTra_CommentPINVOKE.BC_Component_GetColor(swigCPtr);
+    if (JaltaTra_CommentPINVOKE.SWIGPendingException.Pending) throw JaltaTra_CommentPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public bool IsSelected() {
+    bool ret = JaltaTra_CommentPINVOKE.BC_Component_IsSelected(swigCPtr);
+    if (JaltaTra_CommentPINVOKE.SWIGPendingException.Pending) throw JaltaTra_CommentPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public bool IsVisible() {
+    bool ret = JaltaTra_CommentPINVOKE.BC_Component_IsVisible(swigCPtr);
+    if (JaltaTra_CommentPINVOKE.SWIGPendingException.Pending) throw JaltaTra_CommentPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
 }

@@ -2,7 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 
 [System.CodeDom.Compiler.GeneratedCode("SWIG", "3.0.2")]
-public class BC_Issue : BC_ControllableData {
+public partial class BC_Issue : BC_ControllableData {
   private HandleRef swigCPtr;
 
   internal BC_Issue(IntPtr cPtr, bool cMemoryOwn) : base(JaltaTra_IssuePINVOKE.BC_Issue_SWIGUpcast(cPtr), cMemoryOwn) {

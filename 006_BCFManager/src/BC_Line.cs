@@ -34,4 +34,18 @@ public class BC_Line : BC_ControllableData {
   public BC_Line() : this(JaltaTra_CommentPINVOKE.new_BC_Line(), true) {
   }
 
+  public BC_3DPoint GetStartPoint() {
+    IntPtr cPtr = JaltaTra_CommentPINVOKE.BC_Line_GetStartPoint(swigCPtr);
+    BC_3DPoint ret = (cPtr == IntPtr.Zero) ? null : new BC_3DPoint(cPtr, false);
+    if (JaltaTra_CommentPINVOKE.SWIGPendingException.Pending) throw JaltaTra_CommentPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public BC_3DPoint GetEndPoint() {
+    IntPtr cPtr = JaltaTra_CommentPINVOKE.BC_Line_GetEndPoint(swigCPtr);
+    BC_3DPoint ret = (cPtr == IntPtr.Zero) ? null : new BC_3DPoint(cPtr, false);
+    if (JaltaTra_CommentPINVOKE.SWIGPendingException.Pending) throw JaltaTra_CommentPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
 }

@@ -35,4 +35,16 @@ public class BC_Message : IDisposable {
   public BC_Message() : this(JaltaTra_ProjectManagerPINVOKE.new_BC_Message(), true) {
   }
 
+  public BC_MessageCode GetCode() {
+    BC_MessageCode ret = (BC_MessageCode)JaltaTra_ProjectManagerPINVOKE.BC_Message_GetCode(swigCPtr);
+    if (JaltaTra_ProjectManagerPINVOKE.SWIGPendingException.Pending) throw JaltaTra_ProjectManagerPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
+  public string GetText() {
+    string ret = JaltaTra_ProjectManagerPINVOKE.BC_Message_GetText(swigCPtr);
+    if (JaltaTra_ProjectManagerPINVOKE.SWIGPendingException.Pending) throw JaltaTra_ProjectManagerPINVOKE.SWIGPendingException.Retrieve();
+    return ret;
+  }
+
 }

@@ -30,6 +30,15 @@ public enum UIRefreshHintFlag : uint
     RefreshSaveButton            = 0x00200000,
     RefreshOKButton              = 0x00400000,
     RefreshSavedFilterSelectedItem = 0x00800000,
+    // The names the filter view uses for the same bits.
+    AVAILABLE_SAVED_FILTERS = RefreshSavedFilterSelect, UI_SELECTED_SAVED_FILTER = RefreshSavedFilterSelectedItem,
+    UI_UPDATED_TYPE_DROPDOWN = RefreshIssueType, UI_UPDATED_AREA_DROPDOWN = RefreshArea, UI_UPDATED_MILESTONE_DROPDOWN = RefreshMilestone,
+    UI_UPDATED_LABEL_DROPDOWN = RefreshLabel, UI_UPDATED_PRIORITY_OPERATOR = RefreshPriorityOperator, UI_UPDATED_PRIORITY_DROPDOWN = RefreshPriority,
+    UI_UPDATED_ASSIGNED_TO_DROPDOWN = RefreshAssignedTo, UI_UPDATED_APPROVAL_DROPDOWN = RefreshApproval, UI_UPDATED_AUTHOR_DROPDOWN = RefreshCreatedBy,
+    UI_UPDATED_CUSTOM1_DROPDOWN = RefreshCustomLabel1, UI_UPDATED_CUSTOM2_DROPDOWN = RefreshCustomLabel2, UI_UPDATED_DEADLINE_OPERATOR = RefreshDeadlineOperator,
+    UI_UPDATED_DEADLINE = RefreshDeadline, UI_UPDATED_SHOW_ACTIVE = RefreshActiveIssues, UI_UPDATED_SHOW_RESOLVED = RefreshResolvedIssues,
+    UI_UPDATED_SHOW_CLOSED = RefreshClosedIssues, UI_UPDATED_IS_NOT_VISIBLE_TO_ALL = RefreshHideIssuesNotVisibleForAll, UI_UPDATED_SHOW_TO_APPROVE = RefreshIssuesIHaveToApprove,
+    UI_UPDATED_DELETE_BUTTON = RefreshDeleteButton, UI_UPDATED_RESET_BUTTON = RefreshResetButton, UI_UPDATED_SAVE_BUTTON = RefreshSaveButton,
     /// <summary>
     /// All 32 bits are set, so every flag tests as set, including any added later.
     /// </summary>

@@ -17,11 +17,11 @@ internal class NObj
     public readonly Dictionary<string, object> P = new Dictionary<string, object>();
     public NObj(string type) { Type = type; }
     public T Get<T>(string key, T def = default(T)) { object v; return P.TryGetValue(key, out v) && v is T ? (T)v : def; }
-    public List<NObj> List(string key)
+    public List<object> List(string key)
     {
         object v;
-        if (!P.TryGetValue(key, out v) || !(v is List<NObj>)) P[key] = v = new List<NObj>();
-        return (List<NObj>)v;
+        if (!P.TryGetValue(key, out v) || !(v is List<object>)) P[key] = v = new List<object>();
+        return (List<object>)v;
     }
     public string Str(string key) { object v; return P.TryGetValue(key, out v) && v != null ? v.ToString() : ""; }
 }
@@ -73,6 +73,27 @@ internal static partial class BcfCore
 
     static object Arg(object a) => a is HandleRef h ? (object)Obj(h) : a;
 
+    /// <summary>The project an object belongs to (itself for a project).</summary>
+    public static NObj ProjectOf(NObj o)
+    {
+        for (int depth = 0; o != null && depth < 5; depth++)
+        {
+            if (o.Type == "BC_Project") return o;
+            o = o.Get<NObj>("Project") ?? o.Get<NObj>("Issue");
+        }
+        return null;
+    }
+
+    /// <summary>SetOwnerByIndex, AddNotifiedUserByIndex...: the project's user at that index.</summary>
+    static object ProjectItem(NObj self, string key, object index)
+    {
+        var project = ProjectOf(self);
+        if (project == null) return null;
+        var users = project.List("Users");
+        int i = Convert.ToInt32(index);
+        return i >= 0 && i < users.Count ? users[i] : null;
+    }
+
     /// <summary>Generic entry point: handles the plain accessors, counts, adds and removes by name;
     /// entry points with real work are written out (they are not routed here).</summary>
     public static object Call(string entry, params object[] args)
@@ -96,11 +117,24 @@ internal static partial class BcfCore
         if (m.StartsWith("Set") && rest.Length >= 1)
         {
             string key = m.Substring(3) + string.Concat(rest.Take(rest.Length - 1).Select(x => ":" + x));
-            self.P[key] = rest[rest.Length - 1];
+            if (key.EndsWith("ByIndex") && rest.Length == 1) { key = key.Substring(0, key.Length - 7); self.P[key] = ProjectItem(self, key, rest[0]) ?? rest[0]; }
+            else self.P[key] = rest[rest.Length - 1];
             return null;
         }
-        if (m.StartsWith("GetNumberOf")) return (uint)self.List(m.Substring(11)).Count;
-        if (m.StartsWith("Get") && m.EndsWith("Count")) return (uint)self.List(m.Substring(3, m.Length - 8) + "s").Count;
+        if (m.StartsWith("GetNumberOf"))
+        {
+            string key = m.Substring(11);
+            if (self.P.TryGetValue(key, out var n) && !(n is List<object>)) return n;
+            return (uint)self.List(key).Count;
+        }
+        if (m.StartsWith("Get") && m.EndsWith("Index") && !m.EndsWith("ByIndex") && rest.Length == 0)
+        {
+            // GetOwnerIndex, GetCreatorIndex...: the index of the stored user in the project's users.
+            string key = m.Substring(3, m.Length - 8);
+            var project = ProjectOf(self);
+            if (project != null && self.P.TryGetValue(key, out var item) && item is NObj)
+                return (uint)Math.Max(0, project.List("Users").IndexOf(item));
+        }
         if (m.StartsWith("Get"))
         {
             string key = m.Substring(3);
@@ -108,8 +142,8 @@ internal static partial class BcfCore
             if (rest.Length == 1 && (rest[0] is uint || rest[0] is int))
             {
                 int i = Convert.ToInt32(rest[0]);
-                if (self.P.TryGetValue(key + "s", out var lv) && lv is List<NObj> l1) return i >= 0 && i < l1.Count ? l1[i] : null;
-                if (self.P.TryGetValue(key, out var lv2) && lv2 is List<NObj> l2) return i >= 0 && i < l2.Count ? l2[i] : null;
+                if (self.P.TryGetValue(key + "s", out var lv) && lv is List<object> l1) return i >= 0 && i < l1.Count ? l1[i] : null;
+                if (self.P.TryGetValue(key, out var lv2) && lv2 is List<object> l2) return i >= 0 && i < l2.Count ? l2[i] : null;
             }
             return self.Get<object>(key + string.Concat(rest.Select(x => ":" + x)));
         }
@@ -122,9 +156,25 @@ internal static partial class BcfCore
                     return v is bool ? v : v is string s ? (object)(s.Length > 0) : v is IList li ? li.Count > 0 : v != null;
                 return false;
             }
-        if (m.StartsWith("Add") && rest.Length == 1 && rest[0] is NObj item) { self.List(m.Substring(3) + "s").Add(item); return null; }
-        if ((m.StartsWith("Remove") || m.StartsWith("Delete")) && rest.Length == 1 && rest[0] is NObj r)
-        { self.List(m.Substring(m.StartsWith("Remove") ? 6 : 6) + "s").Remove(r); return null; }
+        if (m.StartsWith("Add") && rest.Length == 1)
+        {
+            string key = m.Substring(3);
+            object item = rest[0];
+            if (key.EndsWith("ByIndex")) { key = key.Substring(0, key.Length - 7); item = ProjectItem(self, key, item); }
+            var list = self.List(key + "s");
+            if (item != null && !list.Contains(item)) list.Add(item);
+            return null;
+        }
+        if (m.StartsWith("RemoveAll")) { self.List(m.Substring(9)).Clear(); return null; }
+        if (m.StartsWith("Remove") && m.EndsWith("ByIndex") && rest.Length == 1)
+        {
+            var list = self.List(m.Substring(6, m.Length - 13) + "s");
+            int i = Convert.ToInt32(rest[0]);
+            if (i >= 0 && i < list.Count) list.RemoveAt(i);
+            return null;
+        }
+        if (m.StartsWith("Remove") && rest.Length == 1) { self.List(m.Substring(6) + "s").Remove(rest[0]); return null; }
+        if (m.StartsWith("Remove") && rest.Length == 0) { self.P.Remove(m.Substring(6)); return null; }
         // Any other call is an action with no result here: it is recorded so its effect can be read.
         self.P["last:" + m] = rest;
         return null;

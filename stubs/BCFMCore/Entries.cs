@@ -291,7 +291,6 @@ internal partial class JaltaTra_2DPointPINVOKE {
   public static double BC_2DPoint_GetY(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_2DPoint_GetY", a0)); }
   public static IntPtr BC_2DPoint_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_2DPoint_SWIGUpcast", a0)); }
   public static void delete_BC_2DPoint(HandleRef a0) { BcfCore.Call("delete_BC_2DPoint", a0); }
-  public static IntPtr new_BC_2DPoint(double a0, double a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_2DPoint", a0, a1)); }
 }
 
 internal partial class JaltaTra_3DPointPINVOKE {
@@ -301,7 +300,6 @@ internal partial class JaltaTra_3DPointPINVOKE {
   public static double BC_3DPoint_GetZ(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_3DPoint_GetZ", a0)); }
   public static IntPtr BC_3DPoint_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_3DPoint_SWIGUpcast", a0)); }
   public static void delete_BC_3DPoint(HandleRef a0) { BcfCore.Call("delete_BC_3DPoint", a0); }
-  public static IntPtr new_BC_3DPoint(double a0, double a1, double a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_3DPoint", a0, a1, a2)); }
 }
 
 internal partial class JaltaTra_AnnotationPINVOKE {
@@ -321,10 +319,28 @@ internal partial class JaltaTra_AnnotationPINVOKE {
   public static IntPtr BC_Annotation_GetWidthPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Annotation_GetWidthPoint", a0)); }
   public static IntPtr BC_Annotation_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Annotation_SWIGUpcast", a0)); }
   public static void BC_Annotation_SetExtendedData(HandleRef a0, string a1) { BcfCore.Call("BC_Annotation_SetExtendedData", a0, a1); }
-  public static void BC_Annotation_SetLineParameters(HandleRef a0, uint a1, uint a2, uint a3) { BcfCore.Call("BC_Annotation_SetLineParameters", a0, a1, a2, a3); }
-  public static void BC_Annotation_SetTextParameters(HandleRef a0, string a1, double a2) { BcfCore.Call("BC_Annotation_SetTextParameters", a0, a1, a2); }
+  public static string BC_Dimension_GetColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Dimension_GetColor", a0)); }
+  public static IntPtr BC_Dimension_GetDirToCameraVector(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_GetDirToCameraVector", a0)); }
+  public static double BC_Dimension_GetEndPointSymbolHeight(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_Dimension_GetEndPointSymbolHeight", a0)); }
+  public static IntPtr BC_Dimension_GetFirstNormal(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_GetFirstNormal", a0)); }
+  public static IntPtr BC_Dimension_GetFirstPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_GetFirstPoint", a0)); }
+  public static uint BC_Dimension_GetFirstPointSymbol(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Dimension_GetFirstPointSymbol", a0)); }
+  public static uint BC_Dimension_GetFirstType(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Dimension_GetFirstType", a0)); }
+  public static IntPtr BC_Dimension_GetFirstVector(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_GetFirstVector", a0)); }
+  public static bool BC_Dimension_GetIsPointToPoint(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Dimension_GetIsPointToPoint", a0)); }
+  public static double BC_Dimension_GetLineWidth(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_Dimension_GetLineWidth", a0)); }
+  public static IntPtr BC_Dimension_GetSecondNormal(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_GetSecondNormal", a0)); }
+  public static IntPtr BC_Dimension_GetSecondPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_GetSecondPoint", a0)); }
+  public static uint BC_Dimension_GetSecondPointSymbol(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Dimension_GetSecondPointSymbol", a0)); }
+  public static uint BC_Dimension_GetSecondType(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Dimension_GetSecondType", a0)); }
+  public static IntPtr BC_Dimension_GetSecondVector(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_GetSecondVector", a0)); }
+  public static double BC_Dimension_GetTextHeight(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_Dimension_GetTextHeight", a0)); }
+  public static IntPtr BC_Dimension_GetUpVector(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_GetUpVector", a0)); }
+  public static IntPtr BC_Dimension_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Dimension_SWIGUpcast", a0)); }
   public static void delete_BC_Annotation(HandleRef a0) { BcfCore.Call("delete_BC_Annotation", a0); }
+  public static void delete_BC_Dimension(HandleRef a0) { BcfCore.Call("delete_BC_Dimension", a0); }
   public static IntPtr new_BC_Annotation() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Annotation")); }
+  public static IntPtr new_BC_Dimension() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Dimension")); }
 }
 
 internal partial class JaltaTra_AvatarPINVOKE {
@@ -349,9 +365,6 @@ internal partial class JaltaTra_ClippingPlanePINVOKE {
 
 internal partial class JaltaTra_CommentPINVOKE {
   public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
-  public static IntPtr BC_Comment_CreateDuplicateViewPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_CreateDuplicateViewPoint", a0)); }
-  public static IntPtr BC_Comment_CreateViewPointWithSortedComponents__SWIG_0(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_CreateViewPointWithSortedComponents__SWIG_0", a0)); }
-  public static IntPtr BC_Comment_CreateViewPointWithSortedComponents__SWIG_1(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_CreateViewPointWithSortedComponents__SWIG_1", a0, a1)); }
   public static string BC_Comment_GetCreatedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetCreatedOn", a0)); }
   public static IntPtr BC_Comment_GetCreator(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_GetCreator", a0)); }
   public static uint BC_Comment_GetCreatorIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Comment_GetCreatorIndex", a0)); }
@@ -369,9 +382,7 @@ internal partial class JaltaTra_CommentPINVOKE {
   public static uint BC_Comment_GetModifierIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Comment_GetModifierIndex", a0)); }
   public static string BC_Comment_GetText(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetText", a0)); }
   public static IntPtr BC_Comment_GetViewPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_GetViewPoint", a0)); }
-  public static string BC_Comment_GetViewPointGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Comment_GetViewPointGuid", a0)); }
   public static bool BC_Comment_HasViewPoint(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Comment_HasViewPoint", a0)); }
-  public static bool BC_Comment_IsOperationAllowed(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Comment_IsOperationAllowed", a0, a1)); }
   public static bool BC_Comment_IsPublished(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Comment_IsPublished", a0)); }
   public static void BC_Comment_RemoveViewPoint(HandleRef a0) { BcfCore.Call("BC_Comment_RemoveViewPoint", a0); }
   public static IntPtr BC_Comment_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Comment_SWIGUpcast", a0)); }
@@ -386,11 +397,52 @@ internal partial class JaltaTra_CommentPINVOKE {
   public static void BC_Comment_SetModifierByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Comment_SetModifierByIndex", a0, a1); }
   public static void BC_Comment_SetText(HandleRef a0, string a1) { BcfCore.Call("BC_Comment_SetText", a0, a1); }
   public static void BC_Comment_SetViewPoint(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Comment_SetViewPoint", a0, a1); }
-  public static void BC_Comment_SetViewPointGuid(HandleRef a0, string a1) { BcfCore.Call("BC_Comment_SetViewPointGuid", a0, a1); }
+  public static string BC_Component_GetColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Component_GetColor", a0)); }
+  public static string BC_Component_GetIfcGlobalId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Component_GetIfcGlobalId", a0)); }
+  public static bool BC_Component_IsSelected(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Component_IsSelected", a0)); }
+  public static bool BC_Component_IsVisible(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Component_IsVisible", a0)); }
   public static IntPtr BC_Component_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Component_SWIGUpcast", a0)); }
+  public static IntPtr BC_Line_GetEndPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Line_GetEndPoint", a0)); }
+  public static IntPtr BC_Line_GetStartPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Line_GetStartPoint", a0)); }
   public static IntPtr BC_Line_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Line_SWIGUpcast", a0)); }
+  public static bool BC_SnapShot_HasImage(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_SnapShot_HasImage", a0)); }
   public static IntPtr BC_SnapShot_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_SnapShot_SWIGUpcast", a0)); }
+  public static IntPtr BC_ViewPoint_GetAnnotationByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetAnnotationByIndex", a0, a1)); }
+  public static IntPtr BC_ViewPoint_GetClippingPlaneByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetClippingPlaneByIndex", a0, a1)); }
+  public static IntPtr BC_ViewPoint_GetDimensionByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetDimensionByIndex", a0, a1)); }
+  public static string BC_ViewPoint_GetDrawingViewportClient(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ViewPoint_GetDrawingViewportClient", a0)); }
+  public static string BC_ViewPoint_GetDrawingViewportViewName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ViewPoint_GetDrawingViewportViewName", a0)); }
+  public static string BC_ViewPoint_GetGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ViewPoint_GetGuid", a0)); }
+  public static uint BC_ViewPoint_GetNumberOfAnnotations(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ViewPoint_GetNumberOfAnnotations", a0)); }
+  public static uint BC_ViewPoint_GetNumberOfClippingPlanes(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ViewPoint_GetNumberOfClippingPlanes", a0)); }
+  public static uint BC_ViewPoint_GetNumberOfComponents(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ViewPoint_GetNumberOfComponents", a0)); }
+  public static uint BC_ViewPoint_GetNumberOfDimensions(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ViewPoint_GetNumberOfDimensions", a0)); }
+  public static IntPtr BC_ViewPoint_GetOrthogonalCameraDirection(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetOrthogonalCameraDirection", a0)); }
+  public static IntPtr BC_ViewPoint_GetOrthogonalCameraUpVector(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetOrthogonalCameraUpVector", a0)); }
+  public static IntPtr BC_ViewPoint_GetOrthogonalCameraViewPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetOrthogonalCameraViewPoint", a0)); }
+  public static double BC_ViewPoint_GetOrthogonalCameraViewToWorldScale(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_ViewPoint_GetOrthogonalCameraViewToWorldScale", a0)); }
+  public static IntPtr BC_ViewPoint_GetPerspectiveCameraDirection(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetPerspectiveCameraDirection", a0)); }
+  public static double BC_ViewPoint_GetPerspectiveCameraFieldOfView(HandleRef a0) { return BcfCore.Ret<double>(BcfCore.Call("BC_ViewPoint_GetPerspectiveCameraFieldOfView", a0)); }
+  public static IntPtr BC_ViewPoint_GetPerspectiveCameraUpVector(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetPerspectiveCameraUpVector", a0)); }
+  public static IntPtr BC_ViewPoint_GetPerspectiveCameraViewPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetPerspectiveCameraViewPoint", a0)); }
+  public static IntPtr BC_ViewPoint_GetProject(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_GetProject", a0)); }
+  public static uint BC_ViewPoint_GetProjectionType(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ViewPoint_GetProjectionType", a0)); }
+  public static bool BC_ViewPoint_IsSetNumberOfComponentsToRetrieve(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ViewPoint_IsSetNumberOfComponentsToRetrieve", a0)); }
+  public static void BC_ViewPoint_RemoveAnnotationByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_ViewPoint_RemoveAnnotationByIndex", a0, a1); }
+  public static void BC_ViewPoint_RemoveClippingPlaneByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_ViewPoint_RemoveClippingPlaneByIndex", a0, a1); }
+  public static void BC_ViewPoint_RemoveDimensionByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_ViewPoint_RemoveDimensionByIndex", a0, a1); }
   public static IntPtr BC_ViewPoint_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ViewPoint_SWIGUpcast", a0)); }
+  public static void BC_ViewPoint_SetMaxNumberOfComponents(HandleRef a0, uint a1) { BcfCore.Call("BC_ViewPoint_SetMaxNumberOfComponents", a0, a1); }
+  public static void BC_ViewPoint_SetNumberOfComponentsToRetrieve(HandleRef a0, uint a1) { BcfCore.Call("BC_ViewPoint_SetNumberOfComponentsToRetrieve", a0, a1); }
+  public static void BC_ViewPoint_SetOrthogonalCameraDirection(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_ViewPoint_SetOrthogonalCameraDirection", a0, a1); }
+  public static void BC_ViewPoint_SetOrthogonalCameraUpVector(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_ViewPoint_SetOrthogonalCameraUpVector", a0, a1); }
+  public static void BC_ViewPoint_SetOrthogonalCameraViewPoint(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_ViewPoint_SetOrthogonalCameraViewPoint", a0, a1); }
+  public static void BC_ViewPoint_SetOrthogonalCameraViewToWorldScale(HandleRef a0, double a1) { BcfCore.Call("BC_ViewPoint_SetOrthogonalCameraViewToWorldScale", a0, a1); }
+  public static void BC_ViewPoint_SetPerspectiveCameraDirection(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_ViewPoint_SetPerspectiveCameraDirection", a0, a1); }
+  public static void BC_ViewPoint_SetPerspectiveCameraFieldOfView(HandleRef a0, double a1) { BcfCore.Call("BC_ViewPoint_SetPerspectiveCameraFieldOfView", a0, a1); }
+  public static void BC_ViewPoint_SetPerspectiveCameraUpVector(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_ViewPoint_SetPerspectiveCameraUpVector", a0, a1); }
+  public static void BC_ViewPoint_SetPerspectiveCameraViewPoint(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_ViewPoint_SetPerspectiveCameraViewPoint", a0, a1); }
+  public static void BC_ViewPoint_SetProjectionType(HandleRef a0, uint a1) { BcfCore.Call("BC_ViewPoint_SetProjectionType", a0, a1); }
   public static void delete_BC_Comment(HandleRef a0) { BcfCore.Call("delete_BC_Comment", a0); }
   public static void delete_BC_Component(HandleRef a0) { BcfCore.Call("delete_BC_Component", a0); }
   public static void delete_BC_Line(HandleRef a0) { BcfCore.Call("delete_BC_Line", a0); }
@@ -480,20 +532,13 @@ internal partial class JaltaTra_IssuePINVOKE {
   public static void BC_ConflictsInfo_m_nrReported_set(HandleRef a0, int a1) { BcfCore.Call("BC_ConflictsInfo_m_nrReported_set", a0, a1); }
   public static int BC_ConflictsInfo_m_nrResolved_get(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_ConflictsInfo_m_nrResolved_get", a0)); }
   public static void BC_ConflictsInfo_m_nrResolved_set(HandleRef a0, int a1) { BcfCore.Call("BC_ConflictsInfo_m_nrResolved_set", a0, a1); }
-  public static void BC_Issue_AddApprover(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Issue_AddApprover", a0, a1); }
-  public static void BC_Issue_AddApproverByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_AddApproverByIndex", a0, a1); }
   public static void BC_Issue_AddFavoritesSet(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_AddFavoritesSet", a0, a1); }
   public static void BC_Issue_AddLabel(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_AddLabel", a0, a1); }
   public static void BC_Issue_AddNotifiedUser(HandleRef a0, HandleRef a1) { BcfCore.Call("BC_Issue_AddNotifiedUser", a0, a1); }
   public static void BC_Issue_AddNotifiedUserByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_AddNotifiedUserByIndex", a0, a1); }
   public static void BC_Issue_AddReferenceLink(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_AddReferenceLink", a0, a1); }
-  public static void BC_Issue_Approve(HandleRef a0, bool a1) { BcfCore.Call("BC_Issue_Approve", a0, a1); }
-  public static bool BC_Issue_CanRemoveCommentByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_CanRemoveCommentByIndex", a0, a1)); }
   public static bool BC_Issue_CanUserAccessThisIssue(HandleRef a0, HandleRef a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_CanUserAccessThisIssue", a0, a1)); }
-  public static IntPtr BC_Issue_CreateComment(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_CreateComment", a0)); }
-  public static IntPtr BC_Issue_CreateDuplicateViewPoint(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_CreateDuplicateViewPoint", a0, a1)); }
   public static IntPtr BC_Issue_CreateIfcFile(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_CreateIfcFile", a0)); }
-  public static IntPtr BC_Issue_CreateViewPointWithSortedComponents(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_CreateViewPointWithSortedComponents", a0)); }
   public static IntPtr BC_Issue_GetActiveError(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetActiveError", a0)); }
   public static int BC_Issue_GetApprovalStatus(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Issue_GetApprovalStatus", a0)); }
   public static IntPtr BC_Issue_GetApproverByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetApproverByIndex", a0, a1)); }
@@ -508,8 +553,6 @@ internal partial class JaltaTra_IssuePINVOKE {
   public static string BC_Issue_GetCustomTextFieldValueById(HandleRef a0, int a1) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetCustomTextFieldValueById", a0, a1)); }
   public static string BC_Issue_GetDeadline(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetDeadline", a0)); }
   public static uint BC_Issue_GetDeadlineStatus(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetDeadlineStatus", a0)); }
-  public static IntPtr BC_Issue_GetDefaultSnapShot(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetDefaultSnapShot", a0)); }
-  public static IntPtr BC_Issue_GetDefaultViewPoint(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetDefaultViewPoint", a0)); }
   public static string BC_Issue_GetDescription(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetDescription", a0)); }
   public static uint BC_Issue_GetEpochCreatedOn(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetEpochCreatedOn", a0)); }
   public static uint BC_Issue_GetEpochDeadline(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetEpochDeadline", a0)); }
@@ -543,17 +586,14 @@ internal partial class JaltaTra_IssuePINVOKE {
   public static uint BC_Issue_GetNumberOfMessages(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfMessages", a0)); }
   public static uint BC_Issue_GetNumberOfNotifiedUsers(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfNotifiedUsers", a0)); }
   public static uint BC_Issue_GetNumberOfReferenceLinks(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfReferenceLinks", a0)); }
-  public static uint BC_Issue_GetNumberOfSnapshots(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfSnapshots", a0)); }
   public static uint BC_Issue_GetNumberOfViewPoints(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetNumberOfViewPoints", a0)); }
   public static IntPtr BC_Issue_GetOwner(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetOwner", a0)); }
   public static uint BC_Issue_GetOwnerIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetOwnerIndex", a0)); }
   public static uint BC_Issue_GetPriority(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetPriority", a0)); }
   public static IntPtr BC_Issue_GetProject(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetProject", a0)); }
   public static string BC_Issue_GetReferenceLinkByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetReferenceLinkByIndex", a0, a1)); }
-  public static IntPtr BC_Issue_GetSnapShotByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetSnapShotByIndex", a0, a1)); }
   public static uint BC_Issue_GetStatus(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetStatus", a0)); }
   public static string BC_Issue_GetTitle(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetTitle", a0)); }
-  public static IntPtr BC_Issue_GetViewPointByGuid(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetViewPointByGuid", a0, a1)); }
   public static IntPtr BC_Issue_GetViewPointByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetViewPointByIndex", a0, a1)); }
   public static uint BC_Issue_GetVisibility(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetVisibility", a0)); }
   public static bool BC_Issue_HasActiveError(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasActiveError", a0)); }
@@ -563,18 +603,13 @@ internal partial class JaltaTra_IssuePINVOKE {
   public static bool BC_Issue_HasChanges(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasChanges", a0)); }
   public static bool BC_Issue_HasCustomSelectField(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasCustomSelectField", a0, a1)); }
   public static bool BC_Issue_HasCustomTextField(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasCustomTextField", a0, a1)); }
-  public static bool BC_Issue_HasDefaultSnapShot(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasDefaultSnapShot", a0)); }
-  public static bool BC_Issue_HasDefaultViewPoint(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasDefaultViewPoint", a0)); }
   public static bool BC_Issue_HasIssueLocation(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasIssueLocation", a0)); }
   public static bool BC_Issue_HasOwner(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasOwner", a0)); }
   public static bool BC_Issue_HasUpdates(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasUpdates", a0)); }
   public static bool BC_Issue_HaveToApprove(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HaveToApprove", a0)); }
   public static void BC_Issue_IncludeInPublish(HandleRef a0, bool a1) { BcfCore.Call("BC_Issue_IncludeInPublish", a0, a1); }
-  public static bool BC_Issue_IsApprovalComplete(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsApprovalComplete", a0)); }
   public static bool BC_Issue_IsDeleted(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsDeleted", a0)); }
   public static bool BC_Issue_IsIncludedInPublish(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsIncludedInPublish", a0)); }
-  public static bool BC_Issue_IsOperationAllowed__SWIG_0(HandleRef a0, int a1, uint a2) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsOperationAllowed__SWIG_0", a0, a1, a2)); }
-  public static bool BC_Issue_IsOperationAllowed__SWIG_1(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsOperationAllowed__SWIG_1", a0, a1)); }
   public static bool BC_Issue_IsPublishActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsPublishActive", a0)); }
   public static bool BC_Issue_IsPublished(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsPublished", a0)); }
   public static void BC_Issue_OverwriteServerChanges(HandleRef a0) { BcfCore.Call("BC_Issue_OverwriteServerChanges", a0); }
@@ -600,7 +635,6 @@ internal partial class JaltaTra_IssuePINVOKE {
   public static void BC_Issue_RemoveReferenceLink(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_RemoveReferenceLink", a0, a1); }
   public static void BC_Issue_RemoveReferenceLinkByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_RemoveReferenceLinkByIndex", a0, a1); }
   public static IntPtr BC_Issue_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_SWIGUpcast", a0)); }
-  public static bool BC_Issue_Save(HandleRef a0, string a1, int a2) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_Save", a0, a1, a2)); }
   public static void BC_Issue_SetArea(HandleRef a0, uint a1) { BcfCore.Call("BC_Issue_SetArea", a0, a1); }
   public static void BC_Issue_SetClientIssueId(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetClientIssueId", a0, a1); }
   public static void BC_Issue_SetCreatedOn(HandleRef a0, string a1) { BcfCore.Call("BC_Issue_SetCreatedOn", a0, a1); }
@@ -635,35 +669,22 @@ internal partial class JaltaTra_IssuePINVOKE {
 
 internal partial class JaltaTra_ProjectManagerPINVOKE {
   public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
+  public static int BC_Message_GetCode(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Message_GetCode", a0)); }
+  public static string BC_Message_GetText(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Message_GetText", a0)); }
   public static void BC_ProjectManager_ClearProxy(HandleRef a0) { BcfCore.Call("BC_ProjectManager_ClearProxy", a0); }
-  public static void BC_ProjectManager_Connect(HandleRef a0, string a1, string a2, bool a3) { BcfCore.Call("BC_ProjectManager_Connect", a0, a1, a2, a3); }
   public static void BC_ProjectManager_ConnectCancel(HandleRef a0) { BcfCore.Call("BC_ProjectManager_ConnectCancel", a0); }
   public static void BC_ProjectManager_ConnectFinalize(HandleRef a0) { BcfCore.Call("BC_ProjectManager_ConnectFinalize", a0); }
   public static string BC_ProjectManager_ConnectGetSessionId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_ConnectGetSessionId", a0)); }
   public static bool BC_ProjectManager_ConnectIsInteractionPhaseDone(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_ConnectIsInteractionPhaseDone", a0)); }
-  public static int BC_ProjectManager_ConnectSetupConnection(HandleRef a0, string a1, bool a2) { return BcfCore.Ret<int>(BcfCore.Call("BC_ProjectManager_ConnectSetupConnection", a0, a1, a2)); }
   public static bool BC_ProjectManager_ConnectStartAuthentication(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_ConnectStartAuthentication", a0)); }
-  public static uint BC_ProjectManager_CreateBcfImportExportProject(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_CreateBcfImportExportProject", a0)); }
-  public static uint BC_ProjectManager_CreateCsvImportProject(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_CreateCsvImportProject", a0)); }
-  public static uint BC_ProjectManager_CreateFileProject(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_CreateFileProject", a0)); }
-  public static void BC_ProjectManager_Discard(HandleRef a0) { BcfCore.Call("BC_ProjectManager_Discard", a0); }
   public static void BC_ProjectManager_ForceProxy(HandleRef a0, string a1, uint a2, string a3, string a4) { BcfCore.Call("BC_ProjectManager_ForceProxy", a0, a1, a2, a3, a4); }
   public static string BC_ProjectManager_GetAPIVersionString(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetAPIVersionString", a0)); }
-  public static IntPtr BC_ProjectManager_GetActiveProject(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ProjectManager_GetActiveProject", a0)); }
-  public static string BC_ProjectManager_GetActiveUser(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetActiveUser", a0)); }
   public static string BC_ProjectManager_GetAddOnDownloadUrl(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetAddOnDownloadUrl", a0)); }
   public static string BC_ProjectManager_GetAvailableAddOnVersion(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetAvailableAddOnVersion", a0)); }
   public static int BC_ProjectManager_GetConnectedMode(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_ProjectManager_GetConnectedMode", a0)); }
   public static string BC_ProjectManager_GetDBVersionString(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetDBVersionString", a0)); }
   public static IntPtr BC_ProjectManager_GetFeatureById(HandleRef a0, int a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ProjectManager_GetFeatureById", a0, a1)); }
-  public static IntPtr BC_ProjectManager_GetInstance(string a0, string a1, string a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ProjectManager_GetInstance", a0, a1, a2)); }
-  public static uint BC_ProjectManager_GetMaxNumberOfAnnotationsInViewpoint(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetMaxNumberOfAnnotationsInViewpoint", a0)); }
-  public static uint BC_ProjectManager_GetMaxNumberOfClippingPlanesInViewpoint(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetMaxNumberOfClippingPlanesInViewpoint", a0)); }
-  public static uint BC_ProjectManager_GetMaxNumberOfDimensionsInViewpoint(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetMaxNumberOfDimensionsInViewpoint", a0)); }
-  public static uint BC_ProjectManager_GetMaxNumberOfLinesInViewpoint(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetMaxNumberOfLinesInViewpoint", a0)); }
   public static string BC_ProjectManager_GetMessageByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetMessageByIndex", a0, a1)); }
-  public static uint BC_ProjectManager_GetNumberOfComponentsInViewpointUpperLimit(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetNumberOfComponentsInViewpointUpperLimit", a0)); }
-  public static uint BC_ProjectManager_GetNumberOfComponentsInViewpointWarnLimit(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetNumberOfComponentsInViewpointWarnLimit", a0)); }
   public static uint BC_ProjectManager_GetNumberOfMessages(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetNumberOfMessages", a0)); }
   public static uint BC_ProjectManager_GetNumberOfProjects(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetNumberOfProjects", a0)); }
   public static IntPtr BC_ProjectManager_GetProjectByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_ProjectManager_GetProjectByIndex", a0, a1)); }
@@ -673,13 +694,7 @@ internal partial class JaltaTra_ProjectManagerPINVOKE {
   public static uint BC_ProjectManager_GetVersionCheckStatus(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_ProjectManager_GetVersionCheckStatus", a0)); }
   public static string BC_ProjectManager_GetWSVersionString(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_ProjectManager_GetWSVersionString", a0)); }
   public static bool BC_ProjectManager_HasFeature(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_HasFeature", a0, a1)); }
-  public static bool BC_ProjectManager_IsOfflineMode(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_IsOfflineMode", a0)); }
-  public static bool BC_ProjectManager_IsOnlineMode(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_IsOnlineMode", a0)); }
   public static bool BC_ProjectManager_IsPublishActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_ProjectManager_IsPublishActive", a0)); }
-  public static void BC_ProjectManager_SelectProjectByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_ProjectManager_SelectProjectByIndex", a0, a1); }
-  public static void BC_ProjectManager_SelectProjectByIndexAsync(HandleRef a0, uint a1) { BcfCore.Call("BC_ProjectManager_SelectProjectByIndexAsync", a0, a1); }
-  public static void BC_ProjectManager_SetActiveUser__SWIG_0(HandleRef a0, string a1, string a2, string a3, string a4, string a5) { BcfCore.Call("BC_ProjectManager_SetActiveUser__SWIG_0", a0, a1, a2, a3, a4, a5); }
-  public static void BC_ProjectManager_SetActiveUser__SWIG_1(HandleRef a0, string a1, string a2) { BcfCore.Call("BC_ProjectManager_SetActiveUser__SWIG_1", a0, a1, a2); }
   public static void BC_ProjectManager_SetConnectData__SWIG_0(HandleRef a0, string a1, int a2) { BcfCore.Call("BC_ProjectManager_SetConnectData__SWIG_0", a0, a1, a2); }
   public static void BC_ProjectManager_SetConnectData__SWIG_1(HandleRef a0, string a1, int a2, int a3, int a4) { BcfCore.Call("BC_ProjectManager_SetConnectData__SWIG_1", a0, a1, a2, a3, a4); }
   public static void BC_ProjectManager_SetIssueSelectionFilter(HandleRef a0, bool a1, bool a2, bool a3, bool a4) { BcfCore.Call("BC_ProjectManager_SetIssueSelectionFilter", a0, a1, a2, a3, a4); }
@@ -687,20 +702,34 @@ internal partial class JaltaTra_ProjectManagerPINVOKE {
   public static void BC_ProjectManager_SetTimestampFormat__SWIG_0(HandleRef a0, uint a1, string a2) { BcfCore.Call("BC_ProjectManager_SetTimestampFormat__SWIG_0", a0, a1, a2); }
   public static void BC_ProjectManager_SetTimestampFormat__SWIG_1(HandleRef a0, uint a1) { BcfCore.Call("BC_ProjectManager_SetTimestampFormat__SWIG_1", a0, a1); }
   public static void BC_ProjectManager_StartGetAvailableAddOnVersion(HandleRef a0) { BcfCore.Call("BC_ProjectManager_StartGetAvailableAddOnVersion", a0); }
-  public static int BC_ProjectManager_TestConnection(HandleRef a0, string a1) { return BcfCore.Ret<int>(BcfCore.Call("BC_ProjectManager_TestConnection", a0, a1)); }
   public static void BC_ProjectManager_ToggleUniformLogin(HandleRef a0) { BcfCore.Call("BC_ProjectManager_ToggleUniformLogin", a0); }
   public static void BC_ProjectManager_WaitForPublishToFinish(HandleRef a0) { BcfCore.Call("BC_ProjectManager_WaitForPublishToFinish", a0); }
+  public static IntPtr BC_Project_GetActiveError(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Project_GetActiveError", a0)); }
+  public static IntPtr BC_Project_GetAreaResponsibleUserByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Project_GetAreaResponsibleUserByIndex", a0, a1)); }
+  public static IntPtr BC_Project_GetAuthor(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Project_GetAuthor", a0)); }
+  public static uint BC_Project_GetDefaultIssuePriorityIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Project_GetDefaultIssuePriorityIndex", a0)); }
+  public static uint BC_Project_GetDefaultIssueTypeIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Project_GetDefaultIssueTypeIndex", a0)); }
+  public static string BC_Project_GetId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Project_GetId", a0)); }
+  public static IntPtr BC_Project_GetIssueByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Project_GetIssueByIndex", a0, a1)); }
+  public static uint BC_Project_GetNumberOfIssues(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Project_GetNumberOfIssues", a0)); }
+  public static uint BC_Project_GetNumberOfUsers(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Project_GetNumberOfUsers", a0)); }
+  public static IntPtr BC_Project_GetResponsibleUser(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Project_GetResponsibleUser", a0)); }
+  public static string BC_Project_GetTitle(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Project_GetTitle", a0)); }
+  public static IntPtr BC_Project_GetUserByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Project_GetUserByIndex", a0, a1)); }
+  public static bool BC_Project_HasActiveError(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Project_HasActiveError", a0)); }
+  public static bool BC_Project_HasAreaResponsibleUserByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Project_HasAreaResponsibleUserByIndex", a0, a1)); }
+  public static bool BC_Project_HasResponsibleUser(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Project_HasResponsibleUser", a0)); }
+  public static bool BC_Project_IsUnassignedIssueAllowed(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Project_IsUnassignedIssueAllowed", a0)); }
+  public static void BC_Project_RemoveIssueByIndex(HandleRef a0, uint a1) { BcfCore.Call("BC_Project_RemoveIssueByIndex", a0, a1); }
   public static IntPtr BC_Project_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Project_SWIGUpcast", a0)); }
   public static void delete_BC_IfcFile(HandleRef a0) { BcfCore.Call("delete_BC_IfcFile", a0); }
   public static void delete_BC_Message(HandleRef a0) { BcfCore.Call("delete_BC_Message", a0); }
   public static void delete_BC_Project(HandleRef a0) { BcfCore.Call("delete_BC_Project", a0); }
   public static void delete_BC_ProjectManager(HandleRef a0) { BcfCore.Call("delete_BC_ProjectManager", a0); }
-  public static void delete_BC_SeverityTags(HandleRef a0) { BcfCore.Call("delete_BC_SeverityTags", a0); }
   public static IntPtr new_BC_IfcFile() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_IfcFile")); }
   public static IntPtr new_BC_Message() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Message")); }
   public static IntPtr new_BC_Project() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_Project")); }
   public static IntPtr new_BC_ProjectManager() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_ProjectManager")); }
-  public static IntPtr new_BC_SeverityTags() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_SeverityTags")); }
 }
 
 internal partial class JaltaTra_SynchronizationObjectPINVOKE {
@@ -713,7 +742,6 @@ internal partial class JaltaTra_SynchronizationObjectPINVOKE {
   public static string BC_SynchronizationObject_GetISOModifiedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_SynchronizationObject_GetISOModifiedOn", a0)); }
   public static IntPtr BC_SynchronizationObject_GetModifier(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_SynchronizationObject_GetModifier", a0)); }
   public static uint BC_SynchronizationObject_GetModifierIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_SynchronizationObject_GetModifierIndex", a0)); }
-  public static bool BC_SynchronizationObject_IsOperationAllowed(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_SynchronizationObject_IsOperationAllowed", a0, a1)); }
   public static void BC_SynchronizationObject_SetData(HandleRef a0, string a1) { BcfCore.Call("BC_SynchronizationObject_SetData", a0, a1); }
   public static void delete_BC_SynchronizationObject(HandleRef a0) { BcfCore.Call("delete_BC_SynchronizationObject", a0); }
   public static IntPtr new_BC_SynchronizationObject() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_SynchronizationObject")); }
@@ -734,7 +762,6 @@ internal partial class JaltaTra_UserPINVOKE {
   public static string BC_User_GetName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_User_GetName", a0)); }
   public static int BC_User_GetRole(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_User_GetRole", a0)); }
   public static bool BC_User_IsDeleted(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_IsDeleted", a0)); }
-  public static bool BC_User_IsOperationAllowed(HandleRef a0, int a1) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_IsOperationAllowed", a0, a1)); }
   public static bool BC_User_IsProjectLeader(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_User_IsProjectLeader", a0)); }
   public static void delete_BC_User(HandleRef a0) { BcfCore.Call("delete_BC_User", a0); }
   public static IntPtr new_BC_User() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BC_User")); }

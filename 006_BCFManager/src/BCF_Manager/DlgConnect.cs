@@ -974,8 +974,8 @@ namespace BCF_Manager
 				// only on OK.
 				if (Globals.issueFilterView.ShowForm(
 					mSelectedProject,
-					useProjectViewFilterAsDefault: true,
-					userEmails: userEmails,
+					bOnline: true,
+					userEmailsById: userEmails,
 					ref bHideInvisibleForAll, ref bShowActive, ref bShowResolved, ref bShowClosed, ref bShowToApprove,
 					ref iFilterMilestoneIndex, ref iFilterLabelIndex, ref iFilterAreaIndex, ref iFilterTypeIndex,
 					ref iFilterCustom1Index, ref iFilterCustom2Index,

@@ -850,7 +850,7 @@ namespace BCF_Manager
         private void cmbLabels_MouseDown(object sender, MouseEventArgs e)
         {
             // this is the only way to show a Checkbox Item dropdown list
-            if (cmbLabels.Items.Count() > 0)
+            if (cmbLabels.Items.Count > 0)
                 cmbLabels.SelectedIndex = 0;
         }
 

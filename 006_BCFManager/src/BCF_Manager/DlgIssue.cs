@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using PRIVIVEX;
-using Zoom.IssueAPI;
+using static Zoom.IssueAPI;
 using System.Drawing;
 
 namespace BCF_Manager

@@ -269,7 +269,7 @@ namespace BCF_Manager
 
 					// _issueDataIssueIndex is the issue currently shown in the details panel, so
 					// commentIndex is taken relative to that issue.
-					BC_Issue issue = GetIssueByIssueIndex(this._issueDataIssueIndex);
+					BC_Issue issue = GetIssueByIssueIndex(_issueDataIssueIndex);
 
 					// Sanity check just to be sure
 					if (issue != null)
@@ -277,8 +277,8 @@ namespace BCF_Manager
 						issue.RemoveCommentByIndex(commentIndex);
 						// The details view, buttons and detail control are reloaded in this order
 						// after removal so that none of them keeps a stale comment index.
-						ShowIssueData(this._issueDataIssueIndex, true);
-						SetButtonsForIssueData(this._issueDataIssueIndex);
+						ShowIssueData(_issueDataIssueIndex, true);
+						SetButtonsForIssueData(_issueDataIssueIndex);
 						this.ucIssueDetails.ReloadIssueData();
 
 						// Focus on the list.

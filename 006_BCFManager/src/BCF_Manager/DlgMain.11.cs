@@ -52,7 +52,7 @@ namespace BCF_Manager
                 try
                 {
                     projectGuid = Globals.mDataModel.GetProjectByIndex(
-                        (uint)this.iSelectedProjectIndex).GetId();
+                        (uint)iSelectedProjectIndex).GetId();
                 }
                 catch (Exception ex)
                 {
@@ -633,9 +633,9 @@ namespace BCF_Manager
                         // white background and border around image
                         Rectangle imageRect = new Rectangle(e.Bounds.Left + iTileWidth - img.Width + iMarginHorizontal - 7,
                                 e.Bounds.Top + iTileHeight - img.Height + iMarginHorizontal - 7, img.Width, img.Height);
-                        e.Graphics.FillRectangle(this.WhiteBrush, imageRect);
+                        e.Graphics.FillRectangle(WhiteBrush, imageRect);
                         e.Graphics.DrawImage(img, imageRect);
-                        e.Graphics.DrawRectangle(this.BlackPen, imageRect.Left - 1, imageRect.Top - 1,
+                        e.Graphics.DrawRectangle(BlackPen, imageRect.Left - 1, imageRect.Top - 1,
                             imageRect.Width + 1, imageRect.Height + 1);
                     }
                 }
@@ -652,7 +652,7 @@ namespace BCF_Manager
                 }
                 
                 // draw the text under each image
-                this.ColorBrush.Color = col;
+                ColorBrush.Color = col;
                 e.Graphics.DrawString(e.Item.Text, lvIssueTiles.Font, ColorBrush, e.Bounds.Left,
                     e.Bounds.Top + iTileHeight + iMarginVertical / 2);
             }

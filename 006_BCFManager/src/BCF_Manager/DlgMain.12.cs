@@ -308,12 +308,12 @@ namespace BCF_Manager
             }
             return EllipseText;
         }
-        private static void SetDoubleBuffered(System.Windows.Forms.Control control, bool bValue)
+        private static void SetDoubleBuffered(System.Windows.Forms.Control control, bool bDoubleBuffered)
         {
             // Control.DoubleBuffered is protected, so it is reached by reflection with NonPublic |
             // Instance.
             System.Reflection.PropertyInfo controlProperty = typeof(System.Windows.Forms.Control).GetProperty("DoubleBuffered", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance);
-            controlProperty.SetValue(control, bValue, null);
+            controlProperty.SetValue(control, bDoubleBuffered, null);
         }
         private void Initialize_DatagridviewsColumns()
         {

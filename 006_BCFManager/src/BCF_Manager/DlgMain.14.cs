@@ -213,7 +213,8 @@ namespace BCF_Manager
         {
             Small,
             Medium,
-            Large
+            Large,
+            SMALL = Small, MEDIUM = Medium, LARGE = Large
         }
 
         internal class toolstripArrowRenderer : ToolStripProfessionalRenderer
@@ -411,7 +412,8 @@ namespace BCF_Manager
         internal enum ActiveSection
         {
             IssuesSection,
-            CommentsSection
+            CommentsSection,
+            tileViewSection = IssuesSection
         }
 
         private enum ToolStripImage

@@ -349,8 +349,8 @@ namespace BCF_Manager
                 // Creating the offline project, refreshing the view and setting up the columns
                 // share one try block. If any step fails, the steps after it are skipped, but
                 // setup still goes on to pick the tile or list view.
-                CreateOfflineProject(doSetRefreshonSelectedIssues: false);
-                RefreshIssueView(bChangeTabPage: true);
+                CreateOfflineProject(saveOnExit: false);
+                RefreshIssueView(true);
                 DisableButtonsForIssueData();
                 InitializeIssueColumnCustomization(GetActiveProject());
             }
@@ -367,7 +367,7 @@ namespace BCF_Manager
                 ShowIssueListView();
             }
             AddEventsToIssueControls(splitContainer1.Panel1);
-            SetActiveSection(ActiveSection.IssuesSection, forceSwitch: true);
+            SetActiveSection(ActiveSection.IssuesSection, forceUpdate: true);
         }
 
         private void tb_DiscardAndReload_Click(object sender, EventArgs e)

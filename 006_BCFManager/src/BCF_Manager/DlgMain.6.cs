@@ -320,7 +320,7 @@ namespace BCF_Manager
                         // Sorting happens after the table update and before focus and selection
                         // are restored, because sorting moves rows.
                         SortIssues();
-                        FocusOnItemByIssueIndex(selectedIssueIndex, showCheckMarks: true);
+                        FocusOnItemByIssueIndex(selectedIssueIndex, true);
                         SelectItemsByIssueIndices(selectedIssueIndices);
                         RefreshIssueView();
                         UpdateIssueUIAfterChanges(testIssueList, selectedIssueIndices, showMessage: false, hideRobotView: false, includeComment: true, includeNotify: true);

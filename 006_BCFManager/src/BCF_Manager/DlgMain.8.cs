@@ -440,7 +440,7 @@ namespace BCF_Manager
             // focus change.
             FocusOnItemByIssueIndex(focusedIndex, true);
             SelectItemsByIssueIndices(selectedIndexes);
-            RefreshIssueView(suppressSelectionCommit: true);
+            RefreshIssueView(true);
             ShowIssueData(true);
         }
 

@@ -219,7 +219,7 @@ namespace BCF_Manager
         /// Does nothing unless auto-sync is active. isIssueAdd is passed to the command as given,
         /// so callers decide whether this push is for new issues or for changed ones.
         /// </summary>
-        private void ExecuteAutoPush(IList<BC_Issue> issues, IList<uint> issueIndices, bool isIssueAdd)
+        private void ExecuteAutoPush(IList<BC_Issue> issues, IList<uint> issueIndices, bool isIssueAdd = false)
         {
             if (!IsAutoSyncActive())
             {
@@ -258,7 +258,7 @@ namespace BCF_Manager
         /// disables comment and quick-info input, so no stale issue stays editable while pulls are
         /// off.
         /// </summary>
-        private void SuspendAutoPull(bool clearIssueInfoUI)
+        private void SuspendAutoPull(bool clearIssueInfoUI = false)
         {
             autoSyncState.AutoSyncPullSuspended = true;
             autoSyncState.ResetLastSelection();

@@ -264,7 +264,7 @@ namespace BCF_Manager
         /// The values are spaced out rather than consecutive, so code that stores them must use
         /// these exact numbers.
         /// </summary>
-        public enum ConnectingType { Manual = 0, Mru = 2, Bcp = 4 };
+        public enum ConnectingType { Manual = 0, Mru = 2, Bcp = 4, HaveToConnect = Manual, FromBCP = Bcp };
 
         public struct ZoomMessage
         {
@@ -696,7 +696,7 @@ namespace BCF_Manager
             bool selectedLanguageFileOk = false;
 
             string defaultLanguagePath = SettingsLanguage.DEFAULT_LANGUAGE_PATH;
-            string[] languageCodes = Localization.GetLanguageCodeList(defaultLanguagePath, ".txt");
+            var languageCodes = Localization.GetLanguageCodeList(defaultLanguagePath, ".txt");
 
             foreach (string langCode in languageCodes)
             {

@@ -1120,12 +1120,12 @@ namespace BCF_Manager
 
         #region Error messages
         /// <summary>
-        /// Has no access modifier, so it is private to Globals and can be reached only from code in
-        /// its parts. The same applies to TEXT_NO_ASSIGNED_PROJECTS below.
+        /// Public like the other messages: the dialogs show it too. The same applies to
+        /// TEXT_NO_ASSIGNED_PROJECTS below.
         /// </summary>
-        static String TEXT_ERROR_INTERNAL = "TEXT_ERROR_INTERNAL";
+        public static String TEXT_ERROR_INTERNAL = "TEXT_ERROR_INTERNAL";
 
-        static String TEXT_NO_ASSIGNED_PROJECTS = "TEXT_NO_ASSIGNED_PROJECTS";
+        public static String TEXT_NO_ASSIGNED_PROJECTS = "TEXT_NO_ASSIGNED_PROJECTS";
 
         public static String TEXT_ERROR_OPENING_ONLINE_PROJECT = "TEXT_ERROR_OPENING_ONLINE_PROJECT";
 

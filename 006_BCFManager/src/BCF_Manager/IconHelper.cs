@@ -123,7 +123,7 @@ namespace BCF_Manager
 
         }
 
-        public static void SetupDpiIcons(IconButton[] iconButtons)
+        public static void SetupDpiIcons(params IconButton[] iconButtons)
         {
             System.Resources.ResourceManager rm = BcfManagerResources.Resources.ResourceManager;
             // The suffix is worked out once, so every control in the array gets images of the same

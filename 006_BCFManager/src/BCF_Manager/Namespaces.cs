@@ -71,3 +71,8 @@ namespace JaltaTra.Zoom.IssueAPI.Controllers.v2.Commands { }
 namespace JaltaTra.Zoom.IssueAPI.Classes.Data_Models { }
 namespace JaltaTra.Zoom.BCFSnapshot { }
 namespace Privivex.CollabWebUtils.Bcf { }
+namespace BCF_Manager.ids { }
+namespace BCF_Manager.ids.business_logic { }
+namespace BCF_Manager.ids.controls_model { }
+namespace BCF_Manager.ids.domain { }
+namespace BCF_Manager.ids.viewmodel { }
