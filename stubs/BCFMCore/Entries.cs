@@ -1,6 +1,7 @@
 // Stand-in for the native BCF core's P/Invoke entry points (the *PINVOKE classes SWIG generates
 // over the C++ library). Each entry point hands its call to BcfCore, which keeps the native
-// objects as managed objects in a handle table. Written from the wrappers' calls (stubs/BCFMCore/gen note in README).
+// objects as managed objects in a handle table; the entry points written out in the other files
+// of this folder do the work their names say. Signatures follow the wrappers' calls.
 using System;
 using System.Runtime.InteropServices;
 
