@@ -382,28 +382,6 @@ public partial class ClashRuleEditorView : IDisposable
     }
 }
 
-namespace Zoom.Net.Contracts
-{
-    /// <summary>
-    /// Event args for validator changed.
-    /// </summary>
-    public class ValidatorChangedEventArgs
-    {
-        /// <summary>
-        /// Name of the property whose validation changed, compared against nameof values by the
-        /// editor view.
-        /// </summary>
-        private readonly string _propertyName;
-
-        public ValidatorChangedEventArgs(string propertyName)
-        {
-            _propertyName = propertyName;
-        }
-
-        public string PropertyName => _propertyName;
-    }
-}
-
 /// <summary>
 /// Size 8 matches the single 64-bit handle field.
 /// </summary>
@@ -415,5 +393,35 @@ internal struct NativeObjectRef
     public static unsafe void DestroyNative(NativeObjectRef* reference)
     {
         Module1.FreeClashRuleEditorHandle(reference);
+    }
+}
+
+public partial class ClashRuleEditorView
+{
+    /// <summary>
+    /// Reads the number in text (units stripped), formats it with decimals places and, when
+    /// withUnit is set, appends the unit of the kind, e.g. "12.5000 mm".
+    /// </summary>
+    private string FormatDecimalStringToNumberString(string text, Unit unit, bool inUserUnits, bool withUnit, int decimals)
+    {
+        string number = ToValueStrWithoutUnits(text).ToString(GetDecimalFormatter(decimals), CultureInfo.InvariantCulture);
+        string unitText = unit == Unit.UNIT_VOLUME ? _volumeUnit : _lengthUnit;
+        return withUnit && !string.IsNullOrEmpty(unitText) ? number + " " + unitText : number;
+    }
+
+    /// <summary>A length in the user's length unit, in metres.</summary>
+    private double ValueUserUnitToMetre(double value)
+    {
+        switch ((_lengthUnit ?? "m").Trim().ToLowerInvariant())
+        {
+            case "mm": return value / 1000.0;
+            case "cm": return value / 100.0;
+            case "dm": return value / 10.0;
+            case "km": return value * 1000.0;
+            case "in": case "\"": return value * 0.0254;
+            case "ft": case "'": return value * 0.3048;
+            case "yd": return value * 0.9144;
+            default: return value;
+        }
     }
 }
