@@ -116,64 +116,16 @@ internal partial class Core_IssueFilterPINVOKE {
   public static void IssueFilterCallback_TrackAnalyticsEvent(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_TrackAnalyticsEvent", a0, a1); }
   public static void IssueFilterCallback_TrackAnalyticsEventSwigExplicitIssueFilterCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_TrackAnalyticsEventSwigExplicitIssueFilterCallback", a0, a1); }
   public static void IssueFilterCallback_director_connect(HandleRef a0, IssueFilterCallback.SwigDelegateIssueFilterCallback_0 a1, IssueFilterCallback.SwigDelegateIssueFilterCallback_1 a2) { BcfCore.Call("IssueFilterCallback_director_connect", a0, a1, a2); }
-  public static void IssueFilterCaller_Call__SWIG_0(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_Call__SWIG_0", a0, a1); }
-  public static void IssueFilterCaller_Call__SWIG_1(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_Call__SWIG_1", a0, a1); }
   public static void IssueFilterCaller_DeleteCallback(HandleRef a0) { BcfCore.Call("IssueFilterCaller_DeleteCallback", a0); }
   public static void IssueFilterCaller_ResetCallback(HandleRef a0) { BcfCore.Call("IssueFilterCaller_ResetCallback", a0); }
-  public static void IssueFilterCaller_SetCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_SetCallback", a0, a1); }
-  public static void IssueFilterController_DeleteProjectFilter(HandleRef a0, string a1) { BcfCore.Call("IssueFilterController_DeleteProjectFilter", a0, a1); }
-  public static void IssueFilterController_FilterIssues(int a0, HandleRef a1, HandleRef a2) { BcfCore.Call("IssueFilterController_FilterIssues", a0, a1, a2); }
-  public static IntPtr IssueFilterController_GetSelectedIssueFilterValues(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterController_GetSelectedIssueFilterValues", a0)); }
-  public static void IssueFilterController_InitializeView(HandleRef a0, int a1) { BcfCore.Call("IssueFilterController_InitializeView", a0, a1); }
-  public static void IssueFilterController_ResetProjectFilterToDefaults(HandleRef a0) { BcfCore.Call("IssueFilterController_ResetProjectFilterToDefaults", a0); }
-  public static void IssueFilterController_SaveFilterProject(HandleRef a0, string a1, bool a2) { BcfCore.Call("IssueFilterController_SaveFilterProject", a0, a1, a2); }
-  public static void IssueFilterController_SelectFilterForFilterValues(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterController_SelectFilterForFilterValues", a0, a1); }
-  public static void IssueFilterController_SelectFilterForProject(HandleRef a0, string a1) { BcfCore.Call("IssueFilterController_SelectFilterForProject", a0, a1); }
-  public static void IssueFilterController_UpdateView(HandleRef a0) { BcfCore.Call("IssueFilterController_UpdateView", a0); }
-  public static void IssueFilterPresenter_ClearDeadline(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_ClearDeadline", a0); }
-  public static uint IssueFilterPresenter_GetAvailableSavedFilterCount(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterCount", a0)); }
-  public static string IssueFilterPresenter_GetAvailableSavedFilterGuidAt(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterGuidAt", a0, a1)); }
-  public static string IssueFilterPresenter_GetAvailableSavedFilterNameAt(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterNameAt", a0, a1)); }
-  public static string IssueFilterPresenter_GetCheckBoxLabel(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetCheckBoxLabel", a0, a1)); }
-  public static uint IssueFilterPresenter_GetDeadlineInDaysSinceEpoch(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDeadlineInDaysSinceEpoch", a0)); }
-  public static string IssueFilterPresenter_GetDeadlineLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDeadlineLabel", a0)); }
-  public static string IssueFilterPresenter_GetDeleteButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDeleteButtonLabel", a0)); }
-  public static IntPtr IssueFilterPresenter_GetDropdownItemAt(HandleRef a0, uint a1, uint a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemAt", a0, a1, a2)); }
-  public static IntPtr IssueFilterPresenter_GetDropdownItemByValue(HandleRef a0, uint a1, string a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemByValue", a0, a1, a2)); }
-  public static uint IssueFilterPresenter_GetDropdownItemsCount(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemsCount", a0, a1)); }
-  public static string IssueFilterPresenter_GetDropdownLabel(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDropdownLabel", a0, a1)); }
-  public static uint IssueFilterPresenter_GetDropdownSelectedId(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDropdownSelectedId", a0, a1)); }
-  public static string IssueFilterPresenter_GetDropdownSelectedValue(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDropdownSelectedValue", a0, a1)); }
   public static IntPtr IssueFilterPresenter_GetEventCaller(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetEventCaller", a0)); }
   public static string IssueFilterPresenter_GetGuiStringAll(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetGuiStringAll", a0)); }
   public static string IssueFilterPresenter_GetGuiStringUnassigned(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetGuiStringUnassigned", a0)); }
-  public static uint IssueFilterPresenter_GetIdDropdownItemAll() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemAll")); }
-  public static uint IssueFilterPresenter_GetIdDropdownItemNoSelection() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemNoSelection")); }
-  public static uint IssueFilterPresenter_GetIdDropdownItemUnassigned() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemUnassigned")); }
-  public static string IssueFilterPresenter_GetOKButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetOKButtonLabel", a0)); }
-  public static string IssueFilterPresenter_GetResetButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetResetButtonLabel", a0)); }
-  public static string IssueFilterPresenter_GetSaveButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetSaveButtonLabel", a0)); }
   public static string IssueFilterPresenter_GetSelectedSavedFilterGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetSelectedSavedFilterGuid", a0)); }
-  public static bool IssueFilterPresenter_IsCheckBoxChecked(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsCheckBoxChecked", a0, a1)); }
-  public static bool IssueFilterPresenter_IsCheckBoxEnabled(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsCheckBoxEnabled", a0, a1)); }
-  public static bool IssueFilterPresenter_IsDeadlineEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDeadlineEnabled", a0)); }
-  public static bool IssueFilterPresenter_IsDeleteButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDeleteButtonEnabled", a0)); }
-  public static bool IssueFilterPresenter_IsDropdownEnabled(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDropdownEnabled", a0, a1)); }
-  public static bool IssueFilterPresenter_IsOKButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsOKButtonEnabled", a0)); }
-  public static bool IssueFilterPresenter_IsResetButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsResetButtonEnabled", a0)); }
-  public static bool IssueFilterPresenter_IsSaveButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsSaveButtonEnabled", a0)); }
   public static void IssueFilterPresenter_SelectFilterValues(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SelectFilterValues", a0, a1); }
   public static void IssueFilterPresenter_SelectProjectFilter(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SelectProjectFilter", a0, a1); }
   public static void IssueFilterPresenter_SetAvailableProjectFilters(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SetAvailableProjectFilters", a0, a1); }
-  public static void IssueFilterPresenter_SetCheckBoxChecked(HandleRef a0, uint a1, bool a2) { BcfCore.Call("IssueFilterPresenter_SetCheckBoxChecked", a0, a1, a2); }
-  public static void IssueFilterPresenter_SetCustomSelectLabels(HandleRef a0, string a1, string a2) { BcfCore.Call("IssueFilterPresenter_SetCustomSelectLabels", a0, a1, a2); }
-  public static void IssueFilterPresenter_SetDeadlineInDaysSinceEpoch(HandleRef a0, uint a1) { BcfCore.Call("IssueFilterPresenter_SetDeadlineInDaysSinceEpoch", a0, a1); }
-  public static void IssueFilterPresenter_SetDropdownSelectedId(HandleRef a0, uint a1, uint a2) { BcfCore.Call("IssueFilterPresenter_SetDropdownSelectedId", a0, a1, a2); }
-  public static void IssueFilterPresenter_SetEventCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SetEventCallback", a0, a1); }
-  public static void IssueFilterPresenter_TrackAnalyticsEvent(HandleRef a0, int a1) { BcfCore.Call("IssueFilterPresenter_TrackAnalyticsEvent", a0, a1); }
-  public static void IssueFilterPresenter_UnselectSelectedFilter(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_UnselectSelectedFilter", a0); }
   public static void IssueFilterPresenter_UpdateProjectFilter(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_UpdateProjectFilter", a0, a1); }
-  public static void IssueFilterPresenter_UpdateView(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_UpdateView", a0); }
   public static string IssueFilterValues_GetApprovalEmail(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetApprovalEmail", a0)); }
   public static int IssueFilterValues_GetAreaIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetAreaIndex", a0)); }
   public static string IssueFilterValues_GetAssignedToEmail(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetAssignedToEmail", a0)); }
@@ -189,7 +141,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static int IssueFilterValues_GetPriorityOperator(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetPriorityOperator", a0)); }
   public static string IssueFilterValues_GetSearchText(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetSearchText", a0)); }
   public static int IssueFilterValues_GetTypeIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetTypeIndex", a0)); }
-  public static bool IssueFilterValues_IsDifferentThan(HandleRef a0, HandleRef a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsDifferentThan", a0, a1)); }
   public static bool IssueFilterValues_IsHideInvisibleForAll(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsHideInvisibleForAll", a0)); }
   public static bool IssueFilterValues_IsSearchComments(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsSearchComments", a0)); }
   public static bool IssueFilterValues_IsShowActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsShowActive", a0)); }
@@ -217,7 +168,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static void IssueFilterValues_SetShowResolved(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetShowResolved", a0, a1); }
   public static void IssueFilterValues_SetShowToApprove(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetShowToApprove", a0, a1); }
   public static void IssueFilterValues_SetTypeIndex(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetTypeIndex", a0, a1); }
-  public static void IssueFiltering_FilterIssues(HandleRef a0, HandleRef a1, HandleRef a2) { BcfCore.Call("IssueFiltering_FilterIssues", a0, a1, a2); }
   public static uint RefreshIssueFilterPanelEventArgs__refreshHint_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("RefreshIssueFilterPanelEventArgs__refreshHint_get", a0)); }
   public static void RefreshIssueFilterPanelEventArgs__refreshHint_set(HandleRef a0, uint a1) { BcfCore.Call("RefreshIssueFilterPanelEventArgs__refreshHint_set", a0, a1); }
   public static uint RuleValue_id_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("RuleValue_id_get", a0)); }
@@ -272,9 +222,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static IntPtr new_DropdownItemPair__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_DropdownItemPair__SWIG_0")); }
   public static IntPtr new_IssueFilterCallback() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterCallback")); }
   public static IntPtr new_IssueFilterCaller() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterCaller")); }
-  public static IntPtr new_IssueFilterController(HandleRef a0, string a1, string a2, string a3) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterController", a0, a1, a2, a3)); }
-  public static IntPtr new_IssueFilterPresenter(string a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterPresenter", a0, a1)); }
-  public static IntPtr new_IssueFilterValues() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterValues")); }
   public static IntPtr new_IssueIndexVector() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueIndexVector")); }
   public static IntPtr new_RefreshIssueFilterPanelEventArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_RefreshIssueFilterPanelEventArgs")); }
   public static IntPtr new_RuleValue(uint a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_RuleValue", a0, a1)); }
