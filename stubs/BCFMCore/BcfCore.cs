@@ -49,7 +49,7 @@ internal static partial class BcfCore
     public static NObj Obj(IntPtr p) { lock (table) { NObj o; return p != IntPtr.Zero && table.TryGetValue(p, out o) ? o : null; } }
     public static NObj Obj(HandleRef h) => Obj(h.Handle);
     public static NObj New(string type) { var o = new NObj(type); Alloc(o); return o; }
-    static void Free(IntPtr p) { lock (table) table.Remove(p); }
+    public static void Free(IntPtr p) { lock (table) table.Remove(p); }
 
     public static T Ret<T>(object v)
     {

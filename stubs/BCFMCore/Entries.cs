@@ -7,69 +7,30 @@ using System.Runtime.InteropServices;
 
 internal partial class Core_IDSPINVOKE {
   public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
-  public static void BindableModel_Bind(HandleRef a0, HandleRef a1) { BcfCore.Call("BindableModel_Bind", a0, a1); }
-  public static void BindableModel_Unbind(HandleRef a0) { BcfCore.Call("BindableModel_Unbind", a0); }
   public static int IDSModelIndex_GetSpecificationIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IDSModelIndex_GetSpecificationIndex", a0)); }
   public static int IDSModelIndex_GetSpecificationSetIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IDSModelIndex_GetSpecificationSetIndex", a0)); }
-  public static void IDSPaletteController_ConnectedToProject(HandleRef a0, bool a1) { BcfCore.Call("IDSPaletteController_ConnectedToProject", a0, a1); }
-  public static IntPtr IDSPaletteController_GetQuerySystem(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSPaletteController_GetQuerySystem", a0)); }
-  public static void IDSPaletteController_IDSSpecificationSetSelected(HandleRef a0) { BcfCore.Call("IDSPaletteController_IDSSpecificationSetSelected", a0); }
-  public static void IDSPaletteController_Synchronize(HandleRef a0) { BcfCore.Call("IDSPaletteController_Synchronize", a0); }
   public static string IDSPaletteModel_GeneratedHTML(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSPaletteModel_GeneratedHTML", a0)); }
-  public static void IDSPaletteModel_GetSpecificationSetAt(HandleRef a0, uint a1, HandleRef a2) { BcfCore.Call("IDSPaletteModel_GetSpecificationSetAt", a0, a1, a2); }
-  public static uint IDSPaletteModel_GetSpecificationSetCount(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IDSPaletteModel_GetSpecificationSetCount", a0)); }
-  public static bool IDSPaletteModel_IsConnected(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IDSPaletteModel_IsConnected", a0)); }
   public static IntPtr IDSPaletteModel_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSPaletteModel_SWIGUpcast", a0)); }
   public static long IDSPaletteModel_SelectedIDSSpecificationSetId(HandleRef a0) { return BcfCore.Ret<long>(BcfCore.Call("IDSPaletteModel_SelectedIDSSpecificationSetId", a0)); }
-  public static void IDSPaletteModel_SetGeneratedHTML(HandleRef a0, string a1) { BcfCore.Call("IDSPaletteModel_SetGeneratedHTML", a0, a1); }
-  public static void IDSPaletteModel_SetSelectedIDSSpecificationSetId(HandleRef a0, long a1) { BcfCore.Call("IDSPaletteModel_SetSelectedIDSSpecificationSetId", a0, a1); }
-  public static IntPtr IDSQueryParameter_IfcClassNames_get(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQueryParameter_IfcClassNames_get", a0)); }
   public static void IDSQueryParameter_IfcClassNames_set(HandleRef a0, HandleRef a1) { BcfCore.Call("IDSQueryParameter_IfcClassNames_set", a0, a1); }
-  public static bool IDSQueryParameter_IsEmpty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IDSQueryParameter_IsEmpty", a0)); }
   public static string IDSQueryParameter_SearchText_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSQueryParameter_SearchText_get", a0)); }
   public static void IDSQueryParameter_SearchText_set(HandleRef a0, string a1) { BcfCore.Call("IDSQueryParameter_SearchText_set", a0, a1); }
   public static uint IDSQueryParameter_SetIdx_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IDSQueryParameter_SetIdx_get", a0)); }
   public static void IDSQueryParameter_SetIdx_set(HandleRef a0, uint a1) { BcfCore.Call("IDSQueryParameter_SetIdx_set", a0, a1); }
-  public static IntPtr IDSQuerySystem_ByIfcClass(HandleRef a0, HandleRef a1, HandleRef a2, uint a3) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_ByIfcClass", a0, a1, a2, a3)); }
   public static IntPtr IDSQuerySystem_ByIndex(HandleRef a0, HandleRef a1, HandleRef a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_ByIndex", a0, a1, a2)); }
-  public static uint IDSQuerySystem_GetSpecificationCountOf(HandleRef a0, HandleRef a1, uint a2) { return BcfCore.Ret<uint>(BcfCore.Call("IDSQuerySystem_GetSpecificationCountOf", a0, a1, a2)); }
   public static IntPtr IDSQuerySystem_InvalidSpecification_get() { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_InvalidSpecification_get")); }
-  public static IntPtr IDSQuerySystem_NotMatches(HandleRef a0, HandleRef a1, HandleRef a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_NotMatches", a0, a1, a2)); }
   public static string IDSSpecificationSet_Description_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSSpecificationSet_Description_get", a0)); }
   public static void IDSSpecificationSet_Description_set(HandleRef a0, string a1) { BcfCore.Call("IDSSpecificationSet_Description_set", a0, a1); }
   public static long IDSSpecificationSet_Id_get(HandleRef a0) { return BcfCore.Ret<long>(BcfCore.Call("IDSSpecificationSet_Id_get", a0)); }
   public static void IDSSpecificationSet_Id_set(HandleRef a0, long a1) { BcfCore.Call("IDSSpecificationSet_Id_set", a0, a1); }
   public static string IDSSpecificationSet_Name_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSSpecificationSet_Name_get", a0)); }
   public static void IDSSpecificationSet_Name_set(HandleRef a0, string a1) { BcfCore.Call("IDSSpecificationSet_Name_set", a0, a1); }
-  public static string IDSToHTMLGenerator_GenerateSimpleMessage(HandleRef a0, string a1) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GenerateSimpleMessage", a0, a1)); }
-  public static string IDSToHTMLGenerator_GetApplicabilityClassName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetApplicabilityClassName", a0)); }
-  public static string IDSToHTMLGenerator_GetClassNameFor(HandleRef a0, HandleRef a1) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetClassNameFor", a0, a1)); }
-  public static string IDSToHTMLGenerator_GetFilterStylesId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetFilterStylesId", a0)); }
-  public static string IDSToHTMLGenerator_GetRequirementClassName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetRequirementClassName", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionApplicabilityColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionApplicabilityColor", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionBgColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionBgColor", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionRequirementColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionRequirementColor", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionStylesId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionStylesId", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionTextColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionTextColor", a0)); }
-  public static void LocalizationMap_Add(HandleRef a0, string a1, string a2) { BcfCore.Call("LocalizationMap_Add", a0, a1, a2); }
-  public static void LocalizationMap_Clear(HandleRef a0) { BcfCore.Call("LocalizationMap_Clear", a0); }
-  public static bool LocalizationMap_ContainsKey(HandleRef a0, string a1) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_ContainsKey", a0, a1)); }
-  public static bool LocalizationMap_Remove(HandleRef a0, string a1) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_Remove", a0, a1)); }
-  public static IntPtr LocalizationMap_create_iterator_begin(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("LocalizationMap_create_iterator_begin", a0)); }
-  public static void LocalizationMap_destroy_iterator(HandleRef a0, IntPtr a1) { BcfCore.Call("LocalizationMap_destroy_iterator", a0, a1); }
-  public static bool LocalizationMap_empty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_empty", a0)); }
-  public static string LocalizationMap_get_next_key(HandleRef a0, IntPtr a1) { return BcfCore.Ret<string>(BcfCore.Call("LocalizationMap_get_next_key", a0, a1)); }
-  public static string LocalizationMap_getitem(HandleRef a0, string a1) { return BcfCore.Ret<string>(BcfCore.Call("LocalizationMap_getitem", a0, a1)); }
-  public static void LocalizationMap_setitem(HandleRef a0, string a1, string a2) { BcfCore.Call("LocalizationMap_setitem", a0, a1, a2); }
-  public static uint LocalizationMap_size(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("LocalizationMap_size", a0)); }
   public static string PropertyChangedArgs_PropertyChanged_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("PropertyChangedArgs_PropertyChanged_get", a0)); }
   public static void PropertyChangedArgs_PropertyChanged_set(HandleRef a0, string a1) { BcfCore.Call("PropertyChangedArgs_PropertyChanged_set", a0, a1); }
   public static void PropertyChangedCallback_OnModelPropertyChanged(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCallback_OnModelPropertyChanged", a0, a1); }
   public static void PropertyChangedCallback_OnModelPropertyChangedSwigExplicitPropertyChangedCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCallback_OnModelPropertyChangedSwigExplicitPropertyChangedCallback", a0, a1); }
   public static void PropertyChangedCallback_director_connect(HandleRef a0, PropertyChangedCallback.SwigDelegatePropertyChangedCallback_0 a1) { BcfCore.Call("PropertyChangedCallback_director_connect", a0, a1); }
-  public static void PropertyChangedCaller_NotifyPropertyChanged(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCaller_NotifyPropertyChanged", a0, a1); }
   public static void PropertyChangedCaller_ResetCallback(HandleRef a0) { BcfCore.Call("PropertyChangedCaller_ResetCallback", a0); }
-  public static void PropertyChangedCaller_SetCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCaller_SetCallback", a0, a1); }
   public static void delete_BindableModel(HandleRef a0) { BcfCore.Call("delete_BindableModel", a0); }
   public static void delete_IDSModelIndex(HandleRef a0) { BcfCore.Call("delete_IDSModelIndex", a0); }
   public static void delete_IDSModelIndices(HandleRef a0) { BcfCore.Call("delete_IDSModelIndices", a0); }
@@ -86,19 +47,14 @@ internal partial class Core_IDSPINVOKE {
   public static void delete_wstring_vector(HandleRef a0) { BcfCore.Call("delete_wstring_vector", a0); }
   public static IntPtr new_BindableModel() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BindableModel")); }
   public static IntPtr new_IDSModelIndex() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndex")); }
-  public static IntPtr new_IDSModelIndex__SWIG_1(int a0, int a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndex__SWIG_1", a0, a1)); }
   public static IntPtr new_IDSModelIndices() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndices")); }
   public static IntPtr new_IDSPaletteController() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteController")); }
-  public static IntPtr new_IDSPaletteController__SWIG_1(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteController__SWIG_1", a0, a1)); }
   public static IntPtr new_IDSPaletteModel() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteModel")); }
-  public static IntPtr new_IDSPaletteModel__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteModel__SWIG_1", a0)); }
   public static IntPtr new_IDSQueryParameter() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSQueryParameter")); }
   public static IntPtr new_IDSQuerySystem() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSQuerySystem")); }
   public static IntPtr new_IDSSpecificationSet() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSSpecificationSet")); }
   public static IntPtr new_IDSToHTMLGenerator__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSToHTMLGenerator__SWIG_0")); }
   public static IntPtr new_IDSToHTMLGenerator__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSToHTMLGenerator__SWIG_1", a0)); }
-  public static IntPtr new_LocalizationMap__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_LocalizationMap__SWIG_0")); }
-  public static IntPtr new_LocalizationMap__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_LocalizationMap__SWIG_1", a0)); }
   public static IntPtr new_PropertyChangedArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedArgs")); }
   public static IntPtr new_PropertyChangedCallback() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedCallback")); }
   public static IntPtr new_PropertyChangedCaller() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedCaller")); }
@@ -194,17 +150,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static int StringHelpersW_CompareUnderscoreAwareCI(string a0, string a1) { return BcfCore.Ret<int>(BcfCore.Call("StringHelpersW_CompareUnderscoreAwareCI", a0, a1)); }
   public static uint TrackIssueFilterAnalyticsEventArgs__analyticEvent_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("TrackIssueFilterAnalyticsEventArgs__analyticEvent_get", a0)); }
   public static void TrackIssueFilterAnalyticsEventArgs__analyticEvent_set(HandleRef a0, uint a1) { BcfCore.Call("TrackIssueFilterAnalyticsEventArgs__analyticEvent_set", a0, a1); }
-  public static void ValuesById_Add(HandleRef a0, uint a1, string a2) { BcfCore.Call("ValuesById_Add", a0, a1, a2); }
-  public static void ValuesById_Clear(HandleRef a0) { BcfCore.Call("ValuesById_Clear", a0); }
-  public static bool ValuesById_ContainsKey(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_ContainsKey", a0, a1)); }
-  public static bool ValuesById_Remove(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_Remove", a0, a1)); }
-  public static IntPtr ValuesById_create_iterator_begin(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("ValuesById_create_iterator_begin", a0)); }
-  public static void ValuesById_destroy_iterator(HandleRef a0, IntPtr a1) { BcfCore.Call("ValuesById_destroy_iterator", a0, a1); }
-  public static bool ValuesById_empty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_empty", a0)); }
-  public static uint ValuesById_get_next_key(HandleRef a0, IntPtr a1) { return BcfCore.Ret<uint>(BcfCore.Call("ValuesById_get_next_key", a0, a1)); }
-  public static string ValuesById_getitem(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("ValuesById_getitem", a0, a1)); }
-  public static void ValuesById_setitem(HandleRef a0, uint a1, string a2) { BcfCore.Call("ValuesById_setitem", a0, a1, a2); }
-  public static uint ValuesById_size(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("ValuesById_size", a0)); }
   public static void delete_DropdownItemPair(HandleRef a0) { BcfCore.Call("delete_DropdownItemPair", a0); }
   public static void delete_IssueFilterCallback(HandleRef a0) { BcfCore.Call("delete_IssueFilterCallback", a0); }
   public static void delete_IssueFilterCaller(HandleRef a0) { BcfCore.Call("delete_IssueFilterCaller", a0); }
@@ -229,8 +174,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static IntPtr new_SelectedIssueFilterRules__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_SelectedIssueFilterRules__SWIG_0")); }
   public static IntPtr new_SelectedIssueFilterRules__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_SelectedIssueFilterRules__SWIG_1", a0)); }
   public static IntPtr new_TrackIssueFilterAnalyticsEventArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_TrackIssueFilterAnalyticsEventArgs")); }
-  public static IntPtr new_ValuesById__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_ValuesById__SWIG_0")); }
-  public static IntPtr new_ValuesById__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_ValuesById__SWIG_1", a0)); }
 }
 
 internal partial class JaltaTra_2DPointPINVOKE {
