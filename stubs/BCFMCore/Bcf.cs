@@ -194,6 +194,7 @@ internal static partial class BcfCore
                     string vg = (string)c.Element("Viewpoint")?.Attribute("Guid");
                     if (vg != null) comment.P["ViewPoint"] = issue.List("ViewPoints").Cast<NObj>().FirstOrDefault(x => x.Str("Guid") == vg);
                 }
+                issue.P["Changes"] = false;
             }
         }
     }
@@ -246,8 +247,12 @@ internal partial class JaltaTra_ProjectManagerPINVOKE
 {
     public static void BC_Project_Load(HandleRef self, string fileName) => BcfCore.ReadBcf(BcfCore.Obj(self), fileName);
 
-    public static void BC_Project_Save(HandleRef self, string fileName) =>
-        BcfCore.WriteBcf(fileName, BcfCore.Obj(self).List("Issues").Cast<NObj>().Where(i => !i.Get<bool>("Deleted")));
+    public static void BC_Project_Save(HandleRef self, string fileName)
+    {
+        var issues = BcfCore.Obj(self).List("Issues").Cast<NObj>().Where(i => !i.Get<bool>("Deleted")).ToList();
+        BcfCore.WriteBcf(fileName, issues);
+        foreach (var issue in issues) issue.P["Changes"] = false;
+    }
 }
 
 internal partial class JaltaTra_3DPointPINVOKE

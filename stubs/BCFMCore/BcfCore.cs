@@ -73,6 +73,15 @@ internal static partial class BcfCore
 
     static object Arg(object a) => a is HandleRef h ? (object)Obj(h) : a;
 
+    /// <summary>An issue changed by a setter (its own or one of its comments') has changes to save.</summary>
+    static void MarkChanged(NObj o, string key)
+    {
+        var issue = o.Type == "BC_Issue" ? o : o.Type == "BC_Comment" ? o.Get<NObj>("Issue") : null;
+        if (issue == null) return;
+        issue.P["Changes"] = true;
+        if (o == issue && !key.Contains("ModifiedOn")) issue.P["ModifiedOn"] = Now();
+    }
+
     /// <summary>The project an object belongs to (itself for a project).</summary>
     public static NObj ProjectOf(NObj o)
     {
@@ -119,6 +128,7 @@ internal static partial class BcfCore
             string key = m.Substring(3) + string.Concat(rest.Take(rest.Length - 1).Select(x => ":" + x));
             if (key.EndsWith("ByIndex") && rest.Length == 1) { key = key.Substring(0, key.Length - 7); self.P[key] = ProjectItem(self, key, rest[0]) ?? rest[0]; }
             else self.P[key] = rest[rest.Length - 1];
+            MarkChanged(self, key);
             return null;
         }
         if (m.StartsWith("GetNumberOf"))
@@ -164,6 +174,15 @@ internal static partial class BcfCore
             var list = self.List(key + "s");
             if (item != null && !list.Contains(item)) list.Add(item);
             return null;
+        }
+        if (m.StartsWith("Create") && rest.Length == 0)
+        {
+            // CreateIfcFile...: a new child object, kept in the parent's list of them.
+            var child = New("BC_" + m.Substring(6));
+            child.P["Project"] = self;
+            self.List(m.Substring(6) + "s").Add(child);
+            MarkChanged(self, m);
+            return child;
         }
         if (m.StartsWith("RemoveAll")) { self.List(m.Substring(9)).Clear(); return null; }
         if (m.StartsWith("Remove") && m.EndsWith("ByIndex") && rest.Length == 1)

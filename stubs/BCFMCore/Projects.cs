@@ -103,6 +103,7 @@ internal static partial class BcfCore
         issue.P["CreatedOn"] = issue.P["ModifiedOn"] = Now();
         issue.P["Creator"] = issue.P["Modifier"] = UserOf(project, Manager.Str("ActiveUser"));
         issue.P["IncludedInPublish"] = true;
+        issue.P["Changes"] = true;
         issues.Add(issue);
         return issue;
     }
