@@ -228,10 +228,32 @@ namespace BCF_Manager
             }
         }
 
-        /// <summary>Opens the issue filter dialog of the active project.</summary>
+        /// <summary>
+        /// Opens the issue filter dialog of the active project on the current filter; on OK the
+        /// chosen filter is shown in the filter line and applied to the issue list.
+        /// </summary>
         public void OpenFilterDialog()
         {
-            tsDropDownButton_Filter.ShowDropDown();
+            try
+            {
+                Globals.issueFilterView = Globals.issueFilterView ?? new IssueFilterView();
+                IDictionary<uint, string> userEmails = Globals.GetUserEmailsById(GetActiveProject());
+                if (Globals.issueFilterView.ShowForm(iSelectedProjectIndex, Globals.mWS_Params.IsEnabled, userEmails,
+                        ref Globals.bHideInvisibleForAll, ref Globals.bShowActive, ref Globals.bShowResolved, ref Globals.bShowClosed, ref Globals.bShowToApprove,
+                        ref Globals.iFilterMilestoneIndex, ref Globals.iFilterLabelIndex, ref Globals.iFilterAreaIndex, ref Globals.iFilterTypeIndex,
+                        ref Globals.iFilterCustom1Index, ref Globals.iFilterCustom2Index,
+                        ref Globals.sFilterAssignedToEmail, ref Globals.sFilterCreatedByEmail, ref Globals.sFilterApprovalEmail,
+                        ref Globals.iFilterPriorityIdx, ref Globals.filterPriorityOperator, ref Globals.iFilterDeadline, ref Globals.filterDeadlineOperator)
+                    == DialogResult.OK)
+                {
+                    SetFilterInfo();
+                    ApplyIssueFilter();
+                }
+            }
+            catch (Exception ex)
+            {
+                Globals.HandleException(ex);
+            }
         }
 
         /// <summary>Deletes the selected issues after asking.</summary>
