@@ -124,7 +124,8 @@ internal static partial class BcfCore
     {
         var vp = New("BC_ViewPoint");
         vp.P["Guid"] = string.IsNullOrEmpty(guid) ? Guid.NewGuid().ToString() : guid;
-        vp.P["Issue"] = vp.P["Project"] = issue;
+        vp.P["Issue"] = issue;
+        vp.P["Project"] = ProjectOf(issue);
         vp.P["ProjectionType"] = 0u;
         issue.List("ViewPoints").Add(vp);
         return vp;

@@ -8,11 +8,10 @@ namespace BCF_Manager
     /// </summary>
     public class ImagedComboBox : ComboBox
     {
-        /// <summary>Creates the control's child collection and handle before it is first shown.</summary>
-        public void CreateControlsInstancePublic()
+        /// <summary>CreateControlsInstance made callable from the dialog that builds the combo box.</summary>
+        public Control.ControlCollection CreateControlsInstancePublic()
         {
-            CreateControlsInstance();
-            CreateControl();
+            return CreateControlsInstance();
         }
 
         public void SetItemheight(int height)

@@ -15,7 +15,9 @@ namespace BCF_Manager.BcfManagerResources
 
         public static ResourceManager ResourceManager => resourceManager ?? (resourceManager = new PlaceholderResourceManager());
 
-        public static Icon Icon => Icon.FromHandle(new Bitmap(32, 32).GetHicon());
+        private static Icon icon;
+
+        public static Icon Icon => icon ?? (icon = Icon.FromHandle(new Bitmap(32, 32).GetHicon()));
 
         public static Bitmap Favorites_G_16 => (Bitmap)ResourceManager.GetObject("Favorites_G_16");
 
