@@ -1,5 +1,6 @@
 namespace AlleTro
 {
+    using System;
     using System.Text;
     using System.Drawing;
     using System.Threading;
@@ -7,27 +8,14 @@ namespace AlleTro
     using System.Resources;
     using System.Windows.Forms;
     using AlleTro.Events;
-    using AlleTro.IfcTree;
-    using AlleTro.PropTree;
-    using AlleTro.SmartViews;
-    using AlleTro.ClashDetection;
-    using AlleTro.PointCloudTouch;
-    using AlleTro.ClashDetectionRules;
     using System.Drawing.Drawing2D;
     using System.Linq.Expressions;
     using System.ServiceModel;
     using System.Windows.Forms.VisualStyles;
-    using BCF.Issues;
-    using BCF;
-    using BCF.LicenseManager;
     using System.Xml.Serialization;
-    using BIM;
-    using BIM.Issues;
-    using JaltaTra.Zoom.Win;
     using AlleTro.Properties;
     using CefSharp;
     using CefSharp.WinForms;
-    using RestHelper;
     using Telerik.WinControls;
     using Telerik.WinControls.Data;
     using Telerik.WinControls.Enumerations;

@@ -9,13 +9,9 @@ using Telerik.WinControls.Enumerations;
 
 using Microsoft.Win32;
 using IfcViewer;
-using IfcCollaboration;
-using BCM_Main;
-using Microsoft.WindowsAPICodePack.Dialogs;
 using System.Drawing;
 using System.Text;
 using AlleTro.Events;
-using JaltaTra.Zoom.Win;
 using BCF_Manager;
 
 namespace AlleTro

@@ -1,10 +1,5 @@
-using BCF;
 using AlleTro.Events;
-using AlleTro.ToolBar;
-using JaltaTra.ZOOM.Win;
-using JaltaTra.ZOOM.Win.UI;
 using IfcViewer;
-using Privivex.Licensing;
 using RadControlSpy;
 using System;
 using System.Collections.Generic;

@@ -8,7 +8,6 @@ namespace AlleTro
   using System.Resources;
   using System.Windows.Forms;
 
-  using Common;
 
   using IfcViewer;
 
@@ -20,10 +19,6 @@ namespace AlleTro
 
     using Timer = System.Windows.Forms.Timer;
 
-    using JaltaTra.Zoom.Win;
-    using JaltaTra.Zoom.Gui.Win.Common;
-    using JaltaTra.Zoom.Services;
-  using JaltaTra.Issues.ZOOM;
 
   public partial class MainIfcForm : Form, Events.INotifyActivatableRegionChangedEvent
   {

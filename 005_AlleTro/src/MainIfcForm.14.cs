@@ -1,32 +1,10 @@
-using BCFManager.Classes.v3_0;
-using JaltaTra.Zoom.Net.Contracts;
-using JaltaTra.Zoom.Net.Objects;
-using JaltaTra.Zoom.Win;
-using JaltaTra.Zoom.Win.Utils;
-using JaltaTra.Zoom.Win.ZoomPaths;
 using AlleTro.Events;
-using AlleTro.tablesModuleLicense;
 using CefSharp;
 using CefSharp.WinForms;
-using Common.DataComponents;
-using Common.DataComponents.Rules;
-using Common.DataComponents.SmartView;
-using Common.DataComponents.Tables;
-using Common.Utils;
-using CommonModelViewerGUI;
-using DotNetVisualizationLib;
-using Gestures;
+using static AlleTro.Gestures;
 using IfcViewer;
-using IfcViewer.Events;
-using IfcViewer.Events.InternalEvents;
-using IfcViewer.Events.Regions.EventArgs;
-using INotification;
 using Microsoft.Win32;
-using Microsoft.WindowsAPICodePack.Dialogs;
-using Ninject;
 using RADControlSpy;
-using Settings;
-using SharedPrivivexHighPerformanceUtils;
 using SharedPrivivexLogging;
 using System;
 using System.Collections.Generic;
@@ -38,14 +16,11 @@ using System.Linq;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using AlleTro.Utils;
-using Common.DataComponents.PropertyQueries;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
 using Telerik.WinControls.UI.Docking;
-using static AlleTro.Utils.FileUtils;
 using HorizontalAlignment = System.Windows.Forms.HorizontalAlignment;
 using Image = System.Drawing.Image;
 using MessageBox = Telerik.WinControls.UI.RadMessageBox;
@@ -763,7 +738,7 @@ namespace AlleTro
                 return _IGuiClashRuleEditorView;
             }
 
-            public JaltaTra.Zoom.Net.Contracts.IGuiConflictRulesView GetConflictRulesView()
+            public Zoom.Net.Contracts.IGuiConflictRulesView GetConflictRulesView()
             {
                 // This returns the same instance as GetClashRuleEditorView, exposed through the
                 // conflict rules contract.

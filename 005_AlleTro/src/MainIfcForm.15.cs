@@ -1,6 +1,5 @@
 using BCF_Manager;
 using AlleTro.Events;
-using Communicator.WinForms;
 using IfcViewer;
 using RadControlSpy;
 using System;

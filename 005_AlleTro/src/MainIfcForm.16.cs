@@ -8,10 +8,8 @@ using CefSharp;
 using CefSharp.WinForms;
 //Own
 using IfcViewer;
-using Ifc;
 using AlleTro.Events;
 using Zoom.Net.Contracts;
-using BCF.Controllers.Rest.Bcf.v3.Model;
 
 namespace AlleTro
 {

@@ -1,5 +1,4 @@
 using System;
-using AlleTro.UserControls;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;

@@ -12,13 +12,8 @@ using System.Xml.Linq;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Runtime.CompilerServices;
-using IfcGuid;
-using JaltaTra.Licensing;
-using IfcViewer.Licensing;
-using JaltaTra.Zoom.Services.Endpoint;
 
 using BCF_Manager;
-using UiBci = JaltaTra.Zoom.GUI.UnsafeBindings.Ids.Ui;
 
 namespace AlleTro
 {

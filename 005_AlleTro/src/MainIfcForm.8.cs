@@ -1,44 +1,17 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using BCF_5_Adapter;
-using BCF_controls;
-using BCF_Issues;
 using BCF_Manager;
-using BCM;
-using BCMConnect;
-using BCMLogin;
-using JaltaTra.BCMObjects;
-using JaltaTra.Issues.ZOOM.Interface;
-using JaltaTra.Zoom.Interface.UI;
 using AlleTro;
 using AlleTro.Events;
 using CefSharp;
 using CefSharp.WinForms;
-using Ida;
-using Ifc2Bim;
-using IfcManager;
-using IfcPluginMgr;
 using IfcViewer;
-using IfcViewer.Controls;
-using IfcViewer.ModelVersioning;
-using IfcViewer.SignalR;
-using IfcViewer.SmartViews;
-using IGVApi;
-using IGVApi.Internal;
-using IODocServices.UserCommands;
-using ModelDiff;
-using ProtocolApi;
 using RadControlSpy;
-using SavedSettings;
 using Telerik.WinControls;
 using Telerik.WinControls.Data;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
-using WebserviceFunctions;
-using Zoom_Backend;
-using static BCMConnectDataModel.Response_GetProject;
-using static SavedSettings.Program;
 
 namespace AlleTro
 {
