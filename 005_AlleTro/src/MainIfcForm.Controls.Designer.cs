@@ -2175,7 +2175,6 @@ namespace AlleTro
             this.tb_EditIssue.Click += this.tb_EditIssue_Click;
             this.tb_AddIssue.Click += this.tb_AddIssue_Click;
             this.tb_DeleteIssue.Click += this.tb_DeleteIssue_Click;
-            this.tb_BC_SearchTextBox.KeyUp += this.tb_BC_SearchTextBox_KeyUp;
             this.tbmi_BC_NewOfflineProject.Click += this.tbmi_BC_NewOfflineProject_Click;
             this.Resize += this.MainIfcForm_Resize;
             this.KeyUp += this.MainIfcForm_KeyUp;
@@ -2195,7 +2194,6 @@ namespace AlleTro
             this.at_Annotation_PropertyStampSettings.Click += this.PropertyStampSettings_Click;
             this.tb_Dimensions.Click += this.Dimensions_Button_Click;
             this.tb_AnnotationsType.Click += this.Annotation_Button_Click;
-            this.tb_SearchTextBox.KeyDown += this.SearchTextBox_KeyDown;
             this.FormClosing += this.MainIfcForm_FormClosing;
             this.SaveProjectFileMenu.Click += this.SaveProjectFileMenu_Click;
             this.panelSmartViewPropertyTabButtons.ControlAdded += this.panelSmartViewPropertyTabButtons_ControlAdded;
