@@ -213,7 +213,9 @@ namespace BCF_Manager
         {
             Small,
             Medium,
-            Large
+            Large,
+            // Spellings used by the viewer (005).
+            SMALL = Small, MEDIUM = Medium, LARGE = Large
         }
 
         internal class toolstripArrowRenderer : ToolStripProfessionalRenderer
