@@ -214,7 +214,6 @@ namespace BCF_Manager
             Small,
             Medium,
             Large,
-            // Spellings used by the viewer (005).
             SMALL = Small, MEDIUM = Medium, LARGE = Large
         }
 
@@ -413,7 +412,8 @@ namespace BCF_Manager
         internal enum ActiveSection
         {
             IssuesSection,
-            CommentsSection
+            CommentsSection,
+            tileViewSection = IssuesSection
         }
 
         private enum ToolStripImage
