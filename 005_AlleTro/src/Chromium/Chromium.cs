@@ -7,7 +7,6 @@ using CefSharp;
 using CefSharp.SchemeHandler;
 using CefSharp.WinForms;
 using IfcViewer;
-using HttpServer;
 
 namespace AlleTro.Chromium
 {
