@@ -304,25 +304,22 @@ namespace AlleTro
             }
         }
 
+        /// <summary>Progress bar hidden until a load reports progress; licence mode shown.</summary>
         private void InitStatusBar()
         {
-            StatusBarLabelLeft.Text = _viewer.GetString("GUI_READY");
             ProgressBar.Visible = false;
-            buttonLicenseStatus.MouseHover += CommonUI.LinkLabel_MouseHover;
-            buttonLicenseStatus.MouseLeave += CommonUI.LinkLabel_MouseLeave;
-            buttonUpgradeToPro.MouseHover += CommonUI.LinkLabel_MouseHover;
-            buttonUpgradeToPro.MouseLeave += CommonUI.LinkLabel_MouseLeave;
+            ProgressBar.Value = 0;
             SetProLabel(true);
         }
 
-        /// <summary>Menu shortcuts; the keys that the 3D window handles itself are left to it.</summary>
+        /// <summary>
+        /// Menu shortcuts for opening and saving. Other keys (Alt+A, Ctrl+R, Ctrl+F...) reach the
+        /// viewer through the form's key handlers, so they get no menu shortcut.
+        /// </summary>
         private void InitializeShortcuts()
         {
             OpenFileMenu.ShortcutKeys = Keys.Control | Keys.O;
             SaveProjectAutoFileMenu.ShortcutKeys = Keys.Control | Keys.S;
-            ExitFileMenu.ShortcutKeys = Keys.Alt | Keys.F4;
-            ZoomToFitNavigateMenu.ShortcutKeys = Keys.Control | Keys.F;
-            RestoreViewViewMenu.ShortcutKeys = Keys.Control | Keys.R;
         }
 
         /// <summary>Stops the control from redrawing until ResumeControlDrawing; calls may nest.</summary>
