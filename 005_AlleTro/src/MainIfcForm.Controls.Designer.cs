@@ -2033,8 +2033,9 @@ namespace AlleTro
             this.TreeTabSplitterContainer.Orientation = Orientation.Horizontal;
             this.IfcTreeView.Dock = DockStyle.Fill;
             this.TypesTreeView.Dock = DockStyle.Fill;
-            this.TreeTabSplitterContainer.Panel1.Controls.Add(this.TypesTreeView);
+            // The tree in front (index 0) is the one shown; the model tree starts in front.
             this.TreeTabSplitterContainer.Panel1.Controls.Add(this.IfcTreeView);
+            this.TreeTabSplitterContainer.Panel1.Controls.Add(this.TypesTreeView);
             this.LayOutProperties(this.tableLayoutPanelProperties, this.PropertyName, this.panelPropertyTabButtons, this.PropertiesGrid);
             this.propertiesContainer.Dock = DockStyle.Fill;
             this.TreeTabSplitterContainer.Panel2.Controls.Add(this.propertiesContainer);
