@@ -649,7 +649,6 @@ namespace AlleTro
                     _IGuiFilterEntityQueryEditorView = new IGuiEntityQueryEditorView(form.GetTableForm().GetEntityQueryEditorUserControl());
                     _IGuiPropertyQueryEditorView = new IGuiEntityQueryEditorView(form.GetPropertyQueryEditorForm().GetEntityQueryEditorUserControl());
                     _IGuiSmartViewSetEditorView = new IGuiSmartViewSetEditorView(form.GetSmartViewSetForm());
-                    _IGuiSettingsView = new IGuiSettingsView(form.GetSettingsForm());
                     _IGuiUpdateProgressView = new IGuiUpdateProgressView(form.GetUpdateProgressForm());
                     _IGuiMarketingView = new IGuiMarketingView(form.GetMarketingForm());
                     _IGuiLicenseInfoView = new IGuiLicenseInfoView(form.GetLicenseInfoForm());                   
@@ -705,7 +704,9 @@ namespace AlleTro
 
             public IHost.IGuiSettingsView GetSettingsView()
             {
-                return _IGuiSettingsView;
+                // The settings form needs the viewer, so its view is made on first request,
+                // after the viewer exists.
+                return _IGuiSettingsView ?? (_IGuiSettingsView = new IGuiSettingsView(_form.GetSettingsForm()));
             }
 
             public IHost.IGuiEntityQueryEditorView GetIGuiSmartViewEditorView()
