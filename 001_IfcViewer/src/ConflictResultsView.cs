@@ -14,6 +14,7 @@ using ConflictTracker = Zoom.Conflicts.ConflictTracker;
 using ResultsController = Zoom.Conflicts.ResultsController;
 
 using RadTreeNodeEventArgs = Telerik.WinControls.UI.RadTreeNodeEventArgs;
+using AlleTro;
 
 internal partial class ConflictResultsView
 {
@@ -486,5 +487,36 @@ internal partial class ConflictResultsView
                 _view.SelectedNodes.Clear();
             }
         }
+    }
+}
+
+internal partial class ConflictResultsView
+{
+    /// <summary>Type-level nodes show the image of their clash type.</summary>
+    private void OnNodeFormatting(object sender, TreeNodeFormattingEventArgs e)
+    {
+        if (_isFormattingNode || NodeFormattingCheckConditions(e))
+            return;
+        _isFormattingNode = true;
+        string imageName = GetClashTypeDisplayImage(e.Node);
+        if (imageName.Length > 0)
+            e.Node.Image = _resourceManager.GetObject(imageName) as System.Drawing.Image;
+        _isFormattingNode = false;
+    }
+
+    /// <summary>The clash commands are offered only while a clash or a clash group is selected.</summary>
+    private void UpdateSelection()
+    {
+        if (_preventSelectionEvent)
+            return;
+        bool selected = HasSelectedClashOrGroup();
+        _reportClashesOfflineToolbarButton.Enabled = selected;
+        _reportClashesToolbarButton.Enabled = selected;
+        _ignoreClashesToolbarButton.Enabled = selected;
+        _markAsNewClashesToolbarButton.Enabled = selected;
+        _reportClashesOfflineMenuItem.Enabled = selected;
+        _reportClashesMenuItem.Enabled = selected;
+        _ignoreClashesMenuItem.Enabled = selected;
+        _markAsNewMenuItem.Enabled = selected;
     }
 }

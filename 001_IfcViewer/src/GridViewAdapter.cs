@@ -42,3 +42,12 @@ public sealed partial class GridViewAdapter
         }
     }
 }
+
+public sealed partial class GridViewAdapter
+{
+    /// <summary>The managed cell shows the text of the core's cell.</summary>
+    unsafe static void SetManagedCellFromCommonCell(EntityQueryGridModelCell* cell, GridViewCellInfo managedCell)
+    {
+        managedCell.Value = NativeInterop.WStringToManagedString(cell->Text());
+    }
+}

@@ -50,6 +50,36 @@ public class SharedFolderDialogView : IDisposable
     }
 
     /// <summary>
+    /// OK leaves the dialog when the location names an existing folder (or nothing can be
+    /// changed); otherwise the dialog stays open.
+    /// </summary>
+    public DialogReturnValue SharedFolderDialogOkClicked()
+    {
+        ValidateProjectFolderLocationChange();
+        return _readOnly || _projectFolderLocationString != null ? DialogReturnValue.DialogReturnValue_Ok : DialogReturnValue.DialogReturnValue_Cancel;
+    }
+
+    /// <summary>The selected folder of the tree, as a path of its node names, goes into the location box.</summary>
+    public void SelectedSharedProjectFolderChanged()
+    {
+        RadTreeNode node = _sharedFoldersTreeView.SelectedNode;
+        if (node == null)
+            return;
+        string path = node.Text;
+        for (RadTreeNode parent = node.Parent; parent != null; parent = parent.Parent)
+            path = System.IO.Path.Combine(parent.Text, path);
+        _projectFolderLocation.Text = path;
+        ValidateProjectFolderLocationChange();
+    }
+
+    /// <summary>Keeps the location when it names an existing folder, and forgets it otherwise.</summary>
+    public void ValidateProjectFolderLocationChange()
+    {
+        string location = _projectFolderLocation.Text;
+        _projectFolderLocationString = System.IO.Directory.Exists(location) ? location : null;
+    }
+
+    /// <summary>
     /// The controls are not disposed here; they belong to the dialog passed in.
     /// </summary>
     protected virtual void Dispose(bool disposing)

@@ -40,6 +40,19 @@ public class SmartViewSetEditorView : IDisposable
     }
 
     /// <summary>
+    /// Shows the set's name in the editor, keeping the dialog's title.
+    /// </summary>
+    public void SetSmartViewSetName(string name)
+    {
+        _smartViewSetForm.SetNameOfSmartViewSet(name, _smartViewSetDialog.Text);
+    }
+
+    public void SetSmartViewSetDescription(string description)
+    {
+        _smartViewSetForm.SetDescriptionOfSmartViewSet(description);
+    }
+
+    /// <summary>
     /// Brings the smart view set editor dialog to the front.
     /// </summary>
     public void BringWindowToFront()

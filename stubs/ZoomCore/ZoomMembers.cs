@@ -225,3 +225,12 @@ namespace Zoom
 		public static int get_PropertyType(IPropertyDropdownItem* item) => NativeHeap.Get<Dictionary<string, object>>(item).TryGetValue("Type", out object v) ? (int)v : 0;
 	}
 }
+
+namespace Zoom.Conflicts
+{
+	public unsafe partial struct ResultsController
+	{
+		/// <summary>How clashes are grouped under the type nodes of the results tree.</summary>
+		public enum ClashGroupingType { GroupByClash, GroupByClosest, GroupByOverlap, GroupByInside, GroupByDuplicates, GroupByNonDuplicates }
+	}
+}
