@@ -215,3 +215,55 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
     GC.SuppressFinalize((object) this);
   }
 }
+
+internal sealed partial class ConflictRulesView
+{
+  /// <summary>Adds the nodes of the view model's rule tree.</summary>
+  private unsafe void BuildTree()
+  {
+    foreach (RadTreeNode node in this._radTreeViewGenerator.GenerateTree(ConflictRulesViewModel.Tree(this._viewModel)))
+      this._treeView.Nodes.Add(node);
+  }
+
+  /// <summary>Every node takes the expanded and selected state its item has in the view model.</summary>
+  private unsafe void RestoreTreeNodeItemState()
+  {
+    foreach (RadTreeNode node in this._treeView.Nodes)
+      this.RestoreTreeNodeItemState(node);
+  }
+
+  private unsafe void RestoreTreeNodeItemState(RadTreeNode node)
+  {
+    if (node.Tag is IntPtr item)
+    {
+      node.Expanded = TreeViewNodeItem.IsExpanded((TreeViewNodeItem*) item);
+      node.Selected = TreeViewNodeItem.IsSelected((TreeViewNodeItem*) item);
+    }
+    foreach (RadTreeNode child in node.Nodes)
+      this.RestoreTreeNodeItemState(child);
+  }
+
+  /// <summary>Tells the view model which rule items are selected in the tree.</summary>
+  private unsafe void UpdateSelection()
+  {
+    if (this._preventSelectionEvent)
+      return;
+    var items = new System.Collections.Generic.List<IntPtr>();
+    foreach (RadTreeNode node in this._treeView.SelectedNodes)
+    {
+      if (node.Tag is IntPtr item)
+        items.Add(item);
+    }
+    ConflictRulesViewModel.SetSelection(this._viewModel, items);
+    GC.KeepAlive((object) this);
+  }
+
+  /// <summary>Fills the context menu with the view model's commands for the selection; false when there are none.</summary>
+  private unsafe bool CreateContextMenuItems()
+  {
+    this._contextMenuStrip.Items.Clear();
+    this._contextMenuStrip.Items.AddRange(this._contextMenuStripGenerator.Generate(ConflictRulesViewModel.ContextMenuItems(this._viewModel)));
+    GC.KeepAlive((object) this);
+    return this._contextMenuStrip.Items.Count > 0;
+  }
+}

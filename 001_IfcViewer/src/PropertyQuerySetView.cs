@@ -2,6 +2,7 @@ using System;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using IfcViewer;
+using AlleTro;
 
 public partial class PropertyQuerySetView : IDisposable
 {
@@ -37,6 +38,13 @@ public partial class PropertyQuerySetView : IDisposable
         _edit = false;
         InitTranslations();
         InitEvents();
+    }
+
+    /// <summary>The dialog's titles for adding and editing start as the title the host gave the form.</summary>
+    private void InitTranslations()
+    {
+        _translationFormTitleAdd = _form.Text;
+        _translationFormTitleEdit = _form.Text;
     }
 
     public void CloseDialog()

@@ -44,3 +44,30 @@ internal sealed partial class RadTreeViewGenerator
     return radTreeNode;
   }
 }
+
+internal sealed partial class RadTreeViewGenerator
+{
+  /// <summary>
+  /// The tree nodes for a native item tree: one root node per child of root, each with the nodes
+  /// of its own children below it. Every node's Tag is the address of its item.
+  /// </summary>
+  public unsafe List<RadTreeNode> GenerateTree(TreeViewNodeItem* root)
+  {
+    var rootNodes = new List<RadTreeNode>();
+    if (root != null)
+      AddChildren(root, rootNodes, null);
+    return rootNodes;
+  }
+
+  private unsafe void AddChildren(TreeViewNodeItem* item, List<RadTreeNode> rootNodes, RadTreeNode parentNode)
+  {
+    int count = TreeViewNodeItem.ChildCount(item);
+    for (int i = 0; i < count; i++)
+    {
+      TreeViewNodeItem* child = TreeViewNodeItem.ChildAt(item, i);
+      RadTreeNode node = this.Generate(child, rootNodes, parentNode);
+      node.Tag = (IntPtr) child;
+      AddChildren(child, rootNodes, node);
+    }
+  }
+}

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 internal unsafe partial class Module1
 {
-	private static Dictionary<string, object> Fields(void* nativeObject) => NativeHeap.Get<Dictionary<string, object>>(nativeObject);
+	private static Dictionary<string, object> Fields(void* nativeObject) => NativeHeap.Fields(nativeObject);
 
 	private static T Field<T>(void* nativeObject, string name, T fallback = default)
 	{
@@ -203,11 +203,7 @@ internal unsafe partial class Module1
 
 	private static int ToolbarRules(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => Field<int>(viewModel, "Rules");
 
-	private static void ToolbarCommand(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel, string command)
-	{
-		NativeHeap.Get<Dictionary<string, object>>(viewModel);
-		SetField(viewModel, "Last", command);
-	}
+	private static void ToolbarCommand(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel, string command) => SetField(viewModel, "Last", command);
 
 	/// <summary>Run.</summary>
 	internal static void yub(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Run");

@@ -10,6 +10,8 @@ using System.Text;
 internal static unsafe class NativeHeap
 {
 	private static readonly Dictionary<IntPtr, object> _state = new Dictionary<IntPtr, object>();
+	private static readonly Dictionary<IntPtr, Dictionary<string, object>> _fields = new Dictionary<IntPtr, Dictionary<string, object>>();
+	private static readonly Dictionary<IntPtr, List<long>> _items = new Dictionary<IntPtr, List<long>>();
 
 	/// <summary>A zeroed block of at least one byte.</summary>
 	internal static void* Alloc(ulong bytes)
@@ -27,17 +29,6 @@ internal static unsafe class NativeHeap
 			return;
 		Drop(p);
 		Marshal.FreeHGlobal((IntPtr)p);
-	}
-
-	/// <summary>The state kept for the object at p, created on first use.</summary>
-	internal static T Get<T>(void* p) where T : class, new()
-	{
-		lock (_state)
-		{
-			if (!_state.TryGetValue((IntPtr)p, out object o) || !(o is T))
-				_state[(IntPtr)p] = o = new T();
-			return (T)o;
-		}
 	}
 
 	internal static bool TryGet<T>(void* p, out T value) where T : class
@@ -59,7 +50,22 @@ internal static unsafe class NativeHeap
 	internal static void Drop(void* p)
 	{
 		lock (_state)
+		{
 			_state.Remove((IntPtr)p);
+			_fields.Remove((IntPtr)p);
+			_items.Remove((IntPtr)p);
+		}
+	}
+
+	/// <summary>The named values kept for the object at p.</summary>
+	internal static Dictionary<string, object> Fields(void* p)
+	{
+		lock (_state)
+		{
+			if (!_fields.TryGetValue((IntPtr)p, out var fields))
+				_fields[(IntPtr)p] = fields = new Dictionary<string, object>();
+			return fields;
+		}
 	}
 
 	/// <summary>Gives dst a copy of src's state (lists and dictionaries are copied, not shared).</summary>
@@ -69,13 +75,18 @@ internal static unsafe class NativeHeap
 			return;
 		lock (_state)
 		{
-			if (!_state.TryGetValue((IntPtr)src, out object o))
-			{
-				_state.Remove((IntPtr)dst);
-				return;
-			}
-			_state[(IntPtr)dst] = o is ICloneable c ? c.Clone() : o is List<long> l ? new List<long>(l) : o;
+			Copy(_state, dst, src, o => o is ICloneable c ? c.Clone() : o);
+			Copy(_fields, dst, src, f => new Dictionary<string, object>(f));
+			Copy(_items, dst, src, l => new List<long>(l));
 		}
+	}
+
+	private static void Copy<T>(Dictionary<IntPtr, T> map, void* dst, void* src, Func<T, T> clone)
+	{
+		if (map.TryGetValue((IntPtr)src, out T value))
+			map[(IntPtr)dst] = clone(value);
+		else
+			map.Remove((IntPtr)dst);
 	}
 
 	/// <summary>Moves src's state to dst and leaves src empty.</summary>
@@ -85,16 +96,25 @@ internal static unsafe class NativeHeap
 			return;
 		lock (_state)
 		{
-			if (_state.TryGetValue((IntPtr)src, out object o))
-				_state[(IntPtr)dst] = o;
-			else
-				_state.Remove((IntPtr)dst);
+			Copy(_state, dst, src, o => o);
+			Copy(_fields, dst, src, f => f);
+			Copy(_items, dst, src, l => l);
 			_state.Remove((IntPtr)src);
+			_fields.Remove((IntPtr)src);
+			_items.Remove((IntPtr)src);
 		}
 	}
 
 	/// <summary>The values a container holds, in insertion order.</summary>
-	internal static List<long> Items(void* container) => Get<List<long>>(container);
+	internal static List<long> Items(void* container)
+	{
+		lock (_state)
+		{
+			if (!_items.TryGetValue((IntPtr)container, out var items))
+				_items[(IntPtr)container] = items = new List<long>();
+			return items;
+		}
+	}
 }
 
 /// <summary>

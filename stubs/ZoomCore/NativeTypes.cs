@@ -374,7 +374,7 @@ namespace IfcParamTables
 		public TableType GetTableType()
 		{
 			fixed (Table* self = &this)
-				return NativeHeap.Get<System.Collections.Generic.Dictionary<string, object>>(self).TryGetValue("Type", out object v) ? (TableType)v : TableType.FLAT;
+				return NativeHeap.Fields(self).TryGetValue("Type", out object v) ? (TableType)v : TableType.FLAT;
 		}
 	}
 

@@ -7,7 +7,7 @@ namespace Zoom
 {
 	public unsafe partial struct IPropertyDropdownItem
 	{
-		public static uint get_Level(IPropertyDropdownItem* item) => NativeHeap.Get<Dictionary<string, object>>(item).TryGetValue("Level", out object v) ? (uint)v : 0u;
+		public static uint get_Level(IPropertyDropdownItem* item) => NativeHeap.Fields(item).TryGetValue("Level", out object v) ? (uint)v : 0u;
 	}
 
 	public unsafe partial struct PropertiesDropdownGroup
@@ -15,7 +15,7 @@ namespace Zoom
 		/// <summary>The group's name, kept in the item's first 32 bytes.</summary>
 		public static std.WideString* get_GroupName(IPropertyDropdownItem* item) => (std.WideString*)item;
 
-		public static int get_Index(IPropertyDropdownItem* item) => NativeHeap.Get<Dictionary<string, object>>(item).TryGetValue("Index", out object v) ? (int)v : -1;
+		public static int get_Index(IPropertyDropdownItem* item) => NativeHeap.Fields(item).TryGetValue("Index", out object v) ? (int)v : -1;
 	}
 
 	/// <summary>The smart property manager's commands, recorded on the controller.</summary>
@@ -73,7 +73,7 @@ namespace Zoom.UI.Component.ContextMenu
 	/// <summary>A native context menu item: its text kept in its first 32 bytes, the rest kept here.</summary>
 	public unsafe partial struct ContextMenuItem
 	{
-		private static Dictionary<string, object> Fields(ContextMenuItem* item) => NativeHeap.Get<Dictionary<string, object>>(item);
+		private static Dictionary<string, object> Fields(ContextMenuItem* item) => NativeHeap.Fields(item);
 
 		public static std.WideString* Text(ContextMenuItem* item) => (std.WideString*)item;
 
@@ -95,7 +95,7 @@ namespace std
 		{
 			fixed (NativeDrawTarget* self = &this)
 			{
-				var fields = NativeHeap.Get<Dictionary<string, object>>(self);
+				var fields = NativeHeap.Fields(self);
 				fields["Draws"] = (fields.TryGetValue("Draws", out object v) ? (int)v : 0) + 1;
 			}
 		}
@@ -110,7 +110,7 @@ namespace Viewer
 		public ProjectFileSource getModelSource()
 		{
 			fixed (ModelFileInfo* self = &this)
-				return NativeHeap.Get<Dictionary<string, object>>(self).TryGetValue("Source", out object v) ? (ProjectFileSource)v : ProjectFileSource.ProjectFileSource_Local;
+				return NativeHeap.Fields(self).TryGetValue("Source", out object v) ? (ProjectFileSource)v : ProjectFileSource.ProjectFileSource_Local;
 		}
 	}
 }
@@ -131,7 +131,7 @@ public unsafe partial struct DownloadProgressViewModel
 	public void CancelProcess()
 	{
 		fixed (DownloadProgressViewModel* self = &this)
-			NativeHeap.Get<Dictionary<string, object>>(self)["Cancelled"] = true;
+			NativeHeap.Fields(self)["Cancelled"] = true;
 	}
 }
 
@@ -158,7 +158,7 @@ public unsafe partial struct EntityQueryGridModel
 		get
 		{
 			fixed (EntityQueryGridModel* self = &this)
-				return NativeHeap.Get<Dictionary<string, object>>(self).TryGetValue("ScrollPos", out object v) ? (int)v : 0;
+				return NativeHeap.Fields(self).TryGetValue("ScrollPos", out object v) ? (int)v : 0;
 		}
 	}
 }
@@ -222,7 +222,7 @@ namespace Zoom
 
 		public static std.WideString* get_PropertySetName(IPropertyDropdownItem* item) => (std.WideString*)((byte*)item + 32);
 
-		public static int get_PropertyType(IPropertyDropdownItem* item) => NativeHeap.Get<Dictionary<string, object>>(item).TryGetValue("Type", out object v) ? (int)v : 0;
+		public static int get_PropertyType(IPropertyDropdownItem* item) => NativeHeap.Fields(item).TryGetValue("Type", out object v) ? (int)v : 0;
 	}
 }
 
@@ -232,5 +232,40 @@ namespace Zoom.Conflicts
 	{
 		/// <summary>How clashes are grouped under the type nodes of the results tree.</summary>
 		public enum ClashGroupingType { GroupByClash, GroupByClosest, GroupByOverlap, GroupByInside, GroupByDuplicates, GroupByNonDuplicates }
+	}
+}
+
+public unsafe partial struct TreeViewNodeItem
+{
+	public static int ChildCount(TreeViewNodeItem* item) => NativeHeap.Items(item).Count;
+
+	public static TreeViewNodeItem* ChildAt(TreeViewNodeItem* item, int index) => (TreeViewNodeItem*)NativeHeap.Items(item)[index];
+
+	public static bool IsExpanded(TreeViewNodeItem* item) => Flag(item, "Expanded");
+
+	public static bool IsSelected(TreeViewNodeItem* item) => Flag(item, "Selected");
+
+	private static bool Flag(TreeViewNodeItem* item, string name) => NativeHeap.Fields(item).TryGetValue(name, out object v) && (bool)v;
+}
+
+namespace Zoom.Conflicts.ViewModel
+{
+	/// <summary>The clash rules tree and its selection and context menu, kept for the view model.</summary>
+	public unsafe partial struct ConflictRulesViewModel
+	{
+		private static Dictionary<string, object> Fields(ConflictRulesViewModel* viewModel) => NativeHeap.Fields(viewModel);
+
+		private static void* Block(ConflictRulesViewModel* viewModel, string name, ulong size)
+		{
+			if (!Fields(viewModel).TryGetValue(name, out object v))
+				Fields(viewModel)[name] = v = (long)NativeHeap.Alloc(size);
+			return (void*)(long)v;
+		}
+
+		public static TreeViewNodeItem* Tree(ConflictRulesViewModel* viewModel) => (TreeViewNodeItem*)Block(viewModel, "Tree", 64);
+
+		public static UI.Component.ContextMenu.ContextMenuItemCollection* ContextMenuItems(ConflictRulesViewModel* viewModel) => (UI.Component.ContextMenu.ContextMenuItemCollection*)Block(viewModel, "ContextMenu", 8);
+
+		public static void SetSelection(ConflictRulesViewModel* viewModel, List<System.IntPtr> items) => Fields(viewModel)["Selection"] = items;
 	}
 }
