@@ -29,7 +29,7 @@ internal sealed unsafe partial class ClashGroupingViewModel : IManagedClashGroup
         _dropdownCache = null;
         _propertyAttributes = null;
         _view = view;
-        _dropdownButton = new PropertiesDropdownButtonAdapter(_view.GetPropertyDropdown(), IfcViewer.IGuiClashGroupingView.DropdownItemTypeClash);
+        _dropdownButton = new PropertiesDropdownButtonAdapter(_view.GetPropertyDropdown(), DropdownItemTypeClash);
 
         _view.ActivatableRegionChangedEvent += OnActivatableRegionChanged;
     }
@@ -133,5 +133,46 @@ internal sealed unsafe partial class ClashGroupingViewModel : IManagedClashGroup
         {
             Application.UseWaitCursor = false;
         }
+    }
+}
+
+internal sealed unsafe partial class ClashGroupingViewModel
+{
+    /// <summary>
+    /// The tag of the clash grouping's property dropdown (the settings' tooltip dropdowns are 0 to
+    /// 2); the bridge kept it on IGuiClashGroupingView, where C# on .NET Framework allows no constants.
+    /// </summary>
+    private const int DropdownItemTypeClash = 3;
+
+    private Zoom.PropertyDropdownItem* GetPropertyDropdownItem(ManagedPropertyAttributes attributes)
+    {
+        if (attributes == null)
+            return null;
+        return ManagedPropertiesDropdownConverter.Find(
+            Module1.LoadDropdownItems(_dropdownCache, 0, _typePropertyMap, true), attributes.PropertySetName, attributes.PropertyName);
+    }
+
+    /// <summary>The clicked property becomes the clash grouping property.</summary>
+    private void OnRadMenuItemClicked(PropertiesDropdownButtonAdapter dropdownButton, object sender, System.EventArgs e)
+    {
+        var menuItem = sender as Telerik.WinControls.UI.RadMenuItem;
+        if (menuItem == null || !(menuItem.Tag is int index))
+            return;
+        foreach (IPropertyDropdownItem node in ManagedPropertiesDropdownConverter.Convert(
+            Module1.LoadDropdownItems(_dropdownCache, 0, _typePropertyMap, true)))
+        {
+            if (node is ManagedPropertyDropdownItem property && property.Index == index)
+            {
+                _propertyAttributes = new ManagedPropertyAttributes(property.PropertySetName, property.PropertyName, (PropertyType)property.PropertyType);
+                dropdownButton.SelectedItem = menuItem;
+                SetPropertyLabel(_propertyAttributes.PropertyType == PropertyType.Attribute ? "" : _propertyAttributes.PropertySetName);
+                break;
+            }
+        }
+    }
+
+    private void SetPropertyLabel(string text)
+    {
+        _view.GetPropertySetLabel().Text = text;
     }
 }

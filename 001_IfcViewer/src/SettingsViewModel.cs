@@ -141,3 +141,34 @@ internal sealed partial class SettingsViewModel : IManagedSettingsView
         }
     }
 }
+
+internal sealed partial class SettingsViewModel
+{
+    /// <summary>The dropdown item of a tooltip property, or null when the cache has none.</summary>
+    private unsafe Zoom.PropertyDropdownItem* GetPropertyDropdownItem(ManagedPropertyIdentifier property)
+    {
+        if (property == null)
+            return null;
+        return ManagedPropertiesDropdownConverter.Find(
+            Module1.LoadDropdownItems(_dropdownCache, 0, _typePropertyMap, true), property.PropertySetName, property.PropertyName);
+    }
+
+    /// <summary>The clicked property becomes the tooltip property of the dropdown's row and is shown as selected.</summary>
+    private unsafe void OnRadMenuItemClicked(PropertiesDropdownButtonAdapter dropdownButton, object sender, EventArgs e)
+    {
+        var menuItem = sender as Telerik.WinControls.UI.RadMenuItem;
+        if (menuItem == null || !(menuItem.Tag is int index))
+            return;
+        IPropertyDropdownItem[] nodes = ManagedPropertiesDropdownConverter.Convert(
+            Module1.LoadDropdownItems(_dropdownCache, 0, _typePropertyMap, true));
+        foreach (IPropertyDropdownItem node in nodes)
+        {
+            if (node is ManagedPropertyDropdownItem property && property.Index == index)
+            {
+                _tooltipProperties[(int)dropdownButton.Tag] = new ManagedPropertyIdentifier(property.PropertySetName, property.PropertyName);
+                dropdownButton.SelectedItem = menuItem;
+                break;
+            }
+        }
+    }
+}

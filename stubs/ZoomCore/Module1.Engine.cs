@@ -186,10 +186,15 @@ internal unsafe partial class Module1
 
 	// ---- property dropdowns ------------------------------------------------------------------
 
-	/// <summary>The dropdown items cached for a type filter: a native array of item pointers.</summary>
-	internal static Zoom.PropertyDropdownItem** LoadDropdownItems(DropdownCache* cache, int typeFilter, Zoom.TypePropertyMap* typePropertyMap, bool includeAttributes)
+	/// <summary>The dropdown items cached for a type filter: a native vector of item pointers.</summary>
+	internal static std.NativePropertyVector* LoadDropdownItems(DropdownCache* cache, int typeFilter, Zoom.TypePropertyMap* typePropertyMap, bool includeAttributes)
 	{
-		return Field<long>(cache, "Items" + typeFilter) is long items && items != 0 ? (Zoom.PropertyDropdownItem**)items : null;
+		if (cache == null)
+			return null;
+		string key = "Items" + typeFilter;
+		if (!Fields(cache).TryGetValue(key, out object vector))
+			Fields(cache)[key] = vector = (long)NativeHeap.Alloc(24);
+		return (std.NativePropertyVector*)(long)vector;
 	}
 
 	internal static int GetDropdownItemIndex(Zoom.IPropertyDropdownItem* item) => Zoom.PropertiesDropdownGroup.get_Index(item);

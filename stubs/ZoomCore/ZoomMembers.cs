@@ -8,6 +8,22 @@ namespace Zoom
 	public unsafe partial struct IPropertyDropdownItem
 	{
 		public static uint get_Level(IPropertyDropdownItem* item) => NativeHeap.Fields(item).TryGetValue("Level", out object v) ? (uint)v : 0u;
+
+		/// <summary>The item's kind as recorded: "Property" (the default), "Group" or "Separator".</summary>
+		private static string Kind(IPropertyDropdownItem* item) => NativeHeap.Fields(item).TryGetValue("Kind", out object v) ? (string)v : "Property";
+
+		public static bool IsProperty(IPropertyDropdownItem* item) => Kind(item) == "Property";
+
+		/// <summary>Visits the item as the kind it is.</summary>
+		internal static void Accept(IPropertyDropdownItem* item, PropertyDropdownConverterVisitorNet visitor)
+		{
+			switch (Kind(item))
+			{
+				case "Group": visitor.Visit((PropertiesDropdownGroup*)item); break;
+				case "Separator": visitor.Visit((PropertyDropdownSeparator*)item); break;
+				default: visitor.Visit((PropertyDropdownItem*)item); break;
+			}
+		}
 	}
 
 	public unsafe partial struct PropertiesDropdownGroup
