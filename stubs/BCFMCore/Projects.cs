@@ -103,6 +103,7 @@ internal static partial class BcfCore
         issue.P["CreatedOn"] = issue.P["ModifiedOn"] = Now();
         issue.P["Creator"] = issue.P["Modifier"] = UserOf(project, Manager.Str("ActiveUser"));
         issue.P["IncludedInPublish"] = true;
+        issue.P["Changes"] = true;
         issues.Add(issue);
         return issue;
     }
@@ -123,7 +124,8 @@ internal static partial class BcfCore
     {
         var vp = New("BC_ViewPoint");
         vp.P["Guid"] = string.IsNullOrEmpty(guid) ? Guid.NewGuid().ToString() : guid;
-        vp.P["Issue"] = vp.P["Project"] = issue;
+        vp.P["Issue"] = issue;
+        vp.P["Project"] = ProjectOf(issue);
         vp.P["ProjectionType"] = 0u;
         issue.List("ViewPoints").Add(vp);
         return vp;
