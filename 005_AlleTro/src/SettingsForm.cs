@@ -1350,7 +1350,7 @@ namespace AlleTro
       ButtonOkay.NotifyDefault(false);
     }
 
-    private void DrawFocusRectangle(Graphics graphics, Rectangle clientRectangle, int inflateAmount)
+    private void DrawFocusRectangle(System.Drawing.Graphics graphics, Rectangle clientRectangle, int inflateAmount)
     {
       Rectangle focusRec = clientRectangle;
       focusRec.Inflate(inflateAmount, inflateAmount);
@@ -1388,7 +1388,7 @@ namespace AlleTro
       Font f = checkedListBox.Font;
       foreach (string s in checkedListBox.Items)
       {
-        SizeF size = Graphics.FromHwnd(checkedListBox.Handle).MeasureString(s, f);
+        SizeF size = System.Drawing.Graphics.FromHwnd(checkedListBox.Handle).MeasureString(s, f);
         int i = (int)size.Width;
         if (i > max)
         {
