@@ -478,7 +478,7 @@ namespace AlleTro
                 label.Text = bcProjectName;
                 label.ToolTipText = bcTooltipInfo;
             }
-            foreach (CommandBarButton icon in new[] { tb_ConnectionStatusIconNAV, tb_ConnectionStatusIconSV, tb_ConnectionStatusIconCD, tb_ConnectionStatusIconTables, tb_ConnectionStatusIconIP })
+            foreach (CommandBarHostItem icon in new[] { tb_ConnectionStatusIconNAV, tb_ConnectionStatusIconSV, tb_ConnectionStatusIconCD, tb_ConnectionStatusIconTables, tb_ConnectionStatusIconIP })
             {
                 icon.ToolTipText = bcTooltipInfo;
             }
