@@ -545,10 +545,13 @@ namespace AlleTro
 
         #region Handlers the designer wires
 
-        /// <summary>The customize menu of the tool bars is not offered.</summary>
+        /// <summary>The tool bars' customize menu opens in the form's (scaled) font.</summary>
         private void CustomizeContextMenu_DropDownOpening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            e.Cancel = true;
+            if (sender is RadDropDownMenu menu)
+            {
+                menu.Font = Font;
+            }
         }
 
         private void PropertiesGrid_ToolTipTextNeeded(object sender, ToolTipTextNeededEventArgs e)
