@@ -83,9 +83,11 @@ namespace BCF_Manager
         private int _firstDisplayedScrollingRowIndex = -1;
 
         /// <summary>
-        /// One dialog instance is kept and reused for every ShowModelSpecification call.
+        /// One dialog instance is kept and reused for every ShowModelSpecification call. It is made
+        /// at the first call, so the panel starts where the WPF palette can't (Mono has no WPF).
         /// </summary>
-        private IDSPaletteViewDialog _IDSPaletteViewDialog = new IDSPaletteViewDialog();
+        private IDSPaletteViewDialog _IDSPaletteViewDialogInstance;
+        private IDSPaletteViewDialog _IDSPaletteViewDialog => _IDSPaletteViewDialogInstance ??= new IDSPaletteViewDialog();
 
         /// <summary>
         /// Issue data keyed by string, so adding an entry with an existing key throws.
