@@ -338,7 +338,7 @@ namespace BCF_Manager
                 // The path is built from the folder of the executing assembly, not the process
                 // working directory. This matters inside a host application, whose working
                 // directory is usually elsewhere.
-                Assembly.LoadFrom(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location) + "\\" + dllToLoad);
+                Assembly.LoadFrom(Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), dllToLoad));
             }
             catch (Exception)
             {
