@@ -7,6 +7,8 @@ using AlleTro.BIMSightImporter.Data;
 
 namespace AlleTro.BIMSightImporter.Utility
 {
+	// AlleTro.Graphics (the OpenGL bindings) would hide System.Drawing.Graphics here.
+	using Graphics = System.Drawing.Graphics;
   class Utility
   {
     /// <summary>
