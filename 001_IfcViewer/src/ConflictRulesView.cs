@@ -218,6 +218,35 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
 
 internal sealed partial class ConflictRulesView
 {
+  /// <summary>
+  /// Shows the view model's clash rules in the tree: rebuilt when the view model's tree changes or
+  /// the clash results switch multi-select, with the tree's selection, drag and context menu going
+  /// back to the view model.
+  /// </summary>
+  public unsafe ConflictRulesView(ConflictRulesViewModel* viewModel, RadTreeView treeView, ContextMenuStrip contextMenuStrip, Zoom.Net.Contracts.IIconService iconService)
+  {
+    this._viewModel = viewModel;
+    this._treeView = treeView;
+    this._contextMenuStrip = contextMenuStrip;
+    this._treeNodeElementDecorator = new StatusTreeNodeElementDecorator(iconService);
+    this._radTreeViewGenerator = new RadTreeViewGenerator(iconService);
+    this._contextMenuStripGenerator = new ContextMenuStripGenerator();
+    this._multiSelect = false;
+    this._treeChangedEvent = new VoidChangeNotifier(ConflictRulesViewModel.TreeChangedEvent(viewModel));
+    this._conflictResultsEnableMultiSelect = new VoidChangeNotifier(ConflictRulesViewModel.EnableMultiSelectEvent(viewModel));
+    this._conflictResultsDisableMultiSelect = new VoidChangeNotifier(ConflictRulesViewModel.DisableMultiSelectEvent(viewModel));
+    this._treeChangedEvent.op_AdditionAssignment(new Tuple<VoidChangeNotifier.ChangeHandler, string>(this.OnTreeCollectionChanged, "&ConflictRulesView::OnTreeCollectionChanged"));
+    this._conflictResultsEnableMultiSelect.op_AdditionAssignment(new Tuple<VoidChangeNotifier.ChangeHandler, string>(this.ConflictResultsEnableMultiSelect, "&ConflictRulesView::ConflictResultsEnableMultiSelect"));
+    this._conflictResultsDisableMultiSelect.op_AdditionAssignment(new Tuple<VoidChangeNotifier.ChangeHandler, string>(this.ConflictResultsDisableMultiSelect, "&ConflictRulesView::ConflictResultsDisableMultiSelect"));
+    this._treeView.NodeMouseUp += this.OnNodeMouseUp;
+    this._treeView.SelectedNodeChanging += this.OnSelectedNodeChanging;
+    this._treeView.DragStarting += this.OnDragStarting;
+    this._treeView.TreeViewElement.DragDropService.Stopped += this.OnDragStopped;
+    this._treeView.CreateNodeElement += this.OnCreateNodeElement;
+    this._treeView.ContextMenuStrip = this._contextMenuStrip;
+    this._contextMenuStrip.Opening += this.OnContextMenuOpening;
+  }
+
   /// <summary>Adds the nodes of the view model's rule tree.</summary>
   private unsafe void BuildTree()
   {

@@ -283,5 +283,11 @@ namespace Zoom.Conflicts.ViewModel
 		public static UI.Component.ContextMenu.ContextMenuItemCollection* ContextMenuItems(ConflictRulesViewModel* viewModel) => (UI.Component.ContextMenu.ContextMenuItemCollection*)Block(viewModel, "ContextMenu", 8);
 
 		public static void SetSelection(ConflictRulesViewModel* viewModel, List<System.IntPtr> items) => Fields(viewModel)["Selection"] = items;
+
+		public static Viewer.Events.NativeVoidEvent* TreeChangedEvent(ConflictRulesViewModel* viewModel) => (Viewer.Events.NativeVoidEvent*)Block(viewModel, "TreeChanged", 8);
+
+		public static Viewer.Events.NativeVoidEvent* EnableMultiSelectEvent(ConflictRulesViewModel* viewModel) => (Viewer.Events.NativeVoidEvent*)Block(viewModel, "EnableMultiSelect", 8);
+
+		public static Viewer.Events.NativeVoidEvent* DisableMultiSelectEvent(ConflictRulesViewModel* viewModel) => (Viewer.Events.NativeVoidEvent*)Block(viewModel, "DisableMultiSelect", 8);
 	}
 }
