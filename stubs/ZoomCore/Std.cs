@@ -1,7 +1,7 @@
 // Stands in for the C++ standard library types of the native viewer core (std::wstring,
 // std::string, vector/list/map nodes, allocators, shared-pointer blocks) under the names the
 // decompiled bridge code gives them. They are opaque blocks: the bridge reads them at fixed offsets.
-// The views name the two string types without the namespace.
+// The views name these types without their namespace (or under a second one).
 global using WideString = std.WideString;
 global using Utf8String = std.Utf8String;
 global using NativeConflictRangeHolder = std.NativeConflictRangeHolder;
