@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using Telerik.WinControls;
 using Telerik.WinControls.UI;
+using AlleTro;
 
 public partial class PropertyQueryManagerView : IDisposable
 {
@@ -386,3 +387,126 @@ public partial class PropertyQueryManagerView : IDisposable
     }
 }
 
+
+public partial class PropertyQueryManagerView
+{
+    /// <summary>One branch per top-level node of the presenter's smart property tree.</summary>
+    private unsafe void BuildTree()
+    {
+        int count = Zoom.PropertyQueryManagerPresenter.RootCount(_presenter);
+        for (int i = 0; i < count; i++)
+            BuildTreeNode(Zoom.PropertyQueryManagerPresenter.RootAt(_presenter, i));
+    }
+
+    /// <summary>A tree node for the native node, under parent or at the top; its Tag is the native node's address.</summary>
+    private unsafe RadTreeNode PropertyQueryTreeNodeToRadTreeNode(RadTreeNode parent, Zoom.PropertyQueryTreeNode* node)
+    {
+        var radTreeNode = new RadTreeNode(Module1.WStringToManagedString(Zoom.PropertyQueryTreeNode.Name(node)));
+        radTreeNode.Tag = (IntPtr) node;
+        if (parent == null)
+            _treeView.Nodes.Add(radTreeNode);
+        else
+            parent.Nodes.Add(radTreeNode);
+        return radTreeNode;
+    }
+
+    /// <summary>Adds the native node's children below the tree node and takes over its expanded and selected state.</summary>
+    private unsafe void FillTreeNode(RadTreeNode radTreeNode, Zoom.PropertyQueryTreeNode* node)
+    {
+        int count = Zoom.PropertyQueryTreeNode.ChildCount(node);
+        for (int i = 0; i < count; i++)
+        {
+            Zoom.PropertyQueryTreeNode* child = Zoom.PropertyQueryTreeNode.ChildAt(node, i);
+            FillTreeNode(PropertyQueryTreeNodeToRadTreeNode(radTreeNode, child), child);
+        }
+        radTreeNode.Expanded = Zoom.PropertyQueryTreeNode.IsExpanded(node);
+        radTreeNode.Selected = Zoom.PropertyQueryTreeNode.IsSelected(node);
+    }
+
+    /// <summary>Takes the selected smart properties into the editor that opened the manager.</summary>
+    private unsafe void OnAddButtonClicked(object sender, EventArgs e)
+    {
+        Zoom.PropertyQueryManagerController.Select(_controller);
+        GC.KeepAlive(this);
+    }
+
+    private unsafe void OnExpandedChanged(object sender, RadTreeViewEventArgs e)
+    {
+        if (_preventExpandedEvent || !(e.Node.Tag is IntPtr node))
+            return;
+        Zoom.PropertyQueryTreeNode.SetExpanded((Zoom.PropertyQueryTreeNode*) node, e.Node.Expanded);
+    }
+
+    /// <summary>Nodes without children have nothing to expand.</summary>
+    private void OnNodeExpandedChanging(object sender, RadTreeViewCancelEventArgs e)
+    {
+        if (!_preventExpandedEvent && e.Node.Nodes.Count == 0)
+            e.Cancel = true;
+    }
+
+    /// <summary>Only smart properties (nodes below a set) can be dragged.</summary>
+    private void OnDragStarting(object sender, RadTreeViewDragCancelEventArgs e)
+    {
+        _draggedNode = e.Node != null && e.Node.Level > 0 ? e.Node : null;
+        e.Cancel = _draggedNode == null;
+    }
+
+    /// <summary>A smart property can be dropped on another set only.</summary>
+    private void OnDragOverNode(object sender, RadTreeViewDragCancelEventArgs e)
+    {
+        e.Cancel = e.TargetNode == null || e.TargetNode.Level != 0 || e.TargetNode == _draggedNode?.Parent;
+    }
+
+    /// <summary>The presenter moves the property; the tree is rebuilt from it rather than moved here.</summary>
+    private unsafe void OnDragEnding(object sender, RadTreeViewDragCancelEventArgs e)
+    {
+        e.Cancel = true;
+        if (_draggedNode?.Tag is IntPtr dragged && e.TargetNode?.Tag is IntPtr target)
+            Zoom.PropertyQueryManagerPresenter.Move(_presenter, (Zoom.PropertyQueryTreeNode*) dragged, (Zoom.PropertyQueryTreeNode*) target);
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>The tree nodes take over the expanded state the presenter now has.</summary>
+    private unsafe void OnPresenterTreeExpansionChanged()
+    {
+        _preventExpandedEvent = true;
+        foreach (RadTreeNode node in GetAllNodesFromTree())
+        {
+            if (node.Tag is IntPtr item)
+                node.Expanded = Zoom.PropertyQueryTreeNode.IsExpanded((Zoom.PropertyQueryTreeNode*) item);
+        }
+        _preventExpandedEvent = false;
+    }
+
+    /// <summary>Removes the selected smart properties when the presenter allows it.</summary>
+    private unsafe void RemoveSmartProperties()
+    {
+        if (Zoom.PropertyQueryManagerPresenter.CanRemove(_presenter))
+            Zoom.PropertyQueryManagerController.Remove(_controller);
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>Tells the presenter which nodes are selected, then shows what the selection allows.</summary>
+    private unsafe void UpdateSelection()
+    {
+        if (_preventSelectionEvent)
+            return;
+        var selected = new List<IntPtr>();
+        foreach (RadTreeNode node in _treeView.SelectedNodes)
+        {
+            if (node.Tag is IntPtr item)
+                selected.Add(item);
+        }
+        Zoom.PropertyQueryManagerPresenter.SetSelection(_presenter, selected);
+        OnPresenterTreeSelectionChanged();
+    }
+
+    /// <summary>The presenter's commands for the selection; false when there are none.</summary>
+    private unsafe bool CreateContextMenuItems()
+    {
+        _contextMenuStrip.Items.Clear();
+        _contextMenuStrip.Items.AddRange(new ContextMenuStripGenerator().Generate(Zoom.PropertyQueryManagerPresenter.ContextMenuItems(_presenter)));
+        GC.KeepAlive(this);
+        return _contextMenuStrip.Items.Count > 0;
+    }
+}

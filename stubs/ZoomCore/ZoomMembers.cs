@@ -47,6 +47,10 @@ namespace Zoom
 		public static bool ImportSmartProperties(PropertyQueryManagerController* controller) => false;
 
 		public static void Export(PropertyQueryManagerController* controller, bool all) => Commands(controller).Add(all ? 4 : 3);
+
+		public static void Select(PropertyQueryManagerController* controller) => Commands(controller).Add(5);
+
+		public static void Remove(PropertyQueryManagerController* controller) => Commands(controller).Add(6);
 	}
 
 	/// <summary>What the manager offers depends on the selection kept for the presenter.</summary>
@@ -65,6 +69,59 @@ namespace Zoom
 		public static void DragDone(PropertyQueryManagerPresenter* presenter) { }
 
 		public static void ShowManager(PropertyQueryManagerPresenter* presenter) { }
+
+		private static List<long> Roots(PropertyQueryManagerPresenter* presenter)
+		{
+			var fields = NativeHeap.Fields(presenter);
+			if (!fields.TryGetValue("Roots", out object roots))
+				fields["Roots"] = roots = new List<long>();
+			return (List<long>)roots;
+		}
+
+		public static int RootCount(PropertyQueryManagerPresenter* presenter) => Roots(presenter).Count;
+
+		public static PropertyQueryTreeNode* RootAt(PropertyQueryManagerPresenter* presenter, int index) => (PropertyQueryTreeNode*)Roots(presenter)[index];
+
+		/// <summary>The selected nodes: what CanRemove, CanEdit and CanDuplicate look at.</summary>
+		public static void SetSelection(PropertyQueryManagerPresenter* presenter, List<System.IntPtr> nodes)
+		{
+			List<long> selected = NativeHeap.Items(presenter);
+			selected.Clear();
+			foreach (System.IntPtr node in nodes)
+				selected.Add((long)node);
+		}
+
+		/// <summary>Moves a smart property node under another set node.</summary>
+		public static void Move(PropertyQueryManagerPresenter* presenter, PropertyQueryTreeNode* node, PropertyQueryTreeNode* target)
+		{
+			foreach (long root in Roots(presenter))
+				NativeHeap.Items((void*)root).Remove((long)node);
+			NativeHeap.Items(target).Add((long)node);
+		}
+
+		public static UI.Component.ContextMenu.ContextMenuItemCollection* ContextMenuItems(PropertyQueryManagerPresenter* presenter)
+		{
+			var fields = NativeHeap.Fields(presenter);
+			if (!fields.TryGetValue("ContextMenu", out object items))
+				fields["ContextMenu"] = items = (long)NativeHeap.Alloc(8);
+			return (UI.Component.ContextMenu.ContextMenuItemCollection*)(long)items;
+		}
+	}
+
+	/// <summary>A node of the smart property tree: its name in the first 32 bytes, its children as a list.</summary>
+	public unsafe partial struct PropertyQueryTreeNode
+	{
+		public static std.WideString* Name(PropertyQueryTreeNode* node) => (std.WideString*)node;
+
+		public static int ChildCount(PropertyQueryTreeNode* node) => NativeHeap.Items(node).Count;
+
+		public static PropertyQueryTreeNode* ChildAt(PropertyQueryTreeNode* node, int index) => (PropertyQueryTreeNode*)NativeHeap.Items(node)[index];
+
+		public static bool IsExpanded(PropertyQueryTreeNode* node) => NativeHeap.Fields(node).TryGetValue("Expanded", out object v) && (bool)v;
+
+		public static void SetExpanded(PropertyQueryTreeNode* node, bool expanded) => NativeHeap.Fields(node)["Expanded"] = expanded;
+
+		public static bool IsSelected(PropertyQueryTreeNode* node) => NativeHeap.Fields(node).TryGetValue("Selected", out object v) && (bool)v;
 	}
 }
 
