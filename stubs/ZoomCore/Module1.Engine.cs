@@ -176,10 +176,17 @@ internal unsafe partial class Module1
 
 	// ---- smart views -------------------------------------------------------------------------
 
-	/// <summary>The smart view's GUID string, kept in the view's first 32 bytes.</summary>
-	internal static std.WideString* GetSmartViewGuid(SmartView* view) => (std.WideString*)view;
+	/// <summary>The GUID string of a smart view or set, kept in a string block of its own.</summary>
+	private static std.WideString* GuidString(void* nativeObject)
+	{
+		if (!Fields(nativeObject).TryGetValue("Guid", out object guid))
+			Fields(nativeObject)["Guid"] = guid = (long)NativeHeap.Alloc(32);
+		return (std.WideString*)(long)guid;
+	}
 
-	internal static std.WideString* GetSmartViewSetGuid(SmartViewSet* set) => (std.WideString*)set;
+	internal static std.WideString* GetSmartViewGuid(SmartView* view) => GuidString(view);
+
+	internal static std.WideString* GetSmartViewSetGuid(SmartViewSet* set) => GuidString(set);
 
 	/// <summary>A view is enabled unless it was marked as needing the Pro mode and that is off.</summary>
 	internal static bool IsSmartViewEnabled(SmartView* view, bool inProMode) => inProMode || !Field<bool>(view, "ProOnly");

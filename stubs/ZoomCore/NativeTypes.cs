@@ -243,13 +243,13 @@ public partial struct SelectedNodeParameters { private long data; }
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 public partial struct SmartRule { private long data; }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential, Size = 64)]
 public partial struct SmartView { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]
 public partial struct SmartViewPropertiesViewAdapter { private long data; }
 
-[StructLayout(LayoutKind.Sequential, Size = 8)]
+[StructLayout(LayoutKind.Sequential, Size = 64)]
 public partial struct SmartViewSet { private long data; }
 
 [StructLayout(LayoutKind.Sequential, Size = 8)]

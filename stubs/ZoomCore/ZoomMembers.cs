@@ -348,3 +348,80 @@ namespace Zoom.Conflicts.ViewModel
 		public static Viewer.Events.NativeVoidEvent* DisableMultiSelectEvent(ConflictRulesViewModel* viewModel) => (Viewer.Events.NativeVoidEvent*)Block(viewModel, "DisableMultiSelect", 8);
 	}
 }
+
+/// <summary>
+/// A smart view: its name in the first 32 bytes (the GUID lookups read the same place), its query
+/// text in the next 32, its rules as a list, the rest kept as fields.
+/// </summary>
+public unsafe partial struct SmartView
+{
+	private SmartView* Self()
+	{
+		fixed (SmartView* self = &this)
+			return self;
+	}
+
+	public std.WideString* Name() => (std.WideString*)Self();
+
+	public std.WideString* Query() => (std.WideString*)((byte*)Self() + 32);
+
+	/// <summary>The ids of the elements the rules select, as a native vector.</summary>
+	public std.NativePropertyVector* ElementIds()
+	{
+		var fields = NativeHeap.Fields(Self());
+		if (!fields.TryGetValue("ElementIds", out object vector))
+			fields["ElementIds"] = vector = (long)NativeHeap.Alloc(24);
+		return (std.NativePropertyVector*)(long)vector;
+	}
+
+	public ExplodeMode ExplodeMode() => NativeHeap.Fields(Self()).TryGetValue("ExplodeMode", out object v) ? (ExplodeMode)v : global::ExplodeMode.NoExplode;
+
+	public void SetExplodeMode(ExplodeMode mode) => NativeHeap.Fields(Self())["ExplodeMode"] = mode;
+
+	public SmartRule* Rule(uint index) => (SmartRule*)NativeHeap.Items(Self())[(int)index];
+
+	/// <summary>Rules are shared with clash rule actions only when recorded so.</summary>
+	public bool IsIncludedInAnotherClashRuleAction(int rule) => NativeHeap.Fields(Self()).ContainsKey("SharedRule" + rule);
+
+	public bool IsClashActionIncludedInAnotherClashRule(int rule) => NativeHeap.Fields(Self()).ContainsKey("SharedAction" + rule);
+}
+
+/// <summary>A rule of a smart view: the object type it selects.</summary>
+public unsafe partial struct SmartRule
+{
+	public Viewer.IfcObjectType ObjectType()
+	{
+		fixed (SmartRule* self = &this)
+			return NativeHeap.Fields(self).TryGetValue("ObjectType", out object v) ? (Viewer.IfcObjectType)v : Viewer.IfcObjectType.Unknown;
+	}
+}
+
+namespace Zoom.SmartViews
+{
+	/// <summary>The editor's helper: the smart view it edits and the kind of editor.</summary>
+	public unsafe partial struct EntityQueryEditorViewHelper
+	{
+		private EntityQueryEditorViewHelper* Self()
+		{
+			fixed (EntityQueryEditorViewHelper* self = &this)
+				return self;
+		}
+
+		public EntityQueryEditorViewHelper* Construct(SmartView* smartView, EntityQueryEditorType editorType)
+		{
+			EntityQueryEditorViewHelper* self = Self();
+			NativeHeap.Fields(self)["EditorType"] = editorType;
+			SetSmartView(smartView);
+			return self;
+		}
+
+		public void SetSmartView(SmartView* smartView) => NativeHeap.Fields(Self())["SmartView"] = (long)smartView;
+
+		/// <summary>The clash rule editors edit rule sets (source and target); the others single views.</summary>
+		public bool IsRuleSet()
+		{
+			return NativeHeap.Fields(Self()).TryGetValue("EditorType", out object v)
+				&& ((EntityQueryEditorType)v == EntityQueryEditorType.SourceClashRuleEditor || (EntityQueryEditorType)v == EntityQueryEditorType.TargetClashRuleEditor);
+		}
+	}
+}
