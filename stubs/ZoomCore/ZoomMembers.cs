@@ -1,6 +1,8 @@
-// Stands in for the members of the native viewer core's classes that the bridge calls on them
-// (property dropdown items, the smart property manager's controller and presenter, the pro-status
-// event). Each reads or records the state kept for the object's address.
+// Stands in for the members of the native viewer core's classes that the bridge calls on them or
+// through pointers to them (dropdown items, the smart property manager's controller, presenter and
+// tree, the pro-status event, context menus, smart views and rules, pivot tables, grids, tree and
+// folder nodes, the clash rules view model, draw targets). Each reads or records the state kept
+// for the object's address; nothing is computed by an engine.
 using System.Collections.Generic;
 
 namespace Zoom
