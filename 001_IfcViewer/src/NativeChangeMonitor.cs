@@ -76,4 +76,24 @@ public class NativeChangeMonitor : IDisposable
     }
 
     public unsafe delegate void ChangeHandler(ProgressEventArgs* args);
+
+    private unsafe void Fired(ProgressEventArgs* args)
+    {
+        ChangeHandler changeHandler = _changeHandler;
+        if (changeHandler != null)
+            changeHandler(args);
+    }
+
+    /// <summary>Adds the handler; the first one attaches the monitor to the native event.</summary>
+    public unsafe void op_AdditionAssignment(Tuple<ChangeHandler, string> handler)
+    {
+        _onChange += handler.Item1;
+        if (!_attached)
+        {
+            _gch = GCHandle.Alloc(this);
+            Module1.AttachChangeMonitor(_nativeEventHandler, _monitor, new ChangeHandler(Fired));
+            _attached = true;
+        }
+        GC.KeepAlive(this);
+    }
 }

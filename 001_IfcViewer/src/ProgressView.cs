@@ -111,6 +111,20 @@ sealed partial class ProgressView : IManagedProgressView, IDisposable
 
 sealed partial class ProgressView
 {
+    /// <summary>
+    /// The GUI view is shown while the view model says so, and its cancel reaches the view model.
+    /// </summary>
+    public unsafe ProgressView(IProgressView guiProgressView, DownloadProgressViewModel* viewModel)
+    {
+        _guiProgressView = guiProgressView;
+        _viewModel = viewModel;
+        _viewModelVisibilityChangedEvent = new ChangeNotifier(DownloadProgressViewModel.VisibilityChangedEvent(viewModel));
+        _viewModelVisibilityChangedEvent.op_AdditionAssignment(new Tuple<ChangeNotifier.ChangeHandler, string>(OnVisibilityChanged, "&ProgressView::OnVisibilityChanged"));
+        _viewModelProgressChangedEvent = new NativeChangeMonitor(DownloadProgressViewModel.ProgressChangedEvent(viewModel));
+        _guiProgressView.ActivatableRegionChangedEvent += OnActivatableRegionChanged;
+        _guiProgressView.Cancelled += OnCancel;
+    }
+
     /// <summary>Shown again: the download's state is shown as the view model reports it.</summary>
     public void Activate()
     {

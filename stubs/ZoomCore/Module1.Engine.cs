@@ -299,6 +299,8 @@ internal unsafe partial class Module1
 
 	internal static void AttachVoidEventMonitor(Viewer.Events.NativeVoidEvent* nativeEvent, void* monitor, System.Delegate callback) => Attach(nativeEvent, monitor, callback);
 
+	internal static void AttachChangeMonitor(Viewer.Events.NativeEventHandler2* nativeEvent, void* monitor, System.Delegate callback) => Attach(nativeEvent, monitor, callback);
+
 	internal static void AttachProStatusChangedListener(Viewer.Events.NativeEventHandler* nativeEvent, void* monitor, System.Delegate callback) => Attach(nativeEvent, monitor, callback);
 
 	internal static void DetachValueEventMonitor(Viewer.Events.NativeValueEvent* nativeEvent, void* monitor) => Detach(nativeEvent, monitor);

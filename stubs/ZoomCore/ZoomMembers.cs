@@ -200,9 +200,21 @@ public unsafe partial struct ExtraViewsInfo
 	}
 }
 
-/// <summary>A running download; cancelling it is recorded.</summary>
+/// <summary>A running download: its visibility and progress events; cancelling it is recorded.</summary>
 public unsafe partial struct DownloadProgressViewModel
 {
+	private static void* Block(DownloadProgressViewModel* viewModel, string name)
+	{
+		var fields = NativeHeap.Fields(viewModel);
+		if (!fields.TryGetValue(name, out object block))
+			fields[name] = block = (long)NativeHeap.Alloc(8);
+		return (void*)(long)block;
+	}
+
+	public static Viewer.Events.NativeValueEvent* VisibilityChangedEvent(DownloadProgressViewModel* viewModel) => (Viewer.Events.NativeValueEvent*)Block(viewModel, "VisibilityChanged");
+
+	public static Viewer.Events.NativeEventHandler2* ProgressChangedEvent(DownloadProgressViewModel* viewModel) => (Viewer.Events.NativeEventHandler2*)Block(viewModel, "ProgressChanged");
+
 	public void CancelProcess()
 	{
 		fixed (DownloadProgressViewModel* self = &this)
