@@ -1,6 +1,8 @@
-// Stands in for the members of the native viewer core's classes that the bridge calls on them
-// (property dropdown items, the smart property manager's controller and presenter, the pro-status
-// event). Each reads or records the state kept for the object's address.
+// Stands in for the members of the native viewer core's classes that the bridge calls on them or
+// through pointers to them (dropdown items, the smart property manager's controller, presenter and
+// tree, the pro-status event, context menus, smart views and rules, pivot tables, grids, tree and
+// folder nodes, the clash rules view model, draw targets). Each reads or records the state kept
+// for the object's address; nothing is computed by an engine.
 using System.Collections.Generic;
 
 namespace Zoom
@@ -47,6 +49,10 @@ namespace Zoom
 		public static bool ImportSmartProperties(PropertyQueryManagerController* controller) => false;
 
 		public static void Export(PropertyQueryManagerController* controller, bool all) => Commands(controller).Add(all ? 4 : 3);
+
+		public static void Select(PropertyQueryManagerController* controller) => Commands(controller).Add(5);
+
+		public static void Remove(PropertyQueryManagerController* controller) => Commands(controller).Add(6);
 	}
 
 	/// <summary>What the manager offers depends on the selection kept for the presenter.</summary>
@@ -65,6 +71,59 @@ namespace Zoom
 		public static void DragDone(PropertyQueryManagerPresenter* presenter) { }
 
 		public static void ShowManager(PropertyQueryManagerPresenter* presenter) { }
+
+		private static List<long> Roots(PropertyQueryManagerPresenter* presenter)
+		{
+			var fields = NativeHeap.Fields(presenter);
+			if (!fields.TryGetValue("Roots", out object roots))
+				fields["Roots"] = roots = new List<long>();
+			return (List<long>)roots;
+		}
+
+		public static int RootCount(PropertyQueryManagerPresenter* presenter) => Roots(presenter).Count;
+
+		public static PropertyQueryTreeNode* RootAt(PropertyQueryManagerPresenter* presenter, int index) => (PropertyQueryTreeNode*)Roots(presenter)[index];
+
+		/// <summary>The selected nodes: what CanRemove, CanEdit and CanDuplicate look at.</summary>
+		public static void SetSelection(PropertyQueryManagerPresenter* presenter, List<System.IntPtr> nodes)
+		{
+			List<long> selected = NativeHeap.Items(presenter);
+			selected.Clear();
+			foreach (System.IntPtr node in nodes)
+				selected.Add((long)node);
+		}
+
+		/// <summary>Moves a smart property node under another set node.</summary>
+		public static void Move(PropertyQueryManagerPresenter* presenter, PropertyQueryTreeNode* node, PropertyQueryTreeNode* target)
+		{
+			foreach (long root in Roots(presenter))
+				NativeHeap.Items((void*)root).Remove((long)node);
+			NativeHeap.Items(target).Add((long)node);
+		}
+
+		public static UI.Component.ContextMenu.ContextMenuItemCollection* ContextMenuItems(PropertyQueryManagerPresenter* presenter)
+		{
+			var fields = NativeHeap.Fields(presenter);
+			if (!fields.TryGetValue("ContextMenu", out object items))
+				fields["ContextMenu"] = items = (long)NativeHeap.Alloc(8);
+			return (UI.Component.ContextMenu.ContextMenuItemCollection*)(long)items;
+		}
+	}
+
+	/// <summary>A node of the smart property tree: its name in the first 32 bytes, its children as a list.</summary>
+	public unsafe partial struct PropertyQueryTreeNode
+	{
+		public static std.WideString* Name(PropertyQueryTreeNode* node) => (std.WideString*)node;
+
+		public static int ChildCount(PropertyQueryTreeNode* node) => NativeHeap.Items(node).Count;
+
+		public static PropertyQueryTreeNode* ChildAt(PropertyQueryTreeNode* node, int index) => (PropertyQueryTreeNode*)NativeHeap.Items(node)[index];
+
+		public static bool IsExpanded(PropertyQueryTreeNode* node) => NativeHeap.Fields(node).TryGetValue("Expanded", out object v) && (bool)v;
+
+		public static void SetExpanded(PropertyQueryTreeNode* node, bool expanded) => NativeHeap.Fields(node)["Expanded"] = expanded;
+
+		public static bool IsSelected(PropertyQueryTreeNode* node) => NativeHeap.Fields(node).TryGetValue("Selected", out object v) && (bool)v;
 	}
 }
 
@@ -141,9 +200,21 @@ public unsafe partial struct ExtraViewsInfo
 	}
 }
 
-/// <summary>A running download; cancelling it is recorded.</summary>
+/// <summary>A running download: its visibility and progress events; cancelling it is recorded.</summary>
 public unsafe partial struct DownloadProgressViewModel
 {
+	private static void* Block(DownloadProgressViewModel* viewModel, string name)
+	{
+		var fields = NativeHeap.Fields(viewModel);
+		if (!fields.TryGetValue(name, out object block))
+			fields[name] = block = (long)NativeHeap.Alloc(8);
+		return (void*)(long)block;
+	}
+
+	public static Viewer.Events.NativeValueEvent* VisibilityChangedEvent(DownloadProgressViewModel* viewModel) => (Viewer.Events.NativeValueEvent*)Block(viewModel, "VisibilityChanged");
+
+	public static Viewer.Events.NativeEventHandler2* ProgressChangedEvent(DownloadProgressViewModel* viewModel) => (Viewer.Events.NativeEventHandler2*)Block(viewModel, "ProgressChanged");
+
 	public void CancelProcess()
 	{
 		fixed (DownloadProgressViewModel* self = &this)
@@ -283,5 +354,88 @@ namespace Zoom.Conflicts.ViewModel
 		public static UI.Component.ContextMenu.ContextMenuItemCollection* ContextMenuItems(ConflictRulesViewModel* viewModel) => (UI.Component.ContextMenu.ContextMenuItemCollection*)Block(viewModel, "ContextMenu", 8);
 
 		public static void SetSelection(ConflictRulesViewModel* viewModel, List<System.IntPtr> items) => Fields(viewModel)["Selection"] = items;
+
+		public static Viewer.Events.NativeVoidEvent* TreeChangedEvent(ConflictRulesViewModel* viewModel) => (Viewer.Events.NativeVoidEvent*)Block(viewModel, "TreeChanged", 8);
+
+		public static Viewer.Events.NativeVoidEvent* EnableMultiSelectEvent(ConflictRulesViewModel* viewModel) => (Viewer.Events.NativeVoidEvent*)Block(viewModel, "EnableMultiSelect", 8);
+
+		public static Viewer.Events.NativeVoidEvent* DisableMultiSelectEvent(ConflictRulesViewModel* viewModel) => (Viewer.Events.NativeVoidEvent*)Block(viewModel, "DisableMultiSelect", 8);
+	}
+}
+
+/// <summary>
+/// A smart view: its name in the first 32 bytes (the GUID lookups read the same place), its query
+/// text in the next 32, its rules as a list, the rest kept as fields.
+/// </summary>
+public unsafe partial struct SmartView
+{
+	private SmartView* Self()
+	{
+		fixed (SmartView* self = &this)
+			return self;
+	}
+
+	public std.WideString* Name() => (std.WideString*)Self();
+
+	public std.WideString* Query() => (std.WideString*)((byte*)Self() + 32);
+
+	/// <summary>The ids of the elements the rules select, as a native vector.</summary>
+	public std.NativePropertyVector* ElementIds()
+	{
+		var fields = NativeHeap.Fields(Self());
+		if (!fields.TryGetValue("ElementIds", out object vector))
+			fields["ElementIds"] = vector = (long)NativeHeap.Alloc(24);
+		return (std.NativePropertyVector*)(long)vector;
+	}
+
+	public ExplodeMode ExplodeMode() => NativeHeap.Fields(Self()).TryGetValue("ExplodeMode", out object v) ? (ExplodeMode)v : global::ExplodeMode.NoExplode;
+
+	public void SetExplodeMode(ExplodeMode mode) => NativeHeap.Fields(Self())["ExplodeMode"] = mode;
+
+	public SmartRule* Rule(uint index) => (SmartRule*)NativeHeap.Items(Self())[(int)index];
+
+	/// <summary>Rules are shared with clash rule actions only when recorded so.</summary>
+	public bool IsIncludedInAnotherClashRuleAction(int rule) => NativeHeap.Fields(Self()).ContainsKey("SharedRule" + rule);
+
+	public bool IsClashActionIncludedInAnotherClashRule(int rule) => NativeHeap.Fields(Self()).ContainsKey("SharedAction" + rule);
+}
+
+/// <summary>A rule of a smart view: the object type it selects.</summary>
+public unsafe partial struct SmartRule
+{
+	public Viewer.IfcObjectType ObjectType()
+	{
+		fixed (SmartRule* self = &this)
+			return NativeHeap.Fields(self).TryGetValue("ObjectType", out object v) ? (Viewer.IfcObjectType)v : Viewer.IfcObjectType.Unknown;
+	}
+}
+
+namespace Zoom.SmartViews
+{
+	/// <summary>The editor's helper: the smart view it edits and the kind of editor.</summary>
+	public unsafe partial struct EntityQueryEditorViewHelper
+	{
+		private EntityQueryEditorViewHelper* Self()
+		{
+			fixed (EntityQueryEditorViewHelper* self = &this)
+				return self;
+		}
+
+		public EntityQueryEditorViewHelper* Construct(SmartView* smartView, EntityQueryEditorType editorType)
+		{
+			EntityQueryEditorViewHelper* self = Self();
+			NativeHeap.Fields(self)["EditorType"] = editorType;
+			SetSmartView(smartView);
+			return self;
+		}
+
+		public void SetSmartView(SmartView* smartView) => NativeHeap.Fields(Self())["SmartView"] = (long)smartView;
+
+		/// <summary>The clash rule editors edit rule sets (source and target); the others single views.</summary>
+		public bool IsRuleSet()
+		{
+			return NativeHeap.Fields(Self()).TryGetValue("EditorType", out object v)
+				&& ((EntityQueryEditorType)v == EntityQueryEditorType.SourceClashRuleEditor || (EntityQueryEditorType)v == EntityQueryEditorType.TargetClashRuleEditor);
+		}
 	}
 }
