@@ -70,7 +70,7 @@ internal static partial class BcfCore
                     new XElement("CreationAuthor", UserName(issue.Get<NObj>("Creator"))),
                     new XElement("ModifiedDate", issue.Str("ModifiedOn")),
                     new XElement("ModifiedAuthor", UserName(issue.Get<NObj>("Modifier"))));
-                if (issue.Str("Deadline").Length > 0) topic.Add(new XElement("DueDate", issue.Str("Deadline")));
+                if (issue.Get<uint>("EpochDeadline") > 0) topic.Add(new XElement("DueDate", Deadline(issue, "yyyy-MM-ddTHH:mm:ssZ")));
                 if (issue.Get<NObj>("Owner") != null) topic.Add(new XElement("AssignedTo", UserName(issue.Get<NObj>("Owner"))));
                 topic.Add(new XElement("Description", issue.Str("Description")));
                 var markup = new XElement("Markup", topic);
@@ -167,7 +167,8 @@ internal static partial class BcfCore
                 issue.P["ModifiedOn"] = (string)topic.Element("ModifiedDate") ?? issue.Str("CreatedOn");
                 issue.P["Creator"] = UserOf(project, (string)topic.Element("CreationAuthor"));
                 issue.P["Modifier"] = UserOf(project, (string)topic.Element("ModifiedAuthor")) ?? issue.P["Creator"];
-                if (topic.Element("DueDate") != null) issue.P["Deadline"] = topic.Element("DueDate").Value;
+                if (topic.Element("DueDate") != null)
+                    issue.P["EpochDeadline"] = (uint)(DateTime.Parse(topic.Element("DueDate").Value, CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal) - DateTime.SpecifyKind(new DateTime(1970, 1, 1), DateTimeKind.Utc)).TotalSeconds;
                 if (topic.Element("AssignedTo") != null) issue.P["Owner"] = UserOf(project, topic.Element("AssignedTo").Value);
                 bool first = true;
                 foreach (var v in markup.Root.Elements("Viewpoints"))

@@ -383,11 +383,8 @@ internal partial class JaltaTra_FeaturePINVOKE {
 
 internal partial class JaltaTra_FieldPINVOKE {
   public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
-  public static uint BC_Field_GetDefaultOptionIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Field_GetDefaultOptionIndex", a0)); }
   public static int BC_Field_GetFieldType(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Field_GetFieldType", a0)); }
   public static string BC_Field_GetLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Field_GetLabel", a0)); }
-  public static uint BC_Field_GetNumberOfOptions(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Field_GetNumberOfOptions", a0)); }
-  public static IntPtr BC_Field_GetOptionByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Field_GetOptionByIndex", a0, a1)); }
   public static bool BC_Field_IsCustom(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Field_IsCustom", a0)); }
   public static bool BC_Field_IsEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Field_IsEnabled", a0)); }
   public static bool BC_Field_IsMandatory(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Field_IsMandatory", a0)); }
@@ -442,7 +439,6 @@ internal partial class JaltaTra_IssuePINVOKE {
   public static uint BC_Issue_GetCreatorIndex(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetCreatorIndex", a0)); }
   public static uint BC_Issue_GetCustomSelectFieldValueById(HandleRef a0, int a1) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetCustomSelectFieldValueById", a0, a1)); }
   public static string BC_Issue_GetCustomTextFieldValueById(HandleRef a0, int a1) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetCustomTextFieldValueById", a0, a1)); }
-  public static string BC_Issue_GetDeadline(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetDeadline", a0)); }
   public static uint BC_Issue_GetDeadlineStatus(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetDeadlineStatus", a0)); }
   public static string BC_Issue_GetDescription(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetDescription", a0)); }
   public static uint BC_Issue_GetEpochCreatedOn(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetEpochCreatedOn", a0)); }
@@ -455,7 +451,6 @@ internal partial class JaltaTra_IssuePINVOKE {
   public static uint BC_Issue_GetFavoritesSetByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("BC_Issue_GetFavoritesSetByIndex", a0, a1)); }
   public static string BC_Issue_GetGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetGuid", a0)); }
   public static string BC_Issue_GetISOCreatedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetISOCreatedOn", a0)); }
-  public static string BC_Issue_GetISODeadline(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetISODeadline", a0)); }
   public static string BC_Issue_GetISOModifiedOn(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("BC_Issue_GetISOModifiedOn", a0)); }
   public static IntPtr BC_Issue_GetIfcFileByIndex(HandleRef a0, uint a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("BC_Issue_GetIfcFileByIndex", a0, a1)); }
   public static int BC_Issue_GetIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("BC_Issue_GetIndex", a0)); }

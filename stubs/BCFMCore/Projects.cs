@@ -84,10 +84,35 @@ internal static partial class BcfCore
             field.P["Enabled"] = id < BC_FieldId.fieldIdVisibility || id == BC_FieldId.fieldIdDeadline || id == BC_FieldId.fieldIdDescription || id == BC_FieldId.fieldIdLabels;
             field.P["Mandatory"] = id == BC_FieldId.fieldIdTitle;
             field.P["Custom"] = id >= BC_FieldId.fieldIdCustomSelect1 && id <= BC_FieldId.fieldIdCustomText2;
+            field.P["Project"] = project;
             project.List("Fields").Add(field);
         }
         return project;
     }
+
+    /// <summary>The value list whose labels are the options of a field of a file project.</summary>
+    static readonly Dictionary<BC_FieldId, string> optionLists = new Dictionary<BC_FieldId, string>
+    {
+        { BC_FieldId.fieldIdType, "IssueType" }, { BC_FieldId.fieldIdPriority, "IssuePriority" }, { BC_FieldId.fieldIdArea, "Area" },
+        { BC_FieldId.fieldIdMilestone, "Milestone" }, { BC_FieldId.fieldIdLabels, "IssueLabel" }, { BC_FieldId.fieldIdVisibility, "IssueVisibility" },
+    };
+
+    /// <summary>A field's options (enumerations: label, value, active), kept in step with its project's value list.</summary>
+    public static List<object> Options(NObj field)
+    {
+        var options = field.List("Options");
+        var project = field.Get<NObj>("Project");
+        if (project == null || !optionLists.TryGetValue((BC_FieldId)field.Get<int>("Id"), out var list)) return options;
+        var labels = Labels(project, list);
+        while (options.Count < labels.Count) { var option = New("BC_Enumeration"); option.P["Value"] = (uint)options.Count; option.P["Active"] = true; options.Add(option); }
+        options.RemoveRange(labels.Count, options.Count - labels.Count);
+        for (int i = 0; i < labels.Count; i++) ((NObj)options[i]).P["Label"] = labels[i];
+        return options;
+    }
+
+    /// <summary>An issue's deadline (epoch seconds, 0 for none: the epoch itself) in a date format.</summary>
+    public static string Deadline(NObj issue, string format) =>
+        new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc).AddSeconds(issue.Get<uint>("EpochDeadline")).ToString(format, CultureInfo.InvariantCulture);
 
     public static NObj NewIssue(NObj project)
     {
@@ -321,6 +346,9 @@ internal partial class JaltaTra_ProjectManagerPINVOKE
 
 internal partial class JaltaTra_IssuePINVOKE
 {
+    public static string BC_Issue_GetDeadline(HandleRef self) => BcfCore.Deadline(BcfCore.O(self), "dd-MM-yyyyTHH:mm:ss");
+    public static string BC_Issue_GetISODeadline(HandleRef self) => BcfCore.Deadline(BcfCore.O(self), "yyyy-MM-ddTHH:mm:ssZ");
+
     public static IntPtr BC_Issue_CreateComment(HandleRef self) => BcfCore.NewComment(BcfCore.O(self)).H;
 
     public static bool BC_Issue_CanRemoveCommentByIndex(HandleRef self, uint idx)
@@ -554,4 +582,25 @@ internal partial class JaltaTra_UserPINVOKE
 internal partial class JaltaTra_SynchronizationObjectPINVOKE
 {
     public static bool BC_SynchronizationObject_IsOperationAllowed(HandleRef self, int operation) => BcfCore.IsAllowed(BcfCore.O(self), (BC_Operation)operation);
+}
+
+internal partial class JaltaTra_FieldPINVOKE
+{
+    public static uint BC_Field_GetNumberOfOptions(HandleRef self) => (uint)BcfCore.Options(BcfCore.O(self)).Count;
+
+    public static IntPtr BC_Field_GetOptionByIndex(HandleRef self, uint i)
+    {
+        var options = BcfCore.Options(BcfCore.O(self));
+        return i < options.Count ? BcfCore.Ptr((NObj)options[(int)i]) : IntPtr.Zero;
+    }
+
+    /// <summary>The project's default type or priority; no default (uint.MaxValue) for the other fields.</summary>
+    public static uint BC_Field_GetDefaultOptionIndex(HandleRef self)
+    {
+        var field = BcfCore.O(self);
+        var project = field.Get<NObj>("Project");
+        var id = (BC_FieldId)field.Get<int>("Id");
+        if (project == null || (id != BC_FieldId.fieldIdType && id != BC_FieldId.fieldIdPriority)) return uint.MaxValue;
+        return project.Get<uint>(id == BC_FieldId.fieldIdType ? "DefaultIssueTypeIndex" : "DefaultIssuePriorityIndex");
+    }
 }

@@ -141,8 +141,8 @@ namespace BCF_Manager
             // is why the bitmap is cleared to white before drawing.
             var destImage = new Bitmap(sourceWidth, sourceHeight, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
             // Copying the DPI keeps the physical size the same when the bitmap is printed or
-            // embedded.
-            destImage.SetResolution(sourceImage.HorizontalResolution, sourceImage.VerticalResolution);
+            // embedded (images made in memory under Mono have none to copy).
+            if (sourceImage.HorizontalResolution > 0) destImage.SetResolution(sourceImage.HorizontalResolution, sourceImage.VerticalResolution);
 
             using (var g = Graphics.FromImage(destImage))
             {
@@ -192,7 +192,7 @@ namespace BCF_Manager
             int scaledHeight = (int)(sourceHeight * nPercent);
 
             var destImage = new Bitmap(destWidth, destHeight, System.Drawing.Imaging.PixelFormat.Format24bppRgb);
-            destImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
+            if (image.HorizontalResolution > 0) destImage.SetResolution(image.HorizontalResolution, image.VerticalResolution);
 
             using (var g = Graphics.FromImage(destImage))
             {

@@ -40,7 +40,7 @@ namespace BCF_Manager
       set 
       {
         _isAutoSyncEnabled = value;
-        AutosyncToggled(new AutosyncChangedEventArgs(value));
+        AutosyncToggled?.Invoke(new AutosyncChangedEventArgs(value));
       }
     }
 
@@ -360,8 +360,7 @@ namespace BCF_Manager
           bSaveCameraAndSectionPlanesOnly = (ReadIntSetting(appKey2, REG_VALUE31, 0) == 1);
           bSaveSnapshotOnly = (ReadIntSetting(appKey2, REG_VALUE32, 0) == 1);
           showComponentColor = ReadIntSetting(appKey2, REG_VALUE_COLOR_ENABLED, 1) == 1;
-          // This setter raises AutosyncToggled, so a handler must already be subscribed before
-          // ReadSettings runs, or the read stops here and HandleException gets the error.
+          // This setter raises AutosyncToggled for the handlers subscribed (if any).
           isAutoSyncEnabled = ReadIntSetting(appKey2, REG_VALUE_AUTO_SYNC_ENABLED, 0) == 1;
 
           if (sLinkObjects != COMPONENT_OPTION_SELECTED && sLinkObjects != COMPONENT_OPTION_NONE)

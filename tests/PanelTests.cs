@@ -1,0 +1,149 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using BCF_Manager;
+using Xunit;
+
+namespace JaltaTraZoom.Tests
+{
+    /// <summary>
+    /// P jobs: the issue panel (DlgMain) on a form, driven through its own commands. Modal dialogs
+    /// the panel opens are answered from a timer on the UI thread (message boxes, file dialogs, the
+    /// issue dialog), and any still open after a few seconds are closed, so no test can hang.
+    /// </summary>
+    public class PanelTests : IDisposable
+    {
+        private readonly Form host = new Form { Width = 900, Height = 700 };
+        private readonly DlgMain panel;
+        private readonly List<string> messages = new List<string>();
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "panel-" + Guid.NewGuid().ToString("N"));
+
+        public PanelTests()
+        {
+            Directory.CreateDirectory(folder);
+            panel = new DlgMain("", "") { Dock = DockStyle.Fill };
+            host.Controls.Add(panel);
+            host.Show();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            host.Close();
+            host.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        private static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
+
+        /// <summary>Runs an action of the panel; each modal form it opens goes to answer (message boxes get their text recorded).</summary>
+        private void Modal(Action action, Func<Form, bool> answer)
+        {
+            var start = DateTime.Now;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (form.GetType().Name == "MessageBoxForm")
+                        messages.Add(form.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(form) as string);
+                    double seconds = (DateTime.Now - start).TotalSeconds;
+                    bool answered;
+                    try { answered = answer(form); }
+                    catch (Exception ex) { messages.Add(ex.ToString()); answered = false; seconds = 99; }
+                    if ((!answered && seconds > 5) || seconds > 10) form.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        /// <summary>Answers a message box with the given button.</summary>
+        private static bool Press(Form form, DialogResult button)
+        {
+            if (form.GetType().Name != "MessageBoxForm") return false;
+            form.DialogResult = button;
+            return true;
+        }
+
+        /// <summary>Types a file name into the panel's file dialog and presses its Open/Save button.</summary>
+        private bool ChooseFile(FileDialog dialog, Form form, string file)
+        {
+            if (!form.GetType().FullName.Contains("DialogForm")) return false;
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
+        }
+
+        /// <summary>Creates an issue through the panel's add command and the issue dialog's OK.</summary>
+        private void AddIssue(string title)
+        {
+            Modal(panel.AddIssue, form =>
+            {
+                if (form.GetType().Name == "DlgIssue")
+                {
+                    Get<TextBox>(form, "txtSubjectTopic").Text = title;
+                    Get<Button>(form, "btnOk").PerformClick();
+                    return true;
+                }
+                return Press(form, DialogResult.Yes); // no snapshot from a viewer: go on without
+            });
+        }
+
+        private BC_Project Project => Globals.mDataModel.GetActiveProject();
+
+        private IEnumerable<string> Titles() =>
+            Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i).GetTitle());
+
+        [Fact]
+        public void P1_StartsOnOfflineFileProject_AndNewOfflineListEmptiesIt()
+        {
+            Assert.Equal(1u, Globals.mDataModel.GetNumberOfProjects());
+            AddIssue("Wall clashes with duct");
+            Assert.Equal(new[] { "Wall clashes with duct" }, Titles());
+
+            Modal(() => panel.CreateNewOfflineProject(false), form => Press(form, DialogResult.No));
+
+            Assert.Empty(Titles());
+        }
+    
+
+        [Fact]
+        public void P2_P3_P8_ExportedIssuesComeBackFromRecentFile_AndDeleteRemovesOne()
+        {
+            string file = Path.Combine(folder, "issues.bcfzip");
+            AddIssue("Wall clashes with duct");
+            AddIssue("Door too narrow");
+            var saveDialog = Get<SaveFileDialog>(panel, "saveFileDialog");
+            bool saved = false;
+            Modal(() => saved = panel.ExportBcfFile(), form => ChooseFile(saveDialog, form, file));
+            Assert.True(saved);
+            Assert.True(File.Exists(file));
+
+            panel.CreateNewOfflineProject(false);
+            Assert.Empty(Titles());
+            Modal(() => panel.OpenBcfMru(0), form => Press(form, DialogResult.No));
+            Assert.Equal(new[] { "Wall clashes with duct", "Door too narrow" }, Titles().OrderByDescending(t => t.Length));
+
+            Call(panel, "SelectItemByItemIndex", 0);
+            Modal(panel.DeleteIssue, form => Press(form, DialogResult.Yes));
+            Assert.Single(Titles());
+        }
+    }
+}
