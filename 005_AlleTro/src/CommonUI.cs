@@ -56,6 +56,59 @@ namespace AlleTro
             }
         }
 
+        /// <summary>
+        /// Puts a rebuilt tree back at the vertical position read before the rebuild. When the
+        /// horizontal bar was hidden before, it is hidden again, so the kept position is not shifted
+        /// by a bar the rebuild showed.
+        /// </summary>
+        public static void UpdateVerticalScrollBar(RadTreeView treeView, int value, bool horizontalScrollBarCollapsed)
+        {
+            if (horizontalScrollBarCollapsed)
+            {
+                treeView.HScrollBar.Visibility = Telerik.WinControls.ElementVisibility.Collapsed;
+            }
+            var scrollBar = treeView.VScrollBar;
+            scrollBar.Value = Math.Max(scrollBar.Minimum, Math.Min(value, scrollBar.Maximum));
+        }
+
+        /// <summary>
+        /// Selects the whole text (a new name to type over) or puts the caret after it (editing).
+        /// </summary>
+        public static void TextBoxTextSelection(TextBox textBox, bool selectAll)
+        {
+            textBox.Focus();
+            if (selectAll)
+            {
+                textBox.SelectAll();
+            }
+            else
+            {
+                textBox.Select(textBox.TextLength, 0);
+            }
+        }
+
+        /// <summary>
+        /// Ctrl+A in a name box selects all its text, as TextBoxDescription_KeyDown does.
+        /// </summary>
+        public static void TextBoxName_PreviewKeyDown(object sender, PreviewKeyDownEventArgs e)
+        {
+            if (sender is TextBox textBox && e.Control && e.KeyCode == Keys.A)
+            {
+                textBox.SelectAll();
+            }
+        }
+
+        /// <summary>
+        /// The save button is enabled only while the name holds more than white space.
+        /// </summary>
+        public static void TextBoxName_TextChanged(object sender, EventArgs e, Button buttonSave)
+        {
+            if (sender is TextBox textBox)
+            {
+                buttonSave.Enabled = !string.IsNullOrWhiteSpace(textBox.Text);
+            }
+        }
+
         public static void LinkLabel_MouseHover(object sender, EventArgs e)
         {
 

@@ -30,6 +30,13 @@ namespace Telerik.WinControls
 
         public RadItem First => Count > 0 ? this[0] : null;
 
+        /// <summary>Adds the item and returns its index, as the code that nests items expects.</summary>
+        public new int Add(RadItem item)
+        {
+            base.Add(item);
+            return Count - 1;
+        }
+
         protected override void InsertItem(int index, RadItem item)
         {
             if (_owner != null) item.Parent = _owner;
