@@ -7,69 +7,30 @@ using System.Runtime.InteropServices;
 
 internal partial class Core_IDSPINVOKE {
   public class SWIGPendingException { public static bool Pending => BcfCore.Pending; public static Exception Retrieve() => BcfCore.Retrieve(); }
-  public static void BindableModel_Bind(HandleRef a0, HandleRef a1) { BcfCore.Call("BindableModel_Bind", a0, a1); }
-  public static void BindableModel_Unbind(HandleRef a0) { BcfCore.Call("BindableModel_Unbind", a0); }
   public static int IDSModelIndex_GetSpecificationIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IDSModelIndex_GetSpecificationIndex", a0)); }
   public static int IDSModelIndex_GetSpecificationSetIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IDSModelIndex_GetSpecificationSetIndex", a0)); }
-  public static void IDSPaletteController_ConnectedToProject(HandleRef a0, bool a1) { BcfCore.Call("IDSPaletteController_ConnectedToProject", a0, a1); }
-  public static IntPtr IDSPaletteController_GetQuerySystem(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSPaletteController_GetQuerySystem", a0)); }
-  public static void IDSPaletteController_IDSSpecificationSetSelected(HandleRef a0) { BcfCore.Call("IDSPaletteController_IDSSpecificationSetSelected", a0); }
-  public static void IDSPaletteController_Synchronize(HandleRef a0) { BcfCore.Call("IDSPaletteController_Synchronize", a0); }
   public static string IDSPaletteModel_GeneratedHTML(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSPaletteModel_GeneratedHTML", a0)); }
-  public static void IDSPaletteModel_GetSpecificationSetAt(HandleRef a0, uint a1, HandleRef a2) { BcfCore.Call("IDSPaletteModel_GetSpecificationSetAt", a0, a1, a2); }
-  public static uint IDSPaletteModel_GetSpecificationSetCount(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IDSPaletteModel_GetSpecificationSetCount", a0)); }
-  public static bool IDSPaletteModel_IsConnected(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IDSPaletteModel_IsConnected", a0)); }
   public static IntPtr IDSPaletteModel_SWIGUpcast(IntPtr a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSPaletteModel_SWIGUpcast", a0)); }
   public static long IDSPaletteModel_SelectedIDSSpecificationSetId(HandleRef a0) { return BcfCore.Ret<long>(BcfCore.Call("IDSPaletteModel_SelectedIDSSpecificationSetId", a0)); }
-  public static void IDSPaletteModel_SetGeneratedHTML(HandleRef a0, string a1) { BcfCore.Call("IDSPaletteModel_SetGeneratedHTML", a0, a1); }
-  public static void IDSPaletteModel_SetSelectedIDSSpecificationSetId(HandleRef a0, long a1) { BcfCore.Call("IDSPaletteModel_SetSelectedIDSSpecificationSetId", a0, a1); }
-  public static IntPtr IDSQueryParameter_IfcClassNames_get(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQueryParameter_IfcClassNames_get", a0)); }
   public static void IDSQueryParameter_IfcClassNames_set(HandleRef a0, HandleRef a1) { BcfCore.Call("IDSQueryParameter_IfcClassNames_set", a0, a1); }
-  public static bool IDSQueryParameter_IsEmpty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IDSQueryParameter_IsEmpty", a0)); }
   public static string IDSQueryParameter_SearchText_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSQueryParameter_SearchText_get", a0)); }
   public static void IDSQueryParameter_SearchText_set(HandleRef a0, string a1) { BcfCore.Call("IDSQueryParameter_SearchText_set", a0, a1); }
   public static uint IDSQueryParameter_SetIdx_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IDSQueryParameter_SetIdx_get", a0)); }
   public static void IDSQueryParameter_SetIdx_set(HandleRef a0, uint a1) { BcfCore.Call("IDSQueryParameter_SetIdx_set", a0, a1); }
-  public static IntPtr IDSQuerySystem_ByIfcClass(HandleRef a0, HandleRef a1, HandleRef a2, uint a3) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_ByIfcClass", a0, a1, a2, a3)); }
   public static IntPtr IDSQuerySystem_ByIndex(HandleRef a0, HandleRef a1, HandleRef a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_ByIndex", a0, a1, a2)); }
-  public static uint IDSQuerySystem_GetSpecificationCountOf(HandleRef a0, HandleRef a1, uint a2) { return BcfCore.Ret<uint>(BcfCore.Call("IDSQuerySystem_GetSpecificationCountOf", a0, a1, a2)); }
   public static IntPtr IDSQuerySystem_InvalidSpecification_get() { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_InvalidSpecification_get")); }
-  public static IntPtr IDSQuerySystem_NotMatches(HandleRef a0, HandleRef a1, HandleRef a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IDSQuerySystem_NotMatches", a0, a1, a2)); }
   public static string IDSSpecificationSet_Description_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSSpecificationSet_Description_get", a0)); }
   public static void IDSSpecificationSet_Description_set(HandleRef a0, string a1) { BcfCore.Call("IDSSpecificationSet_Description_set", a0, a1); }
   public static long IDSSpecificationSet_Id_get(HandleRef a0) { return BcfCore.Ret<long>(BcfCore.Call("IDSSpecificationSet_Id_get", a0)); }
   public static void IDSSpecificationSet_Id_set(HandleRef a0, long a1) { BcfCore.Call("IDSSpecificationSet_Id_set", a0, a1); }
   public static string IDSSpecificationSet_Name_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSSpecificationSet_Name_get", a0)); }
   public static void IDSSpecificationSet_Name_set(HandleRef a0, string a1) { BcfCore.Call("IDSSpecificationSet_Name_set", a0, a1); }
-  public static string IDSToHTMLGenerator_GenerateSimpleMessage(HandleRef a0, string a1) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GenerateSimpleMessage", a0, a1)); }
-  public static string IDSToHTMLGenerator_GetApplicabilityClassName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetApplicabilityClassName", a0)); }
-  public static string IDSToHTMLGenerator_GetClassNameFor(HandleRef a0, HandleRef a1) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetClassNameFor", a0, a1)); }
-  public static string IDSToHTMLGenerator_GetFilterStylesId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetFilterStylesId", a0)); }
-  public static string IDSToHTMLGenerator_GetRequirementClassName(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetRequirementClassName", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionApplicabilityColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionApplicabilityColor", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionBgColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionBgColor", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionRequirementColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionRequirementColor", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionStylesId(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionStylesId", a0)); }
-  public static string IDSToHTMLGenerator_GetSelectionTextColor(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IDSToHTMLGenerator_GetSelectionTextColor", a0)); }
-  public static void LocalizationMap_Add(HandleRef a0, string a1, string a2) { BcfCore.Call("LocalizationMap_Add", a0, a1, a2); }
-  public static void LocalizationMap_Clear(HandleRef a0) { BcfCore.Call("LocalizationMap_Clear", a0); }
-  public static bool LocalizationMap_ContainsKey(HandleRef a0, string a1) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_ContainsKey", a0, a1)); }
-  public static bool LocalizationMap_Remove(HandleRef a0, string a1) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_Remove", a0, a1)); }
-  public static IntPtr LocalizationMap_create_iterator_begin(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("LocalizationMap_create_iterator_begin", a0)); }
-  public static void LocalizationMap_destroy_iterator(HandleRef a0, IntPtr a1) { BcfCore.Call("LocalizationMap_destroy_iterator", a0, a1); }
-  public static bool LocalizationMap_empty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("LocalizationMap_empty", a0)); }
-  public static string LocalizationMap_get_next_key(HandleRef a0, IntPtr a1) { return BcfCore.Ret<string>(BcfCore.Call("LocalizationMap_get_next_key", a0, a1)); }
-  public static string LocalizationMap_getitem(HandleRef a0, string a1) { return BcfCore.Ret<string>(BcfCore.Call("LocalizationMap_getitem", a0, a1)); }
-  public static void LocalizationMap_setitem(HandleRef a0, string a1, string a2) { BcfCore.Call("LocalizationMap_setitem", a0, a1, a2); }
-  public static uint LocalizationMap_size(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("LocalizationMap_size", a0)); }
   public static string PropertyChangedArgs_PropertyChanged_get(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("PropertyChangedArgs_PropertyChanged_get", a0)); }
   public static void PropertyChangedArgs_PropertyChanged_set(HandleRef a0, string a1) { BcfCore.Call("PropertyChangedArgs_PropertyChanged_set", a0, a1); }
   public static void PropertyChangedCallback_OnModelPropertyChanged(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCallback_OnModelPropertyChanged", a0, a1); }
   public static void PropertyChangedCallback_OnModelPropertyChangedSwigExplicitPropertyChangedCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCallback_OnModelPropertyChangedSwigExplicitPropertyChangedCallback", a0, a1); }
   public static void PropertyChangedCallback_director_connect(HandleRef a0, PropertyChangedCallback.SwigDelegatePropertyChangedCallback_0 a1) { BcfCore.Call("PropertyChangedCallback_director_connect", a0, a1); }
-  public static void PropertyChangedCaller_NotifyPropertyChanged(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCaller_NotifyPropertyChanged", a0, a1); }
   public static void PropertyChangedCaller_ResetCallback(HandleRef a0) { BcfCore.Call("PropertyChangedCaller_ResetCallback", a0); }
-  public static void PropertyChangedCaller_SetCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("PropertyChangedCaller_SetCallback", a0, a1); }
   public static void delete_BindableModel(HandleRef a0) { BcfCore.Call("delete_BindableModel", a0); }
   public static void delete_IDSModelIndex(HandleRef a0) { BcfCore.Call("delete_IDSModelIndex", a0); }
   public static void delete_IDSModelIndices(HandleRef a0) { BcfCore.Call("delete_IDSModelIndices", a0); }
@@ -86,19 +47,14 @@ internal partial class Core_IDSPINVOKE {
   public static void delete_wstring_vector(HandleRef a0) { BcfCore.Call("delete_wstring_vector", a0); }
   public static IntPtr new_BindableModel() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_BindableModel")); }
   public static IntPtr new_IDSModelIndex() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndex")); }
-  public static IntPtr new_IDSModelIndex__SWIG_1(int a0, int a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndex__SWIG_1", a0, a1)); }
   public static IntPtr new_IDSModelIndices() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSModelIndices")); }
   public static IntPtr new_IDSPaletteController() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteController")); }
-  public static IntPtr new_IDSPaletteController__SWIG_1(HandleRef a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteController__SWIG_1", a0, a1)); }
   public static IntPtr new_IDSPaletteModel() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteModel")); }
-  public static IntPtr new_IDSPaletteModel__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSPaletteModel__SWIG_1", a0)); }
   public static IntPtr new_IDSQueryParameter() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSQueryParameter")); }
   public static IntPtr new_IDSQuerySystem() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSQuerySystem")); }
   public static IntPtr new_IDSSpecificationSet() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSSpecificationSet")); }
   public static IntPtr new_IDSToHTMLGenerator__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSToHTMLGenerator__SWIG_0")); }
   public static IntPtr new_IDSToHTMLGenerator__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IDSToHTMLGenerator__SWIG_1", a0)); }
-  public static IntPtr new_LocalizationMap__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_LocalizationMap__SWIG_0")); }
-  public static IntPtr new_LocalizationMap__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_LocalizationMap__SWIG_1", a0)); }
   public static IntPtr new_PropertyChangedArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedArgs")); }
   public static IntPtr new_PropertyChangedCallback() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedCallback")); }
   public static IntPtr new_PropertyChangedCaller() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_PropertyChangedCaller")); }
@@ -116,64 +72,16 @@ internal partial class Core_IssueFilterPINVOKE {
   public static void IssueFilterCallback_TrackAnalyticsEvent(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_TrackAnalyticsEvent", a0, a1); }
   public static void IssueFilterCallback_TrackAnalyticsEventSwigExplicitIssueFilterCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCallback_TrackAnalyticsEventSwigExplicitIssueFilterCallback", a0, a1); }
   public static void IssueFilterCallback_director_connect(HandleRef a0, IssueFilterCallback.SwigDelegateIssueFilterCallback_0 a1, IssueFilterCallback.SwigDelegateIssueFilterCallback_1 a2) { BcfCore.Call("IssueFilterCallback_director_connect", a0, a1, a2); }
-  public static void IssueFilterCaller_Call__SWIG_0(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_Call__SWIG_0", a0, a1); }
-  public static void IssueFilterCaller_Call__SWIG_1(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_Call__SWIG_1", a0, a1); }
   public static void IssueFilterCaller_DeleteCallback(HandleRef a0) { BcfCore.Call("IssueFilterCaller_DeleteCallback", a0); }
   public static void IssueFilterCaller_ResetCallback(HandleRef a0) { BcfCore.Call("IssueFilterCaller_ResetCallback", a0); }
-  public static void IssueFilterCaller_SetCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterCaller_SetCallback", a0, a1); }
-  public static void IssueFilterController_DeleteProjectFilter(HandleRef a0, string a1) { BcfCore.Call("IssueFilterController_DeleteProjectFilter", a0, a1); }
-  public static void IssueFilterController_FilterIssues(int a0, HandleRef a1, HandleRef a2) { BcfCore.Call("IssueFilterController_FilterIssues", a0, a1, a2); }
-  public static IntPtr IssueFilterController_GetSelectedIssueFilterValues(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterController_GetSelectedIssueFilterValues", a0)); }
-  public static void IssueFilterController_InitializeView(HandleRef a0, int a1) { BcfCore.Call("IssueFilterController_InitializeView", a0, a1); }
-  public static void IssueFilterController_ResetProjectFilterToDefaults(HandleRef a0) { BcfCore.Call("IssueFilterController_ResetProjectFilterToDefaults", a0); }
-  public static void IssueFilterController_SaveFilterProject(HandleRef a0, string a1, bool a2) { BcfCore.Call("IssueFilterController_SaveFilterProject", a0, a1, a2); }
-  public static void IssueFilterController_SelectFilterForFilterValues(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterController_SelectFilterForFilterValues", a0, a1); }
-  public static void IssueFilterController_SelectFilterForProject(HandleRef a0, string a1) { BcfCore.Call("IssueFilterController_SelectFilterForProject", a0, a1); }
-  public static void IssueFilterController_UpdateView(HandleRef a0) { BcfCore.Call("IssueFilterController_UpdateView", a0); }
-  public static void IssueFilterPresenter_ClearDeadline(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_ClearDeadline", a0); }
-  public static uint IssueFilterPresenter_GetAvailableSavedFilterCount(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterCount", a0)); }
-  public static string IssueFilterPresenter_GetAvailableSavedFilterGuidAt(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterGuidAt", a0, a1)); }
-  public static string IssueFilterPresenter_GetAvailableSavedFilterNameAt(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetAvailableSavedFilterNameAt", a0, a1)); }
-  public static string IssueFilterPresenter_GetCheckBoxLabel(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetCheckBoxLabel", a0, a1)); }
-  public static uint IssueFilterPresenter_GetDeadlineInDaysSinceEpoch(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDeadlineInDaysSinceEpoch", a0)); }
-  public static string IssueFilterPresenter_GetDeadlineLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDeadlineLabel", a0)); }
-  public static string IssueFilterPresenter_GetDeleteButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDeleteButtonLabel", a0)); }
-  public static IntPtr IssueFilterPresenter_GetDropdownItemAt(HandleRef a0, uint a1, uint a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemAt", a0, a1, a2)); }
-  public static IntPtr IssueFilterPresenter_GetDropdownItemByValue(HandleRef a0, uint a1, string a2) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemByValue", a0, a1, a2)); }
-  public static uint IssueFilterPresenter_GetDropdownItemsCount(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDropdownItemsCount", a0, a1)); }
-  public static string IssueFilterPresenter_GetDropdownLabel(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDropdownLabel", a0, a1)); }
-  public static uint IssueFilterPresenter_GetDropdownSelectedId(HandleRef a0, uint a1) { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetDropdownSelectedId", a0, a1)); }
-  public static string IssueFilterPresenter_GetDropdownSelectedValue(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetDropdownSelectedValue", a0, a1)); }
   public static IntPtr IssueFilterPresenter_GetEventCaller(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("IssueFilterPresenter_GetEventCaller", a0)); }
   public static string IssueFilterPresenter_GetGuiStringAll(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetGuiStringAll", a0)); }
   public static string IssueFilterPresenter_GetGuiStringUnassigned(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetGuiStringUnassigned", a0)); }
-  public static uint IssueFilterPresenter_GetIdDropdownItemAll() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemAll")); }
-  public static uint IssueFilterPresenter_GetIdDropdownItemNoSelection() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemNoSelection")); }
-  public static uint IssueFilterPresenter_GetIdDropdownItemUnassigned() { return BcfCore.Ret<uint>(BcfCore.Call("IssueFilterPresenter_GetIdDropdownItemUnassigned")); }
-  public static string IssueFilterPresenter_GetOKButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetOKButtonLabel", a0)); }
-  public static string IssueFilterPresenter_GetResetButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetResetButtonLabel", a0)); }
-  public static string IssueFilterPresenter_GetSaveButtonLabel(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetSaveButtonLabel", a0)); }
   public static string IssueFilterPresenter_GetSelectedSavedFilterGuid(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterPresenter_GetSelectedSavedFilterGuid", a0)); }
-  public static bool IssueFilterPresenter_IsCheckBoxChecked(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsCheckBoxChecked", a0, a1)); }
-  public static bool IssueFilterPresenter_IsCheckBoxEnabled(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsCheckBoxEnabled", a0, a1)); }
-  public static bool IssueFilterPresenter_IsDeadlineEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDeadlineEnabled", a0)); }
-  public static bool IssueFilterPresenter_IsDeleteButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDeleteButtonEnabled", a0)); }
-  public static bool IssueFilterPresenter_IsDropdownEnabled(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsDropdownEnabled", a0, a1)); }
-  public static bool IssueFilterPresenter_IsOKButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsOKButtonEnabled", a0)); }
-  public static bool IssueFilterPresenter_IsResetButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsResetButtonEnabled", a0)); }
-  public static bool IssueFilterPresenter_IsSaveButtonEnabled(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterPresenter_IsSaveButtonEnabled", a0)); }
   public static void IssueFilterPresenter_SelectFilterValues(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SelectFilterValues", a0, a1); }
   public static void IssueFilterPresenter_SelectProjectFilter(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SelectProjectFilter", a0, a1); }
   public static void IssueFilterPresenter_SetAvailableProjectFilters(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SetAvailableProjectFilters", a0, a1); }
-  public static void IssueFilterPresenter_SetCheckBoxChecked(HandleRef a0, uint a1, bool a2) { BcfCore.Call("IssueFilterPresenter_SetCheckBoxChecked", a0, a1, a2); }
-  public static void IssueFilterPresenter_SetCustomSelectLabels(HandleRef a0, string a1, string a2) { BcfCore.Call("IssueFilterPresenter_SetCustomSelectLabels", a0, a1, a2); }
-  public static void IssueFilterPresenter_SetDeadlineInDaysSinceEpoch(HandleRef a0, uint a1) { BcfCore.Call("IssueFilterPresenter_SetDeadlineInDaysSinceEpoch", a0, a1); }
-  public static void IssueFilterPresenter_SetDropdownSelectedId(HandleRef a0, uint a1, uint a2) { BcfCore.Call("IssueFilterPresenter_SetDropdownSelectedId", a0, a1, a2); }
-  public static void IssueFilterPresenter_SetEventCallback(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_SetEventCallback", a0, a1); }
-  public static void IssueFilterPresenter_TrackAnalyticsEvent(HandleRef a0, int a1) { BcfCore.Call("IssueFilterPresenter_TrackAnalyticsEvent", a0, a1); }
-  public static void IssueFilterPresenter_UnselectSelectedFilter(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_UnselectSelectedFilter", a0); }
   public static void IssueFilterPresenter_UpdateProjectFilter(HandleRef a0, HandleRef a1) { BcfCore.Call("IssueFilterPresenter_UpdateProjectFilter", a0, a1); }
-  public static void IssueFilterPresenter_UpdateView(HandleRef a0) { BcfCore.Call("IssueFilterPresenter_UpdateView", a0); }
   public static string IssueFilterValues_GetApprovalEmail(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetApprovalEmail", a0)); }
   public static int IssueFilterValues_GetAreaIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetAreaIndex", a0)); }
   public static string IssueFilterValues_GetAssignedToEmail(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetAssignedToEmail", a0)); }
@@ -189,7 +97,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static int IssueFilterValues_GetPriorityOperator(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetPriorityOperator", a0)); }
   public static string IssueFilterValues_GetSearchText(HandleRef a0) { return BcfCore.Ret<string>(BcfCore.Call("IssueFilterValues_GetSearchText", a0)); }
   public static int IssueFilterValues_GetTypeIndex(HandleRef a0) { return BcfCore.Ret<int>(BcfCore.Call("IssueFilterValues_GetTypeIndex", a0)); }
-  public static bool IssueFilterValues_IsDifferentThan(HandleRef a0, HandleRef a1) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsDifferentThan", a0, a1)); }
   public static bool IssueFilterValues_IsHideInvisibleForAll(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsHideInvisibleForAll", a0)); }
   public static bool IssueFilterValues_IsSearchComments(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsSearchComments", a0)); }
   public static bool IssueFilterValues_IsShowActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("IssueFilterValues_IsShowActive", a0)); }
@@ -217,7 +124,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static void IssueFilterValues_SetShowResolved(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetShowResolved", a0, a1); }
   public static void IssueFilterValues_SetShowToApprove(HandleRef a0, bool a1) { BcfCore.Call("IssueFilterValues_SetShowToApprove", a0, a1); }
   public static void IssueFilterValues_SetTypeIndex(HandleRef a0, int a1) { BcfCore.Call("IssueFilterValues_SetTypeIndex", a0, a1); }
-  public static void IssueFiltering_FilterIssues(HandleRef a0, HandleRef a1, HandleRef a2) { BcfCore.Call("IssueFiltering_FilterIssues", a0, a1, a2); }
   public static uint RefreshIssueFilterPanelEventArgs__refreshHint_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("RefreshIssueFilterPanelEventArgs__refreshHint_get", a0)); }
   public static void RefreshIssueFilterPanelEventArgs__refreshHint_set(HandleRef a0, uint a1) { BcfCore.Call("RefreshIssueFilterPanelEventArgs__refreshHint_set", a0, a1); }
   public static uint RuleValue_id_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("RuleValue_id_get", a0)); }
@@ -244,17 +150,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static int StringHelpersW_CompareUnderscoreAwareCI(string a0, string a1) { return BcfCore.Ret<int>(BcfCore.Call("StringHelpersW_CompareUnderscoreAwareCI", a0, a1)); }
   public static uint TrackIssueFilterAnalyticsEventArgs__analyticEvent_get(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("TrackIssueFilterAnalyticsEventArgs__analyticEvent_get", a0)); }
   public static void TrackIssueFilterAnalyticsEventArgs__analyticEvent_set(HandleRef a0, uint a1) { BcfCore.Call("TrackIssueFilterAnalyticsEventArgs__analyticEvent_set", a0, a1); }
-  public static void ValuesById_Add(HandleRef a0, uint a1, string a2) { BcfCore.Call("ValuesById_Add", a0, a1, a2); }
-  public static void ValuesById_Clear(HandleRef a0) { BcfCore.Call("ValuesById_Clear", a0); }
-  public static bool ValuesById_ContainsKey(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_ContainsKey", a0, a1)); }
-  public static bool ValuesById_Remove(HandleRef a0, uint a1) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_Remove", a0, a1)); }
-  public static IntPtr ValuesById_create_iterator_begin(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("ValuesById_create_iterator_begin", a0)); }
-  public static void ValuesById_destroy_iterator(HandleRef a0, IntPtr a1) { BcfCore.Call("ValuesById_destroy_iterator", a0, a1); }
-  public static bool ValuesById_empty(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("ValuesById_empty", a0)); }
-  public static uint ValuesById_get_next_key(HandleRef a0, IntPtr a1) { return BcfCore.Ret<uint>(BcfCore.Call("ValuesById_get_next_key", a0, a1)); }
-  public static string ValuesById_getitem(HandleRef a0, uint a1) { return BcfCore.Ret<string>(BcfCore.Call("ValuesById_getitem", a0, a1)); }
-  public static void ValuesById_setitem(HandleRef a0, uint a1, string a2) { BcfCore.Call("ValuesById_setitem", a0, a1, a2); }
-  public static uint ValuesById_size(HandleRef a0) { return BcfCore.Ret<uint>(BcfCore.Call("ValuesById_size", a0)); }
   public static void delete_DropdownItemPair(HandleRef a0) { BcfCore.Call("delete_DropdownItemPair", a0); }
   public static void delete_IssueFilterCallback(HandleRef a0) { BcfCore.Call("delete_IssueFilterCallback", a0); }
   public static void delete_IssueFilterCaller(HandleRef a0) { BcfCore.Call("delete_IssueFilterCaller", a0); }
@@ -272,9 +167,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static IntPtr new_DropdownItemPair__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_DropdownItemPair__SWIG_0")); }
   public static IntPtr new_IssueFilterCallback() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterCallback")); }
   public static IntPtr new_IssueFilterCaller() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterCaller")); }
-  public static IntPtr new_IssueFilterController(HandleRef a0, string a1, string a2, string a3) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterController", a0, a1, a2, a3)); }
-  public static IntPtr new_IssueFilterPresenter(string a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterPresenter", a0, a1)); }
-  public static IntPtr new_IssueFilterValues() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueFilterValues")); }
   public static IntPtr new_IssueIndexVector() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_IssueIndexVector")); }
   public static IntPtr new_RefreshIssueFilterPanelEventArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_RefreshIssueFilterPanelEventArgs")); }
   public static IntPtr new_RuleValue(uint a0, string a1) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_RuleValue", a0, a1)); }
@@ -282,8 +174,6 @@ internal partial class Core_IssueFilterPINVOKE {
   public static IntPtr new_SelectedIssueFilterRules__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_SelectedIssueFilterRules__SWIG_0")); }
   public static IntPtr new_SelectedIssueFilterRules__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_SelectedIssueFilterRules__SWIG_1", a0)); }
   public static IntPtr new_TrackIssueFilterAnalyticsEventArgs() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_TrackIssueFilterAnalyticsEventArgs")); }
-  public static IntPtr new_ValuesById__SWIG_0() { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_ValuesById__SWIG_0")); }
-  public static IntPtr new_ValuesById__SWIG_1(HandleRef a0) { return BcfCore.Ret<IntPtr>(BcfCore.Call("new_ValuesById__SWIG_1", a0)); }
 }
 
 internal partial class JaltaTra_2DPointPINVOKE {

@@ -7,7 +7,7 @@ using System.Collections.Generic;
 
 internal unsafe partial class Module1
 {
-	private static Dictionary<string, object> Fields(void* nativeObject) => NativeHeap.Get<Dictionary<string, object>>(nativeObject);
+	private static Dictionary<string, object> Fields(void* nativeObject) => NativeHeap.Fields(nativeObject);
 
 	private static T Field<T>(void* nativeObject, string name, T fallback = default)
 	{
@@ -186,10 +186,15 @@ internal unsafe partial class Module1
 
 	// ---- property dropdowns ------------------------------------------------------------------
 
-	/// <summary>The dropdown items cached for a type filter: a native array of item pointers.</summary>
-	internal static Zoom.PropertyDropdownItem** LoadDropdownItems(DropdownCache* cache, int typeFilter, Zoom.TypePropertyMap* typePropertyMap, bool includeAttributes)
+	/// <summary>The dropdown items cached for a type filter: a native vector of item pointers.</summary>
+	internal static std.NativePropertyVector* LoadDropdownItems(DropdownCache* cache, int typeFilter, Zoom.TypePropertyMap* typePropertyMap, bool includeAttributes)
 	{
-		return Field<long>(cache, "Items" + typeFilter) is long items && items != 0 ? (Zoom.PropertyDropdownItem**)items : null;
+		if (cache == null)
+			return null;
+		string key = "Items" + typeFilter;
+		if (!Fields(cache).TryGetValue(key, out object vector))
+			Fields(cache)[key] = vector = (long)NativeHeap.Alloc(24);
+		return (std.NativePropertyVector*)(long)vector;
 	}
 
 	internal static int GetDropdownItemIndex(Zoom.IPropertyDropdownItem* item) => Zoom.PropertiesDropdownGroup.get_Index(item);
@@ -203,11 +208,7 @@ internal unsafe partial class Module1
 
 	private static int ToolbarRules(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => Field<int>(viewModel, "Rules");
 
-	private static void ToolbarCommand(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel, string command)
-	{
-		NativeHeap.Get<Dictionary<string, object>>(viewModel);
-		SetField(viewModel, "Last", command);
-	}
+	private static void ToolbarCommand(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel, string command) => SetField(viewModel, "Last", command);
 
 	/// <summary>Run.</summary>
 	internal static void yub(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Run");
