@@ -232,18 +232,19 @@ namespace BCF_Manager
         /// Opens the issue filter dialog of the active project on the current filter; on OK the
         /// chosen filter is shown in the filter line and applied to the issue list.
         /// </summary>
-        public void OpenFilterDialog()
+        public DialogResult OpenFilterDialog()
         {
+            DialogResult result = DialogResult.Cancel;
             try
             {
                 Globals.issueFilterView = Globals.issueFilterView ?? new IssueFilterView();
                 IDictionary<uint, string> userEmails = Globals.GetUserEmailsById(GetActiveProject());
-                if (Globals.issueFilterView.ShowForm(iSelectedProjectIndex, Globals.mWS_Params.IsEnabled, userEmails,
+                if ((result = Globals.issueFilterView.ShowForm(iSelectedProjectIndex, Globals.mWS_Params.IsEnabled, userEmails,
                         ref Globals.bHideInvisibleForAll, ref Globals.bShowActive, ref Globals.bShowResolved, ref Globals.bShowClosed, ref Globals.bShowToApprove,
                         ref Globals.iFilterMilestoneIndex, ref Globals.iFilterLabelIndex, ref Globals.iFilterAreaIndex, ref Globals.iFilterTypeIndex,
                         ref Globals.iFilterCustom1Index, ref Globals.iFilterCustom2Index,
                         ref Globals.sFilterAssignedToEmail, ref Globals.sFilterCreatedByEmail, ref Globals.sFilterApprovalEmail,
-                        ref Globals.iFilterPriorityIdx, ref Globals.filterPriorityOperator, ref Globals.iFilterDeadline, ref Globals.filterDeadlineOperator)
+                        ref Globals.iFilterPriorityIdx, ref Globals.filterPriorityOperator, ref Globals.iFilterDeadline, ref Globals.filterDeadlineOperator))
                     == DialogResult.OK)
                 {
                     SetFilterInfo();
@@ -254,6 +255,37 @@ namespace BCF_Manager
             {
                 Globals.HandleException(ex);
             }
+            return result;
+        }
+
+        /// <summary>
+        /// Applies a filter given by value names (the viewer's robot script): the filter view turns
+        /// the names into the project's list indexes.
+        /// </summary>
+        public FilterIssuesActionOutput ApplyIssueFilter(FilterIssuesActionInput input)
+        {
+            var output = new FilterIssuesActionOutput { success = true };
+            Globals.issueFilterView = Globals.issueFilterView ?? new IssueFilterView();
+            FilterValues values = Globals.issueFilterView.InitializeForNightShift(ref output, iSelectedProjectIndex, input);
+            int.TryParse(input.deadline, out int deadline);
+            ApplyIssueFilter(input.hide_invisible, input.show_active, input.show_resolved, input.show_closed, input.show_to_approve,
+                values.MileStoneIndex, values.LabelIndex, values.AreaIndex, values.TypeIndex, values.Custom1Index, values.Custom2Index,
+                input.assigned_to ?? string.Empty, input.created_by ?? string.Empty, input.approval ?? string.Empty,
+                values.PriorityIndex, OperatorType.Equals, deadline, OperatorType.LessThanOrEquals);
+            SetFilterInfo();
+            return output;
+        }
+
+        public bool ApplyIssueFilter(bool hideInvisibleForAll, bool showActive, bool showResolved, bool showClosed, bool showToApprove,
+            string milestone, string label, string area, string type, string custom1, string custom2, string assignedToGuid, string createdByGuid,
+            string priority, string deadline)
+        {
+            return ApplyIssueFilter(new FilterIssuesActionInput
+            {
+                hide_invisible = hideInvisibleForAll, show_active = showActive, show_resolved = showResolved, show_closed = showClosed,
+                show_to_approve = showToApprove, milestone = milestone, label = label, area = area, type = type, custom1 = custom1,
+                custom2 = custom2, assigned_to = assignedToGuid, created_by = createdByGuid, priority = priority, deadline = deadline
+            }).success;
         }
 
         /// <summary>Deletes the selected issues after asking.</summary>
