@@ -6,29 +6,6 @@ using Telerik.WinControls.UI;
 
 namespace IfcViewer
 {
-    /// <summary>
-    /// How clash results are grouped. Two settings are equal when every flag is equal, so a
-    /// grouping dialog can tell whether anything changed.
-    /// </summary>
-    public struct ManagedClashResultsGroupSettings
-    {
-        public bool _bySourceComponent;
-        public bool _byTargetComponent;
-        public bool _byGrid;
-        public bool _byStory;
-        /// <summary>The property the clashes are grouped by as well; null for none.</summary>
-        public ManagedPropertyAttributes _PropertyAttributes;
-
-        public static bool operator ==(ManagedClashResultsGroupSettings a, ManagedClashResultsGroupSettings b)
-        {
-            return a._bySourceComponent == b._bySourceComponent && a._byTargetComponent == b._byTargetComponent && a._byGrid == b._byGrid && a._byStory == b._byStory
-                && Equals(a._PropertyAttributes, b._PropertyAttributes);
-        }
-        public static bool operator !=(ManagedClashResultsGroupSettings a, ManagedClashResultsGroupSettings b) { return !(a == b); }
-        public override bool Equals(object obj) { return obj is ManagedClashResultsGroupSettings && this == (ManagedClashResultsGroupSettings)obj; }
-        public override int GetHashCode() { return (_bySourceComponent ? 1 : 0) | (_byTargetComponent ? 2 : 0) | (_byGrid ? 4 : 0) | (_byStory ? 8 : 0); }
-    }
-
     public unsafe partial class DNETViewerController
     {
         ViewerView _viewerView;
