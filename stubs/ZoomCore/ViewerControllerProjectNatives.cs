@@ -138,15 +138,16 @@ internal unsafe partial class Module1
         }
         foreach (string line in lines.Skip(1))
         {
-            // model=<loaded>|<units>|<x;y;z move>|<x;y;z rotation>|<path>
+            // model=<loaded>|<units>|<x;y;z move>|<x;y;z rotation>|<prefix>|<path>
             if (!line.StartsWith("model=")) continue;
-            string[] parts = line.Substring(6).Split(new[] { '|' }, 5);
-            if (parts.Length < 5) continue;
-            var model = AddModel(s, parts[4], parts[0] == "1");
+            string[] parts = line.Substring(6).Split(new[] { '|' }, 6);
+            if (parts.Length < 6) continue;
+            var model = AddModel(s, parts[5], parts[0] == "1");
             if (model == null) continue;
             model.Units = parts[1];
             model.Translation = ParseVector(parts[2]);
             model.Rotation = ParseVector(parts[3]);
+            model.Prefix = parts[4];
         }
         s.ProjectPath = Path.GetFullPath(file);
         s.ProjectModified = false;
@@ -170,7 +171,7 @@ internal unsafe partial class Module1
         var lines = new List<string> { ProjectFileHeader };
         foreach (var m in s.Models)
         {
-            lines.Add("model=" + (m.Loaded ? "1" : "0") + "|" + m.Units + "|" + FormatVector(m.Translation) + "|" + FormatVector(m.Rotation) + "|" + m.Path);
+            lines.Add("model=" + (m.Loaded ? "1" : "0") + "|" + m.Units + "|" + FormatVector(m.Translation) + "|" + FormatVector(m.Rotation) + "|" + m.Prefix + "|" + m.Path);
         }
         File.WriteAllLines(path, lines);
         s.ProjectPath = Path.GetFullPath(path);
@@ -281,6 +282,16 @@ internal unsafe partial class Module1
         return m != null && File.Exists(m.Path) && File.GetLastWriteTimeUtc(m.Path) > m.LoadedFileTime;
     }
 
+    internal static string ViewerControllerGetModelPrefix(ViewerController* vc) { var m = SelectedModel(VcState(vc)); return m == null ? "" : m.Prefix; }
+    internal static void ViewerControllerSetModelPrefix(ViewerController* vc, string prefix)
+    {
+        var s = VcState(vc);
+        var m = SelectedModel(s);
+        if (m == null || m.Prefix == prefix) return;
+        m.Prefix = prefix.Replace("|", "");
+        s.ProjectModified = true;
+        Rereport(s, m);
+    }
     internal static string ViewerControllerGetModelUnits(ViewerController* vc) { var m = SelectedModel(VcState(vc)); return m == null ? "" : m.Units; }
     internal static void ViewerControllerSetModelUnits(ViewerController* vc, string unit) { var m = SelectedModel(VcState(vc)); if (m != null) { m.Units = unit; VcState(vc).ProjectModified = true; } }
 

@@ -69,6 +69,7 @@ internal sealed class ModelRecord
     public bool Loaded = true;
     public int LoadPercentage = 100;
     public string Units = "Meters";
+    public string Prefix = "";
     public double[] Translation = new double[3];
     public double[] Rotation = new double[3];
     public DateTime LoadedFileTime;

@@ -6,6 +6,30 @@ using Telerik.WinControls.UI;
 
 namespace IfcViewer
 {
+    /// <summary>
+    /// How clash results are grouped: by source or target component, by a property, by the nearest
+    /// grid and by story. Two settings are equal when all their choices are, so the results are
+    /// regrouped only when a choice changed.
+    /// </summary>
+    public struct ManagedClashResultsGroupSettings
+    {
+        public bool _bySourceComponent;
+        public bool _byTargetComponent;
+        public ManagedPropertyAttributes _PropertyAttributes;
+        public bool _byGrid;
+        public bool _byStory;
+
+        public static bool operator ==(ManagedClashResultsGroupSettings a, ManagedClashResultsGroupSettings b)
+        {
+            return a._bySourceComponent == b._bySourceComponent && a._byTargetComponent == b._byTargetComponent && a._byGrid == b._byGrid && a._byStory == b._byStory
+                && Equals(a._PropertyAttributes?.PropertySetName, b._PropertyAttributes?.PropertySetName)
+                && Equals(a._PropertyAttributes?.PropertyName, b._PropertyAttributes?.PropertyName);
+        }
+        public static bool operator !=(ManagedClashResultsGroupSettings a, ManagedClashResultsGroupSettings b) { return !(a == b); }
+        public override bool Equals(object obj) { return obj is ManagedClashResultsGroupSettings && this == (ManagedClashResultsGroupSettings)obj; }
+        public override int GetHashCode() { return (_bySourceComponent ? 1 : 0) | (_byTargetComponent ? 2 : 0) | (_byGrid ? 4 : 0) | (_byStory ? 8 : 0); }
+    }
+
     public unsafe partial class DNETViewerController
     {
         ViewerView _viewerView;
@@ -221,6 +245,9 @@ namespace IfcViewer
         public unsafe void UpdateModel() { Module1.ViewerControllerUpdateSelectedModel(_viewerController); GC.KeepAlive(this); }
         /// <summary>A model whose file changed on disc after it was loaded.</summary>
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsFileDeprecatedForRootNode(RadTreeNode node) { bool unsafe_ret = Module1.ViewerControllerIsModelDeprecated(_viewerController, GetActiveManagedTreeView().GetEntity(node)); GC.KeepAlive(this); return unsafe_ret; }
+        /// <summary>The prefix the selected model's names are shown with.</summary>
+        public unsafe string GetPrefixOfSelectedModel() { string unsafe_ret = Module1.ViewerControllerGetModelPrefix(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void SetPrefixOfSelectedModel(string prefix) { Module1.ViewerControllerSetModelPrefix(_viewerController, prefix); GC.KeepAlive(this); }
         public unsafe string GetModelUnits() { string unsafe_ret = Module1.ViewerControllerGetModelUnits(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
         public unsafe void SetModelUnits(string unit) { Module1.ViewerControllerSetModelUnits(_viewerController, unit); GC.KeepAlive(this); }
         /// <summary>apply false previews the move, apply true keeps it in the project.</summary>
