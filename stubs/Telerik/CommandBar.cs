@@ -46,6 +46,13 @@ namespace Telerik.WinControls.UI
 
         public bool IsChecked => ToggleState == ToggleState.On;
 
+        /// <summary>The toggle state as a check state.</summary>
+        public CheckState CheckState
+        {
+            get => ToggleState == ToggleState.On ? CheckState.Checked : ToggleState == ToggleState.Off ? CheckState.Unchecked : CheckState.Indeterminate;
+            set => ToggleState = value == CheckState.Checked ? ToggleState.On : value == CheckState.Unchecked ? ToggleState.Off : ToggleState.Indeterminate;
+        }
+
         protected override void OnClick(EventArgs e)
         {
             ToggleState = ToggleState == ToggleState.On ? ToggleState.Off : ToggleState.On;
@@ -85,10 +92,25 @@ namespace Telerik.WinControls.UI
 
     public class CommandBarSeparator : RadCommandBarBaseItem { }
 
+    /// <summary>A text box on a strip; the key and focus events of the box it is shown in are its own.</summary>
     public class CommandBarTextBox : RadCommandBarBaseItem
     {
         public CommandBarTextBox() { TextBoxElement = new RadTextBoxElement(); Children.Add(TextBoxElement); }
         public RadTextBoxElement TextBoxElement { get; }
+        public event EventHandler LostFocus;
+        public event KeyEventHandler KeyDown;
+        public event KeyEventHandler KeyUp;
+
+        /// <summary>Takes the events of the WinForms text box that shows this item.</summary>
+        internal void Attach(ToolStripTextBox box)
+        {
+            TextBoxElement.Box = box;
+            box.LostFocus += (s, e) => LostFocus?.Invoke(this, e);
+            box.KeyDown += (s, e) => KeyDown?.Invoke(this, e);
+            box.KeyUp += (s, e) => KeyUp?.Invoke(this, e);
+            box.MouseDown += (s, e) => TextBoxElement.OnMouseDown(e);
+            box.MouseUp += (s, e) => TextBoxElement.OnMouseUp(e);
+        }
     }
 
     public class RadTextBoxElement : RadItem
@@ -102,6 +124,15 @@ namespace Telerik.WinControls.UI
         }
         public FillPrimitive Fill { get; }
         public BorderPrimitive Border { get; }
+        internal ToolStripTextBox Box { get; set; }
+
+        /// <summary>Puts the keyboard focus in the text box that shows the element.</summary>
+        public bool Focus()
+        {
+            if (Box == null || Box.IsDisposed) return false;
+            Box.Focus();
+            return Box.Focused;
+        }
     }
 
     /// <summary>A strip item showing a background image.</summary>
@@ -259,6 +290,7 @@ namespace Telerik.WinControls.UI
             else if (item is CommandBarTextBox)
             {
                 var box = new ToolStripTextBox { Text = item.Text };
+                ((CommandBarTextBox)item).Attach(box);
                 box.TextChanged += (s, e) => item.Text = box.Text;
                 item.TextChanged += (s, e) => { if (box.Text != item.Text) box.Text = item.Text; };
                 entry = box;

@@ -91,9 +91,11 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A plain WinForms button with the button element the code styles.</summary>
-    public class RadButton : Button
+    public class RadButton : Button, ISupportInitialize
     {
         private bool _loaded;
+        void ISupportInitialize.BeginInit() => SuspendLayout();
+        void ISupportInitialize.EndInit() => ResumeLayout();
 
         public RadButton()
         {
@@ -175,9 +177,11 @@ namespace Telerik.WinControls.UI
         }
     }
 
-    public class RadLabel : Label
+    public class RadLabel : Label, ISupportInitialize
     {
         public string ThemeName { get; set; }
+        void ISupportInitialize.BeginInit() => SuspendLayout();
+        void ISupportInitialize.EndInit() => ResumeLayout();
     }
 
     public class RadTextBox : TextBox

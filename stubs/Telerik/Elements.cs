@@ -153,6 +153,10 @@ namespace Telerik.WinControls
             return null;
         }
 
+        /// <summary>Lays the element out again now; elements that host a control give it their
+        /// size, the others are only drawn by their control and have nothing to place.</summary>
+        public virtual void UpdateLayout() { }
+
         /// <summary>Forgets the local value: the property goes back to its default.</summary>
         public virtual void ResetValue(RadProperty property, ValueResetFlags flags)
         {
@@ -261,6 +265,11 @@ namespace Telerik.WinControls.Primitives
     {
         public BorderBoxStyle BoxStyle { get; set; }
         public float Width { get; set; } = 1f;
+        // The four sides' widths, used when BoxStyle is FourBorders.
+        public float TopWidth { get; set; } = 1f;
+        public float RightWidth { get; set; } = 1f;
+        public float BottomWidth { get; set; } = 1f;
+        public float LeftWidth { get; set; } = 1f;
     }
     public class ImagePrimitive : BasePrimitive
     {

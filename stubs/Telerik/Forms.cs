@@ -92,8 +92,11 @@ namespace Telerik.WinControls.UI
                 foreach (RadPageViewPage page in Pages) page.Visible = page == value;
                 int index = value == null ? -1 : Pages.IndexOf(value);
                 if (_titles.SelectedIndex != index) _titles.SelectedIndex = index;
+                SelectedPageChanged?.Invoke(this, EventArgs.Empty);
             }
         }
+
+        public event EventHandler SelectedPageChanged;
 
         internal void Added(int index, RadPageViewPage page)
         {

@@ -3,6 +3,7 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
+using System.Windows.Forms;
 using Telerik.WinControls.Primitives;
 
 namespace Telerik.WinControls.UI
@@ -192,6 +193,28 @@ namespace Telerik.WinControls.UI
     }
 
     public abstract class BaseGridEditor : BaseInputEditor { }
+
+    /// <summary>Edits text in a WinForms text box: the value is the box's text, and the
+    /// element's size is given to the box when the element is laid out.</summary>
+    public class BaseTextBoxEditor : BaseInputEditor
+    {
+        private readonly TextBox _box;
+        public BaseTextBoxEditor() : this(new TextBox()) { }
+        internal BaseTextBoxEditor(TextBox box) { _box = box; EditorElement = new RadTextBoxEditorElement(box); }
+        public override object Value { get => _box.Text; set => _box.Text = value?.ToString() ?? string.Empty; }
+    }
+
+    public class RadTextBoxEditorElement : RadItem
+    {
+        private readonly TextBox _box;
+        internal RadTextBoxEditorElement(TextBox box) { _box = box; Location = box.Location; Size = box.Size; }
+
+        /// <summary>Gives the box the element's size, unless the element sizes itself.</summary>
+        public override void UpdateLayout()
+        {
+            if (!AutoSize && !_box.IsDisposed) _box.Size = Size;
+        }
+    }
 
     public class RadTextBoxItem : RadItem { }
 

@@ -161,12 +161,17 @@ namespace Telerik.WinControls.UI
         public GridViewRowInfo Add(params object[] values)
         {
             var row = new GridViewDataRowInfo(_grid.MasterView);
-            base.Add(row);
             for (int i = 0; i < values.Length && i < row.Cells.Count; i++) row.Cells[i].Value = values[i];
+            base.Add(row);
             return row;
         }
         public new void Add(GridViewRowInfo row) => base.Add(row);
-        protected override void InsertItem(int index, GridViewRowInfo item) { base.InsertItem(index, item); _grid.OnRowsChanged(); }
+        protected override void InsertItem(int index, GridViewRowInfo item)
+        {
+            base.InsertItem(index, item);
+            _grid.OnRowsChanged();
+            if (_grid.MasterTemplate.SelectLastAddedRow) _grid.CurrentRow = item;
+        }
         protected override void RemoveItem(int index) { GridViewRowInfo row = this[index]; base.RemoveItem(index); _grid.ForgetRow(row); _grid.OnRowsChanged(); }
         protected override void ClearItems() { base.ClearItems(); _grid.ForgetRow(null); _grid.OnRowsChanged(); }
     }
@@ -176,14 +181,41 @@ namespace Telerik.WinControls.UI
         private readonly RadGridView _grid;
         internal GridViewTemplate(RadGridView grid) { _grid = grid; }
         public bool AllowAutoSizeColumns { get; set; }
+        /// <summary>When set, a row added to the grid becomes its current row.</summary>
+        public bool SelectLastAddedRow { get; set; } = true;
         public GridViewAutoSizeColumnsMode AutoSizeColumnsMode { get => _grid.AutoSizeColumnsMode; set => _grid.AutoSizeColumnsMode = value; }
         public void Refresh() => _grid.SyncView();
     }
 
     public class GridTableElement : LightVisualElement
     {
-        internal GridTableElement() { VScrollBar = new RadScrollBarElement(); Children.Add(VScrollBar); }
+        private readonly DataGridView _view;
+        internal GridTableElement(DataGridView view) { _view = view; VScrollBar = new RadScrollBarElement(); Children.Add(VScrollBar); }
         public RadScrollBarElement VScrollBar { get; }
+
+        /// <summary>Height of the column header row.</summary>
+        public int TableHeaderHeight
+        {
+            get => _view.ColumnHeadersHeight;
+            set
+            {
+                _view.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing;
+                _view.ColumnHeadersHeight = Math.Max(4, value);
+            }
+        }
+
+        /// <summary>Back colour of every second row.</summary>
+        public Color AlternatingRowColor
+        {
+            get => _view.AlternatingRowsDefaultCellStyle.BackColor;
+            set => _view.AlternatingRowsDefaultCellStyle.BackColor = value;
+        }
+    }
+
+    /// <summary>The column header row: clicks on the headers report it as their row.</summary>
+    public class GridViewTableHeaderRowInfo : GridViewRowInfo
+    {
+        public GridViewTableHeaderRowInfo(GridViewInfo viewInfo) : base(viewInfo) { }
     }
 
     /// <summary>The grouping levels; an expression such as "A, B" groups by A, then by B.</summary>
@@ -246,7 +278,8 @@ namespace Telerik.WinControls.UI
             Columns = new GridViewColumnCollection(this);
             Rows = new GridViewRowCollection(this);
             MasterTemplate = new GridViewTemplate(this);
-            TableElement = new GridTableElement();
+            TableElement = new GridTableElement(_view);
+            HeaderRow = new GridViewTableHeaderRowInfo(MasterView);
             GridViewElement = new RadGridViewElement(this);
             RootElement = new RootRadElement();
             RootElement.Children.Add(GridViewElement);
@@ -296,8 +329,10 @@ namespace Telerik.WinControls.UI
             };
             _view.CellClick += (s, e) =>
             {
-                if (e.RowIndex >= 0 && e.RowIndex < Rows.Count)
-                    CellClick?.Invoke(this, new GridViewCellEventArgs(Rows[e.RowIndex], e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null));
+                // A click on a column header (row -1) reports the header row.
+                GridViewRowInfo row = e.RowIndex == -1 ? HeaderRow : e.RowIndex >= 0 && e.RowIndex < Rows.Count ? Rows[e.RowIndex] : null;
+                if (row != null)
+                    CellClick?.Invoke(this, new GridViewCellEventArgs(row, e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null));
             };
             _view.CellFormatting += (s, e) =>
             {
@@ -346,8 +381,10 @@ namespace Telerik.WinControls.UI
             };
             _view.CellDoubleClick += (s, e) =>
             {
-                if (e.RowIndex >= 0 && e.RowIndex < Rows.Count)
-                    CellDoubleClick?.Invoke(this, new GridViewCellEventArgs(Rows[e.RowIndex], e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null));
+                // A click on a column header (row -1) reports the header row.
+                GridViewRowInfo row = e.RowIndex == -1 ? HeaderRow : e.RowIndex >= 0 && e.RowIndex < Rows.Count ? Rows[e.RowIndex] : null;
+                if (row != null)
+                    CellDoubleClick?.Invoke(this, new GridViewCellEventArgs(row, e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null));
             };
             _view.CellValueChanged += (s, e) =>
             {
@@ -371,6 +408,7 @@ namespace Telerik.WinControls.UI
         public GridViewInfo MasterView { get; }
         public GridViewTemplate MasterTemplate { get; }
         public GridViewColumnCollection Columns { get; }
+        internal GridViewTableHeaderRowInfo HeaderRow { get; }
         public GridViewRowCollection Rows { get; }
         public ReadOnlyCollection<GridViewRowInfo> SelectedRows { get; }
         public IList<GridViewCellInfo> SelectedCells => _selected.SelectMany(r => r.Cells).ToList();
@@ -410,6 +448,20 @@ namespace Telerik.WinControls.UI
             }
         }
         public bool IsInEditMode => _view.IsCurrentCellInEditMode;
+
+        /// <summary>While set, selected rows are drawn like the others.</summary>
+        public bool HideSelection
+        {
+            get => _hideSelection;
+            set
+            {
+                _hideSelection = value;
+                DataGridViewCellStyle style = _view.DefaultCellStyle;
+                style.SelectionBackColor = value ? style.BackColor : SystemColors.Highlight;
+                style.SelectionForeColor = value ? style.ForeColor : SystemColors.HighlightText;
+            }
+        }
+        private bool _hideSelection;
         private GridViewCellInfo CurrentCellInfo => _currentRow != null && CurrentColumn != null && CurrentColumn.Index >= 0 ? _currentRow.Cells[CurrentColumn.Index] : null;
 
         public event GridViewCellEventHandler CellClick;
@@ -538,7 +590,8 @@ namespace Telerik.WinControls.UI
         private readonly RadGridViewDragDropService _dragDrop = new RadGridViewDragDropService();
         internal RadGridViewElement(RadGridView grid) { _grid = grid; }
         internal RadGridViewDragDropService DragDropService => _dragDrop;
-        public void UpdateLayout() => _grid.SyncView();
+        public GridTableElement TableElement => _grid.TableElement;
+        public override void UpdateLayout() => _grid.SyncView();
         public RadGridViewDragDropService GetDragDropService() => _dragDrop;
     }
 }

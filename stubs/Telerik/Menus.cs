@@ -283,7 +283,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A button that opens a menu of its items when clicked.</summary>
-    public class RadDropDownButton : Button
+    public class RadDropDownButton : Button, ISupportInitialize
     {
         public RadDropDownButton()
         {
@@ -299,6 +299,16 @@ namespace Telerik.WinControls.UI
         public string ThemeName { get; set; }
         public ContentAlignment TextAlignment { get => TextAlign; set => TextAlign = value; }
         public void ShowDropDown() => DropDownButtonElement.ShowDropDown();
+
+        /// <summary>Raised before the menu opens; cancelling keeps it closed.</summary>
+        public event CancelEventHandler DropDownOpening
+        {
+            add => DropDownButtonElement.DropDownOpening += value;
+            remove => DropDownButtonElement.DropDownOpening -= value;
+        }
+
+        void ISupportInitialize.BeginInit() => SuspendLayout();
+        void ISupportInitialize.EndInit() => ResumeLayout();
 
         protected override void OnClick(EventArgs e)
         {

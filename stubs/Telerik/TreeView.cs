@@ -77,8 +77,8 @@ namespace Telerik.WinControls.UI
 
     public class TreeNodeEditorInitializedEventArgs : RadTreeViewEventArgs
     {
-        public TreeNodeEditorInitializedEventArgs(RadTreeNode node, Control editor, RadTreeView treeView) : base(node) { Editor = editor; TreeView = treeView; }
-        public Control Editor { get; }
+        public TreeNodeEditorInitializedEventArgs(RadTreeNode node, BaseInputEditor editor, RadTreeView treeView) : base(node) { Editor = editor; TreeView = treeView; }
+        public BaseInputEditor Editor { get; }
         public RadTreeView TreeView { get; }
     }
 
@@ -346,7 +346,7 @@ namespace Telerik.WinControls.UI
     }
 
     /// <summary>A tree of RadTreeNodes drawn one line per shown node.</summary>
-    public class RadTreeView : Control
+    public class RadTreeView : Control, ISupportInitialize
     {
         private readonly List<RadTreeNode> _selected = new List<RadTreeNode>();
         private RadTreeNode _selectedNode;
@@ -388,6 +388,8 @@ namespace Telerik.WinControls.UI
         public int ItemHeight { get; set; } = 20;
         public int SpacingBetweenNodes { get; set; }
         public Color LineColor { get; set; } = Color.Gray;
+        /// <summary>Images a node element names by its ImageIndex.</summary>
+        public ImageList ImageList { get; set; }
         private int LineHeight => Math.Max(1, ItemHeight + SpacingBetweenNodes);
 
         public event RadTreeViewCancelEventHandler SelectedNodeChanging;
@@ -546,6 +548,12 @@ namespace Telerik.WinControls.UI
         /// <summary>First node, depth first, whose text is the one given.</summary>
         public RadTreeNode Find(string text) => Nodes.GetAll().FirstOrDefault(n => n.Text == text);
 
+        /// <summary>First node of the whole tree, depth first, that matches.</summary>
+        public RadTreeNode Find(Predicate<RadTreeNode> match) => Nodes.GetAll().FirstOrDefault(n => match(n));
+
+        void ISupportInitialize.BeginInit() => SuspendLayout();
+        void ISupportInitialize.EndInit() => ResumeLayout();
+
         /// <summary>The node on the line under the point, or null.</summary>
         public RadTreeNode GetNodeAt(int x, int y)
         {
@@ -599,6 +607,13 @@ namespace Telerik.WinControls.UI
                     string prefix = node.Nodes.Count > 0 ? (node.Expanded ? "- " : "+ ") : "  ";
                     if (CheckBoxes) prefix += node.CheckState == ToggleState.On ? "[x] " : node.CheckState == ToggleState.Indeterminate ? "[-] " : "[ ] ";
                     Color color = selected ? SystemColors.HighlightText : element.ForeColor.IsEmpty ? ForeColor : element.ForeColor;
+                    Image image = element.Image ?? (ImageList != null && element.ImageIndex >= 0 && element.ImageIndex < ImageList.Images.Count ? ImageList.Images[element.ImageIndex] : null);
+                    if (image != null)
+                    {
+                        int size = Math.Min(ItemHeight, 16);
+                        e.Graphics.DrawImage(image, line.X, line.Y + (ItemHeight - size) / 2, size, size);
+                        line = new Rectangle(line.X + size + 2, line.Y, Math.Max(0, line.Width - size - 2), line.Height);
+                    }
                     TextRenderer.DrawText(e.Graphics, prefix + element.ContentElement.Text, node.Font ?? Font, line, color, TextFormatFlags.VerticalCenter | TextFormatFlags.EndEllipsis);
                 }
                 y += LineHeight;
@@ -725,7 +740,7 @@ namespace Telerik.WinControls.UI
             int line = ShownNodes().IndexOf(node);
             _editor = new TextBox { Text = node.Text, Bounds = new Rectangle(node.Level * 16, line * LineHeight, Math.Max(50, Width - node.Level * 16), ItemHeight) };
             Controls.Add(_editor);
-            EditorInitialized?.Invoke(this, new TreeNodeEditorInitializedEventArgs(node, _editor, this));
+            EditorInitialized?.Invoke(this, new TreeNodeEditorInitializedEventArgs(node, new BaseTextBoxEditor(_editor), this));
             _editor.KeyDown += (s, e) =>
             {
                 if (e.KeyCode == Keys.Enter) EndEdit(node, false);
