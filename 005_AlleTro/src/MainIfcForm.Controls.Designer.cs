@@ -2122,6 +2122,8 @@ namespace AlleTro
             this.TablePropertiesGrid.CellFormatting += this.TablePropertiesGrid_CellFormatting;
             this.TablePropertiesGrid.SizeChanged += this.TablePropertiesGrid_SizeChanged;
             this.TablePropertiesGrid.KeyDown += this.TablePropertiesGrid_KeyDown;
+            this.tb_SearchTextBox.KeyDown += this.SearchTextBox_KeyDown;
+            this.tb_BC_SearchTextBox.KeyUp += this.tb_BC_SearchTextBox_KeyUp;
             this.TablePropertiesGrid.ViewCellFormatting += this.TablePropertiesGrid_ViewCellFormatting;
             this.panelTablePropertyTabButtons.ControlAdded += this.panelTablePropertyTabButtons_ControlAdded;
             this.tb_FilterDropDownCD.Click += this.tb_FilterDropDownCD_Click;
