@@ -145,5 +145,68 @@ namespace JaltaTraZoom.Tests
             Modal(panel.DeleteIssue, form => Press(form, DialogResult.Yes));
             Assert.Single(Titles());
         }
+    
+
+        [Fact]
+        public void P4_P5_TileAndListViews_SearchBoxFiltersTheList()
+        {
+            AddIssue("Wall clashes with duct");
+            AddIssue("Door too narrow");
+            panel.ShowIssueTileView(DlgMain.TileViewSize.Small);
+            Assert.Equal(2, Get<ListView>(panel, "lvIssueTiles").VirtualListSize);
+            panel.ShowIssueListView();
+            Assert.Equal(2, Get<DataGridView>(panel, "dgvIssues").RowCount);
+
+            var search = Get<ToolStripTextBox>(panel, "tsTextBox_DisplayFilter");
+            search.Text = "Door";
+            Call(panel, "tsTextBox_DisplayFilter_KeyUp", search, new KeyEventArgs(Keys.Return));
+
+            Assert.Equal(1, Get<DataGridView>(panel, "dgvIssues").RowCount);
+            Assert.Equal("Door too narrow", Get<DataGridView>(panel, "dgvIssues").Rows[0].Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value);
+        }
+
+        [Fact]
+        public void P7_P9_P10_EditTitle_ResolveAndCommentTheSelectedIssue()
+        {
+            AddIssue("Wall clashes with duct");
+            Call(panel, "SelectItemByItemIndex", 0);
+            Modal(() => Call(panel, "tsButton_EditIssue_Click", panel, EventArgs.Empty), form =>
+            {
+                if (form.GetType().Name != "DlgIssue") return false;
+                Get<TextBox>(form, "txtSubjectTopic").Text = "Wall clashes with duct on level 2";
+                Get<Button>(form, "btnOk").PerformClick();
+                return true;
+            });
+            Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve"));
+            BC_Issue issue = Project.GetIssueByIndex(0);
+            uint comments = issue.GetNumberOfComments();
+            Call(panel, "ucQuickComment_AddQuickComment", panel, new AddQuickCommentEventArgs("Checked on site"));
+
+            Assert.Equal("Wall clashes with duct on level 2", issue.GetTitle());
+            Assert.Equal(BC_Issue.statusResolved, issue.GetStatus());
+            Assert.Equal(comments + 1, issue.GetNumberOfComments());
+            Assert.Equal("Checked on site", issue.GetCommentByIndex(comments).GetText());
+        }
+
+        [Fact]
+        public void P14_SettingsDialogStoresTheUserEmail()
+        {
+            string before = Globals.mWS_Params.User_email_OFFLINE;
+            try
+            {
+                Modal(() => Call(panel, "tsDropDownButton_Misc_Settings_Click", panel, EventArgs.Empty), form =>
+                {
+                    if (form.GetType().Name != "DlgSettings") return false;
+                    Get<TextBox>(form, "tb_Email").Text = "Site.Manager@Example.org ";
+                    Get<Button>(form, "btnOK").PerformClick();
+                    return true;
+                });
+                Assert.Equal("site.manager@example.org", Globals.mWS_Params.User_email_OFFLINE);
+            }
+            finally
+            {
+                SettingsHelper.SetConnectionSettings(before, Globals.sProxyServer, Globals.iProxyPort.ToString(), Globals.sProxyName, Globals.sProxyPass, Globals.bProxyEnabled);
+            }
+        }
     }
 }

@@ -175,7 +175,8 @@ internal static partial class BcfCore
         if (o == null || o.Get<bool>("Deleted")) return false;
         if (o.Type == "BC_Issue" && o.Get<uint>("Status") == BC_Issue.statusClosed)
             return op == BC_Operation.operationIssueChangeStatus || op == BC_Operation.operationIssueCreateComment;
-        return true;
+        // Areas, milestones and visibilities are the server's lists: a file project has none to choose from.
+        return op != BC_Operation.operationIssueChangeArea && op != BC_Operation.operationIssueChangeMilestone && op != BC_Operation.operationIssueChangeVisibility;
     }
 
     public static NObj O(HandleRef h) => Obj(h);
