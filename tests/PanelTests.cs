@@ -112,11 +112,12 @@ namespace JaltaTraZoom.Tests
             Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i).GetTitle());
 
         [Fact]
-        public void P1_StartsOnOfflineFileProject_AndNewOfflineListEmptiesIt()
+        public void P1_P6_StartsOnOfflineFileProject_NewIssueWithSnapshot_NewOfflineListEmptiesIt()
         {
             Assert.Equal(1u, Globals.mDataModel.GetNumberOfProjects());
             AddIssue("Wall clashes with duct");
             Assert.Equal(new[] { "Wall clashes with duct" }, Titles());
+            Assert.True(Project.GetIssueByIndex(0).GetDefaultViewPoint().HasSnapShot());
 
             Modal(() => panel.CreateNewOfflineProject(false), form => Press(form, DialogResult.No));
 
@@ -207,6 +208,36 @@ namespace JaltaTraZoom.Tests
             {
                 SettingsHelper.SetConnectionSettings(before, Globals.sProxyServer, Globals.iProxyPort.ToString(), Globals.sProxyName, Globals.sProxyPass, Globals.bProxyEnabled);
             }
+        }
+    
+
+        [Fact]
+        public void P11_P12_LargeSnapshotAndComponentInfoOpen_AndViewpointDeletes()
+        {
+            AddIssue("Wall clashes with duct");
+            Call(panel, "SelectItemByItemIndex", 0);
+            Call(panel, "ShowIssueData", true);
+            var shown = new List<string>();
+            Modal(() => Call(panel, "tsButton_VPLargeView_Click", panel, EventArgs.Empty), form =>
+            {
+                shown.Add(form.GetType().Name);
+                form.Close();
+                return true;
+            });
+            Assert.Contains("DlgZoom", shown);
+            Modal(() => Call(panel, "tsButton_VPViewpointInfo_Click", panel, EventArgs.Empty), form =>
+            {
+                shown.Add(form.GetType().Name);
+                form.Close();
+                return true;
+            });
+            Assert.Contains("DlgIFCinfo", shown);
+
+            BC_Issue issue = Project.GetIssueByIndex(0);
+            Assert.True(issue.GetCommentByIndex(0).HasViewPoint());
+            Get<UcIssueDetails>(panel, "ucIssueDetails").CommentsSelectedCommentIndex = 0;
+            Call(panel, "tsButton_VPDelete_Click", panel, EventArgs.Empty);
+            Assert.False(issue.GetCommentByIndex(0).HasViewPoint());
         }
     }
 }

@@ -37,7 +37,7 @@ namespace BCF_Manager
             TranslateCaptions();
 
             //HIDE ADVANCED GUI ELEMENTS
-            dgvIFC.Columns["RevitId"].Visible = false;
+            dgvIFC.Columns["revitId"].Visible = false;
             // The hidden column's width goes to the GUID column, so the visible columns keep their
             // total width.
             dgvIFC.Columns["ifcGUID"].Width += dgvIFC.Columns["revitId"].Width;
