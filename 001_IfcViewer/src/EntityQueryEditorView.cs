@@ -8,6 +8,7 @@ using System.Windows.Forms;
 using System.Text;
 using Viewer;
 using IfcViewer;
+using AlleTro;
 
 using Microsoft.Win32;
 
@@ -18,6 +19,7 @@ using Telerik.WinControls.RenderComponents;
 using Telerik.WinControls.UI;
 
 using Size = System.Drawing.Size;
+using Color = System.Drawing.Color;
 using Int32 = System.Int32;
 using Int64 = System.Int64;
 using FormatException = System.FormatException;

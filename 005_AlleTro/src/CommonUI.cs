@@ -5,7 +5,7 @@ using Telerik.WinControls.UI;
 
 namespace AlleTro
 {
-    public static class CommonUI
+    public static partial class CommonUI
     {
         /// <summary>
         /// Ctrl+A selects all text in a TextBox; suppressing the key press also stops the control's

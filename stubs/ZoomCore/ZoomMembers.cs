@@ -431,11 +431,14 @@ namespace Zoom.SmartViews
 
 		public void SetSmartView(SmartView* smartView) => NativeHeap.Fields(Self())["SmartView"] = (long)smartView;
 
-		/// <summary>The clash rule editors edit rule sets (source and target); the others single views.</summary>
+		/// <summary>
+		/// The smart property (property query) editor edits a rule set whose rules map values; the
+		/// clash rule editors have their own action list and the others edit single views.
+		/// </summary>
 		public bool IsRuleSet()
 		{
 			return NativeHeap.Fields(Self()).TryGetValue("EditorType", out object v)
-				&& ((EntityQueryEditorType)v == EntityQueryEditorType.SourceClashRuleEditor || (EntityQueryEditorType)v == EntityQueryEditorType.TargetClashRuleEditor);
+				&& (EntityQueryEditorType)v == EntityQueryEditorType.PropertyQueryEditor;
 		}
 	}
 }
