@@ -23,9 +23,7 @@ public unsafe partial class EntityQueryEditorView
 
     string Translate(string key, string text)
     {
-        // Missing text resources fall back to the English text.
-        string translated = _resourceManager?.GetString(key);
-        return string.IsNullOrEmpty(translated) ? text : translated;
+        return SvColorDialogLocalizationProvider.Translate(_resourceManager, key, text);
     }
 
     void InitStrings()
@@ -1023,7 +1021,16 @@ public class SvColorDialogLocalizationProvider : ColorDialogLocalizationProvider
 {
     public override string GetLocalizedString(string id)
     {
-        string translated = AlleTro.Properties.Resources.ResourceManager.GetString("ColorDialog_" + id);
-        return string.IsNullOrEmpty(translated) ? base.GetLocalizedString(id) : translated;
+        return Translate(AlleTro.Properties.Resources.ResourceManager, "ColorDialog_" + id, base.GetLocalizedString(id));
+    }
+
+    /// <summary>
+    /// The program's text for the key, or the given text when it has none (the program's resource
+    /// manager answers a missing text with its key).
+    /// </summary>
+    internal static string Translate(System.Resources.ResourceManager resourceManager, string key, string text)
+    {
+        string translated = resourceManager?.GetString(key);
+        return string.IsNullOrEmpty(translated) || translated == key ? text : translated;
     }
 }
