@@ -32,6 +32,7 @@ namespace JaltaTraZoom.Tests
 
         public void Dispose()
         {
+            Globals.ResetFilters();
             host.Close();
             host.Dispose();
             Directory.Delete(folder, true);
@@ -123,7 +124,6 @@ namespace JaltaTraZoom.Tests
 
             Assert.Empty(Titles());
         }
-    
 
         [Fact]
         public void P2_P3_P8_ExportedIssuesComeBackFromRecentFile_AndDeleteRemovesOne()
@@ -146,7 +146,6 @@ namespace JaltaTraZoom.Tests
             Modal(panel.DeleteIssue, form => Press(form, DialogResult.Yes));
             Assert.Single(Titles());
         }
-    
 
         [Fact]
         public void P4_P5_TileAndListViews_SearchBoxFiltersTheList()
@@ -209,7 +208,6 @@ namespace JaltaTraZoom.Tests
                 SettingsHelper.SetConnectionSettings(before, Globals.sProxyServer, Globals.iProxyPort.ToString(), Globals.sProxyName, Globals.sProxyPass, Globals.bProxyEnabled);
             }
         }
-    
 
         [Fact]
         public void P11_P12_LargeSnapshotAndComponentInfoOpen_AndViewpointDeletes()
@@ -238,6 +236,27 @@ namespace JaltaTraZoom.Tests
             Get<UcIssueDetails>(panel, "ucIssueDetails").CommentsSelectedCommentIndex = 0;
             Call(panel, "tsButton_VPDelete_Click", panel, EventArgs.Empty);
             Assert.False(issue.GetCommentByIndex(0).HasViewPoint());
+        }
+
+        [Fact]
+        public void P5_FilterDialogShowsOnlyActiveIssues()
+        {
+            AddIssue("Wall clashes with duct");
+            AddIssue("Door too narrow");
+            Call(panel, "SelectItemByIssueIndex", 0u);
+            Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve"));
+
+            Modal(() => panel.OpenFilterDialog(), form =>
+            {
+                if (form.GetType().Name != "IssueFilterView") return false;
+                Get<CheckBox>(form, "chkShowActive").Checked = true; // only active issues
+                Get<Button>(form, "btnOk").PerformClick();
+                return true;
+            });
+
+            var grid = Get<DataGridView>(panel, "dgvIssues");
+            Assert.Equal(1, grid.RowCount);
+            Assert.Equal("Door too narrow", grid.Rows[0].Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value);
         }
     }
 }
