@@ -66,7 +66,7 @@ namespace BCF_Manager
 
         public static string GetLanguageFilesPath()
         {
-            return System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + "\\";
+            return System.IO.Path.GetDirectoryName(System.Reflection.Assembly.GetExecutingAssembly().Location) + System.IO.Path.DirectorySeparatorChar;
         }
 
         public static string GetApplicationName()

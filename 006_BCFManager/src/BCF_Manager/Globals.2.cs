@@ -245,7 +245,7 @@ namespace BCF_Manager
         /// PersistentSettingsPath, it is joined with string concatenation and ends in a backslash,
         /// so a file name can be appended directly.
         /// </summary>
-        public static String customLanguagePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\Privivex\\" + PrepareApplicationPrefixApplication(App_Interface.GetRegistryValuePrefix()) + "\\";
+        public static String customLanguagePath = Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "/Privivex/" + PrepareApplicationPrefixApplication(App_Interface.GetRegistryValuePrefix()) + "/";
 
         #region Last directory
         public static String sLastDirectoryUsed = "";

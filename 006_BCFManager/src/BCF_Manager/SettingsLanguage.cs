@@ -12,8 +12,8 @@ namespace BCF_Manager
         /// </summary>
         public static string DEFAULT_LANGUAGE_PATH = App_Interface.GetLanguageFilesPath() + LANGUAGE_FOLDER_NAME;
         public static string CUSTOM_LANGUAGE_PATH = Globals.customLanguagePath + CUSTOM_LANGUAGE_FOLDER_NAME;
-        private const string LANGUAGE_FOLDER_NAME = "languages" + "\\";
-        private const string CUSTOM_LANGUAGE_FOLDER_NAME = "custom_languages" + "\\";
+        private const string LANGUAGE_FOLDER_NAME = "languages" + "/";
+        private const string CUSTOM_LANGUAGE_FOLDER_NAME = "custom_languages" + "/";
         public const string LANGUAGE_EXTENSION = ".txt";
 
         public const string CUSTOM_LANGUAGE_CODE = "custom";
