@@ -2,8 +2,8 @@
  * Stand-in for the Windows system libraries whose entry points the project calls and Mono lacks:
  * user32.dll (DPI awareness, window helpers, keyboard layout, gestures, icons), Shcore.dll
  * (monitor DPI), gdi32.dll and opengl32.dll (pixel formats, WGL contexts, glGetString),
- * wininet.dll (process proxy options) and the NVIDIA API (nvapi64.dll / nvapi.dll). Mono maps
- * these names here through <dllmap> in the .config files.
+ * wininet.dll (process proxy options), kernel32.dll (the process error mode) and the NVIDIA API
+ * (nvapi64.dll / nvapi.dll). Mono maps these names here through <dllmap> in the .config files.
  *
  * There is no Win32 window manager and no graphics device behind it: window calls change nothing,
  * monitors report 96 DPI, OpenGL contexts are plain records that can be made current, and a
@@ -127,6 +127,12 @@ int GetDpiForMonitor(HANDLE monitor, int type, unsigned int *dpiX, unsigned int 
     *dpiY = 96u;
     return 0;
 }
+
+/* ---- kernel32.dll: the process error mode (no system error boxes here to suppress), kept as set. ---- */
+
+static unsigned int errorMode;
+unsigned int GetErrorMode(void) { return errorMode; }
+unsigned int SetErrorMode(unsigned int mode) { unsigned int previous = errorMode; errorMode = mode; return previous; }
 
 /* ---- wininet.dll: no WinINet in the process, an option is accepted and has nothing to change. ---- */
 
