@@ -179,6 +179,9 @@ namespace JaltaTraZoom.Tests
             });
             Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve"));
             BC_Issue issue = Project.GetIssueByIndex(0);
+            Assert.True(issue.HasOwner());
+            Call(panel, "ucQuickEditIssues_ChangeIssueOwner", panel, new ChangeIssueOwnerEventArgs()); // unassigned
+            Assert.False(issue.HasOwner());
             uint comments = issue.GetNumberOfComments();
             Call(panel, "ucQuickComment_AddQuickComment", panel, new AddQuickCommentEventArgs("Checked on site"));
 
@@ -236,6 +239,11 @@ namespace JaltaTraZoom.Tests
             Get<UcIssueDetails>(panel, "ucIssueDetails").CommentsSelectedCommentIndex = 0;
             Call(panel, "tsButton_VPDelete_Click", panel, EventArgs.Empty);
             Assert.False(issue.GetCommentByIndex(0).HasViewPoint());
+
+            uint comments = issue.GetNumberOfComments();
+            Call(panel, "VPCaptureViewpoint_CaptureScreenAndSaveViewpoint"); // capture: a comment with the viewer's view
+            Assert.Equal(comments + 1, issue.GetNumberOfComments());
+            Assert.True(issue.GetCommentByIndex(comments).GetViewPoint().HasSnapShot());
         }
 
         [Fact]
