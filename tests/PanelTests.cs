@@ -120,13 +120,15 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Wall clashes with duct" }, Titles());
             Assert.True(Project.GetIssueByIndex(0).GetDefaultViewPoint().HasSnapShot());
 
-            Modal(() => panel.CreateNewOfflineProject(false), form => Press(form, DialogResult.No));
+            messages.Clear();
+            Modal(() => Call(panel, "tsButton_NewOfflineProject_Click", panel, EventArgs.Empty), form => Press(form, DialogResult.No)); // don't save
 
+            Assert.Single(messages); // asked to save the changes first
             Assert.Empty(Titles());
         }
 
         [Fact]
-        public void P2_P3_P8_ExportedIssuesComeBackFromRecentFile_AndDeleteRemovesOne()
+        public void P2_P3_P8_ExportedIssuesComeBackByOpenAndRecentFile_AndDeleteRemovesOne()
         {
             string file = Path.Combine(folder, "issues.bcfzip");
             AddIssue("Wall clashes with duct");
@@ -139,7 +141,13 @@ namespace JaltaTraZoom.Tests
 
             panel.CreateNewOfflineProject(false);
             Assert.Empty(Titles());
+            var openDialog = Get<OpenFileDialog>(panel, "openFileDialog");
+            Modal(panel.ImportBcfFile, form => ChooseFile(openDialog, form, file));
+            Assert.Equal(new[] { "Wall clashes with duct", "Door too narrow" }, Titles().OrderByDescending(t => t.Length));
+
+            panel.CreateNewOfflineProject(false);
             Modal(() => panel.OpenBcfMru(0), form => Press(form, DialogResult.No));
+            Assert.Empty(messages);
             Assert.Equal(new[] { "Wall clashes with duct", "Door too narrow" }, Titles().OrderByDescending(t => t.Length));
 
             Call(panel, "SelectItemByItemIndex", 0);
