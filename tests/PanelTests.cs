@@ -174,7 +174,7 @@ namespace JaltaTraZoom.Tests
         }
 
         [Fact]
-        public void P7_P9_P10_EditTitle_ResolveAndCommentTheSelectedIssue()
+        public void P7_P9_P10_EditTitle_StatusOwnerAndCommentsOfTheSelectedIssue()
         {
             AddIssue("Wall clashes with duct");
             Call(panel, "SelectItemByItemIndex", 0);
@@ -197,6 +197,10 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(BC_Issue.statusResolved, issue.GetStatus());
             Assert.Equal(comments + 1, issue.GetNumberOfComments());
             Assert.Equal("Checked on site", issue.GetCommentByIndex(comments).GetText());
+
+            Get<UcIssueDetails>(panel, "ucIssueDetails").CommentsSelectedCommentIndex = comments;
+            Modal(() => Call(panel, "DeleteComment"), form => Press(form, DialogResult.Yes));
+            Assert.Equal(comments, issue.GetNumberOfComments());
         }
 
         [Fact]
@@ -221,7 +225,7 @@ namespace JaltaTraZoom.Tests
         }
 
         [Fact]
-        public void P11_P12_LargeSnapshotAndComponentInfoOpen_AndViewpointDeletes()
+        public void P11_P12_LargeSnapshotAndComponentInfo_ViewpointDeleteCaptureAndDefault()
         {
             AddIssue("Wall clashes with duct");
             Call(panel, "SelectItemByItemIndex", 0);
@@ -252,6 +256,11 @@ namespace JaltaTraZoom.Tests
             Call(panel, "VPCaptureViewpoint_CaptureScreenAndSaveViewpoint"); // capture: a comment with the viewer's view
             Assert.Equal(comments + 1, issue.GetNumberOfComments());
             Assert.True(issue.GetCommentByIndex(comments).GetViewPoint().HasSnapShot());
+
+            Get<UcIssueDetails>(panel, "ucIssueDetails").CommentsSelectedCommentIndex = comments;
+            Assert.NotEqual(issue.GetCommentByIndex(comments).GetViewPointGuid(), issue.GetDefaultViewPoint().GetGuid());
+            Call(panel, "tsButton_VPMakeDefault_Click", panel, EventArgs.Empty);
+            Assert.Equal(issue.GetCommentByIndex(comments).GetViewPointGuid(), issue.GetDefaultViewPoint().GetGuid());
         }
 
         [Fact]
