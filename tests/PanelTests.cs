@@ -20,10 +20,22 @@ namespace JaltaTraZoom.Tests
         private readonly DlgMain panel;
         private readonly List<string> messages = new List<string>();
         private readonly string folder = Path.Combine(Path.GetTempPath(), "panel-" + Guid.NewGuid().ToString("N"));
+        private readonly Timer guard = new Timer { Interval = 1000 };
 
         public PanelTests()
         {
             Directory.CreateDirectory(folder);
+            // A modal form left open by any step (one no test answers) is closed after 15 s.
+            var seen = new Dictionary<Form, DateTime>();
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!seen.ContainsKey(form)) seen[form] = DateTime.Now;
+                    else if ((DateTime.Now - seen[form]).TotalSeconds > 15) form.Close();
+                }
+            };
+            guard.Start();
             panel = new DlgMain("", "") { Dock = DockStyle.Fill };
             host.Controls.Add(panel);
             host.Show();
@@ -32,6 +44,7 @@ namespace JaltaTraZoom.Tests
 
         public void Dispose()
         {
+            guard.Dispose();
             Globals.ResetFilters();
             host.Close();
             host.Dispose();
