@@ -184,6 +184,7 @@ namespace JaltaTraZoom.Tests
 
             Assert.Equal(1, Get<DataGridView>(panel, "dgvIssues").RowCount);
             Assert.Equal("Door too narrow", Get<DataGridView>(panel, "dgvIssues").Rows[0].Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value);
+            Assert.EndsWith("Door too narrow", Get<Label>(Get<UcIssuesTitle>(panel, "ucIssuesTitle"), "lblIssueTitle").Text); // its details shown
         }
 
         [Fact]
