@@ -1849,6 +1849,8 @@ namespace AlleTro
             this.radCommandBar1.Dock = DockStyle.Fill;
             this.radCommandBar2.Rows.Add(new CommandBarRowElement());
             this.radCommandBar2.Dock = DockStyle.Fill;
+            this.radCommandBar1.Rows[0].Strips.Add(new CommandBarStripElement());
+            this.radCommandBar2.Rows[0].Strips.Add(new CommandBarStripElement());
             this.tb_ClashDetectionToolbar.Rows.Add(new CommandBarRowElement());
             this.tb_ClashDetectionToolbar.Dock = DockStyle.Fill;
             this.tb_ClashResultsToolbar.Rows.Add(new CommandBarRowElement());

@@ -157,6 +157,10 @@ namespace Telerik.WinControls.UI
             OverflowButton = new CommandBarOverflowButton();
             CustomizeContextMenu = new RadDropDownMenu(this);
             ElementTree = new ComponentThemableElementTree(new RootRadElement());
+            // Laid out as grip, items layout (holding the items) and overflow button.
+            Children.Add(new RadItem());
+            Children.Add(ItemsLayout);
+            Children.Add(OverflowButton);
         }
         public RadCommandBarBaseItemCollection Items { get; }
         public CommandBarItemsLayout ItemsLayout { get; } = new CommandBarItemsLayout();
@@ -178,17 +182,20 @@ namespace Telerik.WinControls.UI
         public RadCommandBarBaseItemCollection(CommandBarStripElement owner) { _owner = owner; }
         protected override void InsertItem(int index, RadCommandBarBaseItem item)
         {
+            _owner.ItemsLayout.Children.Insert(index, item);
             item.Parent = _owner;
             base.InsertItem(index, item);
             _owner.Bar?.Rebuild();
         }
         protected override void RemoveItem(int index)
         {
+            _owner.ItemsLayout.Children.Remove(this[index]);
             base.RemoveItem(index);
             _owner.Bar?.Rebuild();
         }
         protected override void ClearItems()
         {
+            _owner.ItemsLayout.Children.Clear();
             base.ClearItems();
             _owner.Bar?.Rebuild();
         }
@@ -291,8 +298,10 @@ namespace Telerik.WinControls.UI
             {
                 var box = new ToolStripTextBox { Text = item.Text };
                 ((CommandBarTextBox)item).Attach(box);
-                box.TextChanged += (s, e) => item.Text = box.Text;
-                item.TextChanged += (s, e) => { if (box.Text != item.Text) box.Text = item.Text; };
+                // One change at a time: the shown box may normalise the text it is given.
+                bool syncing = false;
+                box.TextChanged += (s, e) => { if (syncing) return; syncing = true; item.Text = box.Text; syncing = false; };
+                item.TextChanged += (s, e) => { if (syncing || box.Text == item.Text) return; syncing = true; box.Text = item.Text; syncing = false; };
                 entry = box;
             }
             else entry = new ItemEntry(item);

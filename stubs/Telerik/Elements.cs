@@ -169,7 +169,7 @@ namespace Telerik.WinControls
         public static readonly RadProperty BackColorProperty = new RadProperty("BackColor");
         public Color BackColor { get; set; } = Color.Empty;
         public Color ForeColor { get; set; } = Color.Empty;
-        public Font Font { get; set; }
+        public Font Font { get; set; } = Control.DefaultFont;
 
         public override void ResetValue(RadProperty property, ValueResetFlags flags)
         {

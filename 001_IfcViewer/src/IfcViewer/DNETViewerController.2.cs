@@ -113,7 +113,8 @@ namespace IfcViewer
                     }
                 },
                 GetSelectedRoot = () => SelectedRootEntity(),
-                ShowSettings = tabId => _settingsView?.Show((ManagedSettingsTab)(int)(SettingsTab)tabId),
+                // The settings view is made at first use: the host's settings form is made after the controller.
+                ShowSettings = tabId => (_settingsView ??= new SettingsViewModel(_host.GetSettingsView())).Show((ManagedSettingsTab)(int)(SettingsTab)tabId),
             };
         }
 
@@ -136,7 +137,6 @@ namespace IfcViewer
             IHost.IGuiTreeView treeView = _host.GetIGuiTreeView();
             _managedIfcTreeView = new ManagedIfcTreeView(treeView.GetIfcTreeControl());
             _managedTypesTreeView = new ManagedTypesTreeView(treeView.GetTypesTreeControl());
-            _settingsView = new SettingsViewModel(_host.GetSettingsView());
             _renderPanel = new RenderPanel(_host.GetIGuiModelView().GetModelPanel());
 
             _smartViewCustomControlView = CreateEntityQueryEditorView(_host.GetIGuiSmartViewEditorView());
