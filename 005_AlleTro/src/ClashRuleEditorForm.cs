@@ -48,7 +48,7 @@ namespace AlleTro
             sourceEditor.GetSaveButton().Text = _viewer.GetString("GUI_SAVE");
             sourceEditor.GetCancelButton().Text = _viewer.GetString("GUI_CANCEL");
 
-            descriptionTextBox.GotFocus += (s, e) => AcceptButton = null;
+            descriptionTextBox.GotFocus += CommonUI.TextBoxDescription_GotFocus;
         }
 
         public EntityQueryEditorUserControl GetSourceEntityQueryEditorUserControl() { return sourceEditor; }

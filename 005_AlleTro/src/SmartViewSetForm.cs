@@ -30,8 +30,8 @@ namespace AlleTro
         {
             _viewer = viewer;
 
-            descriptionTextBox.GotFocus += TextBoxDescription_GotFocus;
-            descriptionTextBox.LostFocus += TextBoxDescription_LostFocus;
+            descriptionTextBox.GotFocus += CommonUI.TextBoxDescription_GotFocus;
+            descriptionTextBox.LostFocus += (s, e) => CommonUI.TextBoxDescription_LostFocus(s, e, btn_Ok);
         }
 
         public void SetNameOfSmartViewSet(string name, string formTitle)
@@ -70,17 +70,6 @@ namespace AlleTro
         {
             DialogResult = DialogResult.Cancel;
             Close();
-        }
-
-        private void TextBoxDescription_GotFocus(object sender, EventArgs e)
-        {
-            // Enter makes a new line in the description instead of pressing OK.
-            AcceptButton = null;
-        }
-
-        private void TextBoxDescription_LostFocus(object sender, EventArgs e)
-        {
-            AcceptButton = btn_Ok;
         }
 
         protected override void Dispose(bool disposing)

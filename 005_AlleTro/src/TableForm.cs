@@ -31,7 +31,7 @@ namespace AlleTro
             btn_Save.Text = _viewer.GetString("GUI_SAVE");
             btn_Cancel.Text = _viewer.GetString("GUI_CANCEL");
 
-            descriptionTextBox.GotFocus += (s, e) => AcceptButton = null;
+            descriptionTextBox.GotFocus += CommonUI.TextBoxDescription_GotFocus;
         }
 
         public TextBox GetNameTextBox() { return nameTextBox; }

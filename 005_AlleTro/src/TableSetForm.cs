@@ -35,8 +35,8 @@ namespace AlleTro
             btn_Ok.Text = _viewer.GetString("GUI_OK");
             btn_Cancel.Text = _viewer.GetString("GUI_CANCEL");
 
-            descriptionTextBox.GotFocus += (s, e) => AcceptButton = null;
-            descriptionTextBox.LostFocus += (s, e) => AcceptButton = btn_Ok;
+            descriptionTextBox.GotFocus += CommonUI.TextBoxDescription_GotFocus;
+            descriptionTextBox.LostFocus += (s, e) => CommonUI.TextBoxDescription_LostFocus(s, e, btn_Ok);
         }
 
         public TextBox GetTextBoxName()
