@@ -1591,6 +1591,10 @@ namespace AlleTro
             this.LookToViewMenu.DropDownItems.Add(this.BottomLookToViewMenu);
             this.SelectionSetMenu.DropDownItems.Add(this.ClearSelectionSetSelectionSetMenu);
             this.ClippingPlanesMenu.DropDownItems.Add(this.ClickToCreateClippingPlaneClippingPlanesMenu);
+            this.MainMenu.Items.Add(this.FileMenu);
+            this.MainMenu.Items.Add(this.ViewMenu);
+            this.MainMenu.Items.Add(this.NavigateMenu);
+            this.MainMenu.Items.Add(this.SelectionSetMenu);
             this.MainMenu.Items.Add(this.ClippingPlanesMenu);
             this.FileMenu.DropDownItems.Add(this.CloseProjectFileMenu);
             this.ViewMenu.DropDownItems.Add(this.ColoredShadedViewMenu);
@@ -1602,8 +1606,6 @@ namespace AlleTro
             this.ClippingPlanesMenu.DropDownItems.Add(this.DeleteAllClippingPlanesClippingPlanesMenu);
             this.ClippingPlanesMenu.DropDownItems.Add(this.DeleteClippingPlaneClippingPlanesMenu);
             this.FileMenu.DropDownItems.Add(this.ExitFileMenu);
-            this.MainMenu.Items.Add(this.ExtraMenu);
-            this.MainMenu.Items.Add(this.FileMenu);
             this.SelectionSetMenu.DropDownItems.Add(this.FilterBySelectionSetSelectionSetMenu);
             this.ClippingPlanesMenu.DropDownItems.Add(this.FlipClippingPlaneClippingPlanesMenu);
             this.NavigateMenu.DropDownItems.Add(this.FlyNavigateMenu);
@@ -1631,7 +1633,6 @@ namespace AlleTro
             this.LookToViewMenu.DropDownItems.Add(this.LeftLookToViewMenu);
             this.LookToViewMenu.DropDownItems.Add(this.LookToPerpendicularLookToViewMenu);
             this.ViewMenu.DropDownItems.Add(this.MaquetteViewMenu);
-            this.MainMenu.Items.Add(this.NavigateMenu);
             this.FileMenu.DropDownItems.Add(this.OpenFileMenu);
             this.FileMenu.DropDownItems.Add(this.OpenRecentFileMenu);
             this.NavigateMenu.DropDownItems.Add(this.OrbitNavigateMenu);
@@ -1648,7 +1649,6 @@ namespace AlleTro
             this.ValidateMenu.DropDownItems.Add(this.RunValidateMenu);
             this.FileMenu.DropDownItems.Add(this.SaveProjectAutoFileMenu);
             this.FileMenu.DropDownItems.Add(this.SaveProjectFileMenu);
-            this.MainMenu.Items.Add(this.SelectionSetMenu);
             this.EmptySelectionMenuStrip.Items.Add(this.SetAsSelectionSetEmptyContextMenuItem);
             this.SelectionSetMenu.DropDownItems.Add(this.SetAsSelectionSetSelectionSetMenu);
             this.ComponentMenuStrip.Items.Add(this.SetTransparentOpaqueToolStripMenuItem);
@@ -1668,7 +1668,6 @@ namespace AlleTro
             this.FileMenu.DropDownItems.Add(this.SynchronizeFileMenu);
             this.LookToViewMenu.DropDownItems.Add(this.TopLookToViewMenu);
             this.MainMenu.Items.Add(this.ValidateMenu);
-            this.MainMenu.Items.Add(this.ViewMenu);
             this.ViewMenu.DropDownItems.Add(this.WireframeViewMenu);
             this.NavigateMenu.DropDownItems.Add(this.ZoomToAreaNavigateMenu);
             this.NavigateMenu.DropDownItems.Add(this.ZoomToFitNavigateMenu);
@@ -1677,6 +1676,7 @@ namespace AlleTro
             this.helpMenu.DropDownItems.Add(this.checkForUpdatesToolStripMenuItem);
             this.helpMenu.DropDownItems.Add(this.colophonMenu);
             this.helpMenu.DropDownItems.Add(this.feedbackMenu);
+            this.MainMenu.Items.Add(this.ExtraMenu);
             this.MainMenu.Items.Add(this.helpMenu);
             this.helpMenu.DropDownItems.Add(this.helpToolStripMenuItem);
             this.helpMenu.DropDownItems.Add(this.jaltatraAcademyMenu);
