@@ -151,17 +151,17 @@ public partial class ManagedIfcTreeView : ManagedTreeView
 public partial class ManagedIfcTreeView
 {
     /// <summary>
-    /// Adds the node for an entity under parent, or as a root of the tree with its own map, and
-    /// maps it. The core reports no names, so a node shows its entity number.
+    /// Adds the node for an entity under parent, or as a root of the tree with its own map (named
+    /// by the model's file), maps it and adds the nodes of the entities the core reports below it.
     /// </summary>
-    private void BuildNode(ulong entity, RadTreeNode parent)
+    private unsafe void BuildNode(ulong entity, RadTreeNode parent)
     {
-        var node = new RadTreeNode(entity.ToString());
+        var node = new RadTreeNode(Module1.ViewerControllerGetEntityTitle(_viewerController, entity));
         if (parent == null)
         {
-            node.Tag = new RootTreeNodeEntityInfo(entity, entity.ToString());
+            node.Tag = new RootTreeNodeEntityInfo(entity, node.Text);
             _treeView.Nodes.Add(node);
-            InitTreeMaps(entity.ToString());
+            InitTreeMaps(node.Text);
         }
         else
         {
@@ -169,6 +169,8 @@ public partial class ManagedIfcTreeView
             parent.Nodes.Add(node);
         }
         AddPair(node, entity);
+        foreach (ulong child in Module1.ViewerControllerGetEntityChildren(_viewerController, entity))
+            BuildNode(child, node);
     }
 
     /// <summary>Children still marked as to be discovered are dropped: the core reports no more below.</summary>

@@ -466,6 +466,9 @@ public abstract partial class ManagedTreeView
         _mapping = new NodeToEntityMappings();
     }
 
+    /// <summary>The core's controller the tree asks about its entities, and the extra views info it keeps; DNETViewerController hands it on.</summary>
+    internal unsafe ViewerController* Controller { set { _viewerController = value; _extraViewsInfo = value->GetExtraViewsInfo(); } }
+
     public unsafe partial class TreeNodeEntityInfo
     {
         public TreeNodeEntityInfo(ulong entity)

@@ -147,19 +147,24 @@ public partial class ManagedTypesTreeView : ManagedTreeView
 public partial class ManagedTypesTreeView
 {
     /// <summary>
-    /// One top-level node per object type the core knows, each with a to-be-discovered child so it
-    /// can be expanded.
+    /// One top-level node per IFC class of the core's loaded models, holding a node for each of
+    /// its objects; the tree is made again from the core each time.
     /// </summary>
-    private void BuildTypeNodes(RadTreeView treeView)
+    private unsafe void BuildTypeNodes(RadTreeView treeView)
     {
+        treeView.Nodes.Clear();
+        ClearTreeMaps(null, true);
         InitTreeMaps();
-        foreach (IfcObjectType type in Enum.GetValues(typeof(IfcObjectType)))
+        foreach (var type in Module1.ViewerControllerGetTypes(_viewerController))
         {
-            if (type == IfcObjectType.Unknown || FindTypesNode(type) != null)
-                continue;
-            var node = new RadTreeNode(type.ToString()) { Tag = new TypesTreeNodeIfcObjectTypeInfo { _typeInfo = type } };
-            node.Nodes.Add(new RadTreeNode("") { Tag = new TreeNodeDummyNodeMarker() });
+            var node = new RadTreeNode(type.Key) { Tag = new TypesTreeNodeConstructionTypeInfo { _typeInfo = type.Key } };
             treeView.Nodes.Add(node);
+            foreach (ulong entity in type.Value)
+            {
+                var child = new RadTreeNode(Module1.ViewerControllerGetEntityTitle(_viewerController, entity)) { Tag = new TreeNodeEntityInfo(entity) };
+                node.Nodes.Add(child);
+                AddPair(child, entity);
+            }
         }
     }
 

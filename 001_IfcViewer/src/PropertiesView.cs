@@ -501,6 +501,38 @@ public partial class PropertiesView
 
 public partial class PropertiesView
 {
+    /// <summary>Wraps the host's properties panel: its name panel (given a title label), tab panel, grid (name, value and group columns) and menu.</summary>
+    public PropertiesView(RadGridView grid, RadPanel namePanel, System.Windows.Forms.Panel tabPanel, List<RadToggleButton> tabButtons, RadDropDownButton extraTabsButton, ContextMenuStrip menu, float scale)
+    {
+        _propertiesGrid = grid;
+        _propertiesNamePanel = namePanel;
+        _propertiesTabPanel = tabPanel;
+        _tabButtons = tabButtons;
+        _extraTabsButton = extraTabsButton;
+        _propertiesPopupMenu = menu;
+        _scale = scale;
+        _groupsIds = new List<int>();
+        _groupsIdName = new Dictionary<int, string>();
+        if (namePanel.Controls.Count == 0)
+            namePanel.Controls.Add(new Label { Dock = DockStyle.Fill });
+        if (grid.Columns.Count == 0)
+        {
+            grid.Columns.Add("Name");
+            grid.Columns.Add("Value");
+            grid.Columns.Add(GroupingColumn);
+        }
+    }
+
+    /// <summary>Shows the entity's title and one row per property (name, value, group).</summary>
+    public void Fill(string title, List<string[]> rows)
+    {
+        _propertiesNamePanel.Controls[0].Text = title;
+        _propertiesGrid.Rows.Clear();
+        foreach (string[] row in rows)
+            _propertiesGrid.Rows.Add(CreateRow(row.ToList()));
+        GC.KeepAlive(this);
+    }
+
     /// <summary>With the tabs cleared no tab is pressed, and no tab is left over for the extra tabs button.</summary>
     private void SetDefaultTabsState()
     {

@@ -212,11 +212,10 @@ internal unsafe partial class Module1
     internal static void yjg(ViewerController* vc) { VcViewDirection(vc, "Bottom"); }
 
     internal static void yit(ViewerController* vc) { VcCommand(vc, "PropertiesTabsChange"); }
-    internal static void yin(ViewerController* vc) { VcSet(vc, "GuiInitialized", true); }
+    internal static void yin(ViewerController* vc) { VcSet(vc, "GuiInitialized", true); VcState(vc).Frontend.LoadRecentLists?.Invoke(); }
 
     // Trees
     internal static void yjf(ViewerController* vc) { VcCommand(vc, "LookUpInTree"); }
-    internal static void yje(ViewerController* vc) { VcCommand(vc, "TreeViewModifySelection"); }
     internal static void yjc(ViewerController* vc, float x, float y) { VcCommand(vc, "TreeViewDoubleClick"); }
     internal static void yjb(ViewerController* vc, int selectedNodesNumber) { VcSet(vc, "TreeSelectedNodes", selectedNodesNumber); }
     internal static void yiz(ViewerController* vc) { VcSet(vc, "TreeExpanding", true); }

@@ -111,6 +111,7 @@ internal unsafe partial class Module1
             Loaded = load,
             LoadedFileTime = File.GetLastWriteTimeUtc(path),
         };
+        ReadIfc(model);
         s.Models.Add(model);
         s.SelectedModel = model;
         s.ProjectModified = true;
@@ -255,6 +256,7 @@ internal unsafe partial class Module1
         m.Loaded = true;
         m.LoadPercentage = percentage;
         if (reload) m.LoadedFileTime = File.GetLastWriteTimeUtc(m.Path);
+        ReadIfc(m);
         Rereport(s, m);
     }
 
@@ -264,6 +266,7 @@ internal unsafe partial class Module1
         var m = SelectedModel(s);
         if (m == null) return;
         m.Loaded = false;
+        ReadIfc(m);
         Rereport(s, m);
     }
 
@@ -273,6 +276,7 @@ internal unsafe partial class Module1
         var m = SelectedModel(s);
         if (m == null || !File.Exists(m.Path)) return;
         m.LoadedFileTime = File.GetLastWriteTimeUtc(m.Path);
+        ReadIfc(m);
         Rereport(s, m);
     }
 
@@ -540,17 +544,6 @@ internal unsafe partial class Module1
         ViewerControllerSetColor("LastSelected", argb);
     }
     internal static int ViewerControllerGetLastColor(ViewerController* vc) { return ViewerControllerGetColor("LastSelected"); }
-    /// <summary>Selects the models whose file name holds the text.</summary>
-    internal static void ViewerControllerTextSearch(ViewerController* vc, string text)
-    {
-        var s = VcState(vc);
-        s.Set("SearchText", text);
-        s.Selection.Clear();
-        foreach (var m in s.Models)
-        {
-            if (text.Length > 0 && Path.GetFileName(m.Path).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0) s.Selection.Add(m.Root);
-        }
-    }
     internal static string ViewerControllerGetText(ViewerController* vc, string key) { return VcGet(vc, key, ""); }
     internal static void ViewerControllerSetValue(ViewerController* vc, string key, object value) { VcSet(vc, key, value); }
     internal static object ViewerControllerGetValue(ViewerController* vc, string key) { return VcGet<object>(vc, key, null); }

@@ -39,6 +39,8 @@ internal sealed class FrontendCallbacks
     public Action<string> AddToRecentFiles;
     public Action<string> AddToRecentlyAdded;
     public Action<string> RemoveFromRecentFiles;
+    /// <summary>Reads the recent and recently added file lists from where the host keeps them.</summary>
+    public Action LoadRecentLists;
     public Func<string, string, string> AskUserForFile;
     public Func<string, string, string, string> AskUserForSaveFile;
     public Func<string, List<string>> AskUserForFiles;
@@ -54,6 +56,13 @@ internal sealed class FrontendCallbacks
     public Action<string> Notify;
     public Func<string, int> AskUserToSave;
     public Func<ulong> GetSelectedRoot;
+    /// <summary>The entities of the nodes selected in the active tree.</summary>
+    public Func<List<ulong>> GetSelectedEntities;
+    /// <summary>Selects the entities' nodes in the trees.</summary>
+    public Action<List<ulong>> SelectInTrees;
+    /// <summary>Shows an entity's title and its property rows (name, value, group) in the properties panel.</summary>
+    public Action<string, List<string[]>> ShowProperties;
+    public Func<int> GetSelectedPropertyRow;
     public Action<object> ShowSettings;
     /// <summary>The frontend's view the core forwards its host requests through.</summary>
     public object View;
@@ -73,6 +82,8 @@ internal sealed class ModelRecord
     public double[] Translation = new double[3];
     public double[] Rotation = new double[3];
     public DateTime LoadedFileTime;
+    /// <summary>The objects read from the model's IFC file while it is loaded; null when not loaded.</summary>
+    public IfcModelData Ifc;
 }
 
 /// <summary>The state of one ViewerController.</summary>
@@ -101,6 +112,10 @@ internal sealed class ViewerControllerState
     internal int TotalFiles;
     internal int ProcessedFiles;
     internal ModelRecord SelectedModel;
+    /// <summary>The rows the properties panel shows (name, value, group).</summary>
+    internal List<string[]> PropertyRows = new List<string[]>();
+    /// <summary>The block handed to the trees as their extra views info: it shows what is not hidden.</summary>
+    internal IntPtr ExtraViewsInfo;
 
     internal static unsafe ViewerControllerState Of(ViewerController* vc)
     {

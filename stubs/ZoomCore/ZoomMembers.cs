@@ -3,7 +3,9 @@
 // tree, the pro-status event, context menus, smart views and rules, pivot tables, grids, tree and
 // folder nodes, the clash rules view model, draw targets). Each reads or records the state kept
 // for the object's address; nothing is computed by an engine.
+using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Zoom
 {
@@ -190,13 +192,17 @@ namespace Viewer
 	}
 }
 
-/// <summary>The entities the extra (filtered) views show.</summary>
+/// <summary>The entities the extra (filtered) views show: for a controller's own block, what it shows.</summary>
 public unsafe partial struct ExtraViewsInfo
 {
 	public bool EntityExistsInExt(ulong entity)
 	{
 		fixed (ExtraViewsInfo* self = &this)
-			return NativeHeap.Items(self).Contains((long)entity);
+		{
+			IntPtr block = (IntPtr)self;
+			var controller = ViewerControllerState.Controllers.Values.FirstOrDefault(c => c.ExtraViewsInfo == block);
+			return controller != null ? Module1.ViewerControllerIsShown(controller, entity) : NativeHeap.Items(self).Contains((long)entity);
+		}
 	}
 }
 

@@ -33,6 +33,7 @@ namespace IfcViewer
     public unsafe partial class DNETViewerController
     {
         ViewerView _viewerView;
+        PropertiesView _propertiesView;
 
         /// <summary>
         /// Creates the core for the host window: the log initializer, the frontend interfaces
@@ -77,9 +78,10 @@ namespace IfcViewer
                     _managedIfcTreeView?.RemoveTree(root, true);
                     _managedTypesTreeView?.RemoveTree(root, true);
                 },
-                AddToRecentFiles = path => _host.AddToMRUList(path),
-                AddToRecentlyAdded = path => _host.AddToMRAdded(path),
-                RemoveFromRecentFiles = path => _host.RemoveFromMRUList(path),
+                AddToRecentFiles = path => { _host.AddToMRUList(path); _viewerView.SaveMRUList(); },
+                AddToRecentlyAdded = path => { _host.AddToMRAdded(path); _host.SaveMRAList(); },
+                RemoveFromRecentFiles = path => { _host.RemoveFromMRUList(path); _viewerView.SaveMRUList(); },
+                LoadRecentLists = () => { _host.LoadMRUList(); _host.LoadMRAList(); },
                 AskUserForFiles = title => _host.AskUserForFiles(title),
                 AskUserForSaveFile = (filter, name, folder) => _host.AskUserForSaveFile(filter, name, folder),
                 AskUserForFile = (filter, title) => _host.AskUserForFile(filter, title, "", ""),
@@ -113,6 +115,10 @@ namespace IfcViewer
                     }
                 },
                 GetSelectedRoot = () => SelectedRootEntity(),
+                GetSelectedEntities = () => SelectedEntities(),
+                SelectInTrees = entities => entities.ForEach(e => { _managedIfcTreeView.ScrollIntoView(e); _managedTypesTreeView.ScrollIntoView(e); }),
+                ShowProperties = (title, rows) => _propertiesView?.Fill(title, rows),
+                GetSelectedPropertyRow = () => _propertiesView.GetSelectedRow(),
                 // The settings view is made at first use: the host's settings form is made after the controller.
                 ShowSettings = tabId => (_settingsView ??= new SettingsViewModel(_host.GetSettingsView())).Show((ManagedSettingsTab)(int)(SettingsTab)tabId),
             };
@@ -135,8 +141,9 @@ namespace IfcViewer
         private void CreateViews()
         {
             IHost.IGuiTreeView treeView = _host.GetIGuiTreeView();
-            _managedIfcTreeView = new ManagedIfcTreeView(treeView.GetIfcTreeControl());
-            _managedTypesTreeView = new ManagedTypesTreeView(treeView.GetTypesTreeControl());
+            _managedIfcTreeView = new ManagedIfcTreeView(treeView.GetIfcTreeControl()) { Controller = _viewerController };
+            _managedTypesTreeView = new ManagedTypesTreeView(treeView.GetTypesTreeControl()) { Controller = _viewerController };
+            _propertiesView = new PropertiesView(_host.GetPropertyGrid(), _host.GetPropertyName(), _host.GetPropertyPages(), _host.GetPropertyTabButtons(), _host.GetPropertyExtraTabsButton(), _host.GetPropertiesMenuStrip(), _host.GetScale());
             _renderPanel = new RenderPanel(_host.GetIGuiModelView().GetModelPanel());
 
             _smartViewCustomControlView = CreateEntityQueryEditorView(_host.GetIGuiSmartViewEditorView());
@@ -411,6 +418,15 @@ namespace IfcViewer
         /// <summary>The active tree's selected nodes become the selection, after a click at x, y.</summary>
         public unsafe void TreeViewModifySelection(ManagedEventType eventType, ManagedModifierFlags flags, float x, float y)
         {
+            Module1.ViewerControllerSetModifiers(_viewerController, Modifiers(flags));
+            Module1.ViewerControllerSelect(_viewerController, SelectedEntities());
+            Module1.yje(_viewerController);
+            GC.KeepAlive(this);
+        }
+
+        /// <summary>The entities of the active tree's selected nodes.</summary>
+        private List<ulong> SelectedEntities()
+        {
             ManagedTreeView tree = GetActiveManagedTreeView();
             RadTreeView control = _managedIfcTreeView == tree ? _host.GetIGuiTreeView().GetIfcTreeControl() : _host.GetIGuiTreeView().GetTypesTreeControl();
             var entities = new List<ulong>();
@@ -418,17 +434,14 @@ namespace IfcViewer
             {
                 entities.Add(tree.GetEntity(node));
             }
-            Module1.ViewerControllerSetModifiers(_viewerController, Modifiers(flags));
-            Module1.ViewerControllerSelect(_viewerController, entities);
-            Module1.yje(_viewerController);
-            GC.KeepAlive(this);
+            return entities;
         }
         public unsafe void ShowAll() { Module1.ViewerControllerShowAll(_viewerController); GC.KeepAlive(this); }
         public unsafe void ClearSelectionSetCommand() { Module1.ViewerControllerClearSelectionSet(_viewerController); GC.KeepAlive(this); }
         public unsafe void ChangeColor(Color color) { Module1.ViewerControllerColorSelection(_viewerController, color.ToArgb()); GC.KeepAlive(this); }
         public unsafe Color GetLastSelectedColor() { Color unsafe_ret = Color.FromArgb(Module1.ViewerControllerGetLastColor(_viewerController)); GC.KeepAlive(this); return unsafe_ret; }
         public unsafe void TextSearch(string text) { Module1.ViewerControllerTextSearch(_viewerController, text); GC.KeepAlive(this); }
-        public unsafe string GetSelectedPropertyViewValue() { string unsafe_ret = Module1.ViewerControllerGetText(_viewerController, "SelectedPropertyValue"); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe string GetSelectedPropertyViewValue() { string unsafe_ret = Module1.ViewerControllerGetSelectedPropertyValue(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
         public unsafe void ClashDetectionPropertiesTabsChange() { Module1.ViewerControllerCommand(_viewerController, "ClashDetectionPropertiesTabsChange"); GC.KeepAlive(this); }
         public unsafe void SmartViewPropertiesTabsChange() { Module1.ViewerControllerCommand(_viewerController, "SmartViewPropertiesTabsChange"); GC.KeepAlive(this); }
         public unsafe void TablePropertiesTabsChange() { Module1.ViewerControllerCommand(_viewerController, "TablePropertiesTabsChange"); GC.KeepAlive(this); }

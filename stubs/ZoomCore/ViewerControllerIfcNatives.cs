@@ -1,0 +1,128 @@
+// Stand-in for the viewer core functions behind the model and types trees, the selection, the
+// properties panel and the search (an engine that cannot be had). They answer from the objects
+// the core read from each loaded model's IFC file (IfcModel.cs) and report to the host through
+// the frontend interfaces. Nothing is drawn.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+
+internal unsafe partial class Module1
+{
+    /// <summary>Reads the model's IFC file when it is loaded; an unloaded model keeps no objects.</summary>
+    private static void ReadIfc(ModelRecord m)
+    {
+        m.Ifc = m.Loaded && !m.IsScan ? IfcModelData.Read(m.Path, ViewerControllerState.NewRoot) : null;
+    }
+
+    /// <summary>The object with this entity number in a loaded model of the controller; null when none.</summary>
+    internal static IfcElement ViewerControllerFindElement(ViewerControllerState s, ulong entity)
+    {
+        foreach (var m in s.Models)
+        {
+            IfcElement e;
+            if (m.Ifc != null && m.Ifc.ByEntity.TryGetValue(entity, out e)) return e;
+        }
+        return null;
+    }
+
+    /// <summary>The title of a tree node: the file name of a model's root, else the object's name.</summary>
+    internal static string ViewerControllerGetEntityTitle(ViewerController* vc, ulong entity)
+    {
+        var s = VcState(vc);
+        var model = s.Models.FirstOrDefault(m => m.Root == entity);
+        if (model != null) return Path.GetFileName(model.Path);
+        var e = ViewerControllerFindElement(s, entity);
+        return e == null ? entity.ToString() : e.Title;
+    }
+
+    /// <summary>The entities below a node: the top of a loaded model under its root, else the object's children.</summary>
+    internal static List<ulong> ViewerControllerGetEntityChildren(ViewerController* vc, ulong entity)
+    {
+        var s = VcState(vc);
+        var model = s.Models.FirstOrDefault(m => m.Root == entity);
+        if (model != null) return model.Ifc == null ? new List<ulong>() : model.Ifc.Tops.Select(e => e.Entity).ToList();
+        var element = ViewerControllerFindElement(s, entity);
+        return element == null ? new List<ulong>() : element.Children.Select(e => e.Entity).ToList();
+    }
+
+    /// <summary>The IFC classes of the loaded models' objects, sorted, each with its objects' entities.</summary>
+    internal static List<KeyValuePair<string, List<ulong>>> ViewerControllerGetTypes(ViewerController* vc)
+    {
+        return VcState(vc).Models.Where(m => m.Ifc != null).SelectMany(m => m.Ifc.Elements)
+            .GroupBy(e => e.IfcClass).OrderBy(g => g.Key, StringComparer.OrdinalIgnoreCase)
+            .Select(g => new KeyValuePair<string, List<ulong>>(g.Key, g.Select(e => e.Entity).ToList())).ToList();
+    }
+
+    /// <summary>The selection follows the active tree's selected nodes, and the panel shows the first selected object.</summary>
+    internal static void yje(ViewerController* vc)
+    {
+        var s = VcState(vc);
+        VcCommand(vc, "TreeViewModifySelection");
+        var entities = s.Frontend.GetSelectedEntities?.Invoke();
+        if (entities == null) return;
+        s.Selection.Clear();
+        s.Selection.UnionWith(entities.Where(e => e != 0));
+        ShowProperties(s, entities.Select(e => ViewerControllerFindElement(s, e)).FirstOrDefault(e => e != null));
+    }
+
+    /// <summary>Fills the properties panel with the object's name, GlobalId, class and property sets.</summary>
+    private static void ShowProperties(ViewerControllerState s, IfcElement e)
+    {
+        s.PropertyRows = new List<string[]>();
+        if (e != null)
+        {
+            s.PropertyRows.Add(new[] { "Name", e.Name, "" });
+            s.PropertyRows.Add(new[] { "GlobalId", e.GlobalId, "" });
+            s.PropertyRows.Add(new[] { "IFC class", e.IfcClass, "" });
+            foreach (var set in e.PropertySets)
+            {
+                foreach (var p in set.Value) s.PropertyRows.Add(new[] { p.Key, p.Value, set.Key });
+            }
+        }
+        s.Frontend.ShowProperties?.Invoke(e == null ? "" : e.Title, s.PropertyRows);
+    }
+
+    /// <summary>The value of the properties panel's selected row; "" when no row is selected.</summary>
+    internal static string ViewerControllerGetSelectedPropertyValue(ViewerController* vc)
+    {
+        var s = VcState(vc);
+        int row = s.Frontend.GetSelectedPropertyRow?.Invoke() ?? -1;
+        return row >= 0 && row < s.PropertyRows.Count ? s.PropertyRows[row][1] : "";
+    }
+
+    /// <summary>
+    /// Selects the objects of the loaded models whose name holds the text and shows them in the
+    /// trees; an empty text clears the selection.
+    /// </summary>
+    internal static void ViewerControllerTextSearch(ViewerController* vc, string text)
+    {
+        var s = VcState(vc);
+        s.Set("SearchText", text);
+        s.Selection.Clear();
+        var found = s.Models.Where(m => m.Ifc != null && text.Length > 0).SelectMany(m => m.Ifc.Elements)
+            .Where(e => (e.Name ?? "").IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).Select(e => e.Entity).ToList();
+        s.Selection.UnionWith(found);
+        s.Frontend.SelectInTrees?.Invoke(found);
+    }
+
+    /// <summary>An entity shows in the views while it is a model root or an object of a loaded model, and not hidden.</summary>
+    internal static bool ViewerControllerIsShown(ViewerControllerState s, ulong entity)
+    {
+        return !s.Hidden.Contains(entity) && (s.Models.Any(m => m.Root == entity && m.Loaded) || ViewerControllerFindElement(s, entity) != null);
+    }
+}
+
+/// <summary>The extra views info the core hands to its trees.</summary>
+public unsafe partial struct ViewerController
+{
+    public ExtraViewsInfo* GetExtraViewsInfo()
+    {
+        fixed (ViewerController* self = &this)
+        {
+            var s = ViewerControllerState.Of(self);
+            if (s.ExtraViewsInfo == IntPtr.Zero) s.ExtraViewsInfo = (IntPtr)NativeHeap.Alloc((ulong)sizeof(ExtraViewsInfo));
+            return (ExtraViewsInfo*)s.ExtraViewsInfo;
+        }
+    }
+}
