@@ -47,7 +47,7 @@ namespace JaltaTraZoom.Tests
 
         public void Dispose()
         {
-            form.Close();
+            Modal(form.Close, modal => { modal.DialogResult = DialogResult.No; return true; }); // a changed project is not saved
             form.Dispose();
             guard.Dispose();
             Directory.Delete(folder, true);
@@ -148,6 +148,132 @@ namespace JaltaTraZoom.Tests
             Click("SearchButton_Click");
             Assert.Equal("Door B2", ModelTree.SelectedNode.Text);
             Assert.Contains("Reference=R-Door B2", PropertyRows());
+        }
+
+        private RadTreeNode Select(string text)
+        {
+            ModelTree.SelectedNode = Node(text);
+            Application.DoEvents();
+            return ModelTree.SelectedNode;
+        }
+
+        private static string RecentFiles(string entry) =>
+            Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\JaltaTra\JaltaTra Zoom").GetValue(entry) as string ?? "";
+
+        [Fact]
+        public void V1_StartUpFilesRecentFileAndDragDrop_AMissingFileIsReported()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
+            form.LoadStartupFiles(new[] { "-nosplash", a });
+            Assert.Equal(new[] { "a.ifc" }, Roots());
+            Assert.Contains(Path.GetFullPath(a), RecentFiles("MostRecentlyUsed").Split(';'));
+
+            // Drag and drop adds the model to the project.
+            var drop = new DataObject(DataFormats.FileDrop, new[] { b });
+            form.GetType().GetMethod("MainIfcForm_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+            Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+
+            // A recent file opens as the project.
+            Click("FileOpenRecent_Click", new ToolStripMenuItem(Path.GetFullPath(b)));
+            Assert.Equal(new[] { "b.ifc" }, Roots());
+
+            // A recent file that no longer exists is reported and leaves the list.
+            string missing = Path.Combine(folder, "missing.ifc");
+            Modal(() => Click("FileOpenRecent_Click", new ToolStripMenuItem(missing)), modal => { modal.DialogResult = DialogResult.OK; return true; });
+            Assert.Contains(messages, m => m.Contains(missing));
+            Assert.DoesNotContain(missing, RecentFiles("MostRecentlyUsed").Split(';'));
+            Assert.Empty(Roots());
+        }
+
+        [Fact]
+        public void V2_ModelsAddedToTheProject_LoadedOrNot_AndFromTheRecentlyAddedList()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
+            string c = Model("c.ifc", "Level C", "Wall C1", "Wall C2");
+            form.LoadStartupFiles(new[] { a });
+            Modal(() => Click("AddAndLoadFileMenu_Click"), Choose("OpenFileDialog", b));
+            Modal(() => Click("AddToProjectFileMenu_Click"), Choose("OpenFileDialog", c));
+            Assert.Equal(new[] { "a.ifc", "b.ifc", "c.ifc" }, Roots());
+            Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+            Assert.Empty(Node("c.ifc").Nodes); // added, not loaded
+            string[] added = RecentFiles("MostRecentlyAdded").Split(';');
+            Assert.Equal(new[] { Path.GetFullPath(b), Path.GetFullPath(c) }, added.Skip(added.Length - 2));
+
+            // Cancelling the dialog adds nothing.
+            Modal(() => Click("AddAndLoadFileMenu_Click"), modal => { modal.Close(); return true; });
+            Assert.Equal(3, Roots().Length);
+
+            form.LoadStartupFiles(new[] { a });
+            Click("FileAddRecent_Click", new ToolStripMenuItem(Path.GetFullPath(b)));
+            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+            Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void V3_ProjectSavedClosedAndReopened_AChangedProjectAsksBeforeClosing()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
+            string project = Path.Combine(folder, "p.bcp");
+            form.LoadStartupFiles(new[] { a, b });
+
+            // Cancelling the save dialog writes nothing.
+            Modal(() => Click("SaveFile_Click"), modal => { modal.Close(); return true; });
+            Assert.False(File.Exists(project));
+            Modal(() => Click("SaveFile_Click"), Choose("SaveFileDialog", project));
+            Assert.Equal(2, File.ReadAllLines(project).Count(l => l.StartsWith("model=")));
+
+            Click("CloseProjectFileMenu_Click");
+            Assert.Empty(Roots());
+            Assert.Empty(messages); // saved: nothing to ask
+            Click("FileOpenRecent_Click", new ToolStripMenuItem(project));
+            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+
+            // Save as writes a second project file; a change then asks before the project closes.
+            string copy = Path.Combine(folder, "copy.bcp");
+            Modal(() => Click("SaveProjectFileMenu_Click"), Choose("SaveFileDialog", copy));
+            Assert.Equal(File.ReadAllLines(project), File.ReadAllLines(copy));
+            Select("a.ifc");
+            Click("CloseSelectedModelFileMenu_Click");
+            Modal(() => Click("CloseProjectFileMenu_Click"), modal => { modal.DialogResult = DialogResult.No; return true; });
+            Assert.Single(messages);
+            Assert.Empty(Roots());
+        }
+
+        [Fact]
+        public void V5_ModelsUnloadedLoadedUpdatedAndRemoved_AModelWhoseFileIsGoneIsReported()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
+            form.LoadStartupFiles(new[] { a, b });
+
+            Select("b.ifc");
+            Click("tv_pumiUnloadModel_Click");
+            Assert.Empty(Node("b.ifc").Nodes);
+            Select("b.ifc");
+            Click("tv_pumiLoadModel_Click");
+            Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+
+            // The file changed on disk: the update reads it again.
+            Model("b.ifc", "Level B", "Wall B1", "Wall B2", "Door B3");
+            Select("b.ifc");
+            Click("tv_tsmiUpdateModel_Click");
+            Assert.Equal(new[] { "Wall B1", "Wall B2", "Door B3" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+
+            Select("a.ifc");
+            Click("CloseSelectedModelFileMenu_Click");
+            Assert.Equal(new[] { "b.ifc" }, Roots());
+
+            // Loading a model whose file is gone is reported.
+            Select("b.ifc");
+            Click("tv_pumiUnloadModel_Click");
+            File.Delete(b);
+            Select("b.ifc");
+            Modal(() => Click("tv_pumiLoadModel_Click"), modal => { modal.DialogResult = DialogResult.OK; return true; });
+            Assert.Contains(messages, m => m.Contains(b));
         }
     }
 }

@@ -100,6 +100,7 @@ internal unsafe partial class Module1
         if (!File.Exists(path))
         {
             s.Frontend.ShowErrorMessage?.Invoke(ZoomGetText("GUI_FILE_NOT_FOUND") + ": " + path);
+            s.Frontend.RemoveFromRecentFiles?.Invoke(path);
             return null;
         }
         if (s.Models.Any(m => string.Equals(m.Path, path, StringComparison.OrdinalIgnoreCase))) return null;
@@ -166,7 +167,8 @@ internal unsafe partial class Module1
         string path = s.ProjectPath;
         if (toNewFile || path.Length == 0)
         {
-            path = s.Frontend.AskUserForSaveFile?.Invoke(ProjectFileFilter, Path.GetFileName(path), ViewerControllerGetProjectFolder(vc)) ?? "";
+            // A new project is offered the folder models were last opened from.
+            path = s.Frontend.AskUserForSaveFile?.Invoke(ProjectFileFilter, Path.GetFileName(path), path.Length == 0 ? ViewerControllerGetDefaultPath(vc) : ViewerControllerGetProjectFolder(vc)) ?? "";
             if (path.Length == 0) return;
         }
         var lines = new List<string> { ProjectFileHeader };
