@@ -100,6 +100,7 @@ internal unsafe partial class Module1
         if (!File.Exists(path))
         {
             s.Frontend.ShowErrorMessage?.Invoke(ZoomGetText("GUI_FILE_NOT_FOUND") + ": " + path);
+            s.Frontend.RemoveFromRecentFiles?.Invoke(path);
             return null;
         }
         if (s.Models.Any(m => string.Equals(m.Path, path, StringComparison.OrdinalIgnoreCase))) return null;
@@ -111,6 +112,7 @@ internal unsafe partial class Module1
             Loaded = load,
             LoadedFileTime = File.GetLastWriteTimeUtc(path),
         };
+        ReadIfc(model);
         s.Models.Add(model);
         s.SelectedModel = model;
         s.ProjectModified = true;
@@ -165,7 +167,8 @@ internal unsafe partial class Module1
         string path = s.ProjectPath;
         if (toNewFile || path.Length == 0)
         {
-            path = s.Frontend.AskUserForSaveFile?.Invoke(ProjectFileFilter, Path.GetFileName(path), ViewerControllerGetProjectFolder(vc)) ?? "";
+            // A new project is offered the folder models were last opened from.
+            path = s.Frontend.AskUserForSaveFile?.Invoke(ProjectFileFilter, Path.GetFileName(path), path.Length == 0 ? ViewerControllerGetDefaultPath(vc) : ViewerControllerGetProjectFolder(vc)) ?? "";
             if (path.Length == 0) return;
         }
         var lines = new List<string> { ProjectFileHeader };
@@ -255,6 +258,7 @@ internal unsafe partial class Module1
         m.Loaded = true;
         m.LoadPercentage = percentage;
         if (reload) m.LoadedFileTime = File.GetLastWriteTimeUtc(m.Path);
+        ReadIfc(m);
         Rereport(s, m);
     }
 
@@ -264,6 +268,7 @@ internal unsafe partial class Module1
         var m = SelectedModel(s);
         if (m == null) return;
         m.Loaded = false;
+        ReadIfc(m);
         Rereport(s, m);
     }
 
@@ -273,6 +278,7 @@ internal unsafe partial class Module1
         var m = SelectedModel(s);
         if (m == null || !File.Exists(m.Path)) return;
         m.LoadedFileTime = File.GetLastWriteTimeUtc(m.Path);
+        ReadIfc(m);
         Rereport(s, m);
     }
 
@@ -540,17 +546,6 @@ internal unsafe partial class Module1
         ViewerControllerSetColor("LastSelected", argb);
     }
     internal static int ViewerControllerGetLastColor(ViewerController* vc) { return ViewerControllerGetColor("LastSelected"); }
-    /// <summary>Selects the models whose file name holds the text.</summary>
-    internal static void ViewerControllerTextSearch(ViewerController* vc, string text)
-    {
-        var s = VcState(vc);
-        s.Set("SearchText", text);
-        s.Selection.Clear();
-        foreach (var m in s.Models)
-        {
-            if (text.Length > 0 && Path.GetFileName(m.Path).IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0) s.Selection.Add(m.Root);
-        }
-    }
     internal static string ViewerControllerGetText(ViewerController* vc, string key) { return VcGet(vc, key, ""); }
     internal static void ViewerControllerSetValue(ViewerController* vc, string key, object value) { VcSet(vc, key, value); }
     internal static object ViewerControllerGetValue(ViewerController* vc, string key) { return VcGet<object>(vc, key, null); }

@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlleTro;
+using PrivivexLicensing;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace JaltaTraZoom.Tests
+{
+    /// <summary>
+    /// V1, V2, V3, V5, V15: model files opened, added, saved and closed through the main form's own
+    /// handlers, behind the licence gate as Program starts the form; the core reads the IFC files
+    /// the tests write. Modal dialogs are answered from a timer on the UI thread.
+    /// </summary>
+    public class ViewerTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> messages = new List<string>();
+        private readonly Timer guard = new Timer { Interval = 1000 };
+        private readonly MainIfcForm form;
+
+        public ViewerTests()
+        {
+            Directory.CreateDirectory(folder);
+            var seen = new Dictionary<Form, DateTime>();
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
+                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 15) modal.Close();
+                }
+            };
+            guard.Start();
+            // As Program does after the gate; the licence stays invalid.
+            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
+            form = new MainIfcForm();
+            form.Init();
+            form.Show();
+            form.OnGuiInitialized();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            Modal(form.Close, modal => { modal.DialogResult = DialogResult.No; return true; }); // a changed project is not saved
+            form.Dispose();
+            guard.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(o);
+            }
+        }
+
+        private void Click(string handler, object sender = null) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new[] { sender, EventArgs.Empty });
+
+        /// <summary>Runs a handler; each modal form it opens goes to answer (message box texts are recorded).</summary>
+        private void Modal(Action action, Func<Form, bool> answer)
+        {
+            var start = DateTime.Now;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (modal.GetType().Name == "MessageBoxForm" || modal.GetType().Name == "MessageDialog")
+                        messages.Add(modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as string ?? modal.Text);
+                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 10) modal.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Application.DoEvents();
+        }
+
+        /// <summary>Types the file names into the form's file dialog and presses its Open/Save button.</summary>
+        private Func<Form, bool> Choose(string dialogField, params string[] files) => modal =>
+        {
+            if (!modal.GetType().FullName.Contains("DialogForm")) return false;
+            var dialog = Get<FileDialog>(form, dialogField);
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
+        };
+
+        private RadTreeView ModelTree => Get<RadTreeView>(form, "IfcTreeView");
+
+        private IEnumerable<RadTreeNode> Nodes(RadTreeNodeCollection nodes) => nodes.Cast<RadTreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+
+        private RadTreeNode Node(string text) => Nodes(ModelTree.Nodes).First(n => n.Text == text);
+
+        private string[] Roots() => ModelTree.Nodes.Cast<RadTreeNode>().Select(n => n.Text).OrderBy(t => t).ToArray();
+
+        private string Model(string name, string storey, params string[] elements) =>
+            IfcFiles.Write(Path.Combine(folder, name), new[] { storey, storey + " roof" }, elements.Select(e => IfcFiles.Element(e, storey, e.StartsWith("Door") ? "IFCDOOR" : "IFCWALL")).ToArray());
+
+        /// <summary>The properties panel's rows as name=value.</summary>
+        private string[] PropertyRows() =>
+            Get<RadGridView>(form, "PropertiesGrid").Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+
+        [Fact]
+        public void V1_V15_TwoModelsOpenedFromTheFileMenu_TreesPropertiesCopyAndSearch()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Door B2");
+            Modal(() => Click("OpenFile_Click"), Choose("OpenFileDialog", a, b));
+
+            Assert.Empty(messages);
+            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+            RadTreeNode storey = Node("Level B");
+            Assert.Equal(new[] { "b.ifc", "Project", "Site", "Building" }, Enumerable.Range(0, 4).Select(i => Enumerable.Repeat(0, 4 - i).Aggregate(storey, (n, _) => n.Parent).Text));
+            Assert.Equal(new[] { "Wall B1", "Door B2" }, storey.Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+            Assert.Equal(new[] { "Wall A1", "Wall A2" }, Node("Level A").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+
+            // Selecting an element shows its name, GlobalId and property; copy value copies the selected row's value.
+            ModelTree.SelectedNode = Node("Wall A2");
+            Application.DoEvents();
+            Assert.Equal("Wall A2", Get<RadPanel>(form, "PropertyName").Controls[0].Text);
+            string globalId = File.ReadAllLines(a).First(l => l.Contains("'Wall A2'")).Split('\'')[1];
+            Assert.Equal(new[] { "Name=Wall A2", "GlobalId=" + globalId, "IFC class=IFCWALL", "Reference=R-Wall A2" }, PropertyRows());
+            var grid = Get<RadGridView>(form, "PropertiesGrid");
+            grid.CurrentRow = grid.Rows[3];
+            grid.Rows[3].IsSelected = true;
+            Click("Copy_Value_Click");
+            Assert.Equal("R-Wall A2", Clipboard.GetText());
+
+            // The types tree lists the elements by IFC class.
+            Click("ddb_TypeTree_Click");
+            var types = Get<RadTreeView>(form, "TypesTreeView").Nodes.Cast<RadTreeNode>().ToDictionary(n => n.Text, n => n.Nodes.Cast<RadTreeNode>().Select(c => c.Text).ToArray());
+            Assert.Equal(new[] { "Wall A1", "Wall A2", "Wall B1" }, types["IFCWALL"]);
+            Assert.Equal(new[] { "Door B2" }, types["IFCDOOR"]);
+            Click("ddb_IfcTree_Click");
+
+            // The search box finds an element by its name.
+            Get<CommandBarTextBox>(form, "tb_SearchTextBox").Text = "door";
+            Click("SearchButton_Click");
+            Assert.Equal("Door B2", ModelTree.SelectedNode.Text);
+            Assert.Contains("Reference=R-Door B2", PropertyRows());
+        }
+
+        private RadTreeNode Select(string text)
+        {
+            ModelTree.SelectedNode = Node(text);
+            Application.DoEvents();
+            return ModelTree.SelectedNode;
+        }
+
+        private static string RecentFiles(string entry) =>
+            Microsoft.Win32.Registry.CurrentUser.OpenSubKey(@"Software\JaltaTra\JaltaTra Zoom").GetValue(entry) as string ?? "";
+
+        [Fact]
+        public void V1_StartUpFilesRecentFileAndDragDrop_AMissingFileIsReported()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
+            form.LoadStartupFiles(new[] { "-nosplash", a });
+            Assert.Equal(new[] { "a.ifc" }, Roots());
+            Assert.Contains(Path.GetFullPath(a), RecentFiles("MostRecentlyUsed").Split(';'));
+
+            // Drag and drop adds the model to the project.
+            var drop = new DataObject(DataFormats.FileDrop, new[] { b });
+            form.GetType().GetMethod("MainIfcForm_DragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { form, new DragEventArgs(drop, 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy) });
+            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+            Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+
+            // A recent file opens as the project.
+            Click("FileOpenRecent_Click", new ToolStripMenuItem(Path.GetFullPath(b)));
+            Assert.Equal(new[] { "b.ifc" }, Roots());
+
+            // A recent file that no longer exists is reported and leaves the list.
+            string missing = Path.Combine(folder, "missing.ifc");
+            Modal(() => Click("FileOpenRecent_Click", new ToolStripMenuItem(missing)), modal => { modal.DialogResult = DialogResult.OK; return true; });
+            Assert.Contains(messages, m => m.Contains(missing));
+            Assert.DoesNotContain(missing, RecentFiles("MostRecentlyUsed").Split(';'));
+            Assert.Empty(Roots());
+        }
+
+        [Fact]
+        public void V2_ModelsAddedToTheProject_LoadedOrNot_AndFromTheRecentlyAddedList()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
+            string c = Model("c.ifc", "Level C", "Wall C1", "Wall C2");
+            form.LoadStartupFiles(new[] { a });
+            Modal(() => Click("AddAndLoadFileMenu_Click"), Choose("OpenFileDialog", b));
+            Modal(() => Click("AddToProjectFileMenu_Click"), Choose("OpenFileDialog", c));
+            Assert.Equal(new[] { "a.ifc", "b.ifc", "c.ifc" }, Roots());
+            Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+            Assert.Empty(Node("c.ifc").Nodes); // added, not loaded
+            string[] added = RecentFiles("MostRecentlyAdded").Split(';');
+            Assert.Equal(new[] { Path.GetFullPath(b), Path.GetFullPath(c) }, added.Skip(added.Length - 2));
+
+            // Cancelling the dialog adds nothing.
+            Modal(() => Click("AddAndLoadFileMenu_Click"), modal => { modal.Close(); return true; });
+            Assert.Equal(3, Roots().Length);
+
+            form.LoadStartupFiles(new[] { a });
+            Click("FileAddRecent_Click", new ToolStripMenuItem(Path.GetFullPath(b)));
+            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+            Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void V3_ProjectSavedClosedAndReopened_AChangedProjectAsksBeforeClosing()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
+            string project = Path.Combine(folder, "p.bcp");
+            form.LoadStartupFiles(new[] { a, b });
+
+            // Cancelling the save dialog writes nothing.
+            Modal(() => Click("SaveFile_Click"), modal => { modal.Close(); return true; });
+            Assert.False(File.Exists(project));
+            Modal(() => Click("SaveFile_Click"), Choose("SaveFileDialog", project));
+            Assert.Equal(2, File.ReadAllLines(project).Count(l => l.StartsWith("model=")));
+
+            Click("CloseProjectFileMenu_Click");
+            Assert.Empty(Roots());
+            Assert.Empty(messages); // saved: nothing to ask
+            Click("FileOpenRecent_Click", new ToolStripMenuItem(project));
+            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+
+            // Save as writes a second project file; a change then asks before the project closes.
+            string copy = Path.Combine(folder, "copy.bcp");
+            Modal(() => Click("SaveProjectFileMenu_Click"), Choose("SaveFileDialog", copy));
+            Assert.Equal(File.ReadAllLines(project), File.ReadAllLines(copy));
+            Select("a.ifc");
+            Click("CloseSelectedModelFileMenu_Click");
+            Modal(() => Click("CloseProjectFileMenu_Click"), modal => { modal.DialogResult = DialogResult.No; return true; });
+            Assert.Single(messages);
+            Assert.Empty(Roots());
+        }
+
+        [Fact]
+        public void V5_ModelsUnloadedLoadedUpdatedAndRemoved_AModelWhoseFileIsGoneIsReported()
+        {
+            string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
+            string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
+            form.LoadStartupFiles(new[] { a, b });
+
+            Select("b.ifc");
+            Click("tv_pumiUnloadModel_Click");
+            Assert.Empty(Node("b.ifc").Nodes);
+            Select("b.ifc");
+            Click("tv_pumiLoadModel_Click");
+            Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+
+            // The file changed on disk: the update reads it again.
+            Model("b.ifc", "Level B", "Wall B1", "Wall B2", "Door B3");
+            Select("b.ifc");
+            Click("tv_tsmiUpdateModel_Click");
+            Assert.Equal(new[] { "Wall B1", "Wall B2", "Door B3" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+
+            Select("a.ifc");
+            Click("CloseSelectedModelFileMenu_Click");
+            Assert.Equal(new[] { "b.ifc" }, Roots());
+
+            // Loading a model whose file is gone is reported.
+            Select("b.ifc");
+            Click("tv_pumiUnloadModel_Click");
+            File.Delete(b);
+            Select("b.ifc");
+            Modal(() => Click("tv_pumiLoadModel_Click"), modal => { modal.DialogResult = DialogResult.OK; return true; });
+            Assert.Contains(messages, m => m.Contains(b));
+        }
+    }
+}
