@@ -50,33 +50,43 @@ public class SharedFolderDialogView : IDisposable
     }
 
     /// <summary>
-    /// OK leaves the dialog when the location names an existing folder (or nothing can be
-    /// changed); otherwise the dialog stays open.
+    /// Shows the dialog on the project location the core gives; returns the location chosen with
+    /// OK, or null when the dialog is cancelled.
+    /// </summary>
+    public string Show(string location)
+    {
+        _projectFolderLocation.Text = location;
+        ValidateProjectFolderLocationChange();
+        return _sharedFolderDialogForm.ShowDialog() == DialogResult.OK ? _projectFolderLocationString : null;
+    }
+
+    /// <summary>
+    /// OK leaves the dialog when the location names an existing folder; otherwise the dialog stays
+    /// open.
     /// </summary>
     public DialogReturnValue SharedFolderDialogOkClicked()
     {
         ValidateProjectFolderLocationChange();
-        return _readOnly || _projectFolderLocationString != null ? DialogReturnValue.DialogReturnValue_Ok : DialogReturnValue.DialogReturnValue_Cancel;
+        return _projectFolderLocationString != null ? DialogReturnValue.DialogReturnValue_Ok : DialogReturnValue.DialogReturnValue_No;
     }
 
-    /// <summary>The selected folder of the tree, as a path of its node names, goes into the location box.</summary>
+    /// <summary>The location box holds a newly picked folder.</summary>
     public void SelectedSharedProjectFolderChanged()
     {
-        RadTreeNode node = _sharedFoldersTreeView.SelectedNode;
-        if (node == null)
-            return;
-        string path = node.Text;
-        for (RadTreeNode parent = node.Parent; parent != null; parent = parent.Parent)
-            path = System.IO.Path.Combine(parent.Text, path);
-        _projectFolderLocation.Text = path;
         ValidateProjectFolderLocationChange();
     }
 
-    /// <summary>Keeps the location when it names an existing folder, and forgets it otherwise.</summary>
-    public void ValidateProjectFolderLocationChange()
+    /// <summary>
+    /// Keeps the location when it names an existing folder, and forgets it otherwise; the tree
+    /// shows the sub folders the core finds there.
+    /// </summary>
+    public unsafe void ValidateProjectFolderLocationChange()
     {
         string location = _projectFolderLocation.Text;
         _projectFolderLocationString = System.IO.Directory.Exists(location) ? location : null;
+        DataNodeTree* folders = Module1.CreateSharedFolderTree(_projectFolderLocationString);
+        CreateTreeGUI(folders);
+        Module1.DeleteSharedFolderTree(folders);
     }
 
     /// <summary>

@@ -111,10 +111,10 @@ namespace AlleTro
                 // Composed Unicode form, so the same path typed or picked compares equal.
                 sharedProjectFolderLocation = ProjectFolderSelectDialog.SelectedPath.Normalize(System.Text.NormalizationForm.FormC);
 
-                // The path always ends with a backslash; for example C:\Proj becomes C:\Proj\.
-                if (sharedProjectFolderLocation[sharedProjectFolderLocation.Length - 1] != '\\')
+                // The path always ends with a separator; for example C:\Proj becomes C:\Proj\.
+                if (sharedProjectFolderLocation[sharedProjectFolderLocation.Length - 1] != System.IO.Path.DirectorySeparatorChar)
                 {
-                    sharedProjectFolderLocation += "\\";                   
+                    sharedProjectFolderLocation += System.IO.Path.DirectorySeparatorChar;                   
                 }
 
                 tb_ProjectFolderLocation.Text = sharedProjectFolderLocation;

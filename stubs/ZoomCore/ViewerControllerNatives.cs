@@ -37,7 +37,6 @@ internal unsafe partial class Module1
     internal static void ymg(ViewerController* vc) { VcSet(vc, "Suspended", true); }
     /// <summary>The project controller of the viewer controller; the core keeps both in one object.</summary>
     internal static ViewerController* yrg(ViewerController* vc) { return vc; }
-    internal static void yrh(ViewerController* vc, bool fromReception) { VcSet(vc, "SharedFolderSetupShown", fromReception); }
 
     // Mouse and trackpad
     internal static void ynj(ViewerController* vc) { VcSet(vc, "MouseInView", false); }

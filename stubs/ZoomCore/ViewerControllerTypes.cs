@@ -64,6 +64,8 @@ internal sealed class FrontendCallbacks
     public Action<string, List<string[]>> ShowProperties;
     public Func<int> GetSelectedPropertyRow;
     public Action<object> ShowSettings;
+    /// <summary>Shows the shared folder dialog on a project location; the location chosen, or null when cancelled.</summary>
+    public Func<string, string> ShowSharedFolderDialog;
     /// <summary>The frontend's view the core forwards its host requests through.</summary>
     public object View;
     public Action<string, bool> SetState;

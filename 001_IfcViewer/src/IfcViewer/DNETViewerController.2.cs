@@ -121,6 +121,7 @@ namespace IfcViewer
                 GetSelectedPropertyRow = () => _propertiesView.GetSelectedRow(),
                 // The settings view is made at first use: the host's settings form is made after the controller.
                 ShowSettings = tabId => (_settingsView ??= new SettingsViewModel(_host.GetSettingsView())).Show((ManagedSettingsTab)(int)(SettingsTab)tabId),
+                ShowSharedFolderDialog = location => _sharedFolderDialogView.Show(location),
             };
         }
 

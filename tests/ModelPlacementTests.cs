@@ -1,0 +1,168 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using AlleTro;
+using PrivivexLicensing;
+using Telerik.WinControls.UI;
+using Xunit;
+using Timer = System.Windows.Forms.Timer;
+
+namespace JaltaTraZoom.Tests
+{
+    /// <summary>
+    /// V4, V6, V7, V29: the shared project folder, a model's prefix and units, moving and rotating a
+    /// model, and the BIMSight project import, through the main form's own handlers behind the
+    /// licence gate; the dialogs they open are answered from a timer on the UI thread.
+    /// </summary>
+    public class ModelPlacementTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "placement-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> messages = new List<string>();
+        private readonly Timer guard = new Timer { Interval = 1000 };
+        private readonly MainIfcForm form;
+
+        public ModelPlacementTests()
+        {
+            Directory.CreateDirectory(folder);
+            // As Program does before the gate: the language texts.
+            typeof(Program).GetMethod("LoadLanguage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            var seen = new Dictionary<Form, DateTime>();
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
+                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 15) modal.Close();
+                }
+            };
+            guard.Start();
+            // As Program does after the gate; the licence stays invalid.
+            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
+            form = new MainIfcForm();
+            form.Init();
+            form.Show();
+            form.OnGuiInitialized();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            guard.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(o);
+            }
+        }
+
+        private void Click(string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+
+        /// <summary>Runs a handler; each modal form it opens goes to answer while open (message box texts are recorded and closed).</summary>
+        private void Modal(Action action, Func<Form, bool> answer)
+        {
+            var start = DateTime.Now;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (modal.GetType().Name == "MessageBoxForm" || modal.GetType().Name == "MessageDialog")
+                        messages.Add(modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as string ?? modal.Text);
+                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 10) modal.Close();
+                }
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Application.DoEvents();
+        }
+
+        private static void Press(Form dialog, string button, object owner = null) => Get<Button>(owner ?? dialog, button).PerformClick();
+
+        private static void Wait(double seconds)
+        {
+            for (DateTime end = DateTime.Now.AddSeconds(seconds); DateTime.Now < end; Thread.Sleep(20)) Application.DoEvents();
+        }
+
+        private RadTreeView ModelTree => Get<RadTreeView>(form, "IfcTreeView");
+
+        private string[] Roots() => ModelTree.Nodes.Cast<RadTreeNode>().Select(n => n.Text).OrderBy(t => t).ToArray();
+
+        private void SelectModel(string title)
+        {
+            ModelTree.SelectedNode = ModelTree.Nodes.Cast<RadTreeNode>().First(n => n.Text == title);
+            Application.DoEvents();
+        }
+
+        private void OpenModels(params string[] names)
+        {
+            string[] files = names.Select(n => IfcFiles.Write(Path.Combine(folder, n), new[] { "Level " + n }, IfcFiles.Element("Wall " + n, "Level " + n))).ToArray();
+            Modal(() => Click("OpenFile_Click"), modal =>
+            {
+                if (!modal.GetType().FullName.Contains("DialogForm")) return false;
+                var dialog = Get<FileDialog>(form, "OpenFileDialog");
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
+                Press(modal, "openSaveButton", dialog);
+                return true;
+            });
+        }
+
+        private static string Number(double value, int decimals) => value.ToString("#,##0." + new string('0', decimals), Thread.CurrentThread.CurrentCulture);
+
+        /// <summary>
+        /// Opens the move and rotate dialog on the selected model and returns what it shows as the
+        /// current move (x, y, z, rotation); answer then works the dialog on each tick it is open.
+        /// </summary>
+        private string[] MoveRotate(Func<Form, bool> answer)
+        {
+            string[] shown = null;
+            Modal(() => Click("tv_pumiMoveRotateModel_Click"), modal =>
+            {
+                if (!(modal is EditLocationAndAngleOfModel)) return false;
+                shown = shown ?? new[] { "l_XTransformation", "l_YTransformation", "l_ZTransformation", "l_Rotation" }.Select(n => Get<Label>(modal, n).Text).ToArray();
+                return answer(modal);
+            });
+            Wait(2); // the dialog's timer applies the move up to 1.5 s after OK
+            return shown;
+        }
+
+        [Fact]
+        public void V4_SharedProjectFolder_ChosenInTheDialog_ItsSubFoldersShared()
+        {
+            string project = Directory.CreateDirectory(Path.Combine(folder, "project")).FullName;
+            Directory.CreateDirectory(Path.Combine(project, "Structure"));
+            Directory.CreateDirectory(Path.Combine(project, "Architecture"));
+            bool keptOpen = false;
+            int ticks = 0;
+            Modal(() => Click("SharedFolderSetupFileMenu_Click"), modal =>
+            {
+                if (!(modal is ProjectSetupDialog dialog)) return false;
+                TextBox location = dialog.GetProjectFolderLocation();
+                if (ticks++ == 0) location.Text = Path.Combine(folder, "missing"); // a folder that does not exist
+                else if (ticks == 2) { keptOpen = true; location.Text = project; }
+                if (ticks <= 2) Press(dialog, "btn_OK");
+                return true;
+            });
+
+            Assert.True(keptOpen);
+            Assert.Equal(new[] { "Architecture", "Structure" }, Get<ProjectSetupDialog>(form, "_sharedFolderDialogForm").GetSharedFoldersTreeView().Nodes.Cast<RadTreeNode>().Select(n => n.Text));
+            // The project now has shared folders: the File menu offers to export the project.
+            Click("FileMenu_Click");
+            Assert.Equal("Export project...", Get<ToolStripMenuItem>(form, "SaveProjectFileMenu").Text);
+            Assert.Empty(messages);
+        }
+    }
+}
