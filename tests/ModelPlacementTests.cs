@@ -107,9 +107,13 @@ namespace JaltaTraZoom.Tests
             Application.DoEvents();
         }
 
+        /// <summary>Writes the models and opens them; the IFC site of b.ifc is placed at 10;5;0 (in the model's units).</summary>
         private void OpenModels(params string[] names)
         {
             string[] files = names.Select(n => IfcFiles.Write(Path.Combine(folder, n), new[] { "Level " + n }, IfcFiles.Element("Wall " + n, "Level " + n))).ToArray();
+            string b = files.First(f => f.EndsWith("b.ifc"));
+            File.WriteAllText(b, File.ReadAllText(b).Replace(",'Site',$,$,$,", ",'Site',$,$,#900,")
+                .Replace("ENDSEC;\nEND-ISO", "#900=IFCLOCALPLACEMENT($,#901);\n#901=IFCAXIS2PLACEMENT3D(#902,$,$);\n#902=IFCCARTESIANPOINT((10.,5.,0.));\nENDSEC;\nEND-ISO"));
             Modal(() => Click("OpenFile_Click"), modal =>
             {
                 if (!modal.GetType().FullName.Contains("DialogForm")) return false;
@@ -122,9 +126,13 @@ namespace JaltaTraZoom.Tests
 
         private static string Number(double value, int decimals) => value.ToString("#,##0." + new string('0', decimals), Thread.CurrentThread.CurrentCulture);
 
+        /// <summary>What the move and rotate dialog shows: the site location, the current move (metres) and rotation (degrees).</summary>
+        private static string[] Placement(double[] site, double[] move, double rotation) =>
+            site.Concat(move).Select(v => Number(v, 4)).Concat(new[] { Number(rotation, 3) }).ToArray();
+
         /// <summary>
-        /// Opens the move and rotate dialog on the selected model and returns what it shows as the
-        /// current move (x, y, z, rotation); answer then works the dialog on each tick it is open.
+        /// Opens the move and rotate dialog on the selected model and returns what it shows first
+        /// (see Placement); answer then works the dialog on each tick it is open.
         /// </summary>
         private string[] MoveRotate(Func<Form, bool> answer)
         {
@@ -132,10 +140,11 @@ namespace JaltaTraZoom.Tests
             Modal(() => Click("tv_pumiMoveRotateModel_Click"), modal =>
             {
                 if (!(modal is EditLocationAndAngleOfModel)) return false;
-                shown = shown ?? new[] { "l_XTransformation", "l_YTransformation", "l_ZTransformation", "l_Rotation" }.Select(n => Get<Label>(modal, n).Text).ToArray();
+                shown = shown ?? new[] { "l_XSiteLocation", "l_YSiteLocation", "l_ZSiteLocation", "l_XTransformation", "l_YTransformation", "l_ZTransformation", "l_Rotation" }
+                    .Select(n => Get<Label>(modal, n).Text).ToArray();
                 return answer(modal);
             });
-            Wait(2); // the dialog's timer applies the move up to 1.5 s after OK
+            Wait(2); // the dialog's timer applies a move up to 1.5 s after OK
             return shown;
         }
 
@@ -163,6 +172,43 @@ namespace JaltaTraZoom.Tests
             Click("FileMenu_Click");
             Assert.Equal("Export project...", Get<ToolStripMenuItem>(form, "SaveProjectFileMenu").Text);
             Assert.Empty(messages);
+        }
+
+        [Fact]
+        public void V7_MoveAndRotateAModel_FromTheTreeMenu()
+        {
+            OpenModels("a.ifc", "b.ifc");
+            SelectModel("b.ifc");
+            double[] site = { 10, 5, 0 };
+            Assert.Equal(Placement(site, new double[3], 0), MoveRotate(modal =>
+            {
+                Get<TextBox>(modal, "tb_deltaX").Text = Number(1.5, 4);
+                Get<TextBox>(modal, "tb_deltaY").Text = Number(2, 4);
+                Get<TextBox>(modal, "tb_deltaZ").Text = Number(-0.5, 4);
+                Get<TextBox>(modal, "tb_deltaRotation").Text = Number(90, 3);
+                Press(modal, "btn_Ok");
+                return true;
+            }));
+            // A second move adds to the first; the other model stays where it was.
+            MoveRotate(modal => { Get<TextBox>(modal, "tb_deltaX").Text = Number(1, 4); Press(modal, "btn_Ok"); return true; });
+            Assert.Equal(Placement(site, new[] { 2.5, 2, -0.5 }, 90), MoveRotate(modal => false));
+            SelectModel("a.ifc");
+            Assert.Equal(Placement(new double[3], new double[3], 0), MoveRotate(modal => false));
+
+            // Coordinating moves the model's site onto the first model's; a second time says it is there already.
+            SelectModel("b.ifc");
+            for (int i = 0; i < 2; i++)
+            {
+                int ticks = 0;
+                MoveRotate(modal =>
+                {
+                    // Clicked once the timer's tick is over, as the click may open a message box of its own.
+                    if (ticks++ == 0) modal.BeginInvoke((Action)(() => Press(modal, "btn_CoordinateSiteLocation")));
+                    return messages.Count == 0;
+                });
+            }
+            Assert.Equal(new[] { "The model is already at the site location of the first model." }, messages);
+            Assert.Equal(Placement(site, new[] { -10.0, -5, 0 }, 90), MoveRotate(modal => false));
         }
     }
 }

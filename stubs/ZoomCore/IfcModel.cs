@@ -37,6 +37,8 @@ internal sealed class IfcModelData
     public readonly Dictionary<ulong, IfcElement> ByEntity = new Dictionary<ulong, IfcElement>();
     /// <summary>The top of the tree (IFCPROJECT, or every object without a parent).</summary>
     public readonly List<IfcElement> Tops = new List<IfcElement>();
+    /// <summary>Where the IFC site is placed (x, y, z in the model's units): the points of its placement and of those it is relative to.</summary>
+    public readonly double[] SiteLocation = new double[3];
 
     private static readonly Regex EntityLine = new Regex(@"^#(\d+)\s*=\s*([A-Za-z0-9_]+)\s*\((.*)\)$", RegexOptions.Singleline);
 
@@ -86,6 +88,14 @@ internal sealed class IfcModelData
                 IfcElement e;
                 if (byStep.TryGetValue(id, out e)) e.PropertySets.Add(new KeyValuePair<string, List<KeyValuePair<string, string>>>(Text(set.Value.ElementAtOrDefault(2)), properties));
             }
+        }
+        var site = lines.Values.FirstOrDefault(l => l.Key == "IFCSITE").Value;
+        for (int placement = Reference(site?.ElementAtOrDefault(5)); lines.TryGetValue(placement, out var local) && local.Key == "IFCLOCALPLACEMENT"; placement = Reference(local.Value.ElementAtOrDefault(0)))
+        {
+            KeyValuePair<string, List<string>> axes, point;
+            if (!lines.TryGetValue(Reference(local.Value.ElementAtOrDefault(1)), out axes) || !lines.TryGetValue(Reference(axes.Value.ElementAtOrDefault(0)), out point)) continue;
+            double[] xyz = point.Value[0].Trim('(', ')').Split(',').Select(v => double.Parse(v, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            for (int i = 0; i < Math.Min(3, xyz.Length); i++) data.SiteLocation[i] += xyz[i];
         }
         foreach (IfcElement e in byStep.Values.OrderBy(x => x.StepId))
         {

@@ -299,30 +299,43 @@ internal unsafe partial class Module1
     internal static string ViewerControllerGetModelUnits(ViewerController* vc) { var m = SelectedModel(VcState(vc)); return m == null ? "" : m.Units; }
     internal static void ViewerControllerSetModelUnits(ViewerController* vc, string unit) { var m = SelectedModel(VcState(vc)); if (m != null) { m.Units = unit; VcState(vc).ProjectModified = true; } }
 
-    internal static void ViewerControllerMoveRotate(ViewerController* vc, double[] translation, double[] rotation, bool apply)
+    /// <summary>
+    /// Moves and rotates the selected model by deltas in the user's units, given in the view's axes
+    /// (x, up, -y); the core keeps the model's move in metres in its own axes (x;y;z) and its angle
+    /// in radians. The pivot (rotation[1], rotation[2]) only places the drawing, which is not made
+    /// here; reset marks deltas that undo the model's move.
+    /// </summary>
+    internal static void ViewerControllerMoveRotate(ViewerController* vc, double[] translation, double[] rotation, bool reset)
     {
         var s = VcState(vc);
         var m = SelectedModel(s);
         if (m == null) return;
-        m.Translation = (double[])translation.Clone();
-        m.Rotation = (double[])rotation.Clone();
-        if (apply) s.ProjectModified = true;
+        double metre = ViewerControllerToUserUnit("LinearDimension", 1), radian = ViewerControllerToUserUnit("Angle", 1);
+        m.Translation = new[] { m.Translation[0] + translation[0] / metre, m.Translation[1] - translation[2] / metre, m.Translation[2] + translation[1] / metre };
+        m.Rotation[0] += rotation[0] / radian;
+        s.ProjectModified = true;
     }
 
-    /// <summary>
-    /// Move and rotation of the selected model as the project keeps them (x;y;z text). The site
-    /// location would come from the model's IFC site, which this core does not read: the origin.
-    /// </summary>
-    internal static string ViewerControllerGetModelPlacement(ViewerController* vc, string what, bool inUserUnits)
+    private static readonly Dictionary<string, double> ModelUnitMetres = new Dictionary<string, double> { { "Meters", 1 }, { "Centimeters", 0.01 }, { "Millimeters", 0.001 }, { "Feet", 0.3048 }, { "Inches", 0.0254 } };
+
+    /// <summary>The model's site location in metres: its IFC site's placement read in the model's units (the origin while not loaded).</summary>
+    private static double[] SiteLocation(ModelRecord m)
+    {
+        double metres;
+        return m.Ifc == null ? new double[3] : m.Ifc.SiteLocation.Select(d => d * (ModelUnitMetres.TryGetValue(m.Units, out metres) ? metres : 1)).ToArray();
+    }
+
+    /// <summary>Move (metres, x;y;z), rotation (radians) and site location of the selected or the first loaded model.</summary>
+    internal static string ViewerControllerGetModelPlacement(ViewerController* vc, string what, bool forDisplay)
     {
         var s = VcState(vc);
         var m = what == "FirstSite" ? s.Models.FirstOrDefault(x => x.Loaded) : SelectedModel(s);
         if (m == null) return "";
         switch (what)
         {
-        case "Move": return FormatVector(inUserUnits ? m.Translation.Select(d => ViewerControllerToUserUnit("LinearDimension", d)).ToArray() : m.Translation);
+        case "Move": return FormatVector(m.Translation);
         case "Rotation": return m.Rotation[0].ToString("R", CultureInfo.InvariantCulture);
-        default: return FormatVector(new double[3]);
+        default: return FormatVector(SiteLocation(m));
         }
     }
 
@@ -330,7 +343,8 @@ internal unsafe partial class Module1
     {
         var s = VcState(vc);
         var m = what == "FirstSite" ? s.Models.FirstOrDefault(x => x.Loaded) : SelectedModel(s);
-        return m == null || what != "Center" ? new double[3] : (double[])m.Translation.Clone();
+        // The site coordinates are those of the moved site.
+        return m == null ? new double[3] : what == "Center" ? (double[])m.Translation.Clone() : SiteLocation(m).Zip(m.Translation, (a, b) => a + b).ToArray();
     }
 
     internal static string ViewerControllerGetDefaultPath(ViewerController* vc) { return ZoomUserData.Get("DefaultPath", Environment.GetFolderPath(Environment.SpecialFolder.MyDocuments)); }

@@ -258,8 +258,8 @@ namespace IfcViewer
         public unsafe void SetPrefixOfSelectedModel(string prefix) { Module1.ViewerControllerSetModelPrefix(_viewerController, prefix); GC.KeepAlive(this); }
         public unsafe string GetModelUnits() { string unsafe_ret = Module1.ViewerControllerGetModelUnits(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
         public unsafe void SetModelUnits(string unit) { Module1.ViewerControllerSetModelUnits(_viewerController, unit); GC.KeepAlive(this); }
-        /// <summary>apply false previews the move, apply true keeps it in the project.</summary>
-        public unsafe void MoveRotate(double[] translation, double[] rotation, [MarshalAs(UnmanagedType.I1)] bool apply) { Module1.ViewerControllerMoveRotate(_viewerController, translation, rotation, apply); GC.KeepAlive(this); }
+        /// <summary>Moves and rotates the selected model by the deltas (user units); reset is true for the deltas that undo its move.</summary>
+        public unsafe void MoveRotate(double[] translation, double[] rotation, [MarshalAs(UnmanagedType.I1)] bool reset) { Module1.ViewerControllerMoveRotate(_viewerController, translation, rotation, reset); GC.KeepAlive(this); }
         public void ShowMoveRotateMessage(string message) { _host.ShowMessage(message); GC.KeepAlive(this); }
         public unsafe string GetCoordinatedMoveOfSelectedModel() { string unsafe_ret = Module1.ViewerControllerGetModelPlacement(_viewerController, "Move", false); GC.KeepAlive(this); return unsafe_ret; }
         public unsafe string GetMoveToDisplayOfSelectedModel() { string unsafe_ret = Module1.ViewerControllerGetModelPlacement(_viewerController, "Move", true); GC.KeepAlive(this); return unsafe_ret; }
