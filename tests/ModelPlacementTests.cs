@@ -175,6 +175,41 @@ namespace JaltaTraZoom.Tests
         }
 
         [Fact]
+        public void V6_ModelPrefixAndUnits_FromTheTreeMenu()
+        {
+            OpenModels("a.ifc", "b.ifc");
+            SelectModel("b.ifc");
+            Func<string, Func<Form, bool>> prefix = text => modal =>
+            {
+                if (!(modal is EditModelProperties)) return false;
+                Get<TextBox>(modal, "prefixTextBox").Text = text;
+                Press(modal, "btn_Ok");
+                return true;
+            };
+            Modal(() => Click("tv_pumiEditModelProperties_Click"), prefix("   ")); // only spaces: no prefix
+            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+            Modal(() => Click("tv_pumiEditModelProperties_Click"), prefix(" STR "));
+            Assert.Equal(new[] { "a.ifc", "STR b.ifc" }, Roots());
+
+            // The model's units: its IFC site (at 10;5;0) is read in millimetres instead of metres.
+            SelectModel("STR b.ifc");
+            Func<string, string, Func<Form, bool>> units = (unit, button) => modal =>
+            {
+                if (!(modal is EditUnitsForm)) return false;
+                Get<ComboBox>(modal, "unitComboBox").SelectedItem = unit;
+                Press(modal, button);
+                return true;
+            };
+            Modal(() => Click("tv_pumiChangeModelUnits_Click"), units("Millimeters", "btn_Ok"));
+            Modal(() => Click("tv_pumiChangeModelUnits_Click"), units("Feet", "btn_Cancel")); // cancelled: unchanged
+            string shown = null;
+            Modal(() => Click("tv_pumiChangeModelUnits_Click"), modal => { shown = Get<ComboBox>(modal, "unitComboBox").Text; return false; });
+            Assert.Equal("Millimeters", shown);
+            Assert.Equal(Placement(new[] { 0.01, 0.005, 0 }, new double[3], 0), MoveRotate(modal => false));
+            Assert.Empty(messages);
+        }
+
+        [Fact]
         public void V7_MoveAndRotateAModel_FromTheTreeMenu()
         {
             OpenModels("a.ifc", "b.ifc");

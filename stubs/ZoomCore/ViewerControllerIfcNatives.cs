@@ -26,12 +26,12 @@ internal unsafe partial class Module1
         return null;
     }
 
-    /// <summary>The title of a tree node: the file name of a model's root, else the object's name.</summary>
+    /// <summary>The title of a tree node: the file name of a model's root after its prefix, else the object's name.</summary>
     internal static string ViewerControllerGetEntityTitle(ViewerController* vc, ulong entity)
     {
         var s = VcState(vc);
         var model = s.Models.FirstOrDefault(m => m.Root == entity);
-        if (model != null) return Path.GetFileName(model.Path);
+        if (model != null) return (model.Prefix + " " + Path.GetFileName(model.Path)).TrimStart();
         var e = ViewerControllerFindElement(s, entity);
         return e == null ? entity.ToString() : e.Title;
     }
