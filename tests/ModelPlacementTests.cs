@@ -245,5 +245,57 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "The model is already at the site location of the first model." }, messages);
             Assert.Equal(Placement(site, new[] { -10.0, -5, 0 }, 90), MoveRotate(modal => false));
         }
+
+        /// <summary>An XML entry of a BIMSight project archive.</summary>
+        private static void Entry(ZipArchive zip, string name, string xml)
+        {
+            using (var writer = new StreamWriter(zip.CreateEntry(name).Open())) writer.Write(xml);
+        }
+
+        private static string ModelFile(string id, string name, string location, string position, string axisX) =>
+            "<ModelFile><Identifier>" + id + "</Identifier><Name>" + name + "</Name><Location>" + location + "</Location><Position>" + position + "</Position><AxisX>" + axisX + "</AxisX><AxisY><X>0</X><Y>1</Y><Z>0</Z></AxisY><AxisZ><X>0</X><Y>0</Y><Z>1</Z></AxisZ></ModelFile>";
+
+        [Fact]
+        public void V29_BIMSightProjectImported_ModelsWithGroupPrefixMoveAndRotation()
+        {
+            string tbp = Path.Combine(folder, "site.tbp");
+            using (var zip = new ZipArchive(File.Create(tbp), ZipArchiveMode.Create))
+            {
+                Entry(zip, "Manifest.info", "<Project><Name>Site</Name><UserName>tester</UserName></Project>");
+                Entry(zip, "modelreferences/m1.xml", ModelFile("m1", "a.ifc", "files/1.ifc", "<X>1000</X><Y>2000</Y><Z>500</Z>", "<X>0</X><Y>1</Y><Z>0</Z>"));
+                Entry(zip, "modelreferences/m2.xml", ModelFile("m2", "b.ifc", "files/2.ifc", "<X>0</X><Y>0</Y><Z>3000</Z>", "<X>1</X><Y>0</Y><Z>0</Z>"));
+                Entry(zip, "modelgroups/g1.xml", "<ModelGroup><Identifier>g1</Identifier><Name>ARK</Name></ModelGroup>");
+                Entry(zip, "modelgroups/g2.xml", "<ModelGroup><Identifier>g2</Identifier><Name>STR</Name></ModelGroup>");
+                Entry(zip, "links/l1.xml", "<Link><TypeName>modelfiles</TypeName><From>g1</From><To><Guid>m1</Guid></To></Link>");
+                // The second group also names a model the project does not hold: it is left out.
+                Entry(zip, "links/l2.xml", "<Link><TypeName>modelfiles</TypeName><From>g2</From><To><Guid>m2</Guid><Guid>m3</Guid></To></Link>");
+                foreach (string name in new[] { "1", "2" })
+                    using (var writer = new StreamWriter(zip.CreateEntry("files/" + name + ".ifc").Open()))
+                        writer.Write(File.ReadAllText(IfcFiles.Write(Path.Combine(folder, name + ".ifc"), new[] { "Level " + name }, IfcFiles.Element("Wall " + name, "Level " + name))));
+            }
+
+            var menu = Get<ToolStripMenuItem>(form, "ImportBIMSightFileMenu");
+            Assert.Equal("Import BIMSight project...", menu.Text);
+            Assert.Same(Get<ToolStripMenuItem>(form, "FileMenu"), menu.OwnerItem);
+            Modal(() => menu.PerformClick(), modal =>
+            {
+                if (modal is BIMSightImporterForm) return true; // closes itself when the import ends
+                if (!modal.GetType().FullName.Contains("DialogForm")) return false;
+                var dialog = Get<FileDialog>(form, "OpenFileDialog");
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = tbp;
+                Press(modal, "openSaveButton", dialog);
+                return true;
+            });
+
+            Assert.Empty(messages);
+            Assert.Equal(new[] { "ARK a.ifc", "STR b.ifc" }, Roots());
+            Assert.True(File.Exists(Path.Combine(folder, "site", "ARK", "a.ifc")));
+            Assert.True(File.Exists(Path.Combine(folder, "site", "STR", "b.ifc")));
+            // Positions in millimetres become metres; the X axis turned to Y is a rotation of -90 degrees.
+            SelectModel("ARK a.ifc");
+            Assert.Equal(Placement(new double[3], new[] { 1, 2, 0.5 }, -90), MoveRotate(modal => false));
+            SelectModel("STR b.ifc");
+            Assert.Equal(Placement(new double[3], new double[] { 0, 0, 3 }, 0), MoveRotate(modal => false));
+        }
     }
 }

@@ -173,6 +173,25 @@ namespace AlleTro
                 _viewer.ShowSharedFolderSetup();
         }
 
+        /// <summary>
+        /// Imports a BIMSight project (.tbp): the importer unpacks its models into a project folder
+        /// beside it, and they open as a new project, each with its model group as prefix and its
+        /// move and rotation.
+        /// </summary>
+        private void ImportBIMSightFileMenu_Click(object sender, EventArgs e)
+        {
+            string projectFile = _loading || _viewer == null ? "" : AskUserForFile("tbp", _viewer.GetString("GUI_BIMSIGHT_IMPORT_TITLE"), "", "");
+            if (string.IsNullOrEmpty(projectFile)) return;
+            var importer = new BIMSightImporterForm(_viewer, projectFile);
+            importer.ShowDialog(this);
+            for (int i = 0; i < importer.IfcFilesPaths.Count; i++)
+            {
+                _viewer.LoadFiles(new System.Collections.Generic.List<string> { importer.IfcFilesPaths[i] }, true, i > 0);
+                _viewer.SetPrefixOfSelectedModel(importer.IfcFilesPrefix[i]);
+                _viewer.MoveRotate(importer.IfcFilesTranslations[i], new[] { _viewer.FromRadianToUserUnit(importer.IfcFilesRotations[i]), 0, 0 }, false);
+            }
+        }
+
         private void SynchronizeFileMenu_Click(object sender, EventArgs e)
         {
             if (_loading == false && _viewer != null)

@@ -74,6 +74,7 @@ namespace AlleTro
         private RadTreeView IfcTreeView;
         private System.Windows.Forms.ToolStripMenuItem IgnoreConflictValidateMenu;
         private System.Windows.Forms.ToolStripMenuItem ImportSmartPropertiesFileMenu;
+        private System.Windows.Forms.ToolStripMenuItem ImportBIMSightFileMenu;
         private System.Windows.Forms.ToolStripMenuItem JaltaTraMenu;
         private System.Windows.Forms.ToolStripMenuItem LeftLookToViewMenu;
         private System.Windows.Forms.ToolStripMenuItem LookToPerpendicularLookToViewMenu;
@@ -656,6 +657,8 @@ namespace AlleTro
             this.IgnoreConflictValidateMenu.Name = "IgnoreConflictValidateMenu";
             this.ImportSmartPropertiesFileMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.ImportSmartPropertiesFileMenu.Name = "ImportSmartPropertiesFileMenu";
+            this.ImportBIMSightFileMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.ImportBIMSightFileMenu.Name = "ImportBIMSightFileMenu";
             this.JaltaTraMenu = new System.Windows.Forms.ToolStripMenuItem();
             this.JaltaTraMenu.Name = "JaltaTraMenu";
             this.LeftLookToViewMenu = new System.Windows.Forms.ToolStripMenuItem();
@@ -1629,6 +1632,7 @@ namespace AlleTro
             this.ShowComponentsViewMenu.DropDownItems.Add(this.HideShowWindowsShowComponentsViewMenu);
             this.ValidateMenu.DropDownItems.Add(this.IgnoreConflictValidateMenu);
             this.FileMenu.DropDownItems.Add(this.ImportSmartPropertiesFileMenu);
+            this.FileMenu.DropDownItems.Add(this.ImportBIMSightFileMenu);
             this.MainMenu.Items.Add(this.JaltaTraMenu);
             this.LookToViewMenu.DropDownItems.Add(this.LeftLookToViewMenu);
             this.LookToViewMenu.DropDownItems.Add(this.LookToPerpendicularLookToViewMenu);
@@ -2528,6 +2532,7 @@ namespace AlleTro
             this.AddToProjectFileMenu.Click += this.AddToProjectFileMenu_Click;
             this.AddAndLoadFileMenu.Click += this.AddAndLoadFileMenu_Click;
             this.SharedFolderSetupFileMenu.Click += this.SharedFolderSetupFileMenu_Click;
+            this.ImportBIMSightFileMenu.Click += this.ImportBIMSightFileMenu_Click;
             this.SynchronizeFileMenu.Click += this.SynchronizeFileMenu_Click;
             this.ContentSplitterContainer.SplitterMoved += this.ContentSplitterContainer_SplitterMoved;
             this.ContentSplitterContainer.SplitterMoving += this.ContentSplitterContainer_SplitterMoving;

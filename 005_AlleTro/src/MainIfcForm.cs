@@ -31,6 +31,7 @@ namespace AlleTro
             AddRecentFileMenu.Text = _viewer.GetString("GUI_ADD_RECENT");
             AddToProjectFileMenu.Text = _viewer.GetString("GUI_ADD_ONLY") + "...";
             SharedFolderSetupFileMenu.Text = _viewer.GetString("GUI_PROJECT_FOLDER") + "...";
+            ImportBIMSightFileMenu.Text = _viewer.GetString("GUI_BIMSIGHT_IMPORT_TITLE") + "...";
             SynchronizeFileMenu.Text = _viewer.GetString("GUI_SYNC");
             SaveProjectAutoFileMenu.Text = _viewer.GetString("GUI_SAVE_PROJECT");
             SaveProjectFileMenu.Text = _viewer.GetString("GUI_SAVE_PROJECT_AS") + "...";
