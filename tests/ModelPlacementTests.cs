@@ -137,14 +137,17 @@ namespace JaltaTraZoom.Tests
         private string[] MoveRotate(Func<Form, bool> answer)
         {
             string[] shown = null;
+            bool worked = false;
             Modal(() => Click("tv_pumiMoveRotateModel_Click"), modal =>
             {
                 if (!(modal is EditLocationAndAngleOfModel)) return false;
                 shown = shown ?? new[] { "l_XSiteLocation", "l_YSiteLocation", "l_ZSiteLocation", "l_XTransformation", "l_YTransformation", "l_ZTransformation", "l_Rotation" }
                     .Select(n => Get<Label>(modal, n).Text).ToArray();
-                return answer(modal);
+                bool keep = answer(modal);
+                worked |= keep;
+                return keep;
             });
-            Wait(2); // the dialog's timer applies a move up to 1.5 s after OK
+            if (worked) Wait(2); // the dialog's timer applies a move up to 1.5 s after OK
             return shown;
         }
 
