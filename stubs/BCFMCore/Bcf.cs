@@ -142,8 +142,8 @@ internal static partial class BcfCore
         using (var s = zip.CreateEntry(name).Open()) doc.Save(s);
     }
 
-    /// <summary>Reads the topics of a BCF zip into the project as issues.</summary>
-    public static void ReadBcf(NObj project, string path)
+    /// <summary>Reads the topics of a BCF zip into the project as issues (but those skip names by guid).</summary>
+    public static void ReadBcf(NObj project, string path, Func<string, bool> skip = null)
     {
         using (var zip = ZipFile.OpenRead(path))
         {
@@ -152,7 +152,7 @@ internal static partial class BcfCore
                 XDocument markup;
                 using (var s = zip.GetEntry(folder + "markup.bcf").Open()) markup = XDocument.Load(s);
                 var topic = markup.Root.Element("Topic");
-                if (topic == null) continue;
+                if (topic == null || (skip != null && skip((string)topic.Attribute("Guid")))) continue;
                 var issue = NewIssue(project);
                 issue.P["Guid"] = (string)topic.Attribute("Guid") ?? issue.Str("Guid");
                 issue.P["Title"] = (string)topic.Element("Title") ?? "";

@@ -493,16 +493,11 @@ internal partial class JaltaTra_IssuePINVOKE {
   public static bool BC_Issue_HasOwner(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasOwner", a0)); }
   public static bool BC_Issue_HasUpdates(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HasUpdates", a0)); }
   public static bool BC_Issue_HaveToApprove(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_HaveToApprove", a0)); }
-  public static void BC_Issue_IncludeInPublish(HandleRef a0, bool a1) { BcfCore.Call("BC_Issue_IncludeInPublish", a0, a1); }
   public static bool BC_Issue_IsDeleted(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsDeleted", a0)); }
   public static bool BC_Issue_IsIncludedInPublish(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsIncludedInPublish", a0)); }
   public static bool BC_Issue_IsPublishActive(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsPublishActive", a0)); }
   public static bool BC_Issue_IsPublished(HandleRef a0) { return BcfCore.Ret<bool>(BcfCore.Call("BC_Issue_IsPublished", a0)); }
-  public static void BC_Issue_OverwriteServerChanges(HandleRef a0) { BcfCore.Call("BC_Issue_OverwriteServerChanges", a0); }
-  public static void BC_Issue_Publish(HandleRef a0) { BcfCore.Call("BC_Issue_Publish", a0); }
-  public static void BC_Issue_PublishAsync(HandleRef a0, bool a1) { BcfCore.Call("BC_Issue_PublishAsync", a0, a1); }
   public static void BC_Issue_Refresh(HandleRef a0) { BcfCore.Call("BC_Issue_Refresh", a0); }
-  public static void BC_Issue_Reload(HandleRef a0) { BcfCore.Call("BC_Issue_Reload", a0); }
   public static void BC_Issue_RemoveAllApprovers(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllApprovers", a0); }
   public static void BC_Issue_RemoveAllFavoritesSets(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllFavoritesSets", a0); }
   public static void BC_Issue_RemoveAllIfcFiles(HandleRef a0) { BcfCore.Call("BC_Issue_RemoveAllIfcFiles", a0); }

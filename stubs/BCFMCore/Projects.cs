@@ -1,7 +1,7 @@
 // Stand-in for the native BCF core's project manager, project, issue, comment and viewpoint entry
 // points that do work: file (offline) projects with their users, value lists and fields, issues
 // created and removed, comments and viewpoints with snapshots, rights (IsOperationAllowed), and
-// the issue server connection, which fails as an unreachable server fails.
+// the issue server connection, handed to the store stand-in of IssueServer.cs.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -173,6 +173,11 @@ internal static partial class BcfCore
     public static bool IsAllowed(NObj o, BC_Operation op)
     {
         if (o == null || o.Get<bool>("Deleted")) return false;
+        // On the issue server the user's role in the project counts: a viewer only reads, which the
+        // core reports on the project as operationIssueActionEdit (the panel then says "read-only").
+        string role = ProjectOf(o)?.Str("Role") ?? "";
+        if (role.Length > 0 && o.Type == "BC_Project" && op == BC_Operation.operationIssueActionEdit) return role == "viewer";
+        if (role == "viewer") return false;
         if (o.Type == "BC_Issue" && o.Get<uint>("Status") == BC_Issue.statusClosed)
             return op == BC_Operation.operationIssueChangeStatus || op == BC_Operation.operationIssueCreateComment;
         // Areas, milestones and visibilities are the server's lists: a file project has none to choose from.
@@ -237,20 +242,20 @@ internal partial class JaltaTra_ProjectManagerPINVOKE
         var m = BcfCore.O(self);
         m.List("Projects").Clear();
         m.P.Remove("ActiveProject");
+        m.P["Online"] = false;
     }
 
     public static bool BC_ProjectManager_IsOnlineMode(HandleRef self) => BcfCore.O(self).Get<bool>("Online");
 
     public static bool BC_ProjectManager_IsOfflineMode(HandleRef self) => !BcfCore.O(self).Get<bool>("Online");
 
-    /// <summary>The issue server cannot be reached from here: connecting fails as it does then.</summary>
-    public static void BC_ProjectManager_Connect(HandleRef self, string server, string token, bool switchUser) =>
-        throw new System.Net.WebException("The issue server " + server + " cannot be reached.", System.Net.WebExceptionStatus.ConnectFailure);
+    /// <summary>The issue server is a store folder on this machine (IssueServer.cs).</summary>
+    public static void BC_ProjectManager_Connect(HandleRef self, string server, string token, bool switchUser) => IssueServer.Connect(BcfCore.O(self), server, token, switchUser);
 
-    public static int BC_ProjectManager_ConnectSetupConnection(HandleRef self, string server, bool switchUser) =>
-        throw new System.Net.WebException("The issue server " + server + " cannot be reached.", System.Net.WebExceptionStatus.ConnectFailure);
+    public static int BC_ProjectManager_ConnectSetupConnection(HandleRef self, string server, bool switchUser) { IssueServer.Connect(BcfCore.O(self), server, "", switchUser); return 0; }
 
-    public static int BC_ProjectManager_TestConnection(HandleRef self, string server) => (int)BC_TestConnectionResult.testConnectionResultServerConnectFailed;
+    public static int BC_ProjectManager_TestConnection(HandleRef self, string server) =>
+        (int)(IssueServer.SpaceFolder(server) != null ? BC_TestConnectionResult.testConnectionResultOk : BC_TestConnectionResult.testConnectionResultServerConnectFailed);
 
     public static uint BC_ProjectManager_GetNumberOfComponentsInViewpointWarnLimit(HandleRef self) => 5000;
 
@@ -342,7 +347,7 @@ internal partial class JaltaTra_ProjectManagerPINVOKE
         DateTime.TryParse(BC_Project_GetMilestoneDeadlineByIndex(self, i), CultureInfo.InvariantCulture, DateTimeStyles.AdjustToUniversal, out var d)
             ? (uint)(d - new DateTime(1970, 1, 1)).TotalSeconds : 0u;
 
-    public static void BC_Project_Refresh(HandleRef self) { }
+    public static void BC_Project_Refresh(HandleRef self) => IssueServer.Refresh(BcfCore.O(self));
 }
 
 internal partial class JaltaTra_IssuePINVOKE

@@ -6,7 +6,7 @@ namespace BCF_Manager
 {
     /// <summary>
     /// Resolves an issue whose publish failed because the server copy was changed meanwhile: the
-    /// user either keeps the local changes (they overwrite the server's on the next publish) or
+    /// user either keeps the local changes (they overwrite the server's and are published now) or
     /// discards them (the server's copy is reloaded). Either way the issue is resolved (OK).
     /// </summary>
     internal class DlgResolveError : Form
@@ -43,9 +43,9 @@ namespace BCF_Manager
             if (result == DialogResult.OK && issue != null)
             {
                 if (rbOverwrite.Checked)
-                    issue.OverwriteServerChanges();
+                    Globals.IssueOverwriteChanges(issue, publishIssueProblems);
                 else
-                    issue.PublishAsync(true);
+                    Globals.IssueDiscardChanges(issue);
             }
             return result;
         }
