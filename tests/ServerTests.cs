@@ -42,7 +42,7 @@ namespace JaltaTraZoom.Tests
             guard.Tick += (s, e) =>
             {
                 foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.Name != "LoginForm").ToList())
-                    if (modal.Tag == null) modal.Tag = DateTime.Now; else if ((DateTime.Now - (DateTime)modal.Tag).TotalSeconds > 20) { System.IO.File.AppendAllText("/tmp/st.log", "guard " + modal.GetType().Name + " " + modal.Text + " " + modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) + "\n" + Environment.StackTrace); modal.Close(); }
+                    if (modal.Tag == null) modal.Tag = DateTime.Now; else if ((DateTime.Now - (DateTime)modal.Tag).TotalSeconds > 20) modal.Close();
             };
             guard.Start();
             Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", AlleTro.VersionGlobals.buildVersion, "en"));
@@ -109,13 +109,11 @@ namespace JaltaTraZoom.Tests
             {
                 // The last modal form opened is answered; a click that opens another runs after the tick.
                 Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.Name != "LoginForm");
-                System.IO.File.AppendAllText("/tmp/st.log", "tick " + string.Join(",", Application.OpenForms.Cast<Form>().Select(f => f.GetType().Name + ":" + f.Modal + ":" + f.Visible)) + "\n");
                 if (modal?.GetType().Name == "MessageBoxForm")
                 {
                     messages.Add(modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as string);
                     modal.Close();
                 }
-                else if (modal != null) try { answer(modal); } catch (Exception ex) { System.IO.File.AppendAllText("/tmp/st.log", ex + "\n"); }
             };
             timer.Start();
             try { action(); }
@@ -137,7 +135,6 @@ namespace JaltaTraZoom.Tests
             {
                 if (dialog.GetType().Name != "DlgConnect") return;
                 var projects = Field<ListView>(dialog, "lvProjects");
-                System.IO.File.AppendAllText("/tmp/st.log", step + " " + projects.Items.Count + " " + Field<Button>(dialog, "btnOK").Enabled + " " + string.Join(",", projects.Items.Cast<ListViewItem>().Select(i => i.Text)) + "\n");
                 if (step < spaces.Length)
                 {
                     Field<ComboBox>(dialog, "cmb_WS").Text = spaces[step++];
@@ -149,7 +146,6 @@ namespace JaltaTraZoom.Tests
                 else if (projects.Items.Count > 0 && step++ == spaces.Length)
                 {
                     projects.Items.Cast<ListViewItem>().First(i => i.Text == "School").Selected = true;
-                    System.IO.File.AppendAllText("/tmp/st.log", "ok " + Field<Button>(dialog, "btnOK").CanSelect + dialog.Enabled + Field<Button>(dialog, "btnOK").Visible + "\n");
                     Field<Button>(dialog, "btnOK").PerformClick();
                 }
             });
@@ -178,7 +174,6 @@ namespace JaltaTraZoom.Tests
             Modal(() => reconnected = form.SelectProjectByBCPFileData(bcp), dialog => // the connection a project file keeps
             {
                 var ok = Field<Button>(dialog, "btnOK");
-                System.IO.File.AppendAllText("/tmp/st.log", "bcp " + ok.Enabled + " " + Field<ComboBox>(dialog, "cmb_WS").Text + " " + Field<ListView>(dialog, "lvProjects").Items.Count + "\n");
                 if (ok.Enabled) ok.PerformClick(); else Field<Button>(dialog, "btnConnect").PerformClick();
             });
             Assert.True(reconnected, string.Join("|", messages));

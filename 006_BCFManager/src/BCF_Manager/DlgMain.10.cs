@@ -632,9 +632,9 @@ namespace BCF_Manager
 		/// </summary>
 		public bool ShowConnectDialog(Globals.ConnectingType connectingType = Globals.ConnectingType.Manual, bool miniDialogVersion = false, Globals.ProjectInfo projectInfo = default)
 		{
-			// A connection started from a BCP file always uses the stored project info and ignores
-			// the projectInfo argument.
-			if (connectingType == Globals.ConnectingType.FromBCP)
+			// A connection started from a BCP file uses the stored project info unless the caller
+			// passes the file's own (FromBCP and Bcp are the same value).
+			if (connectingType == Globals.ConnectingType.FromBCP && string.IsNullOrEmpty(projectInfo.sService))
 				projectInfo = piConnectedProjectInBCPFile;
 
 			bool connected = this.ShowConnectionDialog(connectingType, miniDialogVersion, projectInfo);
