@@ -46,6 +46,8 @@ namespace JaltaTraZoom.Tests
             };
             guard.Start();
             Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", AlleTro.VersionGlobals.buildVersion, "en"));
+            // The program makes one main form, which embeds the panel once a process; each test starts anew.
+            typeof(MainIfcForm).GetField("_loadedBC", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             form = new MainIfcForm();
             form.Init();
             form.Show();
@@ -114,6 +116,7 @@ namespace JaltaTraZoom.Tests
                     messages.Add(modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as string);
                     modal.Close();
                 }
+                else if (modal != null) answer(modal);
             };
             timer.Start();
             try { action(); }
@@ -127,29 +130,54 @@ namespace JaltaTraZoom.Tests
 
         private bool Synced => Field<Telerik.WinControls.UI.CommandBarDropDownButton>(form, "tb_BC_Sync").Enabled;
 
-        /// <summary>Types a space into the connect dialog and connects; picks the project once listed and confirms.</summary>
-        private void Connect(params string[] spaces)
+        /// <summary>
+        /// Types a space into the connect dialog and connects: with a space of the store it picks the
+        /// project and confirms; with any other the connect fails with a message, then it cancels.
+        /// </summary>
+        private void Connect(string space, string project = "School")
         {
-            int step = 0;
+            bool typed = false;
             Modal(() => Call(panel, "tsSplitButton_Connect_Click", panel, EventArgs.Empty), dialog =>
             {
                 if (dialog.GetType().Name != "DlgConnect") return;
                 var projects = Field<ListView>(dialog, "lvProjects");
-                if (step < spaces.Length)
+                var connect = Field<Button>(dialog, "btnConnect");
+                if (!typed)
                 {
-                    Field<ComboBox>(dialog, "cmb_WS").Text = spaces[step++];
-                    var connect = Field<Button>(dialog, "btnConnect");
-                    // A failing connect shows a message, to be answered by a later tick; signing in is done within the tick.
-                    if (spaces[0] == "acme") connect.PerformClick(); else dialog.BeginInvoke(new Action(connect.PerformClick));
+                    typed = true;
+                    Field<ComboBox>(dialog, "cmb_WS").Text = space;
+                    // Signing in runs within the tick; the message of a failing connect is answered by a later tick.
+                    if (space == "acme") connect.PerformClick(); else dialog.BeginInvoke(new Action(connect.PerformClick));
                 }
-                else if (spaces[0] != "acme" && step++ == spaces.Length) Field<Button>(dialog, "btnCancel").PerformClick(); // after the message
-                else if (projects.Items.Count > 0 && step++ == spaces.Length)
+                else if (projects.Items.Count > 0)
                 {
-                    projects.Items.Cast<ListViewItem>().First(i => i.Text == "School").Selected = true;
+                    projects.Items.Cast<ListViewItem>().First(i => i.Text == project).Selected = true;
                     Field<Button>(dialog, "btnOK").PerformClick();
                 }
+                else Field<Button>(dialog, "btnCancel").PerformClick();
             });
         }
+
+        /// <summary>The topic of the hospital's issue as the store holds it.</summary>
+        private XElement Stored(string guid)
+        {
+            using (var zip = ZipFile.OpenRead(Path.Combine(store, "acme", "hospital", "issues.bcfzip")))
+            using (var s = zip.GetEntry(guid + "/markup.bcf").Open())
+                return XDocument.Load(s).Root.Element("Topic");
+        }
+
+        private BC_Issue Issue(string title) =>
+            Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i)).First(i => i.GetTitle().StartsWith(title));
+
+        /// <summary>Selects the issue (with auto-sync on its store copy is pulled), then resolves it.</summary>
+        private void SetStatusOf(string title, Action afterSelecting = null)
+        {
+            Call(panel, "SelectItemByIssueIndex", (uint)Project.GetIssueIndexByGuid(Issue(title).GetGuid()));
+            afterSelecting?.Invoke();
+            Modal(() => Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve")), _ => { });
+        }
+
+        private void Synchronize() => Modal(() => Call(panel, "tsButton_Publish_Click", panel, EventArgs.Empty), _ => { });
 
         [Fact]
         public void P15_ConnectSignsInAndListsProjects_ReconnectFromRecentProjectsAndProjectFile()
@@ -182,6 +210,48 @@ namespace JaltaTraZoom.Tests
             Assert.Empty(messages);
             Connect("acne"); // a wrong space name
             Assert.Single(messages); // the space is not found
+        }
+
+        [Fact]
+        public void P16_SynchronizeWithAndWithoutAutoSync_OtherUsersChangeComesOnRefresh_ConflictResolved()
+        {
+            bool autoSync = Globals.isAutoSyncEnabled;
+            if (autoSync) Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
+            Connect("acme", "Hospital");
+            string door = Issue("Door").GetGuid(), wall = Issue("Wall").GetGuid();
+
+            SetStatusOf("Door"); // auto-sync off: kept here until synchronized
+            Assert.Equal("Active", (string)Stored(door).Attribute("TopicStatus"));
+            Synchronize();
+            Assert.Equal("Resolved", (string)Stored(door).Attribute("TopicStatus"));
+
+            // Another user changes both issues in the store; a refresh brings the changes.
+            WriteIssues(Path.Combine(store, "acme", "hospital", "issues.bcfzip"), new[] { (door, "Door too narrow for beds", "2026-02-01T10:00:00Z"), (wall, "Wall clashes with duct", "2026-02-01T10:00:00Z") });
+            Synchronize();
+            Assert.Equal("Door too narrow for beds", Issue("Door").GetTitle());
+
+            // With auto-sync on a change is published at once, here against a newer change of the other
+            // user: the conflict is resolved through the issue's publish icon, keeping this change.
+            Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
+            SetStatusOf("Wall", () => WriteIssues(Path.Combine(store, "acme", "hospital", "issues.bcfzip"),
+                new[] { (door, "Door too narrow for beds", "2026-02-01T10:00:00Z"), (wall, "Wall clashes with pipe", "2026-03-01T10:00:00Z") }));
+            Assert.Single(messages); // changed by another user meanwhile
+            Assert.Equal("Active", (string)Stored(wall).Attribute("TopicStatus"));
+            int item = Enumerable.Range(0, 2).First(i => (uint)Call(panel, "GetIssueIndexByItemIndex", i) == (uint)Project.GetIssueIndexByGuid(wall));
+            var shown = new List<string>();
+            Modal(() => Call(panel, "ProcessLeftClickOnItemActionIcon", item), dialog =>
+            {
+                shown.Add(dialog.GetType().Name);
+                Field<Button>(dialog, "btnOK").PerformClick(); // keep mine
+            });
+            Assert.Contains("DlgResolveError", shown);
+            Assert.Equal("Resolved", (string)Stored(wall).Attribute("TopicStatus"));
+
+            // The store cannot be reached: synchronizing says so.
+            Directory.Move(Path.Combine(store, "acme", "hospital"), Path.Combine(store, "acme", "hospital-moved"));
+            Synchronize();
+            Assert.Equal(2, messages.Count);
+            if (Globals.isAutoSyncEnabled != autoSync) Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
         }
     }
 }
