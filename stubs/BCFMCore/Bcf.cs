@@ -142,7 +142,7 @@ internal static partial class BcfCore
         using (var s = zip.CreateEntry(name).Open()) doc.Save(s);
     }
 
-    /// <summary>Reads the topics of a BCF zip into the project as issues (but those skip names by guid).</summary>
+    /// <summary>Reads the topics of a BCF zip into the project as issues, but those whose guid skip answers true for.</summary>
     public static void ReadBcf(NObj project, string path, Func<string, bool> skip = null)
     {
         using (var zip = ZipFile.OpenRead(path))
