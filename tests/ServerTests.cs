@@ -1,0 +1,257 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.IO.Compression;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using System.Xml.Linq;
+using AlleTro;
+using BCF_Manager;
+using IfcViewer;
+using PrivivexLicensing;
+using Xunit;
+
+namespace JaltaTraZoom.Tests
+{
+    /// <summary>
+    /// P15, P16: the issue panel inside the main form (behind the licence gate) connects to the issue
+    /// server stand-in, a store folder the test writes and the setting IssueServerStore names, signs
+    /// in through the login library, reconnects, synchronizes and resolves a publish conflict.
+    /// </summary>
+    public class ServerTests : IDisposable
+    {
+        const string Me = "site.manager@example.org";
+        private readonly string store = Path.Combine(Path.GetTempPath(), "store-" + Guid.NewGuid().ToString("N"));
+        private readonly List<string> messages = new List<string>();
+        private readonly Timer guard = new Timer { Interval = 1000 };
+        private readonly string emailBefore = Globals.mWS_Params.User_email_OFFLINE;
+        private readonly MainIfcForm form;
+        private readonly DlgMain panel;
+
+        public ServerTests()
+        {
+            // Space "acme": two projects with issues; the other user sees only the hospital.
+            string space = Path.Combine(store, "acme");
+            Directory.CreateDirectory(space);
+            File.WriteAllLines(Path.Combine(space, "users.txt"), new[] { Me, "other@example.org" });
+            WriteProject(Path.Combine(space, "hospital"), "Hospital", new[] { Me + ",editor", "other@example.org,editor" }, "Wall clashes with duct", "Door too narrow");
+            WriteProject(Path.Combine(space, "school"), "School", new[] { Me + ",leader" }, "Stair without railing", "Window missing", "Roof leaks");
+            Registry("SetRegistryValue", false, "IssueServerStore", store, true, true);
+
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible && f.Name != "LoginForm").ToList())
+                    if (modal.Tag == null) modal.Tag = DateTime.Now; else if ((DateTime.Now - (DateTime)modal.Tag).TotalSeconds > 20) modal.Close();
+            };
+            guard.Start();
+            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", AlleTro.VersionGlobals.buildVersion, "en"));
+            // The program makes one main form, which embeds the panel once a process; each test starts anew.
+            typeof(MainIfcForm).GetField("_loadedBC", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+            form = new MainIfcForm();
+            form.Init();
+            form.Show();
+            Application.DoEvents();
+            panel = Field<DlgMain>(form, "_BCM_Main");
+            SettingsHelper.SetConnectionSettings(Me, Globals.sProxyServer, Globals.iProxyPort.ToString(), Globals.sProxyName, Globals.sProxyPass, Globals.bProxyEnabled);
+            panel.CreateNewOfflineProject(false); // the offline project of this user
+        }
+
+        public void Dispose()
+        {
+            guard.Dispose();
+            form.Close();
+            form.Dispose();
+            SettingsHelper.SetConnectionSettings(emailBefore, Globals.sProxyServer, Globals.iProxyPort.ToString(), Globals.sProxyName, Globals.sProxyPass, Globals.bProxyEnabled);
+            Registry("DeleteRegistryValue", false, "IssueServerStore", true);
+            Directory.Delete(store, true);
+        }
+
+        /// <summary>The viewer's registry settings (BCFLicenseManager.ControllerRegistry).</summary>
+        static void Registry(string name, params object[] args) =>
+            typeof(MainIfcForm).Assembly.GetType("BCFLicenseManager.ControllerRegistry").GetMethod(name, args.Select(a => a.GetType()).ToArray()).Invoke(null, args);
+
+        static void WriteProject(string folder, string title, string[] users, params string[] issues)
+        {
+            Directory.CreateDirectory(folder);
+            File.WriteAllLines(Path.Combine(folder, "project.txt"), new[] { "title=" + title }.Concat(users.Select(u => "user=" + u)));
+            WriteIssues(Path.Combine(folder, "issues.bcfzip"), issues.Select((t, i) => (Guid.NewGuid().ToString(), t, "2026-01-0" + (i + 1) + "T10:00:00Z")));
+        }
+
+        /// <summary>A BCF zip of topics (guid, title, modified), as another BCF tool writes it.</summary>
+        static void WriteIssues(string file, IEnumerable<(string guid, string title, string modified)> topics)
+        {
+            File.Delete(file);
+            using (var zip = ZipFile.Open(file, ZipArchiveMode.Create))
+                foreach (var t in topics)
+                    using (var s = zip.CreateEntry(t.guid + "/markup.bcf").Open())
+                        new XDocument(new XElement("Markup", new XElement("Topic", new XAttribute("Guid", t.guid), new XAttribute("TopicStatus", "Active"),
+                            new XElement("Title", t.title), new XElement("CreationAuthor", "other@example.org"), new XElement("ModifiedDate", t.modified)))).Save(s);
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); t != null; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(o);
+            }
+            throw new MissingFieldException(o.GetType().Name, name);
+        }
+
+        private static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null,
+                args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
+
+        /// <summary>Runs an action; the modal forms it opens go to answer (message boxes are recorded and confirmed).</summary>
+        private void Modal(Action action, Action<Form> answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                // The last modal form opened is answered; a click that opens another runs after the tick.
+                Form modal = Application.OpenForms.Cast<Form>().LastOrDefault(f => f.Modal && f.Visible && f.Name != "LoginForm");
+                if (modal?.GetType().Name == "MessageBoxForm")
+                {
+                    messages.Add(modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as string);
+                    modal.Close();
+                }
+                else if (modal != null) answer(modal);
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+        }
+
+        private static BC_Project Project => Globals.mDataModel.GetActiveProject();
+
+        private static string[] Titles() =>
+            Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i).GetTitle()).OrderBy(t => t).ToArray();
+
+        private bool Synced => Field<Telerik.WinControls.UI.CommandBarDropDownButton>(form, "tb_BC_Sync").Enabled;
+
+        /// <summary>
+        /// Types a space into the connect dialog and connects: with a space of the store it picks the
+        /// project and confirms; with any other the connect fails with a message, then it cancels.
+        /// </summary>
+        private void Connect(string space, string project = "School")
+        {
+            bool typed = false;
+            Modal(() => Call(panel, "tsSplitButton_Connect_Click", panel, EventArgs.Empty), dialog =>
+            {
+                if (dialog.GetType().Name != "DlgConnect") return;
+                var projects = Field<ListView>(dialog, "lvProjects");
+                var connect = Field<Button>(dialog, "btnConnect");
+                if (!typed)
+                {
+                    typed = true;
+                    Field<ComboBox>(dialog, "cmb_WS").Text = space;
+                    // Signing in runs within the tick; the message of a failing connect is answered by a later tick.
+                    if (space == "acme") connect.PerformClick(); else dialog.BeginInvoke(new Action(connect.PerformClick));
+                }
+                else if (projects.Items.Count > 0)
+                {
+                    projects.Items.Cast<ListViewItem>().First(i => i.Text == project).Selected = true;
+                    Field<Button>(dialog, "btnOK").PerformClick();
+                }
+                else Field<Button>(dialog, "btnCancel").PerformClick();
+            });
+        }
+
+        /// <summary>The topic of the hospital's issue as the store holds it.</summary>
+        private XElement Stored(string guid)
+        {
+            using (var zip = ZipFile.OpenRead(Path.Combine(store, "acme", "hospital", "issues.bcfzip")))
+            using (var s = zip.GetEntry(guid + "/markup.bcf").Open())
+                return XDocument.Load(s).Root.Element("Topic");
+        }
+
+        private BC_Issue Issue(string title) =>
+            Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i)).First(i => i.GetTitle().StartsWith(title));
+
+        /// <summary>Selects the issue (with auto-sync on its store copy is pulled), then resolves it.</summary>
+        private void SetStatusOf(string title, Action afterSelecting = null)
+        {
+            Call(panel, "SelectItemByIssueIndex", (uint)Project.GetIssueIndexByGuid(Issue(title).GetGuid()));
+            afterSelecting?.Invoke();
+            Modal(() => Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve")), _ => { });
+        }
+
+        private void Synchronize() => Modal(() => Call(panel, "tsButton_Publish_Click", panel, EventArgs.Empty), _ => { });
+
+        [Fact]
+        public void P15_ConnectSignsInAndListsProjects_ReconnectFromRecentProjectsAndProjectFile()
+        {
+            Connect("acme");
+            Assert.Equal("School", Project.GetTitle());
+            Assert.Equal(new[] { "Roof leaks", "Stair without railing", "Window missing" }, Titles());
+            Assert.Equal(2u, Globals.mDataModel.GetNumberOfProjects());
+            Assert.Equal(Me, Globals.mWS_Params.User_email);
+            Assert.True(Synced, "connected"); // the host's Connected handler ran
+
+            panel.CreateNewOfflineProject(false);
+            Assert.False(Synced); // ... and its Disconnected handler
+            bool reconnected = false;
+            Modal(() => reconnected = panel.SelectProjectMRUbyName("acme", "School"), _ => { }); // recent project: no sign-in again
+            Assert.True(reconnected, string.Join("|", messages));
+            Assert.Equal(new[] { "Roof leaks", "Stair without railing", "Window missing" }, Titles());
+            Assert.True(Synced);
+
+            panel.CreateNewOfflineProject(false);
+            var bcp = new ManagedBcConnectionData { service = "acme", projectGuid = "school", projectName = "School", username = Me };
+            Modal(() => reconnected = form.SelectProjectByBCPFileData(bcp), dialog => // the connection a project file keeps
+            {
+                var ok = Field<Button>(dialog, "btnOK");
+                if (ok.Enabled) ok.PerformClick(); else Field<Button>(dialog, "btnConnect").PerformClick();
+            });
+            Assert.True(reconnected, string.Join("|", messages));
+            Assert.Equal("School", Project.GetTitle());
+
+            Assert.Empty(messages);
+            Connect("acne"); // a wrong space name
+            Assert.Single(messages); // the space is not found
+        }
+
+        [Fact]
+        public void P16_SynchronizeWithAndWithoutAutoSync_OtherUsersChangeComesOnRefresh_ConflictResolved()
+        {
+            bool autoSync = Globals.isAutoSyncEnabled;
+            if (autoSync) Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
+            Connect("acme", "Hospital");
+            string door = Issue("Door").GetGuid(), wall = Issue("Wall").GetGuid();
+
+            SetStatusOf("Door"); // auto-sync off: kept here until synchronized
+            Assert.Equal("Active", (string)Stored(door).Attribute("TopicStatus"));
+            Synchronize();
+            Assert.Equal("Resolved", (string)Stored(door).Attribute("TopicStatus"));
+
+            // Another user changes both issues in the store; a refresh brings the changes.
+            WriteIssues(Path.Combine(store, "acme", "hospital", "issues.bcfzip"), new[] { (door, "Door too narrow for beds", "2026-02-01T10:00:00Z"), (wall, "Wall clashes with duct", "2026-02-01T10:00:00Z") });
+            Synchronize();
+            Assert.Equal("Door too narrow for beds", Issue("Door").GetTitle());
+
+            // With auto-sync on a change is published at once, here against a newer change of the other
+            // user: the conflict is resolved through the issue's publish icon, keeping this change.
+            Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
+            SetStatusOf("Wall", () => WriteIssues(Path.Combine(store, "acme", "hospital", "issues.bcfzip"),
+                new[] { (door, "Door too narrow for beds", "2026-02-01T10:00:00Z"), (wall, "Wall clashes with pipe", "2026-03-01T10:00:00Z") }));
+            Assert.Single(messages); // changed by another user meanwhile
+            Assert.Equal("Active", (string)Stored(wall).Attribute("TopicStatus"));
+            int item = Enumerable.Range(0, 2).First(i => (uint)Call(panel, "GetIssueIndexByItemIndex", i) == (uint)Project.GetIssueIndexByGuid(wall));
+            var shown = new List<string>();
+            Modal(() => Call(panel, "ProcessLeftClickOnItemActionIcon", item), dialog =>
+            {
+                shown.Add(dialog.GetType().Name);
+                Field<Button>(dialog, "btnOK").PerformClick(); // keep mine
+            });
+            Assert.Contains("DlgResolveError", shown);
+            Assert.Equal("Resolved", (string)Stored(wall).Attribute("TopicStatus"));
+
+            // The store cannot be reached: synchronizing says so.
+            Directory.Move(Path.Combine(store, "acme", "hospital"), Path.Combine(store, "acme", "hospital-moved"));
+            Synchronize();
+            Assert.Equal(2, messages.Count);
+            if (Globals.isAutoSyncEnabled != autoSync) Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
+        }
+    }
+}
