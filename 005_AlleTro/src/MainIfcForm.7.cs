@@ -721,6 +721,11 @@ namespace AlleTro
             _viewer.CheckForUpdates();
         }
 
+        private void onboardMenu_Click(object sender, EventArgs e)
+        {
+            _viewer.ShowOnboardDialog();
+        }
+
         /// <summary>
         /// This builds the issue panel only once, guarded by _loadedBC. If any step throws, the
         /// flag stays false and the next call tries again, adding a new panel and event hooks. The

@@ -2540,6 +2540,8 @@ namespace AlleTro
             this.Shown += this.MainIfcForm_Shown;
             this.panelTabButtons.SizeChanged += this.panelTabButtons_SizeChanged;
             this.feedbackMenu.Click += this.ShowFeedbackForm;
+            this.myLicenseMenu.Click += this.tb_ProLabelTabels_Click;
+            this.onboardMenu.Click += this.onboardMenu_Click;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -17,7 +17,7 @@ namespace AlleTro
       try
       {
         // NOTE: fire and forget...
-        System.Diagnostics.Process.Start("JaltaTra.ZoomCLI.exe", arg);
+        System.Diagnostics.Process.Start(System.IO.Path.Combine(System.IO.Path.GetDirectoryName(typeof(ZoomCliStarter).Assembly.Location), "JaltaTra.ZoomCLI.exe"), arg);
       }
       catch (Exception ex)
       {

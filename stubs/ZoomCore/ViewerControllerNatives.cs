@@ -340,18 +340,10 @@ internal unsafe partial class Module1
     internal static void xzx(ViewerController* vc) { VcCommand(vc, "ShowAcademy"); }
     /// <summary>The onboarding controller; the core keeps it in the viewer controller.</summary>
     internal static ViewerController* xzv(ViewerController* vc) { return vc; }
-    internal static void xzw(ViewerController* vc) { VcSet(vc, "OnboardDialogShown", true); }
-    internal static void xzu(ViewerController* vc, bool force) { VcSet(vc, "LicenseInfoShown", true); }
-    internal static void xzt(ViewerController* vc, bool force) { VcSet(vc, "UpdateDialogShown", true); }
-    internal static void xzm(ViewerController* vc) { VcSet(vc, "PointCloudCompareDialogShown", true); }
-    internal static void xzl(ViewerController* vc, int threshold, int tolerance) { VcSet(vc, "PointCloudCompare", new[] { threshold, tolerance }); }
     internal static void xzk(ViewerController* vc, bool show) { VcSet(vc, "PointCloudCompareColors", show); }
     internal static void xzj(ViewerController* vc) { VcState(vc).Values.Remove("PointCloudCompare"); VcSet(vc, "PointCloudCompareColors", false); }
-    /// <summary>No update server is known to this core, so no update is ever found.</summary>
-    internal static void xzs(ViewerController* vc) { VcSet(vc, "UpdateAvailable", false); }
     internal static void xzr(ViewerController* vc) { VcSet(vc, "UpdateDialogShown", false); }
     internal static void xzq(ViewerController* vc) { VcSet(vc, "UpdateDialogShown", false); }
     internal static void xzp(ViewerController* vc) { ZoomUserData.Set("UpdateRemindAfter", DateTime.Now.AddDays(1).ToString("o")); }
     internal static void xzo(ViewerController* vc) { ZoomUserData.Set("UpdateSkipped", "true"); }
-    internal static void xzn(ViewerController* vc, bool production, bool force) { VcSet(vc, "MarketingDialogShown", true); }
 }

@@ -390,7 +390,7 @@ internal unsafe partial class Module1
     internal static void ViewerControllerSetTextSetting(string name, string value) { ZoomUserData.Set(name, value); }
     internal static List<bool> ViewerControllerGetFlagsSetting(string name)
     {
-        string text = ZoomUserData.Get(name, "");
+        string text = ZoomUserData.Get(name, FlagsDefaults.TryGetValue(name, out string defaults) ? defaults : "");
         return text.Length == 0 ? new List<bool>() : text.Split(',').Select(t => t == "1").ToList();
     }
     internal static void ViewerControllerSetFlagsSetting(string name, List<bool> flags) { ZoomUserData.Set(name, string.Join(",", flags.Select(f => f ? "1" : "0"))); }

@@ -55,6 +55,8 @@ internal sealed class FrontendCallbacks
     public Func<string, int> AskUserToSave;
     public Func<ulong> GetSelectedRoot;
     public Action<object> ShowSettings;
+    /// <summary>The frontend's dialog views by name (PointCloudCompare, UpdateProgress, NoUpdate, Marketing, LicenseInfo).</summary>
+    public Func<string, object> GetView;
     /// <summary>The frontend's view the core forwards its host requests through.</summary>
     public object View;
     public Action<string, bool> SetState;

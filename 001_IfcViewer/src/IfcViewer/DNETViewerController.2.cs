@@ -114,7 +114,22 @@ namespace IfcViewer
                 },
                 GetSelectedRoot = () => SelectedRootEntity(),
                 // The settings view is made at first use: the host's settings form is made after the controller.
-                ShowSettings = tabId => (_settingsView ??= new SettingsViewModel(_host.GetSettingsView())).Show((ManagedSettingsTab)(int)(SettingsTab)tabId),
+                // The settings are stored when the dialog is confirmed.
+                ShowSettings = tabId =>
+                {
+                    _settingsView ??= new SettingsViewModel(_host.GetSettingsView());
+                    _settingsView.TooltipProperties = Module1.ZoomGetTooltipProperties();
+                    if (_settingsView.Show((ManagedSettingsTab)(int)(SettingsTab)tabId) == ManagedDialogReturnValue.OK) _settingsView.SaveSettings();
+                },
+                GetView = name => name switch
+                {
+                    "PointCloudCompare" => _pointCloudDebugView,
+                    "UpdateProgress" => _updateProgressView,
+                    "NoUpdate" => _noUpdateView,
+                    "Marketing" => _marketingView,
+                    "LicenseInfo" => (object)_host.GetIGuiLicenseInfoView(),
+                    _ => null,
+                },
             };
         }
 

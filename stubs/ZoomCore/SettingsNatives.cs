@@ -1,0 +1,128 @@
+// Stand-in for the native viewer core's update check, its web pages (licence information,
+// onboarding, marketing) and its point-cloud compare (an engine that cannot be had). The core
+// opens the frontend's dialog views through FrontendCallbacks.GetView. The update source is the
+// setting UpdateSource: a file path or an address on this machine whose first line is the newest
+// version and whose second line is the address of its release notes. The web pages are under the
+// setting WebPagesAddress. The compare measures, for each point of the first scan, the distance to
+// the nearest point of the second (text scans of "x y z ..." lines in metres).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Net;
+
+internal unsafe partial class Module1
+{
+    /// <summary>Flag lists the settings start with: all 12 grid properties of the settings' display list are shown.</summary>
+    private static readonly Dictionary<string, string> FlagsDefaults = new Dictionary<string, string> { ["UserDefinedGridProperties"] = "1,1,1,1,1,1,1,1,1,1,1,1" };
+
+    /// <summary>The three tooltip properties of the settings (TooltipProperties: "set|name" entries split by ';'); by default the element's name, class and GlobalId.</summary>
+    internal static List<ManagedPropertyIdentifier> ZoomGetTooltipProperties()
+    {
+        return ZoomUserData.Get("TooltipProperties", "|Name;|Class;|GlobalId").Split(';').Select(p => p.Split('|')).Select(p => new ManagedPropertyIdentifier(p[0], p[1])).ToList();
+    }
+
+    private static T View<T>(ViewerController* vc, string name) { return (T)VcState(vc).Frontend.GetView(name); }
+
+    /// <summary>The address of one of the core's web pages, for the current language and version.</summary>
+    private static string WebPage(string page)
+    {
+        return ZoomUserData.Get("WebPagesAddress", "http://localhost/").TrimEnd('/') + "/" + page + "?lang=" + ZoomGetLanguageCode() + "&version=" + AlleTro.VersionGlobals.buildVersion;
+    }
+
+    /// <summary>Reads the update source; with a newer version the update dialog shows, else the no-update form.</summary>
+    internal static void xzs(ViewerController* vc)
+    {
+        string[] lines;
+        using (var client = new WebClient())
+        {
+            lines = client.DownloadString(ZoomUserData.Get("UpdateSource", "")).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+        }
+        bool available = new Version(lines[0].Trim()) > new Version(AlleTro.VersionGlobals.buildVersion);
+        VcSet(vc, "UpdateAvailable", available);
+        VcSet(vc, "ReleaseNotes", lines.Length > 1 ? lines[1].Trim() : "");
+        if (available) xzt(vc, true); else View<NoUpdateView>(vc, "NoUpdate").Show();
+    }
+
+    internal static void xzt(ViewerController* vc, bool force)
+    {
+        var view = View<UpdateProgressView>(vc, "UpdateProgress");
+        view.SetFormToDefault();
+        view.SetReleaseNotesUrl(VcGet(vc, "ReleaseNotes", ""));
+        VcSet(vc, "UpdateDialogShown", true);
+        view.Show();
+    }
+
+    internal static void xzu(ViewerController* vc, bool force)
+    {
+        var view = View<IfcViewer.IHost.IGuiLicenseInfoView>(vc, "LicenseInfo");
+        view.SetFormToDefault(force);
+        view.SetLicenseUrl(WebPage("license"));
+        view.GetLicenseInfoForm().ShowDialog();
+    }
+
+    internal static void xzw(ViewerController* vc)
+    {
+        var view = View<IfcViewer.IHost.IGuiLicenseInfoView>(vc, "LicenseInfo");
+        view.SetFormToOnboard(WebPage("onboard"));
+        view.GetLicenseInfoForm().ShowDialog();
+        view.SetFormToDefault(false);
+    }
+
+    internal static void xzn(ViewerController* vc, bool production, bool force)
+    {
+        var view = View<MarketingView>(vc, "Marketing");
+        view.SetMarketingUrl(WebPage(production ? "marketing" : "marketing-test"));
+        view.Show();
+    }
+
+    internal static void xzm(ViewerController* vc)
+    {
+        var view = View<PointCloudCompareView>(vc, "PointCloudCompare");
+        view.SetFormToDefault();
+        view.Show();
+    }
+
+    /// <summary>
+    /// Compares the first two scans: a point within the tolerance (mm) of the other scan matches,
+    /// one beyond the threshold (mm) does not, one in between intersects.
+    /// </summary>
+    internal static void xzl(ViewerController* vc, int threshold, int tolerance)
+    {
+        var view = View<PointCloudCompareView>(vc, "PointCloudCompare");
+        var scans = VcState(vc).Models.Where(m => m.IsScan).Take(2).Select(m => ReadScan(m.Path)).ToList();
+        if (scans.Count < 2)
+        {
+            VcState(vc).Frontend.ShowErrorMessage?.Invoke("Point cloud compare needs two scans.");
+            return;
+        }
+        view.SetFormInteractive(false);
+        int match = 0, noMatch = 0, intersect = 0;
+        foreach (var p in scans[0])
+        {
+            double mm = 1000 * Math.Sqrt(scans[1].Min(q => (p[0] - q[0]) * (p[0] - q[0]) + (p[1] - q[1]) * (p[1] - q[1]) + (p[2] - q[2]) * (p[2] - q[2])));
+            if (mm <= tolerance) match++; else if (mm > threshold) noMatch++; else intersect++;
+        }
+        VcSet(vc, "PointCloudCompare", new[] { match, noMatch, intersect });
+        view.SetResults(match, noMatch, intersect);
+        view.SetFormInteractive(true);
+    }
+
+    /// <summary>The points of a text scan (.xyz, .pts, .txt): lines of at least three numbers; others (a .pts count line) are skipped.</summary>
+    private static List<double[]> ReadScan(string path)
+    {
+        var points = new List<double[]>();
+        foreach (string line in File.ReadAllLines(path))
+        {
+            string[] parts = line.Split(new[] { ' ', '\t', ',', ';' }, StringSplitOptions.RemoveEmptyEntries);
+            double x, y, z;
+            if (parts.Length >= 3 && double.TryParse(parts[0], NumberStyles.Float, CultureInfo.InvariantCulture, out x)
+                && double.TryParse(parts[1], NumberStyles.Float, CultureInfo.InvariantCulture, out y) && double.TryParse(parts[2], NumberStyles.Float, CultureInfo.InvariantCulture, out z))
+            {
+                points.Add(new[] { x, y, z });
+            }
+        }
+        return points;
+    }
+}
