@@ -41,7 +41,11 @@ namespace JaltaTraZoom.Tests
                 if (modal == null || answering.Count > 0 && Application.OpenForms.Cast<Form>().Last(f => f.Visible) != modal) return;
                 answering.Add(modal);
                 modals.Add(modal.GetType().Name + ": " + MessageText(modal));
-                try { answer(modal); } catch (Exception x) { failure ??= x; } finally { if (modal.Visible && modal.DialogResult == DialogResult.None) modal.Close(); answering.Remove(modal); }
+                // Answered after the tick, so that the timer also ticks in a modal loop the answer opens.
+                modal.BeginInvoke(new Action(() =>
+                {
+                    try { answer(modal); } catch (Exception x) { failure ??= x; } finally { if (modal.Visible && modal.DialogResult == DialogResult.None) modal.Close(); answering.Remove(modal); }
+                }));
             };
             string folder = ZoomUserData.Folder;
             Directory.CreateDirectory(_temp);
@@ -251,8 +255,8 @@ namespace JaltaTraZoom.Tests
             var modals = Run(form => Click(form, "AboutAlleTroToolStripMenuItem_Click"), modal =>
             {
                 var about = (AboutForm)modal;
-                Assert.Contains(VersionGlobals.commercialVersion, Field<Label>(about, "lbl_Version").Text);
-                Assert.Contains("9.9.2", Field<Label>(about, "lbl_Version").Text);
+                // The commercial version and the build version without its last part.
+                Assert.Equal(string.Format(DNETViewerController.GetStringStatic("INFO_VERSION_BUILD"), VersionGlobals.commercialVersion, "9.9.2"), Field<Label>(about, "lbl_Version").Text);
                 Assert.Equal(typeof(DNETViewerController).Assembly.GetName().Version.ToString(), Field<Label>(about, "labelApiVersionValue").Text);
                 Assert.Equal(BCF_Manager.Globals.GetAssemblyFileVersion(), Field<Label>(about, "labelIssuePanelVersionValue").Text);
                 // Not connected to an issue server: the web service has no version.
@@ -314,8 +318,8 @@ namespace JaltaTraZoom.Tests
                 Click(compare, "btn_Clear_Click");
                 Assert.Equal("-", Field<Label>(compare, "lbl_MatchValue").Text);
                 Click(compare, "btn_Close_Click");
-            }, modal => { });
-            Assert.Single(modals);
+            }, modal => modal.DialogResult = DialogResult.No);
+            Assert.Equal(2, modals.Count);
             Assert.Contains("needs two scans", modals[0]);
         }
 

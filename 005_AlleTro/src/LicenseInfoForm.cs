@@ -44,6 +44,7 @@ namespace AlleTro
             _scale = IconHelper.GetFormScale(this.Handle);
 
             SetFormToDefault(false);
+            InitChromium();
         }
 
         /// <summary>
