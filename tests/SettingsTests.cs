@@ -304,6 +304,8 @@ namespace JaltaTraZoom.Tests
                 File.WriteAllText(second, "3\n0 0 0.005 10 200 200 200\n1 0 0.03 10 200 200 200\n5 5 5 10 200 200 200\n");
                 var viewer = Field<DNETViewerController>(form, "_viewer");
                 var compare = Field<PointCloudCompareForm>(form, "_pointCloudCompareForm");
+                // The model trees are left unpainted: their node formatting is not part of this job.
+                form.Hide();
                 Click(form, "MainIfcForm_DragDrop", new DragEventArgs(new DataObject(DataFormats.FileDrop, new[] { first }), 0, 0, 0, DragDropEffects.Copy, DragDropEffects.Copy));
                 viewer.ShowPointCloudCompareDialog();
                 Assert.True(compare.Visible);
