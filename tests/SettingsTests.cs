@@ -131,7 +131,8 @@ namespace JaltaTraZoom.Tests
         {
             string german = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "languages", "de.txt");
             File.WriteAllText(german, "GUI_SETTINGS,Einstellungen\nGUI_ABOUT,Info\n");
-            string custom = Path.Combine(_temp, "mine.txt"), broken = Path.Combine(_temp, "broken.txt");
+            // Picked from the program's folder, which stays: the file dialog opens the folder it last used.
+            string custom = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mine.txt"), broken = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "broken.txt");
             SettingsForm settings = null;
             try
             {
@@ -180,6 +181,8 @@ namespace JaltaTraZoom.Tests
             finally
             {
                 File.Delete(german);
+                File.Delete(custom);
+                File.Delete(broken);
             }
         }
 
