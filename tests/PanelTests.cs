@@ -147,6 +147,7 @@ namespace JaltaTraZoom.Tests
             AddIssue("Wall clashes with duct");
             AddIssue("Door too narrow");
             var saveDialog = Get<SaveFileDialog>(panel, "saveFileDialog");
+            saveDialog.InitialDirectory = folder; // Mono's dialog would reopen another test's deleted folder
             bool saved = false;
             Modal(() => saved = panel.ExportBcfFile(), form => ChooseFile(saveDialog, form, file));
             Assert.True(saved);

@@ -131,7 +131,7 @@ namespace JaltaTraZoom.Tests
         {
             string german = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "languages", "de.txt");
             File.WriteAllText(german, "GUI_SETTINGS,Einstellungen\nGUI_ABOUT,Info\n");
-            // Picked from the program's folder, which stays: the file dialog opens the folder it last used.
+            // Picked from the program's folder, which stays; Mono's file dialog would open the folder it last used.
             string custom = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "mine.txt"), broken = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "broken.txt");
             SettingsForm settings = null;
             try
@@ -153,6 +153,7 @@ namespace JaltaTraZoom.Tests
                     if (modal is SettingsForm form)
                     {
                         settings = form;
+                        Field<OpenFileDialog>(form, "OpenFileDialog").InitialDirectory = AppDomain.CurrentDomain.BaseDirectory;
                         var languages = Field<Telerik.WinControls.UI.RadDropDownList>(form, "ddl_Languages");
                         string wanted = languages.SelectedItem.Text == "Deutsch" ? DNETViewerController.GetCustomLanguageName() : "Deutsch";
                         if (wanted != "Deutsch")

@@ -47,6 +47,7 @@ internal unsafe partial class Module1
         var vc = (ViewerController*)Marshal.AllocHGlobal(sizeof(ViewerController));
         ZeroBlock(vc, sizeof(ViewerController));
         var state = new ViewerControllerState();
+        ConnectedToServer = false; // a new core starts with no connection
         FrontendCallbacks callbacks;
         if (ViewerControllerState.Frontends.TryGetValue((IntPtr)zfi, out callbacks))
         {
