@@ -15,12 +15,15 @@ namespace JaltaTraZoom.Tests
         public string Storey;
         /// <summary>The value of the element's property Pset_Test.Reference; "R-" + the name when not given.</summary>
         public string Reference;
+        /// <summary>Where the element is placed (x, y, z); no placement when not given.</summary>
+        public double[] Location;
     }
 
     /// <summary>
     /// Writes small IFC files (STEP text) for the tests: a project, a site, a building, the given
-    /// storeys and elements (each contained in its storey, with the property set Pset_Test holding
-    /// Reference). GlobalIds can be chosen, so two files can share one.
+    /// storeys (3 m apart, the first at 0) and elements (each contained in its storey, with the
+    /// property set Pset_Test holding Reference, and placed when a location is given). GlobalIds
+    /// can be chosen, so two files can share one.
     /// </summary>
     public static class IfcFiles
     {
@@ -40,11 +43,13 @@ namespace JaltaTraZoom.Tests
             int building = line("IFCBUILDING('" + NewGlobalId() + "',$,'Building',$,$,$,$,$,.ELEMENT.,$,$,$)");
             line("IFCRELAGGREGATES('" + NewGlobalId() + "',$,$,$,#" + project + ",(#" + site + "))");
             line("IFCRELAGGREGATES('" + NewGlobalId() + "',$,$,$,#" + site + ",(#" + building + "))");
-            var storeyIds = storeys.ToDictionary(s => s, s => line("IFCBUILDINGSTOREY('" + NewGlobalId() + "',$,'" + s + "',$,$,$,$,$,.ELEMENT.,0.)"));
+            var storeyIds = storeys.ToDictionary(s => s, s => line("IFCBUILDINGSTOREY('" + NewGlobalId() + "',$,'" + s + "',$,$,$,$,$,.ELEMENT.," + 3 * Array.IndexOf(storeys, s) + ".)"));
             line("IFCRELAGGREGATES('" + NewGlobalId() + "',$,$,$,#" + building + "," + list(storeyIds.Values) + ")");
             foreach (IfcElementSpec e in elements)
             {
-                int element = line(e.IfcClass + "('" + e.GlobalId + "',$,'" + e.Name + "',$,$,$,$,$)");
+                string placement = e.Location == null ? "$" : "#" + line("IFCLOCALPLACEMENT($,#" + line("IFCAXIS2PLACEMENT3D(#" +
+                    line("IFCCARTESIANPOINT((" + string.Join(",", e.Location.Select(v => v.ToString(System.Globalization.CultureInfo.InvariantCulture) + (v % 1 == 0 ? "." : ""))) + "))") + ",$,$)") + ")");
+                int element = line(e.IfcClass + "('" + e.GlobalId + "',$,'" + e.Name + "',$,$," + placement + ",$,$)");
                 int property = line("IFCPROPERTYSINGLEVALUE('Reference',$,IFCLABEL('" + (e.Reference ?? "R-" + e.Name) + "'),$)");
                 int set = line("IFCPROPERTYSET('" + NewGlobalId() + "',$,'Pset_Test',$,(#" + property + "))");
                 line("IFCRELDEFINESBYPROPERTIES('" + NewGlobalId() + "',$,$,$,(#" + element + "),#" + set + ")");

@@ -417,8 +417,8 @@ namespace AlleTro
 				bool b = ShowHideAxesOriginViewMenu.CheckState == CheckState.Checked ? false : true;
 				bool ret = _viewer.IfcOriginSetEnabled(b);
 
-				// The viewer returns the state it actually set; when that differs from the
-				// request, the check mark is set to the requested state.
+				// The viewer returns the state before the call; when that differs from the
+				// request, the state changed and the check mark is set to the requested state.
 				if (ret != b)
 				{
 					ShowHideAxesOriginViewMenu.CheckState = b ? CheckState.Checked : CheckState.Unchecked;

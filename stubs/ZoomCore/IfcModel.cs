@@ -1,8 +1,9 @@
 // Stand-in for the viewer core's IFC engine (an engine that cannot be had): it reads a model's IFC
 // file (STEP text, ISO 10303-21) for the entity lines the viewer's jobs use: each object's IFC
 // class, GlobalId and name, the spatial tree (IFCRELAGGREGATES, IFCRELCONTAINEDINSPATIALSTRUCTURE)
-// and the property sets (IFCRELDEFINESBYPROPERTIES, IFCPROPERTYSET, IFCPROPERTYSINGLEVALUE). No
-// geometry is read or computed.
+// and the property sets (IFCRELDEFINESBYPROPERTIES, IFCPROPERTYSET, IFCPROPERTYSINGLEVALUE), the
+// storeys' elevations and the objects' locations (their IFCLOCALPLACEMENT points, added up along
+// the placements they are relative to; rotations are not read). No other geometry is read.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +21,10 @@ internal sealed class IfcElement
     public string IfcClass;
     public string GlobalId;
     public string Name;
+    /// <summary>The elevation of a storey (IFCBUILDINGSTOREY); 0 for other objects.</summary>
+    public double Elevation;
+    /// <summary>Where the object is placed (x, y, z); null when it has no placement.</summary>
+    public double[] Location;
     public IfcElement Parent;
     public readonly List<IfcElement> Children = new List<IfcElement>();
     /// <summary>Property set name to its (name, value) pairs, in file order.</summary>
@@ -56,7 +61,8 @@ internal sealed class IfcModelData
             IfcElement e;
             KeyValuePair<string, List<string>> line;
             if (byStep.TryGetValue(id, out e) || !lines.TryGetValue(id, out line)) return e;
-            e = new IfcElement { StepId = id, IfcClass = line.Key, GlobalId = Text(line.Value.ElementAtOrDefault(0)), Name = Text(line.Value.ElementAtOrDefault(2)) };
+            e = new IfcElement { StepId = id, IfcClass = line.Key, GlobalId = Text(line.Value.ElementAtOrDefault(0)), Name = Text(line.Value.ElementAtOrDefault(2)),
+                Elevation = line.Key == "IFCBUILDINGSTOREY" ? Number(line.Value.ElementAtOrDefault(9)) : 0, Location = Placement(lines, Reference(line.Value.ElementAtOrDefault(5))) };
             byStep[id] = e;
             return e;
         };
@@ -158,6 +164,22 @@ internal sealed class IfcModelData
         if (typed.Success) value = typed.Groups[1].Value.Trim();
         if (value.Length >= 2 && value[0] == '\'' && value[value.Length - 1] == '\'') return value.Substring(1, value.Length - 2).Replace("''", "'");
         return value.Trim('.');
+    }
+
+    /// <summary>The point of a local placement plus the location of the placement it is relative to; null when there is none.</summary>
+    private static double[] Placement(Dictionary<int, KeyValuePair<string, List<string>>> lines, int id)
+    {
+        KeyValuePair<string, List<string>> placement, axes, point;
+        if (!lines.TryGetValue(id, out placement) || placement.Key != "IFCLOCALPLACEMENT" || !lines.TryGetValue(Reference(placement.Value.ElementAtOrDefault(1)), out axes)
+            || !lines.TryGetValue(Reference(axes.Value.ElementAtOrDefault(0)), out point) || point.Key != "IFCCARTESIANPOINT") return null;
+        double[] relativeTo = Placement(lines, Reference(placement.Value.ElementAtOrDefault(0))) ?? new double[3];
+        return point.Value[0].Trim('(', ')').Split(',').Select(Number).Concat(new double[3]).Take(3).Select((v, i) => v + relativeTo[i]).ToArray();
+    }
+
+    private static double Number(string value)
+    {
+        double number;
+        return double.TryParse(value?.Trim(), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out number) ? number : 0;
     }
 
     private static int Reference(string value)

@@ -4,6 +4,7 @@
 // natives in ViewerControllerNatives.cs, and the fields of the list items like the rest of
 // stubs/ZoomCore (Module1.Engine.cs). Nothing is drawn.
 using System;
+using System.Linq;
 using Viewer;
 using Zoom;
 
@@ -20,7 +21,8 @@ internal unsafe partial class Module1
     internal static void yjd(ViewerController* vc, KeyboardKey key) { VcSet(vc, "TreeLastKey", (int)key); }
     internal static void ydi(ViewerController* vc, KeyboardKey key) { VcState(vc).PressedKeys.Add((int)key); VcSet(vc, "LastPressedKey", (int)key); }
     internal static void ydh(ViewerController* vc, KeyboardKey key) { VcState(vc).PressedKeys.Remove((int)key); }
-    internal static KeyboardKey ydg(ViewerController* vc) { return (KeyboardKey)VcGet(vc, "LastPressedKey", 0); }
+    /// <summary>The key pressed last that is still held, else another held key; NoKey when none is held.</summary>
+    internal static KeyboardKey ydg(ViewerController* vc) { var keys = VcState(vc).PressedKeys; int last = VcGet(vc, "LastPressedKey", 0); return (KeyboardKey)(keys.Contains(last) ? last : keys.LastOrDefault()); }
 
     internal static void yhl(ViewerController* vc, SmartViewExecutionSet executionSet) { VcSet(vc, "SmartViewExecutionSet", (int)executionSet); VcCommand(vc, "ExecuteSmartView"); }
 

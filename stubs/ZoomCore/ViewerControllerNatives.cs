@@ -26,7 +26,7 @@ internal unsafe partial class Module1
     internal static bool xys() { return ZoomUserData.LoadSettings(); }
 
     // Timers: the regular tick runs pending actions, the others end the tooltip and mouse-over waits.
-    internal static void ysd(ViewerController* vc) { var s = VcState(vc); s.Set("Ticks", s.Get("Ticks", 0L) + 1); }
+    internal static void ysd(ViewerController* vc) { var s = VcState(vc); s.Set("Ticks", s.Get("Ticks", 0L) + 1); VcTick(s); }
     internal static void ysc(ViewerController* vc) { VcSet(vc, "TooltipPending", false); }
     internal static void ysb(ViewerController* vc) { VcSet(vc, "MouseOverPending", false); }
 
@@ -49,15 +49,15 @@ internal unsafe partial class Module1
     internal static void ymx(ViewerController* vc) { VcSet(vc, "Trackpad", "None"); }
 
     // Camera and display modes
-    internal static void ymi(ViewerController* vc) { VcCommand(vc, "RestoreView"); }
-    internal static void ymf(ViewerController* vc) { VcSet(vc, "Perspective", true); VcState(vc).Frontend.Notify?.Invoke("PerspectiveCamera"); }
-    internal static void yme(ViewerController* vc) { VcSet(vc, "Perspective", false); VcState(vc).Frontend.Notify?.Invoke("OrthographicCamera"); }
+    internal static void ymi(ViewerController* vc) { VcCommand(vc, "RestoreView"); VcRestoreView(VcState(vc)); }
+    internal static void ymf(ViewerController* vc) { VcSet(vc, "Perspective", issueApiPerspective = true); VcState(vc).Frontend.Notify?.Invoke("PerspectiveCamera"); }
+    internal static void yme(ViewerController* vc) { VcSet(vc, "Perspective", issueApiPerspective = false); VcState(vc).Frontend.Notify?.Invoke("OrthographicCamera"); }
     internal static void ymd(ViewerController* vc) { VcSet(vc, "ViewMode", 0); }
     internal static void ymc(ViewerController* vc) { VcSet(vc, "ViewMode", 1); }
     internal static void ymb(ViewerController* vc) { VcSet(vc, "ViewMode", 2); }
     internal static void yma(ViewerController* vc) { VcSet(vc, "ViewMode", VcGet(vc, "ViewMode", 0) == 2 ? 0 : 2); }
     internal static void ylz(ViewerController* vc) { VcSet(vc, "ViewMode", VcGet(vc, "ViewMode", 0) == 0 ? 1 : 0); }
-    internal static void yly(ViewerController* vc) { VcState(vc).Toggle("FloorPlansInTree", true); }
+    internal static void yly(ViewerController* vc) { VcHideShowFloorPlan(vc); }
     internal static void ylx(ViewerController* vc) { VcState(vc).Frontend.SetState?.Invoke("AutomaticFloorPlans", VcState(vc).Toggle("AutomaticFloorPlans", false)); }
     internal static void ylw(ViewerController* vc) { VcState(vc).Frontend.SetState?.Invoke("FootprintOnFloorPlans", VcState(vc).Toggle("FootprintOnFloorPlans", false)); }
     internal static void ylv(ViewerController* vc) { VcState(vc).Frontend.SetState?.Invoke("GridOnFloorPlans", VcState(vc).Toggle("GridOnFloorPlans", false)); }
@@ -99,10 +99,10 @@ internal unsafe partial class Module1
     internal static void yky(ViewerController* vc) { VcState(vc).Toggle("ShowMEP", true); }
     internal static void ykx(ViewerController* vc) { VcSet(vc, "Orbit", true); VcState(vc).Frontend.Notify?.Invoke("Orbit"); }
     internal static void ykw(ViewerController* vc) { VcSet(vc, "Orbit", false); VcState(vc).Frontend.Notify?.Invoke("Walk"); }
-    internal static void ykv(ViewerController* vc) { VcCommand(vc, "ZoomToIfcOrigin"); }
+    internal static void ykv(ViewerController* vc) { VcCommand(vc, "ZoomToIfcOrigin"); Look(Vec(0, 0, 0), CameraDirection, cameraDistance); }
     internal static void yku(ViewerController* vc) { VcSet(vc, "DrawingRubberBand", true); }
-    internal static void yks(ViewerController* vc) { VcCommand(vc, "FitInWindow"); }
-    internal static void ykr(ViewerController* vc) { VcCommand(vc, "ZoomToSelection"); }
+    internal static void yks(ViewerController* vc) { VcCommand(vc, "FitInWindow"); VcFit(VcState(vc), CameraDirection, e => true); }
+    internal static void ykr(ViewerController* vc) { VcCommand(vc, "ZoomToSelection"); var s = VcState(vc); VcFit(s, CameraDirection, e => s.Selection.Contains(e.Entity)); }
     internal static void ykt(ViewerController* vc) { VcCommand(vc, "ZoomToClashOrClashComponent"); }
 
     // Selection set: the selection can be made, added to or removed from the set; showing the set
@@ -135,7 +135,7 @@ internal unsafe partial class Module1
     internal static void yjy(ViewerController* vc) { VcState(vc).ClipPlanes.Add(true); VcSet(vc, "ClipPlanesVisible", true); VcSet(vc, "SelectedClipPlanes", 1); }
     internal static void yjx(ViewerController* vc, bool fitToModels) { for (int i = 0; i < 6; i++) VcState(vc).ClipPlanes.Add(true); VcSet(vc, "SectionBox", true); VcSet(vc, "ClipPlanesVisible", true); }
     internal static void yjw(ViewerController* vc) { VcSet(vc, "ClipPlaneFlipped", !VcGet(vc, "ClipPlaneFlipped", false)); }
-    internal static void yjv(ViewerController* vc) { var p = VcState(vc).ClipPlanes; if (p.Count > 0) p.RemoveAt(p.Count - 1); if (p.Count == 0) VcSet(vc, "SectionBox", false); VcSet(vc, "SelectedClipPlanes", 0); }
+    internal static void yjv(ViewerController* vc) { var p = VcState(vc).ClipPlanes; if (p.Count > 0 && yjo(vc) > 0) p.RemoveAt(p.Count - 1); if (p.Count == 0) VcSet(vc, "SectionBox", false); VcSet(vc, "SelectedClipPlanes", 0); }
     internal static void yju(ViewerController* vc) { VcState(vc).ClipPlanes.Clear(); VcSet(vc, "SectionBox", false); VcSet(vc, "SelectedClipPlanes", 0); }
     internal static bool yjt(ViewerController* vc) { return VcState(vc).ClipPlanes.Count > 0 && VcGet(vc, "ClipPlanesVisible", true); }
     internal static bool yjs(ViewerController* vc) { return VcState(vc).ClipPlanes.Contains(true); }
@@ -148,17 +148,19 @@ internal unsafe partial class Module1
     // Annotations: each is kept with its line width; the selected ones are the last added.
     internal static void ycu(ViewerController* vc) { VcSet(vc, "DrawingAnnotation", false); VcSet(vc, "AnnotationClicks", 0); }
     internal static void ycs(ViewerController* vc, int index) { VcSet(vc, "AnnotationLineWidth", index); }
-    internal static void ycr(ViewerController* vc, int index) { VcSet(vc, "AnnotationLineType", index); }
-    internal static void ycq(ViewerController* vc, bool rightArrow, bool leftArrow) { VcSet(vc, "AnnotationArrowEnd", (rightArrow ? 1 : 0) + (leftArrow ? 2 : 0)); }
-    internal static void ycn(ViewerController* vc) { var a = VcState(vc).Annotations; if (VcGet(vc, "AnnotationSelected", false) && a.Count > 0) a.Add(a[a.Count - 1]); }
+    // The menus pass the line type's index (0 full, 1 dashed); the core keeps its line type (1 continuous, 0 dashed).
+    internal static void ycr(ViewerController* vc, int index) { if (index == 0 || index == 1) VcSet(vc, "AnnotationLineType", 1 - index); }
+    // The arrow style the menus show: 0 none, 1 left, 2 right, 3 both.
+    internal static void ycq(ViewerController* vc, bool rightArrow, bool leftArrow) { VcSet(vc, "AnnotationArrowStyle", (leftArrow ? 1 : 0) + (rightArrow ? 2 : 0)); }
+    internal static void ycn(ViewerController* vc) { var s = VcState(vc); var a = s.Annotations; if (VcGet(vc, "AnnotationSelected", false) && a.Count > 0) { a.Add(a[a.Count - 1]); s.AnnotationTexts.Add(s.AnnotationTexts[a.Count - 2]); } }
     internal static void yay(ViewerController* vc) { VcState(vc).Colors.Clear(); }
-    internal static void ycm(ViewerController* vc, bool undoable) { var a = VcState(vc).Annotations; if (a.Count > 0) a.RemoveAt(a.Count - 1); VcSet(vc, "AnnotationSelected", false); }
+    internal static void ycm(ViewerController* vc, bool undoable) { var s = VcState(vc); if (s.Annotations.Count > 0) { s.Annotations.RemoveAt(s.Annotations.Count - 1); s.AnnotationTexts.RemoveAt(s.AnnotationTexts.Count - 1); } VcSet(vc, "AnnotationSelected", false); }
     internal static void ycl(ViewerController* vc, bool undoable) { VcState(vc).Colors.Clear(); }
     internal static void yck(ViewerController* vc, bool undoable) { var s = VcState(vc); foreach (var e in s.Selection) s.Colors.Remove(e); }
     internal static void ycj(ViewerController* vc, bool annotations, bool dimensions, bool undoable)
     {
-        if (annotations) VcState(vc).Annotations.Clear();
-        if (dimensions) VcSet(vc, "Dimensions", 0);
+        if (annotations) { VcState(vc).Annotations.Clear(); VcState(vc).AnnotationTexts.Clear(); }
+        if (dimensions) { VcSet(vc, "Dimensions", 0); VcSet(vc, "DimensionSelected", false); }
         VcSet(vc, "AnnotationSelected", false);
     }
     internal static void yci(ViewerController* vc) { VcSet(vc, "AnnotationRotation", (VcGet(vc, "AnnotationRotation", 0) + 90) % 360); }
@@ -166,7 +168,8 @@ internal unsafe partial class Module1
     internal static void ycg(ViewerController* vc, bool ctrlPressed) { if (VcGet(vc, "AnnotationSelected", false)) ycm(vc, true); else yjv(vc); }
     internal static int ycf(ViewerController* vc) { return VcGet(vc, "AnnotationLineWidth", 0); }
     internal static int yce(ViewerController* vc) { return VcGet(vc, "AnnotationLineType", 0); }
-    internal static int ycd(ViewerController* vc) { return VcGet(vc, "AnnotationArrowEnd", 0); }
+    /// <summary>The dimension end type the menus show: 1 for end A, 2 for end B.</summary>
+    internal static int ycd(ViewerController* vc) { return ZoomUserData.GetBool("DimensionEndTypeA", true) ? 1 : 2; }
     internal static int ycc(ViewerController* vc) { return VcGet(vc, "AnnotationArrowStyle", 0); }
     private static int VcSelectedAnnotationType(ViewerController* vc) { var a = VcState(vc).Annotations; return VcGet(vc, "AnnotationSelected", false) && a.Count > 0 ? a[a.Count - 1] : -1; }
     // Annotation types in the core's order: line 0, arrow 1, circle 2, cloud 3, rectangle 4, text 5, property stamp 6.
@@ -252,7 +255,8 @@ internal unsafe partial class Module1
     internal static void ynr(ViewerController* vc) { VcState(vc).Toggle("SectionBoxMode", false); }
     internal static void ynp(ViewerController* vc) { VcState(vc).Toggle("FloorplansMode", false); }
     internal static void xyk(ViewerController* vc, float x, float y) { VcSet(vc, "ContextMenuAt", new[] { (int)x, (int)y }); }
-    internal static bool ybe(ViewerController* vc, bool enabled) { bool changed = VcGet(vc, "IfcOrigin", false) != enabled; VcSet(vc, "IfcOrigin", enabled); return changed; }
+    /// <summary>Shows or hides the IFC origin's axes; returns whether they were shown before.</summary>
+    internal static bool ybe(ViewerController* vc, bool enabled) { bool was = VcGet(vc, "IfcOrigin", false); VcSet(vc, "IfcOrigin", enabled); return was; }
     internal static bool ydv(ViewerController* vc) { var g = VcGet(vc, "ClashGroupBy", 0); return (g & 3) != 0; }
     internal static void ydu(ViewerController* vc, bool checkForChanges) { VcSet(vc, "CheckValuesForChange", checkForChanges); }
 

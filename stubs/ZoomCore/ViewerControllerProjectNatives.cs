@@ -474,6 +474,7 @@ internal unsafe partial class Module1
     internal static void ViewerControllerMouse(ViewerController* vc, string what, int button, int modifiers, float x, float y)
     {
         var s = VcState(vc);
+        VcNavigate(s, what, x, y);
         s.Set("Modifiers", modifiers);
         s.Set("MousePosition", new[] { x, y });
         s.Set("MouseInView", true);
@@ -496,14 +497,25 @@ internal unsafe partial class Module1
             {
                 int type = s.Get("AnnotationType", 0);
                 int clicks = s.Get("AnnotationClicks", 0) + 1;
-                // Text and property stamps are placed with one click, the other shapes with two.
-                if (clicks >= (type >= 5 ? 1 : 2))
+                // Text and property stamps are placed with one click, the other shapes with two; a
+                // text annotation takes the text the user gives, and is not made without one.
+                string text = type == 5 ? s.Frontend.AskUserForAnnotationText?.Invoke("") ?? "" : "";
+                if (clicks >= (type >= 5 ? 1 : 2) && (type != 5 || text.Length > 0))
                 {
                     s.Annotations.Add(type);
+                    s.AnnotationTexts.Add(text);
                     s.Set("AnnotationSelected", true);
                     s.Set("DrawingAnnotation", false);
                     clicks = 0;
                 }
+                s.Set("AnnotationClicks", type == 5 ? 0 : clicks);
+            }
+            else if (s.Get("DimensionsEnabled", false))
+            {
+                // A dimension is measured between two clicks; the new one is selected.
+                int clicks = (s.Get("AnnotationClicks", 0) + 1) % 2;
+                if (clicks == 0) s.Set("Dimensions", s.Get("Dimensions", 0) + 1);
+                s.Set("DimensionSelected", clicks == 0);
                 s.Set("AnnotationClicks", clicks);
             }
             else if (s.Get("DrawingRubberBand", false))
@@ -521,9 +533,15 @@ internal unsafe partial class Module1
         {
             s.Set("MouseButton", -1);
         }
+        else if (what == "DoubleClick" && VcSelectedAnnotationType(vc) == 5)
+        {
+            // A double click on the selected text annotation edits its text; no text keeps the old one.
+            string text = s.Frontend.AskUserForAnnotationText?.Invoke(s.AnnotationTexts[s.AnnotationTexts.Count - 1]) ?? "";
+            if (text.Length > 0) s.AnnotationTexts[s.AnnotationTexts.Count - 1] = text;
+        }
     }
 
-    internal static void ViewerControllerMouseWheel(ViewerController* vc, float delta, float x, float y, int modifiers) { var s = VcState(vc); s.Set("Zoom", s.Get("Zoom", 0f) + delta); s.Set("MousePosition", new[] { x, y }); }
+    internal static void ViewerControllerMouseWheel(ViewerController* vc, float delta, float x, float y, int modifiers) { var s = VcState(vc); s.Set("Zoom", s.Get("Zoom", 0f) + delta); s.Set("MousePosition", new[] { x, y }); VcZoom(delta); }
     internal static void ViewerControllerKey(ViewerController* vc, int key, int modifiers, bool down)
     {
         var s = VcState(vc);

@@ -67,6 +67,8 @@ internal sealed class FrontendCallbacks
     /// <summary>The frontend's view the core forwards its host requests through.</summary>
     public object View;
     public Action<string, bool> SetState;
+    /// <summary>Asks the user for the text of a text annotation; "" when none is given.</summary>
+    public Func<string, string> AskUserForAnnotationText;
 }
 
 /// <summary>A model file of the project as the core records it.</summary>
@@ -104,6 +106,8 @@ internal sealed class ViewerControllerState
     internal readonly HashSet<ulong> Transparent = new HashSet<ulong>();
     internal readonly Dictionary<ulong, int> Colors = new Dictionary<ulong, int>();
     internal readonly List<int> Annotations = new List<int>();
+    /// <summary>The text of each annotation (by the index in Annotations); "" for shapes.</summary>
+    internal readonly List<string> AnnotationTexts = new List<string>();
     internal readonly List<bool> ClipPlanes = new List<bool>();
     internal readonly HashSet<int> PressedKeys = new HashSet<int>();
     internal readonly List<string> TrackedEvents = new List<string>();
@@ -148,7 +152,10 @@ internal sealed class ViewerControllerState
         return Values.TryGetValue(key, out value) ? (T)value : defaultValue;
     }
 
-    internal void Set(string key, object value) { Values[key] = value; }
+    /// <summary>Set when a value changed; the next tick has the frontend update its menus and buttons.</summary>
+    internal bool GuiChanged;
+
+    internal void Set(string key, object value) { object old; if (key != "Ticks" && !(Values.TryGetValue(key, out old) && Equals(old, value))) GuiChanged = true; Values[key] = value; }
 
     internal bool Toggle(string key, bool defaultValue)
     {

@@ -114,6 +114,7 @@ namespace IfcViewer
                     case "SpaceInfoOnFloorPlans": _host.SetSpaceInfoOnFloorPlansState(enable); break;
                     }
                 },
+                AskUserForAnnotationText = text => _host.AskUserForAnnotationText(text),
                 GetSelectedRoot = () => SelectedRootEntity(),
                 GetSelectedEntities = () => SelectedEntities(),
                 SelectInTrees = entities => entities.ForEach(e => { _managedIfcTreeView.ScrollIntoView(e); _managedTypesTreeView.ScrollIntoView(e); }),

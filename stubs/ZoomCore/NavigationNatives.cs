@@ -1,0 +1,142 @@
+// Stand-in for the viewer core's camera, navigation and floor plans (an engine that cannot be
+// had). The viewer's one camera is the one the issue panel reads for its viewpoints
+// (IssueApiNatives.cs): position, direction, up, field of view and the orthographic view height.
+// Mouse drags orbit (left button in orbit mode), turn (left button in fly mode) or pan (other
+// buttons), the wheel zooms, the flying keys move the camera on each tick while held, zoom
+// extents and restore view fit the models' extents (the box of their elements' placements,
+// IfcModel.cs). Automatic floor plans are the storeys of the loaded models: showing one looks
+// down on the storey at its elevation with the orthographic camera. Nothing is drawn.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using IfcViewer;
+
+internal unsafe partial class Module1
+{
+    /// <summary>From the camera to the point it orbits around and zooms to.</summary>
+    private static double cameraDistance = 10;
+    /// <summary>The direction of the home view restore view goes back to: down on the models from the front left.</summary>
+    private static readonly double[] HomeDirection = { 1, 1, -1 };
+
+    private static double[] Vec(double x, double y, double z) { return new[] { x, y, z }; }
+    private static double[] Add(double[] a, double[] b, double k) { return Vec(a[0] + k * b[0], a[1] + k * b[1], a[2] + k * b[2]); }
+    private static double Dot(double[] a, double[] b) { return a[0] * b[0] + a[1] * b[1] + a[2] * b[2]; }
+    private static double[] Cross(double[] a, double[] b) { return Vec(a[1] * b[2] - a[2] * b[1], a[2] * b[0] - a[0] * b[2], a[0] * b[1] - a[1] * b[0]); }
+    private static double[] Unit(double[] a) { double l = Math.Sqrt(Dot(a, a)); return Vec(a[0] / l, a[1] / l, a[2] / l); }
+    /// <summary>The vector turned by the angle (radians) around the unit axis.</summary>
+    private static double[] Turn(double[] v, double[] axis, double angle) { return Add(Add(Vec(v[0] * Math.Cos(angle), v[1] * Math.Cos(angle), v[2] * Math.Cos(angle)), Cross(axis, v), Math.Sin(angle)), axis, Dot(axis, v) * (1 - Math.Cos(angle))); }
+
+    private static double[] CameraPosition => issueApiCamera.Take(3).ToArray();
+    private static double[] CameraDirection => issueApiCamera.Skip(3).Take(3).ToArray();
+    private static double[] CameraTarget => Add(CameraPosition, CameraDirection, cameraDistance);
+
+    /// <summary>Points the camera along the direction at the target from the distance, with the world's Z (or Y, looking straight down or up) as up.</summary>
+    private static void Look(double[] target, double[] direction, double distance)
+    {
+        double[] d = Unit(direction), side = Cross(d, Vec(0, 0, 1));
+        double[] up = Dot(side, side) < 1e-9 ? Vec(0, 1, 0) : Unit(Cross(side, d));
+        Array.Copy(Add(target, d, -distance).Concat(d).Concat(up).ToArray(), issueApiCamera, 9);
+        // The orthographic view is as high as the perspective view is at the target.
+        issueApiCamera[10] = 2 * distance * Math.Tan(issueApiCamera[9] * Math.PI / 360);
+        cameraDistance = distance;
+    }
+
+    /// <summary>Looks along the direction at the box of the placed, shown elements of the loaded models that match; false when there are none.</summary>
+    private static bool VcFit(ViewerControllerState s, double[] direction, Func<IfcElement, bool> match)
+    {
+        var points = s.Models.Where(m => m.Loaded && m.Ifc != null).SelectMany(m => m.Ifc.Elements)
+            .Where(e => e.Location != null && !s.Hidden.Contains(e.Entity) && match(e)).Select(e => e.Location).ToList();
+        if (points.Count == 0) return false;
+        double[] min = Enumerable.Range(0, 3).Select(i => points.Min(p => p[i])).ToArray(), max = Enumerable.Range(0, 3).Select(i => points.Max(p => p[i])).ToArray();
+        double[] diagonal = Add(max, min, -1);
+        double radius = Math.Max(1, Math.Sqrt(Dot(diagonal, diagonal)) / 2);
+        Look(Add(min, diagonal, 0.5), direction, radius / Math.Sin(issueApiCamera[9] * Math.PI / 360));
+        return true;
+    }
+
+    /// <summary>Restore view: the home view of all models, or the start view when no model is placed.</summary>
+    private static void VcRestoreView(ViewerControllerState s)
+    {
+        if (!VcFit(s, HomeDirection, e => true)) Look(Vec(0, 0, 0), Vec(0, 0, -1), 10);
+    }
+
+    /// <summary>The wheel zooms to the target: a notch (120) brings the camera a tenth closer.</summary>
+    private static void VcZoom(float delta) { Look(CameraTarget, CameraDirection, cameraDistance * Math.Pow(0.9, delta / 120)); }
+
+    /// <summary>A mouse move with a button held orbits, turns or pans the camera by the distance moved.</summary>
+    private static void VcNavigate(ViewerControllerState s, string what, float x, float y)
+    {
+        float[] last = s.Get<float[]>("MousePosition", null);
+        int button = s.Get("MouseButton", -1);
+        if (what != "Move" || last == null || button < 0 || s.Get("DrawingAnnotation", false) || s.Get("DimensionsEnabled", false)) return;
+        double dx = x - last[0], dy = y - last[1];
+        double[] d = CameraDirection, side = Cross(d, Vec(0, 0, 1));
+        if (button == (int)ManagedEventType.LeftButton)
+        {
+            double[] target = s.Get("Orbit", true) ? CameraTarget : null;
+            d = Turn(d, Vec(0, 0, 1), -dx * 0.01);
+            if (Dot(side, side) > 1e-9) d = Turn(d, Unit(Cross(d, Vec(0, 0, 1))), -dy * 0.01);
+            Look(target ?? Add(CameraPosition, d, cameraDistance), d, cameraDistance);
+        }
+        else
+        {
+            // Panning moves the view by the mouse's distance at the target's depth (the view is taken as 600 pixels high).
+            double perPixel = issueApiCamera[10] / 600;
+            Look(Add(Add(CameraTarget, Unit(Dot(side, side) > 1e-9 ? side : Vec(1, 0, 0)), -dx * perPixel), issueApiCamera.Skip(6).Take(3).ToArray(), dy * perPixel), d, cameraDistance);
+        }
+    }
+
+    /// <summary>The regular tick: in fly mode the held flying keys move the camera; changed values have the frontend update its menus and buttons.</summary>
+    private static void VcTick(ViewerControllerState s)
+    {
+        double step = 0.1 * ZoomUserData.GetFloat("WalkSpeedLevel", 1f);
+        double[] d = CameraDirection, right = Cross(d, issueApiCamera.Skip(6).Take(3).ToArray()), move = new double[3];
+        foreach (int key in s.PressedKeys.Where(k => !s.Get("Orbit", true)))
+        {
+            switch ((ManagedKeyboardKey)key)
+            {
+            case ManagedKeyboardKey.W: case ManagedKeyboardKey.UpArrow: move = Add(move, d, step); break;
+            case ManagedKeyboardKey.S: case ManagedKeyboardKey.DownArrow: move = Add(move, d, -step); break;
+            case ManagedKeyboardKey.D: move = Add(move, right, step); break;
+            case ManagedKeyboardKey.A: move = Add(move, right, -step); break;
+            case ManagedKeyboardKey.PageUp: move = Add(move, Vec(0, 0, 1), step); break;
+            case ManagedKeyboardKey.PageDown: move = Add(move, Vec(0, 0, 1), -step); break;
+            }
+        }
+        if (Dot(move, move) > 0) Array.Copy(Add(CameraPosition, move, 1), issueApiCamera, 3);
+        if (s.GuiChanged)
+        {
+            s.GuiChanged = false;
+            (s.Frontend.View as ViewerView)?.UpdateGUI();
+        }
+    }
+
+    /// <summary>The storeys of the loaded models, which automatic floor plans are made of; none while automatic floor plans are off.</summary>
+    private static IEnumerable<IfcElement> VcFloorPlans(ViewerControllerState s)
+    {
+        return s.Get("AutomaticFloorPlans", false) ? s.Models.Where(m => m.Loaded && m.Ifc != null).SelectMany(m => m.Ifc.Elements).Where(e => e.IfcClass == "IFCBUILDINGSTOREY") : new IfcElement[0];
+    }
+
+    /// <summary>
+    /// Shows the floor plan of the storey selected in the tree, or hides it when it is shown: the
+    /// orthographic camera looks down on the storey's elements at the storey's elevation. Nothing
+    /// happens when the selection is no storey with a floor plan.
+    /// </summary>
+    private static void VcHideShowFloorPlan(ViewerController* vc)
+    {
+        var s = VcState(vc);
+        var selected = s.Frontend.GetSelectedEntities?.Invoke() ?? new List<ulong>();
+        IfcElement storey = VcFloorPlans(s).FirstOrDefault(e => selected.Contains(e.Entity));
+        if (storey == null) return;
+        if (s.Get("FloorPlan", 0UL) == storey.Entity)
+        {
+            VcSet(vc, "FloorPlan", 0UL);
+            ymf(vc);
+            return;
+        }
+        VcSet(vc, "FloorPlan", storey.Entity);
+        if (!VcFit(s, Vec(0, 0, -1), e => e.Parent == storey)) Look(Vec(0, 0, 0), Vec(0, 0, -1), 10);
+        Look(Vec(CameraTarget[0], CameraTarget[1], storey.Elevation), Vec(0, 0, -1), cameraDistance);
+        yme(vc);
+    }
+}
