@@ -19,8 +19,8 @@ namespace JaltaTraZoom.Tests
     /// V8, V9, V12, V13: navigation, display modes and floor plans, section planes, annotations and
     /// dimensions through the main form's own handlers, behind the licence gate as Program starts
     /// the form. The core keeps the camera, modes, planes and annotations; the form reads them back
-    /// (its toggles, and the menus the core has it update on its tick). Modal dialogs are answered
-    /// from a timer on the UI thread.
+    /// (its toggles, and the menus and buttons the core has it update after a change). Modal
+    /// dialogs are answered from a timer on the UI thread.
     /// </summary>
     public class ViewTests : IDisposable
     {
@@ -64,7 +64,7 @@ namespace JaltaTraZoom.Tests
         private void Click(string handler, object sender = null, EventArgs args = null) =>
             typeof(MainIfcForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, args ?? EventArgs.Empty });
 
-        /// <summary>Lets the core's timers run, so it has the form update its menus and buttons.</summary>
+        /// <summary>Lets the core's timers run (it moves the flying camera on each tick).</summary>
         private static void Pump()
         {
             for (DateTime end = DateTime.Now.AddMilliseconds(300); DateTime.Now < end; System.Threading.Thread.Sleep(10)) Application.DoEvents();
@@ -115,6 +115,17 @@ namespace JaltaTraZoom.Tests
 
         private bool Checked(string menuItem) => Get<ToolStripMenuItem>(menuItem).CheckState == CheckState.Checked;
 
+        private string Text(string tag) => Get<DNETViewerController>("_viewer").GetString(tag);
+
+        private string StatusText => Get<Label>("StatusBarLabelLeft").Text;
+
+        private RadTreeNode Node(string text)
+        {
+            Func<RadTreeNodeCollection, IEnumerable<RadTreeNode>> all = null;
+            all = nodes => nodes.Cast<RadTreeNode>().SelectMany(n => new[] { n }.Concat(all(n.Nodes)));
+            return all(Get<RadTreeView>("IfcTreeView").Nodes).First(n => n.Text == text);
+        }
+
         [Fact]
         public void V8_Navigation_CameraModesZoomExtentsWheelOrbitFlyAndRestoreView()
         {
@@ -123,11 +134,9 @@ namespace JaltaTraZoom.Tests
 
             // Orthographic and back to perspective through the toolbar: the core's camera and both toggles follow.
             Click("OrthographicView_Click", Get<CommandBarToggleButton>("tb_SwitchToOrthographic"));
-            Pump();
             Assert.True(On("tb_SwitchToOrthographic") && !On("tb_SwichToPerspective") && Checked("OrthographicViewMenu"));
             Assert.False(DNETViewerController.IssueApiIsCameraPerspective());
             Click("PerspectiveView_Click");
-            Pump();
             Assert.True(On("tb_SwichToPerspective") && !On("tb_SwitchToOrthographic") && Checked("PerspectiveViewMenu"));
 
             // Restore view: the home view of both models; zoom extents keeps the direction.
@@ -175,8 +184,138 @@ namespace JaltaTraZoom.Tests
             Assert.True(Enumerable.Range(0, 3).Sum(i => (moved[i] - start[i]) * start[3 + i]) > 0);
             Assert.True(OffSight(centre) < 1e-6);
             Click("Orbit_Click");
-            Pump();
             Assert.True(On("tb_OrbitMode") && Checked("OrbitNavigateMenu") && !Checked("FlyNavigateMenu"));
+        }
+        [Fact]
+        public void V9_DisplayModesAndAutomaticFloorPlansOfTheModelsStoreys()
+        {
+            Open(Model("a.ifc", "Level A", ("Wall A1", false, 0, 0, 0)), Model("b.ifc", "Level B", ("Wall B1", true, 10, 5, 3)));
+
+            // The View menu checks the display mode the core shows.
+            Click("MaquetteViewMenu_Click");
+            Assert.True(Checked("MaquetteViewMenu") && !Checked("ColoredShadedViewMenu") && !Checked("WireframeViewMenu"));
+            Click("WireframeViewMenu_Click");
+            Assert.True(Checked("WireframeViewMenu") && !Checked("MaquetteViewMenu"));
+            Click("HideShowLinesViewMenu_Click");
+            Assert.True(Checked("ColoredShadedViewMenu") && !Checked("WireframeViewMenu"));
+            Click("ShowHideAxesOriginViewMenu_Click");
+            Assert.True(Checked("ShowHideAxesOriginViewMenu"));
+            Click("ShowHideAxesOriginViewMenu_Click");
+            Assert.False(Checked("ShowHideAxesOriginViewMenu"));
+            Click("FootprintOnFloorplansMenuItem_Click");
+            Assert.True(Checked("FootprintOnFloorplanFloorplanDisplayViewMenu"));
+
+            // Without automatic floor plans there is no floor plan to show from the tree.
+            ToolStripMenuItem floorPlan = Get<ToolStripMenuItem>("tv_tsmiHideShowFloorPlan");
+            Get<RadTreeView>("IfcTreeView").SelectedNode = Node("Level B roof");
+            double[] camera = Camera;
+            floorPlan.PerformClick();
+            Assert.Equal(camera, Camera);
+            Assert.False(On("tb_SwitchToOrthographic"));
+
+            // With them, each storey of both models has one: it looks down on the storey at its elevation.
+            Click("AutomaticFloorPlansMenuItem_Click");
+            Assert.True(Checked("AutomaticFloorPlansMenuItem") && On("tb_AutoFloorplan"));
+            floorPlan.PerformClick();
+            double[] roof = Camera;
+            Assert.True(On("tb_SwitchToOrthographic") && Checked("OrthographicViewMenu"));
+            Assert.Equal(new[] { 0.0, 0.0, -1.0 }, roof.Skip(3).Take(3));
+            Get<RadTreeView>("IfcTreeView").SelectedNode = Node("Level A");
+            floorPlan.PerformClick();
+            double[] level = Camera;
+            Assert.Equal(new[] { 10.0, 5.0, 3.0, 0.0, 0.0 }, new[] { roof[0], roof[1], roof[2] - level[2], level[0], level[1] }.Select(v => Math.Round(v, 6)));
+            // Showing the floor plan shown hides it, back to the perspective view.
+            floorPlan.PerformClick();
+            Assert.True(On("tb_SwichToPerspective"));
+            Click("AutomaticFloorPlansMenuItem_Click");
+            Assert.False(Checked("AutomaticFloorPlansMenuItem") || On("tb_AutoFloorplan"));
+        }
+
+        [Fact]
+        public void V12_SectionPlaneAndSectionBox_TheirButtonsFollowThePlanes()
+        {
+            Open(Model("a.ifc", "Level A", ("Wall A1", false, 0, 0, 0), ("Wall A2", false, 10, 0, 0)));
+            Assert.False(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled);
+
+            // A click in the view after the button makes a plane there, selected: flip and delete are enabled.
+            Click("ClickToCreateClippingPlane_Click");
+            Assert.Equal(Text("GUI_TOOLTIP_CP"), StatusText);
+            ClickInView(200, 150);
+            Assert.True(Get<CommandBarButton>("tb_FlipClippingPlane").Enabled && Get<CommandBarButton>("tb_DeleteClippingPlane").Enabled);
+            Click("FlipClippingPlane_Click");
+
+            // Hidden planes cannot be flipped or deleted one by one; they all can be.
+            Click("HideShowAllClippingPlanes_Click");
+            Assert.False(Get<CommandBarButton>("tb_FlipClippingPlane").Enabled || Get<CommandBarButton>("tb_DeleteClippingPlane").Enabled);
+            Assert.True(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled && Get<CommandBarButton>("tb_SwitchClipPlanesOnOff").Enabled);
+            Click("HideShowAllClippingPlanes_Click");
+            Click("DeleteClippingPlane_Click");
+            Assert.False(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled);
+
+            // The section box's six planes: none is selected, so delete stays disabled and deletes nothing.
+            Click("CreateSectionBox_Click");
+            Assert.True(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled);
+            Assert.False(Get<CommandBarButton>("tb_DeleteClippingPlane").Enabled);
+            Click("DeleteClippingPlane_Click");
+            Assert.True(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled);
+            Click("SwitchClipPlanesOnOffButton_Click");
+            Click("DeleteAllClippingPlanes_Click");
+            Assert.False(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled || Get<CommandBarButton>("tb_SwitchClipPlanesOnOff").Enabled);
+        }
+
+        [Fact]
+        public void V13_TextAndLineAnnotationsAndADimension()
+        {
+            Open(Model("a.ifc", "Level A", ("Wall A1", false, 0, 0, 0)));
+
+            // A text annotation: the click asks for its text; no text makes none and the tool stays.
+            Click("Annotation_Click", Get<RadMenuItem>("at_Annotation_Text"));
+            Assert.Equal(Text("GUI_TOOLTIP_ANNT1"), StatusText);
+            var asked = new List<string>();
+            Action<string> answer = text => Modal(() => ClickInView(100, 100), dialog =>
+            {
+                asked.Add(Get<TextBox>(dialog, "annotationTextBox").Text);
+                Get<TextBox>(dialog, "annotationTextBox").Text = text;
+                Get<Button>(dialog, "btn_Ok").PerformClick();
+            });
+            answer("");
+            Assert.Equal(Text("GUI_TOOLTIP_ANNT1"), StatusText);
+            answer("Check this door");
+            Assert.Equal("", StatusText);
+            // Its width cannot be chosen; a double click edits the text the core keeps.
+            Assert.False(Get<RadMenuItem>("ap_Width3").Enabled);
+            Modal(() => { Mouse("ModelPanel_MouseDoubleClick", MouseButtons.Left, 100, 100, 2); Mouse("ModelPanel_MouseUp", MouseButtons.Left, 100, 100, 2); }, dialog =>
+            {
+                asked.Add(Get<TextBox>(dialog, "annotationTextBox").Text);
+                Get<Button>(dialog, "btn_Cancel").PerformClick();
+            });
+            Assert.Equal(new[] { "", "", "Check this door" }, asked);
+
+            // A line annotation takes two clicks; its width, arrow and line type are chosen from the toolbar menu.
+            Click("Annotation_Click", Get<RadMenuItem>("at_Annotation_Line"));
+            ClickInView(50, 50);
+            ClickInView(150, 80);
+            Get<RadMenuItem>("ap_Width3").PerformClick();
+            Get<RadMenuItem>("ap_LeftArrow").PerformClick();
+            Get<RadMenuItem>("ap_DashedLine").PerformClick();
+            Assert.True(Get<RadMenuItem>("ap_Width3").IsChecked && Get<ToolStripMenuItem>("mv_AnnoWidth3").Checked);
+            Assert.True(Get<RadMenuItem>("ap_LeftArrow").IsChecked && Get<RadMenuItem>("ap_DashedLine").IsChecked && !Get<RadMenuItem>("ap_FullLine").IsChecked);
+            Get<RadMenuItem>("at_deleteAll").PerformClick();
+            Assert.Equal(Text("GUI_DELETE_ANNOTATION"), Get<ToolStripMenuItem>("mv_AnnoDelete").Text);
+
+            // A dimension between two clicks; deleting all dimensions removes it.
+            Click("Dimensions_Button_Click");
+            Assert.Equal(Text("GUI_TOOLTIP_DIM1"), StatusText);
+            ClickInView(20, 20);
+            Assert.Equal(Text("GUI_TOOLTIP_DIM2"), StatusText);
+            ClickInView(120, 20);
+            Assert.Equal(Text("GUI_TOOLTIP_DIM1"), StatusText);
+            Assert.Equal(Text("GUI_DELETE_DIMENSION"), Get<ToolStripMenuItem>("mv_AnnoDelete").Text);
+            Get<RadMenuItem>("at_DimensionsDeleteAll").PerformClick();
+            // Entering the side panel ends the dimension tool.
+            Click("panelMainLeft_Enter");
+            Assert.Equal("", StatusText);
+            Assert.Equal(Text("GUI_DELETE_ANNOTATION"), Get<ToolStripMenuItem>("mv_AnnoDelete").Text);
         }
     }
 }

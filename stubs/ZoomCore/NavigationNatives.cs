@@ -5,7 +5,9 @@
 // buttons), the wheel zooms, the flying keys move the camera on each tick while held, zoom
 // extents and restore view fit the models' extents (the box of their elements' placements,
 // IfcModel.cs). Automatic floor plans are the storeys of the loaded models: showing one looks
-// down on the storey at its elevation with the orthographic camera. Nothing is drawn.
+// down on the storey at its elevation with the orthographic camera. Once the GUI is initialized, a
+// changed value of the controller has the frontend update its menus and buttons, as the core
+// does through ViewerView.UpdateGUI. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -86,7 +88,20 @@ internal unsafe partial class Module1
         }
     }
 
-    /// <summary>The regular tick: in fly mode the held flying keys move the camera; changed values have the frontend update its menus and buttons.</summary>
+    /// <summary>Values that follow the mouse and the timers; the menus and buttons show none of them.</summary>
+    private static readonly HashSet<string> UnshownValues = new HashSet<string> { "Ticks", "TooltipPending", "MouseOverPending", "MousePosition", "MouseDownAt", "MouseButton", "MouseInView", "Modifiers", "Zoom", "Trackpad" };
+    private static bool updatingGui;
+
+    /// <summary>Once the GUI is initialized, a changed value has the frontend update its menus and buttons (ViewerView.UpdateGUI).</summary>
+    internal static void VcValueChanged(ViewerControllerState s, string key)
+    {
+        if (updatingGui || UnshownValues.Contains(key) || !s.Get("GuiInitialized", false)) return;
+        updatingGui = true;
+        try { (s.Frontend.View as ViewerView)?.UpdateGUI(); }
+        finally { updatingGui = false; }
+    }
+
+    /// <summary>The regular tick: in fly mode the held flying keys move the camera.</summary>
     private static void VcTick(ViewerControllerState s)
     {
         double step = 0.1 * ZoomUserData.GetFloat("WalkSpeedLevel", 1f);
@@ -104,11 +119,6 @@ internal unsafe partial class Module1
             }
         }
         if (Dot(move, move) > 0) Array.Copy(Add(CameraPosition, move, 1), issueApiCamera, 3);
-        if (s.GuiChanged)
-        {
-            s.GuiChanged = false;
-            (s.Frontend.View as ViewerView)?.UpdateGUI();
-        }
     }
 
     /// <summary>The storeys of the loaded models, which automatic floor plans are made of; none while automatic floor plans are off.</summary>

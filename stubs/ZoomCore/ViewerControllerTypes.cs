@@ -152,10 +152,7 @@ internal sealed class ViewerControllerState
         return Values.TryGetValue(key, out value) ? (T)value : defaultValue;
     }
 
-    /// <summary>Set when a value changed; the next tick has the frontend update its menus and buttons.</summary>
-    internal bool GuiChanged;
-
-    internal void Set(string key, object value) { object old; if (key != "Ticks" && !(Values.TryGetValue(key, out old) && Equals(old, value))) GuiChanged = true; Values[key] = value; }
+    internal void Set(string key, object value) { object old; bool changed = !(Values.TryGetValue(key, out old) && Equals(old, value)); Values[key] = value; if (changed) Module1.VcValueChanged(this, key); }
 
     internal bool Toggle(string key, bool defaultValue)
     {
