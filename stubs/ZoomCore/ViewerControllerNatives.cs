@@ -145,7 +145,7 @@ internal unsafe partial class Module1
     internal static uint yjo(ViewerController* vc) { return VcGet(vc, "ClipPlanesVisible", true) ? (uint)VcGet(vc, "SelectedClipPlanes", 0) : 0u; }
     internal static bool yjn(ViewerController* vc) { return VcState(vc).ClipPlanes.Count > 0; }
 
-    // Annotations: each is kept with its line width; the selected ones are the last added.
+    // Annotations: each is kept with its type and text; the selected one is the last added.
     internal static void ycu(ViewerController* vc) { VcSet(vc, "DrawingAnnotation", false); VcSet(vc, "AnnotationClicks", 0); }
     internal static void ycs(ViewerController* vc, int index) { VcSet(vc, "AnnotationLineWidth", index); }
     // The menus pass the line type's index (0 full, 1 dashed); the core keeps its line type (1 continuous, 0 dashed).
