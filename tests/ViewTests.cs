@@ -186,6 +186,7 @@ namespace JaltaTraZoom.Tests
             Click("Orbit_Click");
             Assert.True(On("tb_OrbitMode") && Checked("OrbitNavigateMenu") && !Checked("FlyNavigateMenu"));
         }
+
         [Fact]
         public void V9_DisplayModesAndAutomaticFloorPlansOfTheModelsStoreys()
         {
