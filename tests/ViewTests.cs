@@ -31,7 +31,13 @@ namespace JaltaTraZoom.Tests
         public ViewTests()
         {
             Directory.CreateDirectory(folder);
-            guard.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f => f.Close());
+            // A modal form left open for 10 s is closed, so a test that fails does not hang.
+            var seen = new Dictionary<Form, DateTime>();
+            guard.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f =>
+            {
+                if (!seen.ContainsKey(f)) seen[f] = DateTime.Now;
+                else if ((DateTime.Now - seen[f]).TotalSeconds > 10) f.Close();
+            });
             guard.Start();
             // As Program does after the gate; the licence stays invalid.
             Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
@@ -44,7 +50,8 @@ namespace JaltaTraZoom.Tests
 
         public void Dispose()
         {
-            form.Close();
+            // The project's changes are not saved.
+            Modal(form.Close, message => message.DialogResult = DialogResult.No);
             form.Dispose();
             guard.Dispose();
             Directory.Delete(folder, true);
