@@ -106,7 +106,7 @@ internal unsafe partial class Module1
     {
         double step = 0.1 * ZoomUserData.GetFloat("WalkSpeedLevel", 1f);
         double[] d = CameraDirection, right = Cross(d, issueApiCamera.Skip(6).Take(3).ToArray()), move = new double[3];
-        foreach (int key in s.PressedKeys.Where(k => !s.Get("Orbit", true)))
+        foreach (int key in s.Get("Orbit", true) ? new int[0] : s.PressedKeys.ToArray())
         {
             switch ((ManagedKeyboardKey)key)
             {
