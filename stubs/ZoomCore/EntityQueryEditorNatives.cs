@@ -117,18 +117,24 @@ namespace Zoom
 	}
 }
 
-/// <summary>The editor controller records what the editor finished with: saved or cancelled.</summary>
+/// <summary>The editor controller records what the editor finished with, saved or cancelled, and tells the core's editing of it.</summary>
 public unsafe partial struct ISmartViewsEditorController
 {
 	public void Save(SmartView* smartView)
 	{
 		fixed (ISmartViewsEditorController* self = &this)
+		{
 			NativeHeap.Fields(self)["Saved"] = (long)smartView;
+			(NativeHeap.Fields(self).TryGetValue("OnSave", out object done) ? done as System.Action<long> : null)?.Invoke((long)smartView);
+		}
 	}
 
 	public void Cancel(SmartView* smartView)
 	{
 		fixed (ISmartViewsEditorController* self = &this)
+		{
 			NativeHeap.Fields(self)["Cancelled"] = (long)smartView;
+			(NativeHeap.Fields(self).TryGetValue("OnCancel", out object done) ? done as System.Action<long> : null)?.Invoke((long)smartView);
+		}
 	}
 }

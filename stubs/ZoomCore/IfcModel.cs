@@ -24,6 +24,8 @@ internal sealed class IfcElement
     public readonly List<IfcElement> Children = new List<IfcElement>();
     /// <summary>Property set name to its (name, value) pairs, in file order.</summary>
     public readonly List<KeyValuePair<string, List<KeyValuePair<string, string>>>> PropertySets = new List<KeyValuePair<string, List<KeyValuePair<string, string>>>>();
+    /// <summary>The colour (ARGB) a smart view run gave the object; null when it has none.</summary>
+    public int? Color;
 
     /// <summary>The title the trees show: the name, or the class when the object has none.</summary>
     public string Title => string.IsNullOrEmpty(Name) ? IfcClass : Name;

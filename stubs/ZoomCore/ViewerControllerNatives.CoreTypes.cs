@@ -47,7 +47,7 @@ internal unsafe partial class Module1
     internal static bool ypq(TableSet* ts) { return ybj(null) || !Field<bool>(ts, "ProOnly"); }
     internal static bool ypp(Table* t) { return ybj(null) || !Field<bool>(t, "ProOnly"); }
     internal static std.WideString* xvo(SmartViewSet* svs) { return NameString(svs); }
-    internal static std.WideString* xus(SmartView* sv) { return NameString(sv); }
+    internal static std.WideString* xus(SmartView* sv) { return sv->Name(); }
 
     /// <summary>The object's name as a native string kept with the object.</summary>
     private static std.WideString* NameString(void* item)

@@ -12,7 +12,7 @@ internal unsafe partial class Module1
     private static ViewerControllerState VcState(ViewerController* vc) { return ViewerControllerState.Of(vc); }
     private static void VcSet(ViewerController* vc, string key, object value) { VcState(vc).Set(key, value); }
     private static T VcGet<T>(ViewerController* vc, string key, T defaultValue) { return VcState(vc).Get(key, defaultValue); }
-    private static void VcCommand(ViewerController* vc, string name) { VcState(vc).Set("LastCommand", name); }
+    private static void VcCommand(ViewerController* vc, string name) { VcState(vc).Set("LastCommand", name); ItemsCommand(vc, name); }
 
     // Life cycle: the initializer and the frontend interfaces are released by ysh / ysg before
     // their blocks are deleted; the controller by ViewerController_Destroy.

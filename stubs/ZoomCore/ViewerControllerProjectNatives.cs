@@ -566,6 +566,7 @@ internal unsafe partial class Module1
         s.Set(key, s.Get(key, 0) + 1);
         s.Set("LastCommand", key);
         if (action != "Run" && action != "RunOnVisible" && action != "RunOnSelectionSet" && action != "Export") s.ProjectModified = true;
+        ItemsEdit(vc, kind, action, flag);
     }
     internal static void ViewerControllerRenameItem(ViewerController* vc, string kind, string name) { VcSet(vc, kind + ".Name", name); VcState(vc).ProjectModified = true; }
     /// <summary>Editing rights of online items come from the issue server; its local stand-in grants them.</summary>

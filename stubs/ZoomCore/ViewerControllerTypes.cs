@@ -66,6 +66,8 @@ internal sealed class FrontendCallbacks
     public Action<object> ShowSettings;
     /// <summary>The frontend's view the core forwards its host requests through.</summary>
     public object View;
+    /// <summary>The frontend's controller, whose views the core's smart views, tables and smart properties drive.</summary>
+    public IfcViewer.DNETViewerController Controller;
     public Action<string, bool> SetState;
 }
 

@@ -68,6 +68,7 @@ namespace IfcViewer
             return new FrontendCallbacks
             {
                 View = _viewerView,
+                Controller = this,
                 ModelAdded = (root, path) =>
                 {
                     _managedIfcTreeView?.CreateTree(root);

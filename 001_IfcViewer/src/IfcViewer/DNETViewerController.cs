@@ -671,12 +671,14 @@ namespace IfcViewer
         public void SetSmartViewSetTitle(string name)
         {
             _smartViewSetEditorView.SetSmartViewSetName(name);
+            Module1.ViewerControllerSetValue(_viewerController, "SmartViewSetName", name);
             GC.KeepAlive(this);
         }
 
         public void SetSmartViewSetDescription(string description)
         {
             _smartViewSetEditorView.SetSmartViewSetDescription(description);
+            Module1.ViewerControllerSetValue(_viewerController, "SmartViewSetDescription", description);
             GC.KeepAlive(this);
         }
 

@@ -1,0 +1,204 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlleTro;
+using PrivivexLicensing;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace JaltaTraZoom.Tests
+{
+    /// <summary>
+    /// V16 (smart views), V19 (pivot tables), V20 (smart properties) through the main form's own
+    /// handlers behind the licence gate, over two IFC models the test writes; the forms the core
+    /// opens are answered from a timer on the UI thread.
+    /// </summary>
+    public class SmartViewTests : IDisposable
+    {
+        private readonly string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "smart-" + Guid.NewGuid().ToString("N"));
+        private readonly Timer guard = new Timer { Interval = 1000 };
+        private readonly MainIfcForm form;
+
+        public SmartViewTests()
+        {
+            Directory.CreateDirectory(folder);
+            var seen = new Dictionary<Form, DateTime>();
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
+                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 20) modal.Close();
+                }
+            };
+            guard.Start();
+            // As Program does: the language, then after the gate the form; the licence stays invalid.
+            typeof(Program).GetMethod("LoadLanguage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
+            form = new MainIfcForm();
+            form.Init();
+            form.Show();
+            form.OnGuiInitialized();
+            Application.DoEvents();
+            string a = IfcFiles.Write(System.IO.Path.Combine(folder, "a.ifc"), new[] { "Level A" }, IfcFiles.Element("Wall A1", "Level A"), IfcFiles.Element("Door A2", "Level A", "IFCDOOR"));
+            string b = IfcFiles.Write(System.IO.Path.Combine(folder, "b.ifc"), new[] { "Level B" }, IfcFiles.Element("Wall B1", "Level B"), IfcFiles.Element("Door B2", "Level B", "IFCDOOR"));
+            Modal(() => Click("OpenFile_Click"), FileDialog(f => f == Get<FileDialog>(form, "OpenFileDialog"), a, b));
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            guard.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(o);
+            }
+        }
+
+        private void Click(string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { null, EventArgs.Empty });
+
+        /// <summary>Runs a handler; each tick the open modal forms go to answer, which closes them when it returns false.</summary>
+        private static void Modal(Action action, Func<Form, bool> answer)
+        {
+            var start = DateTime.Now;
+            var timer = new Timer { Interval = 150 };
+            bool busy = false;
+            timer.Tick += (s, e) =>
+            {
+                if (busy) return;
+                busy = true;
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 15) modal.Close();
+                busy = false;
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Application.DoEvents();
+        }
+
+        /// <summary>Answers a file dialog (the one the test picks) with the files; other forms are left alone.</summary>
+        private static Func<Form, bool> FileDialog(Func<FileDialog, bool> which, params string[] files) => modal =>
+        {
+            var dialog = modal.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as FileDialog;
+            if (dialog == null || !which(dialog)) return false;
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
+        };
+
+        private static IEnumerable<RadTreeNode> Nodes(RadTreeNodeCollection nodes) => nodes.Cast<RadTreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+
+        /// <summary>The tree as "text/child/..." paths.</summary>
+        private static string[] Paths(RadTreeView tree) => Nodes(tree.Nodes).Select(n => n.Parent == null ? n.Text : NodePath(n.Parent) + "\\" + n.Text).ToArray();
+
+        private static string NodePath(RadTreeNode n) => n.Parent == null ? n.Text : NodePath(n.Parent) + "\\" + n.Text;
+
+        /// <summary>The colour the core keeps for each object of the loaded models, by name (nothing is drawn).</summary>
+        private static Dictionary<string, Color?> ElementColours()
+        {
+            Assembly core = typeof(MainIfcForm).Assembly;
+            var controllers = (System.Collections.IDictionary)core.GetType("ViewerControllerState").GetField("Controllers", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var result = new Dictionary<string, Color?>();
+            foreach (object state in controllers.Values)
+                foreach (object model in (System.Collections.IEnumerable)Get<object>(state, "Models"))
+                    foreach (object e in (System.Collections.IEnumerable)Get<object>(Get<object>(model, "Ifc"), "Elements"))
+                    {
+                        var argb = Get<int?>(e, "Color");
+                        result[Get<string>(e, "Name")] = argb.HasValue ? Color.FromArgb(argb.Value) : (Color?)null;
+                    }
+            return result;
+        }
+
+        /// <summary>Fills the smart view editor: its name, rules imported from a file the test writes, then Save.</summary>
+        private Func<Form, bool> SmartViewEditor(string name, string rulesFile)
+        {
+            int step = 0;
+            return modal =>
+            {
+                if (modal is SmartViewsForm editor)
+                {
+                    var control = editor.GetEntityQueryEditorUserControl();
+                    if (step == 0)
+                    {
+                        step = 1;
+                        control.GetNameTextBox().Text = name;
+                        editor.BeginInvoke((Action)(() => control.GetImportButton().PerformClick()));
+                    }
+                    else if (step == 2)
+                    {
+                        step = 3;
+                        editor.BeginInvoke((Action)(() => control.GetSaveButton().PerformClick()));
+                    }
+                    return true;
+                }
+                if (step == 1 && FileDialog(d => d is OpenFileDialog, rulesFile)(modal)) step = 2;
+                return true;
+            };
+        }
+
+        [Fact]
+        public void V16_SmartViewSetAndViewOnIfcClassAndProperty_ColoursLegendAndCsv()
+        {
+            RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
+
+            // A set needs a name: OK with an empty name keeps the dialog open; then it is named.
+            bool keptOpen = false;
+            Modal(() => Click("newSmartViewSetToolStripMenuItem_Click"), modal =>
+            {
+                if (!(modal is SmartViewSetForm)) return false;
+                Get<Button>(modal, "btn_Ok").PerformClick();
+                keptOpen = modal.Visible;
+                Get<TextBox>(modal, "nameTextBox").Text = "Openings";
+                Get<Button>(modal, "btn_Ok").PerformClick();
+                return true;
+            });
+            Assert.True(keptOpen);
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Openings" }, Paths(tree));
+
+            // A view with a rule on the IFC class colouring the doors red, made in the selected set.
+            string doors = System.IO.Path.Combine(folder, "doors.txt");
+            File.WriteAllLines(doors, new[] { "Any element\tIFC class\tis\tIFCDOOR\tColor\tRed\t" });
+            Modal(() => Click("newSmartViewToolStripMenuItem_Click"), SmartViewEditor("Doors", doors));
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Openings", "Local\\Openings\\Doors" }, Paths(tree));
+            Assert.Equal("Doors", tree.SelectedNode.Text);
+
+            Click("tv_tsmiShowSmartView_Click");
+            var colours = ElementColours();
+            Assert.Equal(Color.Red.ToArgb(), colours["Door A2"]?.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), colours["Door B2"]?.ToArgb());
+            Assert.Null(colours["Wall A1"]);
+            Assert.Null(colours["Wall B1"]);
+            RadGridView legend = Get<RadGridView>(form, "SmartViewPropertiesGrid");
+            Assert.Equal(new[] { "IFCDOOR|#FF0000|2" }, legend.Rows.Select(r => r.Cells[0].Value + "|" + ColorTranslator.ToHtml((Color)r.Cells[1].Value) + "|" + r.Cells[2].Value));
+
+            // Edited: renamed, and a rule on a property value colours the walls blue.
+            string walls = System.IO.Path.Combine(folder, "walls.txt");
+            File.WriteAllLines(walls, new[] { "Any element\tReference\tbegins with\tR-Wall\tColor\tBlue\t" });
+            Modal(() => Click("editSmartViewToolStripMenuItem_Click"), SmartViewEditor("Doors and walls", walls));
+            Assert.Equal("Local\\Openings\\Doors and walls", Paths(tree).Last());
+            Click("tv_tsmiShowSmartView_Click");
+            Assert.Equal(Color.Blue.ToArgb(), ElementColours()["Wall B1"]?.ToArgb());
+            Assert.Equal(new[] { "IFCDOOR|2", "R-Wall|2" }, legend.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[2].Value));
+
+            // The legend exported to CSV.
+            legend.CurrentRow = legend.Rows[0];
+            legend.Rows[0].IsSelected = true;
+            string csv = System.IO.Path.Combine(folder, "legend.csv");
+            Modal(() => Click("tv_tsmiACExportTabelToCSV_Click"), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), csv));
+            Assert.Equal(new[] { "Value,Color,Count", "IFCDOOR,#FF0000,2", "R-Wall,#0000FF,2" }, File.ReadAllLines(csv));
+        }
+    }
+}
