@@ -66,8 +66,8 @@ namespace JaltaTraZoom.Tests
             }
         }
 
-        private void Click(string handler) =>
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { null, EventArgs.Empty });
+        private void Click(string handler, object sender = null) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new[] { sender, EventArgs.Empty });
 
         /// <summary>Runs a handler; each tick the open modal forms go to answer, which closes them when it returns false.</summary>
         private static void Modal(Action action, Func<Form, bool> answer)
@@ -199,6 +199,78 @@ namespace JaltaTraZoom.Tests
             string csv = System.IO.Path.Combine(folder, "legend.csv");
             Modal(() => Click("tv_tsmiACExportTabelToCSV_Click"), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), csv));
             Assert.Equal(new[] { "Value,Color,Count", "IFCDOOR,#FF0000,2", "R-Wall,#0000FF,2" }, File.ReadAllLines(csv));
+        }
+
+        /// <summary>The table editor: checks and unchecks properties, names it, then imports filter rules or removes them, and saves.</summary>
+        private Func<Form, bool> TableEditor(string name, int type, string[] check, string[] uncheck, string rulesFile, List<string> seen)
+        {
+            int step = 0;
+            return modal =>
+            {
+                if (modal is TableForm editor)
+                {
+                    var filter = editor.GetEntityQueryEditorUserControl();
+                    RadTreeNode[] items = Nodes(editor.GetTreeViewSelectionTreeView().Nodes).Where(n => n.Parent != null).ToArray();
+                    if (step == 0)
+                    {
+                        seen.Add(editor.GetNameTextBox().Text + ":" + string.Join(",", items.Where(n => n.Checked).Select(n => n.Parent.Text + "|" + n.Text)) + ":" + filter.GetEntityQueryGrid().Rows.Count);
+                        foreach (RadTreeNode item in items)
+                            item.Checked = check.Contains(item.Parent.Text + "|" + item.Text) || (item.Checked && !uncheck.Contains(item.Parent.Text + "|" + item.Text));
+                        // A table needs a name: Save with an empty name keeps the editor open.
+                        editor.GetNameTextBox().Text = "";
+                        editor.GetSaveButton().PerformClick();
+                        seen.Add("open after empty name: " + editor.Visible);
+                        editor.GetNameTextBox().Text = name;
+                        editor.GetTypeComboBox().SelectedIndex = type;
+                        step = rulesFile == null ? 2 : 1;
+                        if (rulesFile == null) filter.GetRemoveButton().PerformClick();
+                        else editor.BeginInvoke((Action)(() => filter.GetImportButton().PerformClick()));
+                    }
+                    else if (step == 2)
+                    {
+                        step = 3;
+                        editor.BeginInvoke((Action)(() => editor.GetSaveButton().PerformClick()));
+                    }
+                    return true;
+                }
+                if (step == 1 && FileDialog(d => d is OpenFileDialog, rulesFile)(modal)) step = 2;
+                return true;
+            };
+        }
+
+        [Fact]
+        public void V19_TableSetAndTableOfChosenPropertiesOverTheElements_FlatThenPivot()
+        {
+            RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
+            Modal(() => Click("newTableToolStripMenuItem_Click", Get<ToolStripMenuItem>(form, "rmiAddTableSet")), modal =>
+            {
+                if (!(modal is TableSetForm)) return false;
+                Get<TextBox>(modal, "nameTextBox").Text = "Quantities";
+                Get<Button>(modal, "btn_Ok").PerformClick();
+                return true;
+            });
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Quantities" }, Paths(tree));
+
+            // A flat table of the walls' names and references, the walls picked by a filter rule on the IFC class.
+            string walls = System.IO.Path.Combine(folder, "walls.txt");
+            File.WriteAllLines(walls, new[] { "Any element\tIFC class\tis\tIFCWALL\tShow\tWhite\t" });
+            var seen = new List<string>();
+            Modal(() => Click("newTableToolStripMenuItem_Click"), TableEditor("Walls", 0, new[] { "Attributes|Name", "Pset_Test|Reference" }, new string[0], walls, seen));
+            Assert.Equal(new[] { "::0", "open after empty name: True" }, seen);
+            Assert.Equal("Local\\Quantities\\Walls", Paths(tree).Last());
+            Click("tv_tsmiRunTable_Click");
+            RadGridView grid = Get<RadGridView>(form, "TablePropertiesGrid");
+            Assert.Equal(new[] { "Name", "Reference" }, grid.Columns.Select(c => c.HeaderText));
+            Assert.Equal(new[] { "Wall A1|R-Wall A1", "Wall B1|R-Wall B1" }, grid.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
+
+            // Edited into a pivot table counting the objects by IFC class, its filter rule removed.
+            seen.Clear();
+            Modal(() => Click("editTableToolStripMenuItem_Click"), TableEditor("Classes", 1, new[] { "Attributes|IFC class" }, new[] { "Attributes|Name", "Pset_Test|Reference" }, null, seen));
+            Assert.Equal("Walls:Attributes|Name,Pset_Test|Reference:1", seen[0]);
+            Assert.Equal("Local\\Quantities\\Classes", Paths(tree).Last());
+            Click("tv_tsmiRunTable_Click");
+            Assert.Equal(new[] { "IFC class", "Count" }, grid.Columns.Select(c => c.HeaderText));
+            Assert.Equal(new[] { "IFCDOOR|2", "IFCWALL|2" }, grid.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
         }
     }
 }

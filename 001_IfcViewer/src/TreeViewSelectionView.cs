@@ -450,4 +450,39 @@ public partial class TreeViewSelectionView
             return;
         EnableSaveButton();
     }
+
+    /// <summary>
+    /// Fills the tree with the groups and their items (properties under their property set, or
+    /// element types), the chosen "group|item" ones checked; at most max items can be checked.
+    /// </summary>
+    public void Fill(TreeViewSelectionModeType mode, int max, List<Tuple<string, List<string>>> groups, List<string> chosen)
+    {
+        _mode = mode;
+        _maxNumberOfSelectableNodes = max;
+        _disabledNodeCheckedChanging = true;
+        _treeView.CheckBoxes = true;
+        _treeView.Nodes.Clear();
+        foreach (var group in groups)
+        {
+            var node = new RadTreeNode(group.Item1);
+            _treeView.Nodes.Add(node);
+            foreach (string item in group.Item2)
+                node.Nodes.Add(new RadTreeNode(item) { Checked = chosen.Contains(group.Item1 + "|" + item) });
+            node.CheckState = GetSetNodeState(node);
+        }
+        CreateAutoCompleteSourceCollection();
+        EnableSaveButton();
+        _disabledNodeCheckedChanging = false;
+    }
+
+    /// <summary>The checked items as "group|item".</summary>
+    public List<string> GetChecked()
+    {
+        var chosen = new List<string>();
+        foreach (var node in _treeView.Nodes)
+            foreach (var subNode in node.Nodes)
+                if (subNode.Checked)
+                    chosen.Add(node.Text + "|" + subNode.Text);
+        return chosen;
+    }
 }

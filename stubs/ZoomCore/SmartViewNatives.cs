@@ -66,6 +66,8 @@ internal unsafe partial class Module1
 		var s = VcState(vc);
 		if (s.Frontend.Controller != null && kind == "SmartView")
 			SmartViewEdit(s, action, flag);
+		else if (s.Frontend.Controller != null && kind == "Table")
+			TableEdit(s, action, flag);
 	}
 
 	// ---- the sets and views ------------------------------------------------------------------

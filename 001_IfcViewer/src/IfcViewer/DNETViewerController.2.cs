@@ -182,8 +182,7 @@ namespace IfcViewer
             _pivotTableSetEditorView = new PivotTableSetEditorView(tableSetEditor.GetNameTextBox(), tableSetEditor.GetDescriptionTextBox(), tableSetEditor.GetForm());
             IHost.IGuiTableEditorView tableEditor = _host.GetIGuiTableEditorView();
             _pivotTableEditorView = new PivotTableEditorView(tableEditor.GetNameTextBox(), tableEditor.GetDescriptionTextBox(), tableEditor.GetTypeComboBox(), tableEditor.GetSearchTextBox(), tableEditor.GetSaveButton(), tableEditor.GetCancelButton(), tableEditor.GetForm());
-            IHost.IGuiTreeViewSelectionView selectionView = _host.GetIGuiTreeViewSelectionView();
-            _pivotTableEditorPropertiesTree = new TreeViewSelectionView(selectionView.GetForm(), selectionView.GetTreeView(), selectionView.GetSaveButton(), selectionView.GetSearchTextBox());
+            _pivotTableEditorPropertiesTree = new TreeViewSelectionView(tableEditor.GetForm(), tableEditor.GetTreeViewSelectionTreeView(), tableEditor.GetTreeViewSelectionSaveButton(), tableEditor.GetTreeViewSelectionSearchTextBox());
             IHost.IGuiTableTreeView tableTree = _host.GetIGuiTableTreeView();
             _pivotTableTreeView = new PivotTableTreeView(tableTree.GetTreeView(), tableTree.GetRunAllButton(), tableTree.GetEditButton(), tableTree.GetAddButton(), tableTree.GetRemoveButton(), tableTree.GetExportButton(), tableTree.GetConnectionLabel(), _host.GetSuffix(), _host.GetResourceManager());
             GC.KeepAlive(this);

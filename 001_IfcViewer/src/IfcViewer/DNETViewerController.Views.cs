@@ -11,5 +11,9 @@ namespace IfcViewer
         internal SmartViewEditorDialogView SmartViewEditorDialog => _smartViewEditorView;
         internal SmartViewSetEditorView SmartViewSetEditor => _smartViewSetEditorView;
         internal SmartViewTreeView SmartViewTree => _smartViewTreeView;
+        internal PivotTableTreeView PivotTableTree => _pivotTableTreeView;
+        internal PivotTableEditorView PivotTableEditor => _pivotTableEditorView;
+        internal TreeViewSelectionView PivotTableProperties => _pivotTableEditorPropertiesTree;
+        internal EntityQueryEditorView PivotTableFilterEditor => _filterSmartViewEditorView;
     }
 }
