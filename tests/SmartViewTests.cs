@@ -122,25 +122,32 @@ namespace JaltaTraZoom.Tests
             return result;
         }
 
-        /// <summary>Fills the smart view editor: its name, rules imported from a file the test writes, then Save.</summary>
-        private Func<Form, bool> SmartViewEditor(string name, string rulesFile)
+        /// <summary>
+        /// Fills the smart view or smart property editor: rules imported from a file the test writes
+        /// (none when null), then its name, then Save. With seen, whether Save was enabled while
+        /// the name was empty is recorded.
+        /// </summary>
+        private Func<Form, bool> QueryEditor(string name, string rulesFile, List<bool> seen = null)
         {
-            int step = 0;
+            int step = rulesFile == null ? 2 : 0;
             return modal =>
             {
-                if (modal is SmartViewsForm editor)
+                var control = (modal as SmartViewsForm)?.GetEntityQueryEditorUserControl() ?? (modal as PropertyQueryForm)?.GetEntityQueryEditorUserControl();
+                if (control != null)
                 {
-                    var control = editor.GetEntityQueryEditorUserControl();
                     if (step == 0)
                     {
                         step = 1;
-                        control.GetNameTextBox().Text = name;
-                        editor.BeginInvoke((Action)(() => control.GetImportButton().PerformClick()));
+                        modal.BeginInvoke((Action)(() => control.GetImportButton().PerformClick()));
                     }
                     else if (step == 2)
                     {
                         step = 3;
-                        editor.BeginInvoke((Action)(() => control.GetSaveButton().PerformClick()));
+                        control.GetNameTextBox().Text = "-";
+                        control.GetNameTextBox().Text = "";
+                        seen?.Add(control.GetSaveButton().Enabled);
+                        control.GetNameTextBox().Text = name;
+                        modal.BeginInvoke((Action)(() => control.GetSaveButton().PerformClick()));
                     }
                     return true;
                 }
@@ -171,7 +178,7 @@ namespace JaltaTraZoom.Tests
             // A view with a rule on the IFC class colouring the doors red, made in the selected set.
             string doors = System.IO.Path.Combine(folder, "doors.txt");
             File.WriteAllLines(doors, new[] { "Any element\tIFC class\tis\tIFCDOOR\tColor\tRed\t" });
-            Modal(() => Click("newSmartViewToolStripMenuItem_Click"), SmartViewEditor("Doors", doors));
+            Modal(() => Click("newSmartViewToolStripMenuItem_Click"), QueryEditor("Doors", doors));
             Assert.Equal(new[] { "Not connected", "Local", "Local\\Openings", "Local\\Openings\\Doors" }, Paths(tree));
             Assert.Equal("Doors", tree.SelectedNode.Text);
 
@@ -187,7 +194,7 @@ namespace JaltaTraZoom.Tests
             // Edited: renamed, and a rule on a property value colours the walls blue.
             string walls = System.IO.Path.Combine(folder, "walls.txt");
             File.WriteAllLines(walls, new[] { "Any element\tReference\tbegins with\tR-Wall\tColor\tBlue\t" });
-            Modal(() => Click("editSmartViewToolStripMenuItem_Click"), SmartViewEditor("Doors and walls", walls));
+            Modal(() => Click("editSmartViewToolStripMenuItem_Click"), QueryEditor("Doors and walls", walls));
             Assert.Equal("Local\\Openings\\Doors and walls", Paths(tree).Last());
             Click("tv_tsmiShowSmartView_Click");
             Assert.Equal(Color.Blue.ToArgb(), ElementColours()["Wall B1"]?.ToArgb());
@@ -271,6 +278,48 @@ namespace JaltaTraZoom.Tests
             Click("tv_tsmiRunTable_Click");
             Assert.Equal(new[] { "IFC class", "Count" }, grid.Columns.Select(c => c.HeaderText));
             Assert.Equal(new[] { "IFCDOOR|2", "IFCWALL|2" }, grid.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
+        }
+
+        [Fact]
+        public void V20_SmartPropertyAddedDuplicatedEditedExportedRemovedImported_ShownForTheElements()
+        {
+            var manager = Get<PropertyQueryManagerForm>(form, "_propertyQueryManagerForm");
+            RadTreeView tree = manager.GetTreeView();
+            Get<ToolStripMenuItem>(form, "SmartPropertiesMenu").PerformClick();
+            Assert.True(manager.Visible);
+
+            // Added with rules mapping the IFC class to a category; Save is off while the name is empty.
+            string rules = System.IO.Path.Combine(folder, "category.txt");
+            File.WriteAllLines(rules, new[] { "Any element\tIFC class\tis\tIFCDOOR\tMap value\tWhite\tOpening", "Any element\tIFC class\tis\tIFCWALL\tMap value\tWhite\tPartition" });
+            var saveEnabled = new List<bool>();
+            Modal(() => manager.GetAddButton().PerformClick(), QueryEditor("Category", rules, saveEnabled));
+            Assert.Equal(new[] { false }, saveEnabled);
+            Assert.Equal(new[] { "Smart properties", "Smart properties\\Category" }, Paths(tree));
+
+            // Duplicated, and the copy edited into another name.
+            manager.GetDuplicateButton().PerformClick();
+            Modal(() => manager.GetEditButton().PerformClick(), QueryEditor("Kind", null));
+            Assert.Equal(new[] { "Smart properties", "Smart properties\\Category", "Smart properties\\Kind" }, Paths(tree));
+
+            // Exported, the copy removed, then imported back from the file.
+            string file = System.IO.Path.Combine(folder, "properties.bcsp");
+            Modal(() => manager.GetExportButton().PerformClick(), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), file));
+            manager.GetRemoveButton().PerformClick();
+            Assert.Equal(new[] { "Smart properties", "Smart properties\\Category" }, Paths(tree));
+            Modal(() => manager.GetImportButton().PerformClick(), FileDialog(d => d == Get<FileDialog>(form, "OpenFileDialog"), file));
+            Assert.Equal(new[] { "Smart properties", "Smart properties\\Category", "Smart properties\\Kind" }, Paths(tree));
+
+            // The properties panel shows the values the smart properties give the selected element.
+            RadTreeView model = Get<RadTreeView>(form, "IfcTreeView");
+            Func<string, string[]> rows = name =>
+            {
+                model.SelectedNode = Nodes(model.Nodes).First(n => n.Text == name);
+                Application.DoEvents();
+                return Get<RadGridView>(form, "PropertiesGrid").Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+            };
+            Assert.Contains("Category=Opening", rows("Door B2"));
+            Assert.Contains("Kind=Opening", rows("Door B2"));
+            Assert.Contains("Category=Partition", rows("Wall A1"));
         }
     }
 }

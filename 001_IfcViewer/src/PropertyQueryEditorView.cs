@@ -6,6 +6,17 @@ using Telerik.WinControls.UI;
 
 public class PropertyQueryEditorView : IDisposable
 {
+    /// <summary>The smart property editor dialog: Save is enabled once the property has a name and a rule.</summary>
+    public PropertyQueryEditorView(IfcViewer.IGuiPropertyQueryEditorView view)
+    {
+        _form = view.GetForm();
+        _saveButton = view.GetSaveButton();
+        _propertyQueryNameTextBox = view.GetPropertyQueryNameTextBox();
+        _smartRulesGridView = view.GetSmartRulesGridView();
+        _propertyQueryNameTextBox.TextChanged += TextBoxName_TextChanged;
+        _smartRulesGridView.RowsChanged += RadGridView_RowsChanged;
+    }
+
     public bool ShowDialog()
     {
         // The Save state is computed before the modal loop starts, so it is right on first

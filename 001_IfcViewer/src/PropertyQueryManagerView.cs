@@ -390,6 +390,33 @@ public partial class PropertyQueryManagerView : IDisposable
 
 public partial class PropertyQueryManagerView
 {
+    /// <summary>The manager over the host's form, driven by the core's controller and presenter.</summary>
+    public unsafe PropertyQueryManagerView(IfcViewer.IGuiPropertyQueryManagerView view, Zoom.PropertyQueryManagerController* controller, Zoom.PropertyQueryManagerPresenter* presenter, System.Resources.ResourceManager resourceManager, string suffix)
+    {
+        _buttonDuplicate = view.GetDuplicateButton();
+        _buttonEdit = view.GetEditButton();
+        _buttonAdd = view.GetAddButton();
+        _buttonRemove = view.GetRemoveButton();
+        _buttonOptions = view.GetOptionButton();
+        _buttonImport = view.GetImportButton();
+        _buttonExport = view.GetExportButton();
+        _treeView = view.GetTreeView();
+        _form = view.GetForm();
+        _resourceManager = resourceManager;
+        _suffix = suffix;
+        _controller = controller;
+        _presenter = presenter;
+        _multiSelect = true;
+        _presenterVisibilityChangedEvent = new ChangeNotifier(Zoom.PropertyQueryManagerPresenter.VisibilityChangedEvent(presenter));
+        _presenterTreeChangedEvent = new VoidChangeNotifier(Zoom.PropertyQueryManagerPresenter.TreeChangedEvent(presenter));
+        _presenterSelectionChangedEvent = new VoidChangeNotifier(Zoom.PropertyQueryManagerPresenter.SelectionChangedEvent(presenter));
+        _presenterExpansionChangedEvent = new VoidChangeNotifier(Zoom.PropertyQueryManagerPresenter.ExpansionChangedEvent(presenter));
+        _contextMenuStrip = new ContextMenuStrip();
+        _contextMenuStrip.Opening += OnContextMenuOpening;
+        _treeView.ContextMenuStrip = _contextMenuStrip;
+        InitEvents();
+    }
+
     /// <summary>One branch per top-level node of the presenter's smart property tree.</summary>
     private unsafe void BuildTree()
     {

@@ -76,6 +76,18 @@ public partial class PropertyQueryMenuView : IDisposable
 
 public partial class PropertyQueryMenuView
 {
+    /// <summary>The smart property items of the host's menus, opening the core's manager.</summary>
+    public unsafe PropertyQueryMenuView(IfcViewer.IGuiPropertyQueryMenuView view, Zoom.PropertyQueryManagerPresenter* presenter, Zoom.PropertyQueryManagerController* controller, Viewer.Events.NativeEventHandler* proStatusChangedEvent)
+    {
+        _toolStripSeparator = view.GetSeparator();
+        _toolStripMenuItem = view.GetMenuItem();
+        _importToolStripMenuItem = view.GetImportMenuItem();
+        _propertyQueryManagerPresenter = presenter;
+        _propertyQueryManagerController = controller;
+        _proStatusChangedEvent = new ProStatusChangedNotifier(proStatusChangedEvent);
+        InitEvents();
+    }
+
     /// <summary>Smart properties can be managed and imported in the Pro mode only.</summary>
     private void ProStatusChanged(ProStatusChangedArguments args)
     {

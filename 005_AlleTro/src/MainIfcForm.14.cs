@@ -811,6 +811,11 @@ namespace AlleTro
                 return _iGuiPropertyQueryMenuView;
             }
 
+            public IfcViewer.IGuiPropertyQueryManagerView GetIGuiPropertyQueryManagerView()
+            {
+                return _form._propertyQueryManagerForm;
+            }
+
             public List<string> AskUserForFiles(string dlgTitle)
             {
                 return _form.AskUserForFiles(dlgTitle);

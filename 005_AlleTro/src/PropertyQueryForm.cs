@@ -8,7 +8,7 @@ namespace AlleTro
     /// The smart property (property query) editor window: holds the entity query editor of the
     /// property queries, driven by the core through the editor's controls.
     /// </summary>
-    public class PropertyQueryForm : Form
+    public class PropertyQueryForm : Form, IGuiPropertyQueryEditorView
     {
         private System.ComponentModel.IContainer components = null;
         private EntityQueryEditorUserControl entityQueryEditorUserControl;
@@ -22,6 +22,14 @@ namespace AlleTro
         {
             return entityQueryEditorUserControl;
         }
+
+        public Form GetForm() { return this; }
+
+        public Button GetSaveButton() { return entityQueryEditorUserControl.GetSaveButton(); }
+
+        public TextBox GetPropertyQueryNameTextBox() { return entityQueryEditorUserControl.GetNameTextBox(); }
+
+        public Telerik.WinControls.UI.RadGridView GetSmartRulesGridView() { return entityQueryEditorUserControl.GetEntityQueryGrid(); }
 
         protected override void Dispose(bool disposing)
         {

@@ -321,9 +321,7 @@ internal unsafe partial class Module1
 	{
 		if (rule->Property() <= 0)
 			return true;
-		string name = rule->PropertyName();
-		string actual = name == "Name" ? e.Name : name == "GlobalId" ? e.GlobalId : name == "IFC class" ? e.IfcClass
-			: e.PropertySets.SelectMany(p => p.Value).Where(p => p.Key == name).Select(p => p.Value).FirstOrDefault();
+		string actual = ElementValue(e, rule->PropertyName());
 		string expected = rule->Value();
 		switch (rule->ConditionType())
 		{
@@ -361,6 +359,13 @@ internal unsafe partial class Module1
 			case ConditionType.Bool_Has_Value: return actual.Length > 0;
 			default: return false;
 		}
+	}
+
+	/// <summary>The object's value of an attribute (Name, GlobalId, IFC class) or property; null when it has none.</summary>
+	private static string ElementValue(IfcElement e, string name)
+	{
+		return name == "Name" ? e.Name : name == "GlobalId" ? e.GlobalId : name == "IFC class" ? e.IfcClass
+			: e.PropertySets.SelectMany(p => p.Value).Where(p => p.Key == name).Select(p => p.Value).FirstOrDefault();
 	}
 
 	/// <summary>Shows the legend in the smart view properties grid: value, colour and count a row.</summary>

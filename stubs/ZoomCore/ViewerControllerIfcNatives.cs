@@ -79,6 +79,7 @@ internal unsafe partial class Module1
             {
                 foreach (var p in set.Value) s.PropertyRows.Add(new[] { p.Key, p.Value, set.Key });
             }
+            s.PropertyRows.AddRange(SmartPropertyRows(s, e));
         }
         s.Frontend.ShowProperties?.Invoke(e == null ? "" : e.Title, s.PropertyRows);
     }

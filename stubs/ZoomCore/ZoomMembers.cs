@@ -43,18 +43,18 @@ namespace Zoom
 	{
 		private static List<long> Commands(PropertyQueryManagerController* controller) => NativeHeap.Items(controller);
 
-		public static void Duplicate(PropertyQueryManagerController* controller) => Commands(controller).Add(1);
+		public static void Duplicate(PropertyQueryManagerController* controller) { Commands(controller).Add(1); Module1.PropertyQueryCommand(controller, "Duplicate"); }
 
-		public static void Edit(PropertyQueryManagerController* controller) => Commands(controller).Add(2);
+		public static void Edit(PropertyQueryManagerController* controller) { Commands(controller).Add(2); Module1.PropertyQueryCommand(controller, "Edit"); }
 
-		/// <summary>Nothing is imported: there is no file to read smart properties from.</summary>
-		public static bool ImportSmartProperties(PropertyQueryManagerController* controller) => false;
+		/// <summary>Reads smart properties from a file the user picks; false when none was read.</summary>
+		public static bool ImportSmartProperties(PropertyQueryManagerController* controller) => Module1.PropertyQueryCommand(controller, "Import");
 
-		public static void Export(PropertyQueryManagerController* controller, bool all) => Commands(controller).Add(all ? 4 : 3);
+		public static void Export(PropertyQueryManagerController* controller, bool all) { Commands(controller).Add(all ? 4 : 3); Module1.PropertyQueryCommand(controller, "Export"); }
 
-		public static void Select(PropertyQueryManagerController* controller) => Commands(controller).Add(5);
+		public static void Select(PropertyQueryManagerController* controller) { Commands(controller).Add(5); Module1.PropertyQueryCommand(controller, "Select"); }
 
-		public static void Remove(PropertyQueryManagerController* controller) => Commands(controller).Add(6);
+		public static void Remove(PropertyQueryManagerController* controller) { Commands(controller).Add(6); Module1.PropertyQueryCommand(controller, "Remove"); }
 	}
 
 	/// <summary>What the manager offers depends on the selection kept for the presenter.</summary>
@@ -72,7 +72,7 @@ namespace Zoom
 
 		public static void DragDone(PropertyQueryManagerPresenter* presenter) { }
 
-		public static void ShowManager(PropertyQueryManagerPresenter* presenter) { }
+		public static void ShowManager(PropertyQueryManagerPresenter* presenter) => Module1.PropertyQueryShowManager(presenter);
 
 		private static List<long> Roots(PropertyQueryManagerPresenter* presenter)
 		{
@@ -93,6 +93,7 @@ namespace Zoom
 			selected.Clear();
 			foreach (System.IntPtr node in nodes)
 				selected.Add((long)node);
+			Module1.PropertyQuerySelectionChanged(presenter);
 		}
 
 		/// <summary>Moves a smart property node under another set node.</summary>

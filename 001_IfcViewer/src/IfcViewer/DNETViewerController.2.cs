@@ -185,6 +185,7 @@ namespace IfcViewer
             _pivotTableEditorPropertiesTree = new TreeViewSelectionView(tableEditor.GetForm(), tableEditor.GetTreeViewSelectionTreeView(), tableEditor.GetTreeViewSelectionSaveButton(), tableEditor.GetTreeViewSelectionSearchTextBox());
             IHost.IGuiTableTreeView tableTree = _host.GetIGuiTableTreeView();
             _pivotTableTreeView = new PivotTableTreeView(tableTree.GetTreeView(), tableTree.GetRunAllButton(), tableTree.GetEditButton(), tableTree.GetAddButton(), tableTree.GetRemoveButton(), tableTree.GetExportButton(), tableTree.GetConnectionLabel(), _host.GetSuffix(), _host.GetResourceManager());
+            CreatePropertyQueryViews();
             GC.KeepAlive(this);
         }
 

@@ -15,5 +15,21 @@ namespace IfcViewer
         internal PivotTableEditorView PivotTableEditor => _pivotTableEditorView;
         internal TreeViewSelectionView PivotTableProperties => _pivotTableEditorPropertiesTree;
         internal EntityQueryEditorView PivotTableFilterEditor => _filterSmartViewEditorView;
+        internal EntityQueryEditorView PropertyQueryEditor => _propertyQuerySmartViewEditorView;
+        internal PropertyQueryEditorView PropertyQueryEditorDialog => _propertyQueryEditorView;
+
+        PropertyQueryMenuView _propertyQueryMenuView;
+        PropertyQueryEditorView _propertyQueryEditorView;
+
+        /// <summary>The smart property manager, its menu items and editor dialog over the core's presenter and controller.</summary>
+        private void CreatePropertyQueryViews()
+        {
+            Zoom.PropertyQueryManagerController* controller;
+            Viewer.Events.NativeEventHandler* proStatusChanged;
+            Zoom.PropertyQueryManagerPresenter* presenter = Module1.PropertyQueryManager(_viewerController, out controller, out proStatusChanged);
+            _propertyQueryManagerView = new PropertyQueryManagerView(_host.GetIGuiPropertyQueryManagerView(), controller, presenter, _host.GetResourceManager(), _host.GetSuffix());
+            _propertyQueryMenuView = new PropertyQueryMenuView(_host.GetIGuiPropertyQueryMenuView(), presenter, controller, proStatusChanged);
+            _propertyQueryEditorView = new PropertyQueryEditorView((IGuiPropertyQueryEditorView)_host.GetIGuiPropertyQueryEditorView().GetTableLayoutPanel().FindForm());
+        }
     }
 }

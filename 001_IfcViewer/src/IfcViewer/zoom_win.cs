@@ -26,6 +26,8 @@ namespace IfcViewer
 		IGuiEntityQueryEditorView GetIGuiTargetEntityQueryEditorView();
 		IGuiEntityQueryEditorView GetIGuiFilterEntityQueryEditorView();
 		IGuiEntityQueryEditorView GetIGuiPropertyQueryEditorView();
+		IGuiPropertyQueryManagerView GetIGuiPropertyQueryManagerView();
+		IGuiPropertyQueryMenuView GetIGuiPropertyQueryMenuView();
 		IGuiClashRulesEditorView GetClashRuleEditorView();
 		IGuiClashRuleSetEditorView GetClashRuleSetEditorView();
 		IGuiSharedFolderDialogView GetSharedFolderDialog();
