@@ -100,7 +100,7 @@ internal unsafe partial class Module1
 					File.WriteAllLines(file, ExportSmartProperties(roots));
 				return false;
 			case "Import":
-				string source = s.Frontend.AskUserForFile?.Invoke("bcsp", ZoomGetText("GUI_IMPORT"));
+				string source = s.Frontend.AskUserForFile?.Invoke("bcsp", "");
 				if (string.IsNullOrEmpty(source) || !File.Exists(source))
 					return false;
 				ImportSmartProperties(roots, File.ReadAllLines(source));
