@@ -70,6 +70,8 @@ internal sealed class FrontendCallbacks
     public Func<string, object> GetView;
     /// <summary>The frontend's view the core forwards its host requests through.</summary>
     public object View;
+    /// <summary>The frontend's controller, whose views the core's smart views, tables and smart properties drive.</summary>
+    public IfcViewer.DNETViewerController Controller;
     public Action<string, bool> SetState;
     /// <summary>Asks the user for the text of a text annotation; "" when none is given.</summary>
     public Func<string, string> AskUserForAnnotationText;

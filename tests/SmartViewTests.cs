@@ -1,0 +1,325 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlleTro;
+using PrivivexLicensing;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace JaltaTraZoom.Tests
+{
+    /// <summary>
+    /// V16 (smart views), V19 (pivot tables), V20 (smart properties) through the main form's own
+    /// handlers behind the licence gate, over two IFC models the test writes; the forms the core
+    /// opens are answered from a timer on the UI thread.
+    /// </summary>
+    public class SmartViewTests : IDisposable
+    {
+        private readonly string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "smart-" + Guid.NewGuid().ToString("N"));
+        private readonly Timer guard = new Timer { Interval = 1000 };
+        private readonly MainIfcForm form;
+
+        public SmartViewTests()
+        {
+            Directory.CreateDirectory(folder);
+            var seen = new Dictionary<Form, DateTime>();
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
+                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 20) modal.Close();
+                }
+            };
+            guard.Start();
+            // As Program does: the language, then after the gate the form; the licence stays invalid.
+            typeof(Program).GetMethod("LoadLanguage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
+            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
+            form = new MainIfcForm();
+            form.Init();
+            form.Show();
+            form.OnGuiInitialized();
+            Application.DoEvents();
+            string a = IfcFiles.Write(System.IO.Path.Combine(folder, "a.ifc"), new[] { "Level A" }, IfcFiles.Element("Wall A1", "Level A"), IfcFiles.Element("Door A2", "Level A", "IFCDOOR"));
+            string b = IfcFiles.Write(System.IO.Path.Combine(folder, "b.ifc"), new[] { "Level B" }, IfcFiles.Element("Wall B1", "Level B"), IfcFiles.Element("Door B2", "Level B", "IFCDOOR"));
+            Modal(() => Click("OpenFile_Click"), FileDialog(f => f == Get<FileDialog>(form, "OpenFileDialog"), a, b));
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            guard.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(o);
+            }
+        }
+
+        private void Click(string handler, object sender = null) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new[] { sender, EventArgs.Empty });
+
+        /// <summary>Runs a handler; each tick the open modal forms go to answer, which closes them when it returns false.</summary>
+        private static void Modal(Action action, Func<Form, bool> answer)
+        {
+            var start = DateTime.Now;
+            var timer = new Timer { Interval = 150 };
+            bool busy = false;
+            timer.Tick += (s, e) =>
+            {
+                if (busy) return;
+                busy = true;
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 15) modal.Close();
+                busy = false;
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Application.DoEvents();
+        }
+
+        /// <summary>Answers a file dialog (the one the test picks) with the files; other forms are left alone.</summary>
+        private static Func<Form, bool> FileDialog(Func<FileDialog, bool> which, params string[] files) => modal =>
+        {
+            var dialog = modal.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as FileDialog;
+            if (dialog == null || !which(dialog)) return false;
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
+        };
+
+        private static IEnumerable<RadTreeNode> Nodes(RadTreeNodeCollection nodes) => nodes.Cast<RadTreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+
+        /// <summary>The tree as "text/child/..." paths.</summary>
+        private static string[] Paths(RadTreeView tree) => Nodes(tree.Nodes).Select(n => n.Parent == null ? n.Text : NodePath(n.Parent) + "\\" + n.Text).ToArray();
+
+        private static string NodePath(RadTreeNode n) => n.Parent == null ? n.Text : NodePath(n.Parent) + "\\" + n.Text;
+
+        /// <summary>The colour the core keeps for each object of the loaded models, by name (nothing is drawn).</summary>
+        private static Dictionary<string, Color?> ElementColours()
+        {
+            Assembly core = typeof(MainIfcForm).Assembly;
+            var controllers = (System.Collections.IDictionary)core.GetType("ViewerControllerState").GetField("Controllers", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            var result = new Dictionary<string, Color?>();
+            foreach (object state in controllers.Values)
+                foreach (object model in (System.Collections.IEnumerable)Get<object>(state, "Models"))
+                    foreach (object e in (System.Collections.IEnumerable)Get<object>(Get<object>(model, "Ifc"), "Elements"))
+                    {
+                        var argb = Get<int?>(e, "Color");
+                        result[Get<string>(e, "Name")] = argb.HasValue ? Color.FromArgb(argb.Value) : (Color?)null;
+                    }
+            return result;
+        }
+
+        /// <summary>
+        /// Fills the smart view or smart property editor: rules imported from a file the test writes
+        /// (none when null), then its name, then Save. With seen, whether Save was enabled while
+        /// the name was empty is recorded.
+        /// </summary>
+        private Func<Form, bool> QueryEditor(string name, string rulesFile, List<bool> seen = null)
+        {
+            int step = rulesFile == null ? 2 : 0;
+            return modal =>
+            {
+                var control = (modal as SmartViewsForm)?.GetEntityQueryEditorUserControl() ?? (modal as PropertyQueryForm)?.GetEntityQueryEditorUserControl();
+                if (control != null)
+                {
+                    if (step == 0)
+                    {
+                        step = 1;
+                        modal.BeginInvoke((Action)(() => control.GetImportButton().PerformClick()));
+                    }
+                    else if (step == 2)
+                    {
+                        step = 3;
+                        control.GetNameTextBox().Text = "-";
+                        control.GetNameTextBox().Text = "";
+                        seen?.Add(control.GetSaveButton().Enabled);
+                        control.GetNameTextBox().Text = name;
+                        modal.BeginInvoke((Action)(() => control.GetSaveButton().PerformClick()));
+                    }
+                    return true;
+                }
+                if (step == 1 && FileDialog(d => d is OpenFileDialog, rulesFile)(modal)) step = 2;
+                return true;
+            };
+        }
+
+        [Fact]
+        public void V16_SmartViewSetAndViewOnIfcClassAndProperty_ColoursLegendAndCsv()
+        {
+            RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
+
+            // A set needs a name: OK with an empty name keeps the dialog open; then it is named.
+            bool keptOpen = false;
+            Modal(() => Click("newSmartViewSetToolStripMenuItem_Click"), modal =>
+            {
+                if (!(modal is SmartViewSetForm)) return false;
+                Get<Button>(modal, "btn_Ok").PerformClick();
+                keptOpen = modal.Visible;
+                Get<TextBox>(modal, "nameTextBox").Text = "Openings";
+                Get<Button>(modal, "btn_Ok").PerformClick();
+                return true;
+            });
+            Assert.True(keptOpen);
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Openings" }, Paths(tree));
+
+            // A view with a rule on the IFC class colouring the doors red, made in the selected set.
+            string doors = System.IO.Path.Combine(folder, "doors.txt");
+            File.WriteAllLines(doors, new[] { "Any element\tIFC class\tis\tIFCDOOR\tColor\tRed\t" });
+            Modal(() => Click("newSmartViewToolStripMenuItem_Click"), QueryEditor("Doors", doors));
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Openings", "Local\\Openings\\Doors" }, Paths(tree));
+            Assert.Equal("Doors", tree.SelectedNode.Text);
+
+            Click("tv_tsmiShowSmartView_Click");
+            var colours = ElementColours();
+            Assert.Equal(Color.Red.ToArgb(), colours["Door A2"]?.ToArgb());
+            Assert.Equal(Color.Red.ToArgb(), colours["Door B2"]?.ToArgb());
+            Assert.Null(colours["Wall A1"]);
+            Assert.Null(colours["Wall B1"]);
+            RadGridView legend = Get<RadGridView>(form, "SmartViewPropertiesGrid");
+            Assert.Equal(new[] { "IFCDOOR|#FF0000|2" }, legend.Rows.Select(r => r.Cells[0].Value + "|" + ColorTranslator.ToHtml((Color)r.Cells[1].Value) + "|" + r.Cells[2].Value));
+
+            // Edited: renamed, and a rule on a property value colours the walls blue.
+            string walls = System.IO.Path.Combine(folder, "walls.txt");
+            File.WriteAllLines(walls, new[] { "Any element\tReference\tbegins with\tR-Wall\tColor\tBlue\t" });
+            Modal(() => Click("editSmartViewToolStripMenuItem_Click"), QueryEditor("Doors and walls", walls));
+            Assert.Equal("Local\\Openings\\Doors and walls", Paths(tree).Last());
+            Click("tv_tsmiShowSmartView_Click");
+            Assert.Equal(Color.Blue.ToArgb(), ElementColours()["Wall B1"]?.ToArgb());
+            Assert.Equal(new[] { "IFCDOOR|2", "R-Wall|2" }, legend.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[2].Value));
+
+            // The legend exported to CSV.
+            legend.CurrentRow = legend.Rows[0];
+            legend.Rows[0].IsSelected = true;
+            string csv = System.IO.Path.Combine(folder, "legend.csv");
+            Modal(() => Click("tv_tsmiACExportTabelToCSV_Click"), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), csv));
+            Assert.Equal(new[] { "Value,Color,Count", "IFCDOOR,#FF0000,2", "R-Wall,#0000FF,2" }, File.ReadAllLines(csv));
+        }
+
+        /// <summary>The table editor: checks and unchecks properties, names it, then imports filter rules or removes them, and saves.</summary>
+        private Func<Form, bool> TableEditor(string name, int type, string[] check, string[] uncheck, string rulesFile, List<string> seen)
+        {
+            int step = 0;
+            return modal =>
+            {
+                if (modal is TableForm editor)
+                {
+                    var filter = editor.GetEntityQueryEditorUserControl();
+                    RadTreeNode[] items = Nodes(editor.GetTreeViewSelectionTreeView().Nodes).Where(n => n.Parent != null).ToArray();
+                    if (step == 0)
+                    {
+                        seen.Add(editor.GetNameTextBox().Text + ":" + string.Join(",", items.Where(n => n.Checked).Select(n => n.Parent.Text + "|" + n.Text)) + ":" + filter.GetEntityQueryGrid().Rows.Count);
+                        foreach (RadTreeNode item in items)
+                            item.Checked = check.Contains(item.Parent.Text + "|" + item.Text) || (item.Checked && !uncheck.Contains(item.Parent.Text + "|" + item.Text));
+                        // A table needs a name: Save with an empty name keeps the editor open.
+                        editor.GetNameTextBox().Text = "";
+                        editor.GetSaveButton().PerformClick();
+                        seen.Add("open after empty name: " + editor.Visible);
+                        editor.GetNameTextBox().Text = name;
+                        editor.GetTypeComboBox().SelectedIndex = type;
+                        step = rulesFile == null ? 2 : 1;
+                        if (rulesFile == null) filter.GetRemoveButton().PerformClick();
+                        else editor.BeginInvoke((Action)(() => filter.GetImportButton().PerformClick()));
+                    }
+                    else if (step == 2)
+                    {
+                        step = 3;
+                        editor.BeginInvoke((Action)(() => editor.GetSaveButton().PerformClick()));
+                    }
+                    return true;
+                }
+                if (step == 1 && FileDialog(d => d is OpenFileDialog, rulesFile)(modal)) step = 2;
+                return true;
+            };
+        }
+
+        [Fact]
+        public void V19_TableSetAndTableOfChosenPropertiesOverTheElements_FlatThenPivot()
+        {
+            RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
+            Modal(() => Click("newTableToolStripMenuItem_Click", Get<ToolStripMenuItem>(form, "rmiAddTableSet")), modal =>
+            {
+                if (!(modal is TableSetForm)) return false;
+                Get<TextBox>(modal, "nameTextBox").Text = "Quantities";
+                Get<Button>(modal, "btn_Ok").PerformClick();
+                return true;
+            });
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Quantities" }, Paths(tree));
+
+            // A flat table of the walls' names and references, the walls picked by a filter rule on the IFC class.
+            string walls = System.IO.Path.Combine(folder, "walls.txt");
+            File.WriteAllLines(walls, new[] { "Any element\tIFC class\tis\tIFCWALL\tShow\tWhite\t" });
+            var seen = new List<string>();
+            Modal(() => Click("newTableToolStripMenuItem_Click"), TableEditor("Walls", 0, new[] { "Attributes|Name", "Pset_Test|Reference" }, new string[0], walls, seen));
+            Assert.Equal(new[] { "::0", "open after empty name: True" }, seen);
+            Assert.Equal("Local\\Quantities\\Walls", Paths(tree).Last());
+            Click("tv_tsmiRunTable_Click");
+            RadGridView grid = Get<RadGridView>(form, "TablePropertiesGrid");
+            Assert.Equal(new[] { "Name", "Reference" }, grid.Columns.Select(c => c.HeaderText));
+            Assert.Equal(new[] { "Wall A1|R-Wall A1", "Wall B1|R-Wall B1" }, grid.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
+
+            // Edited into a pivot table counting the objects by IFC class, its filter rule removed.
+            seen.Clear();
+            Modal(() => Click("editTableToolStripMenuItem_Click"), TableEditor("Classes", 1, new[] { "Attributes|IFC class" }, new[] { "Attributes|Name", "Pset_Test|Reference" }, null, seen));
+            Assert.Equal("Walls:Attributes|Name,Pset_Test|Reference:1", seen[0]);
+            Assert.Equal("Local\\Quantities\\Classes", Paths(tree).Last());
+            Click("tv_tsmiRunTable_Click");
+            Assert.Equal(new[] { "IFC class", "Count" }, grid.Columns.Select(c => c.HeaderText));
+            Assert.Equal(new[] { "IFCDOOR|2", "IFCWALL|2" }, grid.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
+        }
+
+        [Fact]
+        public void V20_SmartPropertyAddedDuplicatedEditedExportedRemovedImported_ShownForTheElements()
+        {
+            var manager = Get<PropertyQueryManagerForm>(form, "_propertyQueryManagerForm");
+            RadTreeView tree = manager.GetTreeView();
+            Get<ToolStripMenuItem>(form, "SmartPropertiesMenu").PerformClick();
+            Assert.True(manager.Visible);
+
+            // Added with rules mapping the IFC class to a category; Save is off while the name is empty.
+            string rules = System.IO.Path.Combine(folder, "category.txt");
+            File.WriteAllLines(rules, new[] { "Any element\tIFC class\tis\tIFCDOOR\tMap value\tWhite\tOpening", "Any element\tIFC class\tis\tIFCWALL\tMap value\tWhite\tPartition" });
+            var saveEnabled = new List<bool>();
+            Modal(() => manager.GetAddButton().PerformClick(), QueryEditor("Category", rules, saveEnabled));
+            Assert.Equal(new[] { false }, saveEnabled);
+            Assert.Equal(new[] { "Smart properties", "Smart properties\\Category" }, Paths(tree));
+
+            // Duplicated, and the copy edited into another name.
+            manager.GetDuplicateButton().PerformClick();
+            Modal(() => manager.GetEditButton().PerformClick(), QueryEditor("Kind", null));
+            Assert.Equal(new[] { "Smart properties", "Smart properties\\Category", "Smart properties\\Kind" }, Paths(tree));
+
+            // Exported, the copy removed, then imported back from the file.
+            string file = System.IO.Path.Combine(folder, "properties.bcsp");
+            Modal(() => manager.GetExportButton().PerformClick(), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), file));
+            manager.GetRemoveButton().PerformClick();
+            Assert.Equal(new[] { "Smart properties", "Smart properties\\Category" }, Paths(tree));
+            Modal(() => manager.GetImportButton().PerformClick(), FileDialog(d => d == Get<FileDialog>(form, "OpenFileDialog"), file));
+            Assert.Equal(new[] { "Smart properties", "Smart properties\\Category", "Smart properties\\Kind" }, Paths(tree));
+
+            // The properties panel shows the values the smart properties give the selected element.
+            RadTreeView model = Get<RadTreeView>(form, "IfcTreeView");
+            Func<string, string[]> rows = name =>
+            {
+                model.SelectedNode = Nodes(model.Nodes).First(n => n.Text == name);
+                Application.DoEvents();
+                return Get<RadGridView>(form, "PropertiesGrid").Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+            };
+            Assert.Contains("Category=Opening", rows("Door B2"));
+            Assert.Contains("Kind=Opening", rows("Door B2"));
+            Assert.Contains("Category=Partition", rows("Wall A1"));
+        }
+    }
+}
