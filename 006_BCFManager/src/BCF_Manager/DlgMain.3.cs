@@ -604,8 +604,9 @@ namespace BCF_Manager {
 							}
 
 							// Stored widths are raised to at least MIN_ISSUE_COLUMN_WIDTH_PX, so a
-							// column saved while collapsed can still be grabbed.
-							column.Width = Math.Max(columnState.Width, (int)MIN_ISSUE_COLUMN_WIDTH_PX);
+							// column saved while collapsed can still be grabbed, and to the column's
+							// minimum width, which a longer header text may have raised.
+							column.Width = Math.Max(Math.Max(columnState.Width, (int)MIN_ISSUE_COLUMN_WIDTH_PX), column.MinimumWidth);
 							column.DisplayIndex = columnState.DisplayIndex;
 						}
 					}
