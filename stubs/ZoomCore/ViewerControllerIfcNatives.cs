@@ -75,6 +75,7 @@ internal unsafe partial class Module1
             s.PropertyRows.Add(new[] { "Name", e.Name, "" });
             s.PropertyRows.Add(new[] { "GlobalId", e.GlobalId, "" });
             s.PropertyRows.Add(new[] { "IFC class", e.IfcClass, "" });
+            s.PropertyRows.AddRange(VcStateRows(s, e));
             foreach (var set in e.PropertySets)
             {
                 foreach (var p in set.Value) s.PropertyRows.Add(new[] { p.Key, p.Value, set.Key });
@@ -106,10 +107,10 @@ internal unsafe partial class Module1
         s.Frontend.SelectInTrees?.Invoke(found);
     }
 
-    /// <summary>An entity shows in the views while it is a model root or an object of a loaded model, and not hidden.</summary>
+    /// <summary>An entity shows in the views while it is a model root or an object of a loaded model, and not hidden (VcHidden).</summary>
     internal static bool ViewerControllerIsShown(ViewerControllerState s, ulong entity)
     {
-        return !s.Hidden.Contains(entity) && (s.Models.Any(m => m.Root == entity && m.Loaded) || ViewerControllerFindElement(s, entity) != null);
+        return !VcHidden(s, entity) && (s.Models.Any(m => m.Root == entity && m.Loaded) || ViewerControllerFindElement(s, entity) != null);
     }
 }
 

@@ -63,11 +63,13 @@ internal unsafe partial class Module1
     internal static void ylv(ViewerController* vc) { VcState(vc).Frontend.SetState?.Invoke("GridOnFloorPlans", VcState(vc).Toggle("GridOnFloorPlans", false)); }
     internal static void ylu(ViewerController* vc) { VcState(vc).Frontend.SetState?.Invoke("SpaceInfoOnFloorPlans", VcState(vc).Toggle("SpaceInfoOnFloorPlans", false)); }
 
-    /// <summary>The selected entities become transparent, or opaque again when all already were.</summary>
+    /// <summary>The selected entities (and those below them) become transparent, or opaque again when all already were.</summary>
     internal static void ylt(ViewerController* vc)
     {
         var s = VcState(vc);
-        if (s.Selection.IsSubsetOf(s.Transparent)) s.Transparent.ExceptWith(s.Selection); else s.Transparent.UnionWith(s.Selection);
+        var objects = VcSelectedAndBelow(s);
+        if (s.Transparent.IsSupersetOf(objects)) s.Transparent.ExceptWith(objects); else s.Transparent.UnionWith(objects);
+        VcRefresh(s);
     }
 
     /// <summary>The selected entities are hidden, or shown again when all already were.</summary>
@@ -75,9 +77,10 @@ internal unsafe partial class Module1
     {
         var s = VcState(vc);
         if (s.Selection.IsSubsetOf(s.Hidden)) s.Hidden.ExceptWith(s.Selection); else s.Hidden.UnionWith(s.Selection);
+        VcRefresh(s);
     }
 
-    private static void VcShowClass(ViewerController* vc, string ifcClass) { VcState(vc).Toggle("Show" + ifcClass, true); }
+    private static void VcShowClass(ViewerController* vc, string kind) { VcToggleKind(vc, kind); }
     internal static void ylr(ViewerController* vc) { VcShowClass(vc, "Spaces"); }
     internal static void ylq(ViewerController* vc) { VcShowClass(vc, "Slabs"); }
     internal static void ylp(ViewerController* vc) { VcShowClass(vc, "Walls"); }
@@ -89,14 +92,14 @@ internal unsafe partial class Module1
     internal static void ylj(ViewerController* vc) { VcShowClass(vc, "Columns"); }
     internal static void yli(ViewerController* vc) { VcShowClass(vc, "Stairs"); }
     internal static void ylh(ViewerController* vc) { VcShowClass(vc, "Openings"); }
-    internal static void ylg(ViewerController* vc) { VcSet(vc, "OpeningsEnabled", true); }
-    internal static void ylf(ViewerController* vc) { VcSet(vc, "OpeningsEnabled", false); }
+    internal static void ylg(ViewerController* vc) { VcSet(vc, "OpeningsEnabled", true); VcRefresh(VcState(vc)); }
+    internal static void ylf(ViewerController* vc) { VcSet(vc, "OpeningsEnabled", false); VcRefresh(VcState(vc)); }
     internal static bool yle(ViewerController* vc) { return VcGet(vc, "OpeningsEnabled", false); }
-    internal static void yld(ViewerController* vc) { VcSet(vc, "SpacesEnabled", true); }
-    internal static void ylc(ViewerController* vc) { VcSet(vc, "SpacesEnabled", false); }
+    internal static void yld(ViewerController* vc) { VcSet(vc, "SpacesEnabled", true); VcRefresh(VcState(vc)); }
+    internal static void ylc(ViewerController* vc) { VcSet(vc, "SpacesEnabled", false); VcRefresh(VcState(vc)); }
     internal static bool ylb(ViewerController* vc) { return VcGet(vc, "SpacesEnabled", false); }
-    internal static void ykz(ViewerController* vc) { var s = VcState(vc); foreach (var m in s.Models) s.Hidden.Add(m.Root); }
-    internal static void yky(ViewerController* vc) { VcState(vc).Toggle("ShowMEP", true); }
+    internal static void ykz(ViewerController* vc) { var s = VcState(vc); foreach (var m in s.Models) s.Hidden.Add(m.Root); VcRefresh(s); }
+    internal static void yky(ViewerController* vc) { VcToggleKind(vc, "MEP"); }
     internal static void ykx(ViewerController* vc) { VcSet(vc, "Orbit", true); VcState(vc).Frontend.Notify?.Invoke("Orbit"); }
     internal static void ykw(ViewerController* vc) { VcSet(vc, "Orbit", false); VcState(vc).Frontend.Notify?.Invoke("Walk"); }
     internal static void ykv(ViewerController* vc) { VcCommand(vc, "ZoomToIfcOrigin"); }
@@ -105,28 +108,14 @@ internal unsafe partial class Module1
     internal static void ykr(ViewerController* vc) { VcCommand(vc, "ZoomToSelection"); }
     internal static void ykt(ViewerController* vc) { VcCommand(vc, "ZoomToClashOrClashComponent"); }
 
-    // Selection set: the selection can be made, added to or removed from the set; showing the set
-    // hides (or makes transparent) what is not in it.
-    private static void VcShowOnly(ViewerController* vc, bool transparentRest)
-    {
-        var s = VcState(vc);
-        s.Hidden.Clear();
-        s.Transparent.Clear();
-        foreach (var m in s.Models)
-        {
-            if (!s.SelectionSet.Contains(m.Root)) (transparentRest ? s.Transparent : s.Hidden).Add(m.Root);
-        }
-        foreach (var e in s.Selection)
-        {
-            if (!s.SelectionSet.Contains(e)) (transparentRest ? s.Transparent : s.Hidden).Add(e);
-        }
-    }
+    // View set: the selection can be made, added to or removed from the set; showing the set
+    // hides (or makes transparent) what is not in it (VisibilityNatives.cs).
     internal static void ykq(ViewerController* vc) { VcShowOnly(vc, false); }
     internal static void ykp(ViewerController* vc) { VcShowOnly(vc, true); }
-    internal static void yko(ViewerController* vc, bool show) { VcState(vc).SelectionSet.UnionWith(VcState(vc).Selection); if (show) VcShowOnly(vc, false); }
-    internal static void ykn(ViewerController* vc, bool show) { VcState(vc).SelectionSet.ExceptWith(VcState(vc).Selection); if (show) VcShowOnly(vc, false); }
+    internal static void yko(ViewerController* vc, bool show) { VcState(vc).SelectionSet.UnionWith(VcState(vc).Selection); if (show) VcShowOnly(vc, false); else VcRefresh(VcState(vc)); }
+    internal static void ykn(ViewerController* vc, bool show) { VcState(vc).SelectionSet.ExceptWith(VcState(vc).Selection); if (show) VcShowOnly(vc, false); else VcRefresh(VcState(vc)); }
     internal static void ykm(ViewerController* vc, bool show) { VcState(vc).SelectionSet.Clear(); yko(vc, show); }
-    internal static void ykk(ViewerController* vc) { VcSet(vc, "FilterBySelectionSet", !VcGet(vc, "FilterBySelectionSet", false)); }
+    internal static void ykk(ViewerController* vc) { VcSet(vc, "FilterBySelectionSet", !VcGet(vc, "FilterBySelectionSet", false)); VcRefresh(VcState(vc)); }
     internal static uint yij(ViewerController* vc) { return (uint)VcState(vc).SelectionSet.Count; }
     internal static uint yii(ViewerController* vc, bool skipIssuePins) { return (uint)VcState(vc).Selection.Count; }
 
@@ -151,10 +140,10 @@ internal unsafe partial class Module1
     internal static void ycr(ViewerController* vc, int index) { VcSet(vc, "AnnotationLineType", index); }
     internal static void ycq(ViewerController* vc, bool rightArrow, bool leftArrow) { VcSet(vc, "AnnotationArrowEnd", (rightArrow ? 1 : 0) + (leftArrow ? 2 : 0)); }
     internal static void ycn(ViewerController* vc) { var a = VcState(vc).Annotations; if (VcGet(vc, "AnnotationSelected", false) && a.Count > 0) a.Add(a[a.Count - 1]); }
-    internal static void yay(ViewerController* vc) { VcState(vc).Colors.Clear(); }
+    internal static void yay(ViewerController* vc) { VcState(vc).Colors.Clear(); VcRefresh(VcState(vc)); }
     internal static void ycm(ViewerController* vc, bool undoable) { var a = VcState(vc).Annotations; if (a.Count > 0) a.RemoveAt(a.Count - 1); VcSet(vc, "AnnotationSelected", false); }
-    internal static void ycl(ViewerController* vc, bool undoable) { VcState(vc).Colors.Clear(); }
-    internal static void yck(ViewerController* vc, bool undoable) { var s = VcState(vc); foreach (var e in s.Selection) s.Colors.Remove(e); }
+    internal static void ycl(ViewerController* vc, bool undoable) { VcState(vc).Colors.Clear(); VcRefresh(VcState(vc)); }
+    internal static void yck(ViewerController* vc, bool undoable) { var s = VcState(vc); foreach (var e in VcSelectedAndBelow(s)) s.Colors.Remove(e); VcRefresh(s); }
     internal static void ycj(ViewerController* vc, bool annotations, bool dimensions, bool undoable)
     {
         if (annotations) VcState(vc).Annotations.Clear();
@@ -193,9 +182,9 @@ internal unsafe partial class Module1
     internal static bool ycv(ViewerController* vc) { return VcGet(vc, "DimensionSelected", false); }
 
     // Clash properties and similar elements
-    internal static void yau(ViewerController* vc, bool hide) { VcSet(vc, "SimilarTypeElementsHidden", hide); }
-    internal static void yat(ViewerController* vc, bool hide, bool clashProperties) { VcSet(vc, clashProperties ? "SimilarClashPropertiesHidden" : "SimilarHidden", hide); }
-    internal static void yas(ViewerController* vc, bool clashProperties) { VcSet(vc, clashProperties ? "FilterSimilarClashProperties" : "FilterSimilar", true); }
+    internal static void yau(ViewerController* vc, bool hide) { VcSimilarType(vc, hide); }
+    internal static void yat(ViewerController* vc, bool hide, bool clashProperties) { if (clashProperties) VcSet(vc, "SimilarClashPropertiesHidden", hide); else VcSimilarProperty(vc, hide ? "Hide" : "Show"); }
+    internal static void yas(ViewerController* vc, bool clashProperties) { if (clashProperties) VcSet(vc, "FilterSimilarClashProperties", true); else VcSimilarProperty(vc, "Filter"); }
     internal static void yar(ViewerController* vc, int columnIndex, int rowIndex) { VcSet(vc, "ClashPropertiesCell", new[] { columnIndex, rowIndex }); }
     internal static void yaq(ViewerController* vc, int x, int y) { VcSet(vc, "ContextMenuAt", new[] { x, y }); }
     internal static void yap(ViewerController* vc) { VcCommand(vc, "CopyValueClashProperties"); }

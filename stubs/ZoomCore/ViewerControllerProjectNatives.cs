@@ -535,13 +535,14 @@ internal unsafe partial class Module1
 
     // Selection, visibility and colours
 
-    internal static void ViewerControllerShowAll(ViewerController* vc) { var s = VcState(vc); s.Hidden.Clear(); s.Transparent.Clear(); s.Set("FilterBySelectionSet", false); }
-    internal static void ViewerControllerClearSelectionSet(ViewerController* vc) { VcState(vc).SelectionSet.Clear(); }
+    internal static void ViewerControllerShowAll(ViewerController* vc) { var s = VcState(vc); s.Hidden.Clear(); s.Transparent.Clear(); s.Set("FilterBySelectionSet", false); foreach (var k in ComponentKinds.Keys) s.Values.Remove("Show" + k); VcRefresh(s); }
+    internal static void ViewerControllerClearSelectionSet(ViewerController* vc) { VcState(vc).SelectionSet.Clear(); VcRefresh(VcState(vc)); }
     internal static void ViewerControllerColorSelection(ViewerController* vc, int argb)
     {
         var s = VcState(vc);
-        foreach (var e in s.Selection) s.Colors[e] = argb;
+        foreach (var e in VcSelectedAndBelow(s)) s.Colors[e] = argb;
         ViewerControllerSetColor("LastSelected", argb);
+        VcRefresh(s);
     }
     internal static int ViewerControllerGetLastColor(ViewerController* vc) { return ViewerControllerGetColor("LastSelected"); }
     internal static string ViewerControllerGetText(ViewerController* vc, string key) { return VcGet(vc, key, ""); }

@@ -67,6 +67,8 @@ internal sealed class FrontendCallbacks
     /// <summary>The frontend's view the core forwards its host requests through.</summary>
     public object View;
     public Action<string, bool> SetState;
+    /// <summary>Updates the host's trees, menus and status bar after what is shown changed.</summary>
+    public Action UpdateGUI;
 }
 
 /// <summary>A model file of the project as the core records it.</summary>

@@ -114,6 +114,7 @@ namespace IfcViewer
                     case "SpaceInfoOnFloorPlans": _host.SetSpaceInfoOnFloorPlansState(enable); break;
                     }
                 },
+                UpdateGUI = () => { _managedIfcTreeView?.Update(); _managedTypesTreeView?.Update(); _host.UpdateGUI_DEPRECATED(); },
                 GetSelectedRoot = () => SelectedRootEntity(),
                 GetSelectedEntities = () => SelectedEntities(),
                 SelectInTrees = entities => entities.ForEach(e => { _managedIfcTreeView.ScrollIntoView(e); _managedTypesTreeView.ScrollIntoView(e); }),

@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlleTro;
+using PrivivexLicensing;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace JaltaTraZoom.Tests
+{
+    /// <summary>
+    /// V10, V11, V14: elements hidden, shown, isolated, made transparent, put in the view set and
+    /// coloured through the main form's own handlers, behind the licence gate as Program starts the
+    /// form; what the core keeps per element is read back from the model tree (hidden elements are
+    /// grey), the properties panel and the status bar.
+    /// </summary>
+    public class VisibilityTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "visibility-" + Guid.NewGuid().ToString("N"));
+        private readonly Timer guard = new Timer { Interval = 1000 };
+        private readonly MainIfcForm form;
+
+        public VisibilityTests()
+        {
+            Directory.CreateDirectory(folder);
+            var seen = new Dictionary<Form, DateTime>();
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
+                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 15) modal.Close();
+                }
+            };
+            guard.Start();
+            // As Program does after the gate; the licence stays invalid.
+            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
+            form = new MainIfcForm();
+            form.Init();
+            form.Show();
+            form.OnGuiInitialized();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            guard.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(o);
+            }
+        }
+
+        private void Click(string handler) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { null, EventArgs.Empty });
+
+        /// <summary>Runs a handler; each modal form it opens goes to answer.</summary>
+        private void Modal(Action action, Func<Form, bool> answer)
+        {
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    if (!answer(modal)) modal.Close();
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Application.DoEvents();
+        }
+
+        private RadTreeView ModelTree => Get<RadTreeView>(form, "IfcTreeView");
+
+        private IEnumerable<RadTreeNode> Nodes(RadTreeNodeCollection nodes) => nodes.Cast<RadTreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+
+        /// <summary>Opens the model through the file menu's open dialog.</summary>
+        private void Open(params IfcElementSpec[] elements)
+        {
+            string path = IfcFiles.Write(Path.Combine(folder, "model.ifc"), new[] { "Level 1", "Level 2" }, elements);
+            Modal(() => Click("OpenFile_Click"), modal =>
+            {
+                if (!modal.GetType().FullName.Contains("DialogForm")) return false;
+                var dialog = Get<FileDialog>(form, "OpenFileDialog");
+                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
+                Get<Button>(dialog, "openSaveButton").PerformClick();
+                return true;
+            });
+        }
+
+        private void Select(string text)
+        {
+            ModelTree.SelectedNode = text == null ? null : Nodes(ModelTree.Nodes).First(n => n.Text == text);
+            Application.DoEvents();
+        }
+
+        /// <summary>The nodes the model tree draws grey (not shown in the view), read while the tree paints.</summary>
+        private string[] Grey()
+        {
+            var colours = new Dictionary<string, Color>();
+            TreeNodeFormattingEventHandler record = (s, e) => colours[e.Node.Text] = e.NodeElement.ForeColor;
+            foreach (RadTreeNode node in Nodes(ModelTree.Nodes)) node.Expanded = true;
+            ModelTree.NodeFormatting += record;
+            ModelTree.Refresh();
+            ModelTree.NodeFormatting -= record;
+            return colours.Where(c => c.Value == Color.DarkGray).Select(c => c.Key).OrderBy(t => t).ToArray();
+        }
+
+        /// <summary>The properties panel's rows as name=value.</summary>
+        private string[] PropertyRows() =>
+            Get<RadGridView>(form, "PropertiesGrid").Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+
+        [Fact]
+        public void V10_ElementsHiddenShownIsolatedAndMadeTransparent_ByElementAndByClass()
+        {
+            var door = IfcFiles.Element("Door 1", "Level 1", "IFCDOOR");
+            var wall = IfcFiles.Element("Wall 1", "Level 1");
+            door.Reference = wall.Reference = "Ref A";
+            Open(wall, door, IfcFiles.Element("Wall 2", "Level 2"), IfcFiles.Element("Room 2", "Level 2", "IFCSPACE"));
+
+            // Spaces are shown once enabled from the tree's menu, which then shows them checked.
+            Assert.Equal(new[] { "Room 2" }, Grey());
+            Click("spacesToolStripMenuItem_Click");
+            Assert.True(Get<ToolStripMenuItem>(form, "tv_tsmiShowSpacesToolStripMenuItem").Checked);
+            Assert.Empty(Grey());
+
+            // Nothing selected: hiding hides nothing.
+            Select(null);
+            Click("HideShowComponent_Click");
+            Assert.Empty(Grey());
+
+            // A hidden storey hides its elements; hiding again shows them.
+            Select("Level 1");
+            Click("HideShowComponent_Click");
+            Assert.Equal(new[] { "Door 1", "Level 1", "Wall 1" }, Grey());
+            Click("HideShowComponent_Click");
+            Assert.Empty(Grey());
+
+            // Element classes: the walls hidden from the view menu, the door's class isolated, the walls' class hidden.
+            Click("HideShowWalls_Click");
+            Assert.Equal(new[] { "Wall 1", "Wall 2" }, Grey());
+            Click("HideShowWalls_Click");
+            Select("Door 1");
+            Click("Show_Similar_Type_Elements");
+            Assert.Equal(new[] { "Level 2", "Room 2", "Wall 1", "Wall 2" }, Grey());
+            Click("ShowAllShowComponentsViewMenu_Click");
+            Assert.Empty(Grey());
+            Select("Wall 2");
+            Click("Hide_Similar_Type_Elements");
+            Assert.Equal(new[] { "Wall 1", "Wall 2" }, Grey());
+            Click("ShowAll_Click");
+
+            // Isolated by the door's property value: the wall sharing it stays.
+            Select("Door 1");
+            var grid = Get<RadGridView>(form, "PropertiesGrid");
+            grid.CurrentRow = grid.Rows[3];
+            grid.Rows[3].IsSelected = true;
+            Click("Filter_Similar");
+            Assert.Equal(new[] { "Level 2", "Room 2", "Wall 2" }, Grey());
+            Click("ShowAll_Click");
+
+            // Transparent elements stay shown; the panel says so.
+            Click("SetTransparentOpaque_Click");
+            Assert.Contains("Transparent=Yes", PropertyRows());
+            Assert.Empty(Grey());
+            Click("SetTransparentOpaque_Click");
+            Assert.DoesNotContain("Transparent=Yes", PropertyRows());
+        }
+    }
+}
