@@ -37,7 +37,8 @@ namespace JaltaTraZoom.Tests
                 }
             };
             guard.Start();
-            // As Program does after the gate; the licence stays invalid.
+            // As Program does: the language loaded, then past the gate; the licence stays invalid.
+            typeof(Program).GetMethod("LoadLanguage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
             Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
             form = new MainIfcForm();
             form.Init();
@@ -63,8 +64,15 @@ namespace JaltaTraZoom.Tests
             }
         }
 
-        private void Click(string handler) =>
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { null, EventArgs.Empty });
+        private void Click(string handler, EventArgs args = null) =>
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { null, args ?? EventArgs.Empty });
+
+        /// <summary>A click on an empty place of the model view: it picks nothing, so nothing stays selected.</summary>
+        private void ClickEmptyView()
+        {
+            Click("ModelPanel_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Click("ModelPanel_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+        }
 
         /// <summary>Runs a handler; each modal form it opens goes to answer.</summary>
         private void Modal(Action action, Func<Form, bool> answer)
@@ -101,7 +109,7 @@ namespace JaltaTraZoom.Tests
 
         private void Select(string text)
         {
-            ModelTree.SelectedNode = text == null ? null : Nodes(ModelTree.Nodes).First(n => n.Text == text);
+            ModelTree.SelectedNode = Nodes(ModelTree.Nodes).First(n => n.Text == text);
             Application.DoEvents();
         }
 
@@ -136,7 +144,7 @@ namespace JaltaTraZoom.Tests
             Assert.Empty(Grey());
 
             // Nothing selected: hiding hides nothing.
-            Select(null);
+            ClickEmptyView();
             Click("HideShowComponent_Click");
             Assert.Empty(Grey());
 
@@ -176,6 +184,49 @@ namespace JaltaTraZoom.Tests
             Assert.Empty(Grey());
             Click("SetTransparentOpaque_Click");
             Assert.DoesNotContain("Transparent=Yes", PropertyRows());
+        }
+
+        [Fact]
+        public void V11_ViewSetMadeFromTheSelection_ShownFilteredAndCleared()
+        {
+            Open(IfcFiles.Element("Wall 1", "Level 1"), IfcFiles.Element("Wall 2", "Level 1"), IfcFiles.Element("Door 3", "Level 2", "IFCDOOR"));
+            Func<string> status = () => Get<Label>(form, "StatusBarLabelRight").Text.Trim();
+
+            // Set as view set shows only the set; the status bar counts it.
+            Select("Wall 1");
+            Click("SetAsSelectionSet_Click");
+            Assert.Equal(new[] { "Door 3", "Level 2", "Wall 2" }, Grey());
+            Assert.Equal("View set: 1  Selected: 1", status());
+            Select("Door 3");
+            Click("AddToSelectionSet_Click");
+            Assert.Equal(new[] { "Wall 2" }, Grey());
+            Assert.Equal("View set: 2  Selected: 1", status());
+
+            // Nothing selected: adding adds nothing.
+            ClickEmptyView();
+            Click("AddVisibleToSelectionSetMenuItem_Click");
+            Assert.Equal("View set: 2  Selected: 0", status());
+
+            // Shown all, then filtered by the set, the rest dimmed (transparent, not hidden).
+            Click("ShowAll_Click");
+            Assert.Empty(Grey());
+            Click("FilterBySelectionSetSelectionSetMenu_Click");
+            Assert.Equal(new[] { "Wall 2" }, Grey());
+            Click("FilterBySelectionSetSelectionSetMenu_Click");
+            Click("ShowSelectionSetWithRestTransparent_Click");
+            Assert.Empty(Grey());
+            Select("Wall 2");
+            Assert.Contains("Transparent=Yes", PropertyRows());
+
+            // Removed from the set, then the set cleared (deleted).
+            Select("Door 3");
+            Click("RemoveFromSelectionSet_Click");
+            Assert.Equal(new[] { "Door 3", "Level 2", "Wall 2" }, Grey());
+            Assert.Equal("View set: 1  Selected: 1", status());
+            Click("ClearSelectionSetSelectionSetMenu_Click");
+            Assert.Equal("View set: 0  Selected: 1", status());
+            Click("ShowSelectionSet_Click");
+            Assert.Equal(Nodes(ModelTree.Nodes).Select(n => n.Text).OrderBy(n => n), Grey());
         }
     }
 }
