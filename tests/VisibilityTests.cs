@@ -228,5 +228,50 @@ namespace JaltaTraZoom.Tests
             Click("ShowSelectionSet_Click");
             Assert.Equal(Nodes(ModelTree.Nodes).Select(n => n.Text).OrderBy(n => n), Grey());
         }
+
+        /// <summary>Answers the colour dialog once: records the colour it opened with, then picks the colour (or cancels when empty).</summary>
+        private Func<Form, bool> Pick(Color colour, List<Color> openedWith) => modal =>
+        {
+            var dialog = modal.GetType().Name == "DialogForm" ? Get<CommonDialog>(modal, "owner") as ColorDialog : null;
+            if (dialog == null) return false;
+            openedWith.Add(dialog.Color);
+            if (colour.IsEmpty) return false;
+            dialog.GetType().GetMethod("UpdateControls", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { colour });
+            Get<Button>(dialog, "okButton").PerformClick();
+            return true;
+        };
+
+        [Fact]
+        public void V14_SelectedElementsColoured_ColourRemovedFromOneAndFromAll()
+        {
+            Open(IfcFiles.Element("Wall 1", "Level 1"), IfcFiles.Element("Wall 2", "Level 1"), IfcFiles.Element("Door 3", "Level 2", "IFCDOOR"));
+            var opened = new List<Color>();
+
+            // The storey's elements coloured red; the door blue, the picker starting from red.
+            Select("Level 1");
+            Modal(() => Click("ColorPicker_Click"), Pick(Color.Red, opened));
+            Select("Wall 2");
+            Assert.Contains("Colour=#FF0000", PropertyRows());
+            Select("Door 3");
+            Assert.DoesNotContain(PropertyRows(), r => r.StartsWith("Colour="));
+            Modal(() => Click("ColorPicker_Click"), Pick(Color.Blue, opened));
+            Assert.Equal(Color.Red.ToArgb(), opened.Last().ToArgb());
+            Assert.Contains("Colour=#0000FF", PropertyRows());
+
+            // The picker cancelled: the colour stays.
+            Select("Wall 1");
+            Modal(() => Click("ColorPicker_Click"), Pick(Color.Empty, opened));
+            Assert.Contains("Colour=#FF0000", PropertyRows());
+
+            // Removed from the selected wall only, then from all.
+            Click("Remove_Color_Click");
+            Assert.DoesNotContain(PropertyRows(), r => r.StartsWith("Colour="));
+            Select("Wall 2");
+            Assert.Contains("Colour=#FF0000", PropertyRows());
+            Click("Remove_Colors_Click");
+            Assert.DoesNotContain(PropertyRows(), r => r.StartsWith("Colour="));
+            Select("Door 3");
+            Assert.DoesNotContain(PropertyRows(), r => r.StartsWith("Colour="));
+        }
     }
 }
