@@ -80,7 +80,6 @@ internal unsafe partial class Module1
         VcRefresh(s);
     }
 
-    private static void VcShowClass(ViewerController* vc, string kind) { VcToggleKind(vc, kind); }
     internal static void ylr(ViewerController* vc) { VcShowClass(vc, "Spaces"); }
     internal static void ylq(ViewerController* vc) { VcShowClass(vc, "Slabs"); }
     internal static void ylp(ViewerController* vc) { VcShowClass(vc, "Walls"); }
@@ -99,7 +98,7 @@ internal unsafe partial class Module1
     internal static void ylc(ViewerController* vc) { VcSet(vc, "SpacesEnabled", false); VcRefresh(VcState(vc)); }
     internal static bool ylb(ViewerController* vc) { return VcGet(vc, "SpacesEnabled", false); }
     internal static void ykz(ViewerController* vc) { var s = VcState(vc); foreach (var m in s.Models) s.Hidden.Add(m.Root); VcRefresh(s); }
-    internal static void yky(ViewerController* vc) { VcToggleKind(vc, "MEP"); }
+    internal static void yky(ViewerController* vc) { VcShowClass(vc, "MEP"); }
     internal static void ykx(ViewerController* vc) { VcSet(vc, "Orbit", true); VcState(vc).Frontend.Notify?.Invoke("Orbit"); }
     internal static void ykw(ViewerController* vc) { VcSet(vc, "Orbit", false); VcState(vc).Frontend.Notify?.Invoke("Walk"); }
     internal static void ykv(ViewerController* vc) { VcCommand(vc, "ZoomToIfcOrigin"); }

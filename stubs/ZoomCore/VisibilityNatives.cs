@@ -72,7 +72,8 @@ internal unsafe partial class Module1
         s.Frontend.UpdateGUI?.Invoke();
     }
 
-    private static void VcToggleKind(ViewerController* vc, string kind)
+    /// <summary>Hides a component kind, or shows it again.</summary>
+    private static void VcShowClass(ViewerController* vc, string kind)
     {
         var s = VcState(vc);
         s.Set(kind == "Spaces" || kind == "Openings" ? kind + "Enabled" : "Show" + kind, !VcKindShown(s, kind));
