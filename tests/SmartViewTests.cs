@@ -113,12 +113,12 @@ namespace JaltaTraZoom.Tests
             var controllers = (System.Collections.IDictionary)core.GetType("ViewerControllerState").GetField("Controllers", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             var result = new Dictionary<string, Color?>();
             foreach (object state in controllers.Values)
+            {
+                var colours = Get<Dictionary<ulong, int>>(state, "Colors");
                 foreach (object model in (System.Collections.IEnumerable)Get<object>(state, "Models"))
                     foreach (object e in (System.Collections.IEnumerable)Get<object>(Get<object>(model, "Ifc"), "Elements"))
-                    {
-                        var argb = Get<int?>(e, "Color");
-                        result[Get<string>(e, "Name")] = argb.HasValue ? Color.FromArgb(argb.Value) : (Color?)null;
-                    }
+                        result[Get<string>(e, "Name")] = colours.TryGetValue(Get<ulong>(e, "Entity"), out int argb) ? Color.FromArgb(argb) : (Color?)null;
+            }
             return result;
         }
 

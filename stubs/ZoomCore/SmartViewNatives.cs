@@ -4,7 +4,7 @@
 // rules over the objects of the loaded models (their IFC class, name, GlobalId or a property value
 // compared as the rule's operator says; then shown, hidden, made transparent, coloured or
 // selected), the colour legend of the run and its CSV export. Nothing is drawn: a colour is kept
-// on the object (IfcElement.Color).
+// with the object's other colours (ViewerControllerState.Colors).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -277,7 +277,7 @@ internal unsafe partial class Module1
 				|| (executionSet == SmartViewExecutionSet.SmartViewExecutionSet_Visible ? !s.Hidden.Contains(e.Entity) : s.SelectionSet.Contains(e.Entity))).ToList();
 		foreach (IfcElement e in scope)
 		{
-			e.Color = null;
+			s.Colors.Remove(e.Entity);
 			s.Hidden.Remove(e.Entity);
 			s.Transparent.Remove(e.Entity);
 		}
@@ -297,7 +297,7 @@ internal unsafe partial class Module1
 					case 3:
 					case 7:
 						if (!match) break;
-						e.Color = rule->Color();
+						s.Colors[e.Entity] = rule->Color();
 						colouredBy[e.Entity] = r;
 						if (rule->Action() == 7) s.Transparent.Add(e.Entity);
 						break;

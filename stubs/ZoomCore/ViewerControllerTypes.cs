@@ -75,6 +75,8 @@ internal sealed class FrontendCallbacks
     public Action<string, bool> SetState;
     /// <summary>Asks the user for the text of a text annotation; "" when none is given.</summary>
     public Func<string, string> AskUserForAnnotationText;
+    /// <summary>Updates the host's trees, menus and status bar after what is shown changed.</summary>
+    public Action UpdateGUI;
 }
 
 /// <summary>A model file of the project as the core records it.</summary>

@@ -116,6 +116,7 @@ namespace IfcViewer
                     }
                 },
                 AskUserForAnnotationText = text => _host.AskUserForAnnotationText(text),
+                UpdateGUI = () => { _managedIfcTreeView?.Update(); _managedTypesTreeView?.Update(); _host.UpdateGUI_DEPRECATED(); },
                 GetSelectedRoot = () => SelectedRootEntity(),
                 GetSelectedEntities = () => SelectedEntities(),
                 SelectInTrees = entities => entities.ForEach(e => { _managedIfcTreeView.ScrollIntoView(e); _managedTypesTreeView.ScrollIntoView(e); }),
