@@ -504,11 +504,51 @@ internal partial class ConflictResultsView
         _isFormattingNode = false;
     }
 
+    /// <summary>Tells the core which clashes are selected (those of selected clash nodes and groups).</summary>
+    public System.Action<System.Collections.Generic.List<string>> SelectionChanged;
+
+    /// <summary>
+    /// The clashes of the last run: a type node (duplicates), below it a node per group, below each
+    /// clash its two elements (Tag the entity); clashes of a status whose filter is off are left out.
+    /// </summary>
+    internal unsafe void ShowClashes(ViewerController* vc, ClashEngineState engine)
+    {
+        _view.BeginUpdate();
+        _view.Nodes.Clear();
+        EnableTreeSelection();
+        var shown = engine.Results.FindAll(c => Module1.ViewerControllerIsConflictFilterOn(vc, Module1.ClashStatus(vc, c.Id)));
+        var typeNode = new RadTreeNode("Duplicates (" + shown.Count + ")") { Tag = new ManagedClashType((int)ResultsController.ClashGroupingType.GroupByDuplicates), Expanded = true };
+        ulong group = 0;
+        foreach (var clashes in System.Linq.Enumerable.GroupBy(shown, c => Module1.ClashGroup(vc, c)))
+        {
+            var groupNode = new RadTreeNode(clashes.Key) { Tag = new ManagedClashGroup(group++), Expanded = true };
+            foreach (ClashRecord clash in clashes)
+            {
+                var clashNode = new RadTreeNode(clash.Title + " (" + (IfcViewer.ManagedConflictTrackerStatus)Module1.ClashStatus(vc, clash.Id) + ")") { Tag = clash.Id };
+                clashNode.Nodes.Add(new RadTreeNode(System.IO.Path.GetFileName(clash.SourceModel.Path) + ": " + clash.Source.Title) { Tag = clash.Source.Entity });
+                clashNode.Nodes.Add(new RadTreeNode(System.IO.Path.GetFileName(clash.TargetModel.Path) + ": " + clash.Target.Title) { Tag = clash.Target.Entity });
+                groupNode.Nodes.Add(clashNode);
+            }
+            typeNode.Nodes.Add(groupNode);
+        }
+        _view.Nodes.Add(typeNode);
+        _clashesNameLabel.Text = engine.ResultsTitle;
+        _view.EndUpdate();
+        UpdateSelection();
+    }
+
     /// <summary>The clash commands are offered only while a clash or a clash group is selected.</summary>
     private void UpdateSelection()
     {
         if (_preventSelectionEvent)
             return;
+        var ids = new System.Collections.Generic.List<string>();
+        foreach (var node in _view.SelectedNodes)
+        {
+            if (node.Level == CLASH_NODE_LEVEL) ids.Add((string)node.Tag);
+            if (node.Level == CLASH_GROUP_NODE_LEVEL) foreach (var clashNode in node.Nodes) ids.Add((string)clashNode.Tag);
+        }
+        SelectionChanged?.Invoke(ids);
         bool selected = HasSelectedClashOrGroup();
         _reportClashesOfflineToolbarButton.Enabled = selected;
         _reportClashesToolbarButton.Enabled = selected;

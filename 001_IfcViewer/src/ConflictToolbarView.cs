@@ -149,6 +149,27 @@ internal partial class ConflictToolbarView : IDisposable
 
 internal partial class ConflictToolbarView
 {
+    /// <summary>The toolbar's buttons over the core's toolbar view model, which enables them as the selection allows.</summary>
+    public unsafe ConflictToolbarView(ConflictToolbarViewModel* viewModel, CommandBarButton run, CommandBarButton edit, CommandBarButton showSpecification, CommandBarButton add,
+        CommandBarButton remove, CommandBarButton requestTrial, RadMenuItem import, RadMenuItem export, CommandBarDropDownButton options)
+    {
+        this._conflictToolbarViewModel = viewModel;
+        this._buttonRun = run;
+        this._buttonEdit = edit;
+        this._buttonShowSpecification = showSpecification;
+        this._buttonAdd = add;
+        this._buttonRemove = remove;
+        this._buttonRequestTrial = requestTrial;
+        this._buttonImport = import;
+        this._buttonExport = export;
+        this._buttonOptions = options;
+        this._onCanExecuteChangedEvent = new VoidChangeNotifier(Module1.ConflictToolbarEvent(viewModel, "CanExecuteChanged"));
+        this._onVisibilityChangedEvent = new VoidChangeNotifier(Module1.ConflictToolbarEvent(viewModel, "VisibilityChanged"));
+        this.InitEvents();
+        this.InitVisibility();
+        this.OnCanExecuteChanged();
+    }
+
     /// <summary>A rule that can be edited shows Edit; one that cannot shows its specification instead.</summary>
     private unsafe void OnVisibilityChanged()
     {

@@ -53,6 +53,8 @@ namespace AlleTro
             this.sameModelCheckBox = NewCheckBox("sameModelCheckBox", "Include clashes between components of the same model", new Point(12, 74), 7);
             this.sameSystemCheckBox = NewCheckBox("sameSystemCheckBox", "Include clashes between components of the same system", new Point(12, 96), 8);
             this.subpartsCheckBox = NewCheckBox("subpartsCheckBox", "Include clashes between subparts of the same component", new Point(12, 118), 9);
+            this.distanceTypeCheckBox = NewCheckBox("distanceTypeCheckBox", "Minimum distance", new Point(200, 74), 10);
+            this.minimumDistanceTextBox = new TextBox { Location = new Point(400, 72), Name = "minimumDistanceTextBox", Size = new Size(100, 20), TabIndex = 11, TextAlign = HorizontalAlignment.Right };
             this.bottomPanel = new FlowLayoutPanel();
             this.headerPanel.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.editorsSplitContainer)).BeginInit();
@@ -130,6 +132,8 @@ namespace AlleTro
             this.settingsGroupBox.Controls.Add(this.sameModelCheckBox);
             this.settingsGroupBox.Controls.Add(this.sameSystemCheckBox);
             this.settingsGroupBox.Controls.Add(this.subpartsCheckBox);
+            this.settingsGroupBox.Controls.Add(this.distanceTypeCheckBox);
+            this.settingsGroupBox.Controls.Add(this.minimumDistanceTextBox);
             this.settingsGroupBox.Dock = DockStyle.Bottom;
             this.settingsGroupBox.Name = "settingsGroupBox";
             this.settingsGroupBox.Size = new Size(1100, 146);
@@ -156,6 +160,8 @@ namespace AlleTro
             this.sameModelCheckBox.CheckedChanged += new System.EventHandler(this.SameModelCheckBox_CheckedChanged);
             this.sameSystemCheckBox.CheckedChanged += new System.EventHandler(this.SameSystemCheckBox_CheckedChanged);
             this.subpartsCheckBox.CheckedChanged += new System.EventHandler(this.SubpartsCheckBox_CheckedChanged);
+            this.distanceTypeCheckBox.CheckedChanged += new System.EventHandler(this.DistanceTypeCheckBox_CheckedChanged);
+            this.minimumDistanceTextBox.Validated += new System.EventHandler(this.MinimumDistanceTextBox_Validated);
             //
             // bottomPanel: Save and Cancel (the source editor's buttons, moved here)
             //
@@ -218,5 +224,7 @@ namespace AlleTro
         private CheckBox sameSystemCheckBox;
         private CheckBox subpartsCheckBox;
         private FlowLayoutPanel bottomPanel;
+        private CheckBox distanceTypeCheckBox;
+        private TextBox minimumDistanceTextBox;
     }
 }

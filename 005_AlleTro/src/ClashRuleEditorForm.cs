@@ -12,7 +12,7 @@ namespace AlleTro
     /// settings through IGuiClashRulesEditorView; each change the user makes is passed on to the
     /// viewer at once. One Save and one Cancel serve the whole rule: they are the source editor's.
     /// </summary>
-    public partial class ClashRuleEditorForm : Form
+    public partial class ClashRuleEditorForm : Form, Zoom.Net.Contracts.IConflictRuleEditorView
     {
         private DNETViewerController _viewer;
         private float _scale = 1.0f;
@@ -239,6 +239,31 @@ namespace AlleTro
         private void SubpartsCheckBox_CheckedChanged(object sender, EventArgs e)
         {
             if (!_settingValues) _viewer.ClashRuleIncludeClashesSubpartsOfTheSameComponent(subpartsCheckBox.Checked);
+        }
+
+        /// <summary>The minimum distance of a distance rule, as shown (with its unit); setting it tells the editor view.</summary>
+        public string MinimumDistance
+        {
+            get { return minimumDistanceTextBox.Text; }
+            set { minimumDistanceTextBox.Text = value; PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(MinimumDistance))); }
+        }
+
+        public bool IsDistanceTypeEnabled => distanceTypeCheckBox.Checked;
+
+        public void SetDistanceTypeCheckBox(bool enabled) { SetChecked(distanceTypeCheckBox, enabled); }
+
+        public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
+
+        public event EventHandler<Zoom.Net.Contracts.ValidatorChangedEventArgs> ValidateChangedEvent;
+
+        private void DistanceTypeCheckBox_CheckedChanged(object sender, EventArgs e)
+        {
+            if (!_settingValues) PropertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(nameof(IsDistanceTypeEnabled)));
+        }
+
+        private void MinimumDistanceTextBox_Validated(object sender, EventArgs e)
+        {
+            ValidateChangedEvent?.Invoke(sender, new Zoom.Net.Contracts.ValidatorChangedEventArgs(nameof(MinimumDistance)));
         }
 
         private void CancelButton_Click(object sender, EventArgs e)

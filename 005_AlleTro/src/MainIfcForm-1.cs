@@ -91,6 +91,7 @@ namespace AlleTro
             // Runs after LoadJaltaTraModule, so the adapter receives the module state set up by
             // that call.
             _ICSIssuePanelAdapter.SetBCMMAIN(_BCM_Main, this);
+            _viewer.IssuePanelAdapter = _ICSIssuePanelAdapter;
 
             // Create an MRU for the file open and JaltaTra Connect buttons
             tb_FileOpen.Items.Add(new RadMenuItem());

@@ -1,8 +1,8 @@
 // Stands in for the native viewer core's engine functions that the bridge's views call through
 // Module1 (clash rules and rule sets, property values, rule conditions, smart views, property
 // dropdowns, the conflict toolbar, event listeners, entity tables, licence and progress blocks).
-// Each native object keeps what is set on it, and the getters read that back; nothing is
-// computed by an IFC or clash engine.
+// Each native object keeps what is set on it, and the getters read that back; the conflict
+// toolbar's commands go to the clash engine of ClashNatives.cs.
 using System.Collections.Generic;
 
 internal unsafe partial class Module1
@@ -213,53 +213,42 @@ internal unsafe partial class Module1
 	/// <summary>Rules can be dragged once there are any.</summary>
 	internal static bool ytl(Zoom.Conflicts.ViewModel.ConflictRulesViewModel* viewModel) => Field<int>(viewModel, "Rules") > 0;
 
-	private static int ToolbarRules(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => Field<int>(viewModel, "Rules");
-
-	private static void ToolbarCommand(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel, string command) => SetField(viewModel, "Last", command);
-
+	// The toolbar's commands and their CanExecute go to the clash engine (ClashNatives.cs).
 	/// <summary>Run.</summary>
-	internal static void yub(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Run");
+	internal static void yub(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarRun(viewModel);
 
 	/// <summary>Edit.</summary>
-	internal static void yua(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Edit");
+	internal static void yua(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarEdit(viewModel, false);
 
 	/// <summary>Show specification.</summary>
-	internal static void ytz(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "ShowSpecification");
+	internal static void ytz(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarEdit(viewModel, true);
 
 	/// <summary>Add a rule.</summary>
-	internal static void yty(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel)
-	{
-		ToolbarCommand(viewModel, "Add");
-		SetField(viewModel, "Rules", ToolbarRules(viewModel) + 1);
-	}
+	internal static void yty(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarAdd(viewModel);
 
 	/// <summary>Remove a rule.</summary>
-	internal static void ytx(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel)
-	{
-		ToolbarCommand(viewModel, "Remove");
-		SetField(viewModel, "Rules", System.Math.Max(0, ToolbarRules(viewModel) - 1));
-	}
+	internal static void ytx(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarRemove(viewModel);
 
 	/// <summary>Import.</summary>
-	internal static void ytw(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Import");
+	internal static void ytw(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarImport(viewModel);
 
 	/// <summary>Export.</summary>
-	internal static void ytv(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarCommand(viewModel, "Export");
+	internal static void ytv(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarExport(viewModel);
 
 	// CanExecute of Run, Edit, Show specification, Add, Remove, Import, Export.
-	internal static bool yup(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+	internal static bool yup(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Run");
 
-	internal static bool yuo(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+	internal static bool yuo(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Edit");
 
-	internal static bool yun(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+	internal static bool yun(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Edit");
 
 	internal static bool yum(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => true;
 
-	internal static bool yul(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+	internal static bool yul(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Remove");
 
 	internal static bool yuk(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => true;
 
-	internal static bool yuj(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ToolbarRules(viewModel) > 0;
+	internal static bool yuj(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Export");
 
 	// ---- event listeners ---------------------------------------------------------------------
 

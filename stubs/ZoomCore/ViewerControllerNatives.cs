@@ -242,7 +242,7 @@ internal unsafe partial class Module1
 
     // Clash detection
     internal static void yoq(ViewerController* vc) { VcCommand(vc, "ImportClashDetectionRules"); }
-    internal static void yon(ViewerController* vc) { VcSet(vc, "ClashRuleEditorOpen", false); }
+    internal static void yon(ViewerController* vc) { VcSet(vc, "ClashRuleEditorOpen", false); ClashRuleEditorCancelled(vc); }
     internal static void yom(ViewerController* vc) { VcSet(vc, "ClashRuleSetEditorOpen", false); }
     /// <summary>Clash tracking is a licensed feature; the stand-in licence service grants no feature.</summary>
     internal static bool xly() { return false; }

@@ -571,16 +571,17 @@ internal unsafe partial class Module1
     /// <summary>Editing rights of online items come from the issue server; its local stand-in grants them.</summary>
     internal static bool ViewerControllerIsAllowedToEdit(ViewerController* vc, string what) { return true; }
 
-    // Clash detection: nothing is drawn, so the clash engine finds no clashes between the models.
+    // Clash detection: nothing is drawn, so the clash engine (ClashNatives.cs) finds duplicates only.
 
     internal static bool ViewerControllerCanRunConflicts(ViewerController* vc) { return VcState(vc).Models.Any(m => m.Loaded); }
     internal static void ViewerControllerRunConflicts(ViewerController* vc)
     {
         if (!ViewerControllerCanRunConflicts(vc)) return;
         VcSet(vc, "ClashRuns", VcGet(vc, "ClashRuns", 0) + 1);
-        VcSet(vc, "ClashResults", 0);
+        ClashRun(vc);
+        VcSet(vc, "ClashResults", ClashEngine(vc).Results.Count);
     }
-    internal static void ViewerControllerSetConflictStatus(ViewerController* vc, int status) { VcSet(vc, "ConflictStatus", status); if (status == 2) VcSet(vc, "IssueActions", VcGet(vc, "IssueActions", 0) + 1); }
+    internal static void ViewerControllerSetConflictStatus(ViewerController* vc, int status) { VcSet(vc, "ConflictStatus", status); ClashSetStatus(vc, status); if (status == 2) VcSet(vc, "IssueActions", VcGet(vc, "IssueActions", 0) + 1); }
     internal static void ViewerControllerToggleConflictFilter(ViewerController* vc, int status) { VcSet(vc, "ConflictFilter" + status, !ViewerControllerIsConflictFilterOn(vc, status)); }
     internal static bool ViewerControllerIsConflictFilterOn(ViewerController* vc, int status) { return VcGet(vc, "ConflictFilter" + status, true); }
     internal static int ViewerControllerGetClashGrouping(ViewerController* vc) { return VcGet(vc, "ClashGroupBy", 0); }

@@ -166,6 +166,7 @@ namespace IfcViewer
                 clashRules.GetClashGroupingCDButton(), clashRules.GetVisualizationSettingsDropDownCDButton(), clashRules.GetReportClashesOfflineValidateMenuButton(),
                 clashRules.GetReportClashesValidateMenuButton(), clashRules.GetIgnoreClashesValidateMenuButton(), clashRules.GetMarkAsNewValidateMenuButton(),
                 _host.GetClashResultsMenuStrip(), _host.GetResourceManager(), _host.GetSuffix(), _host.GetScale(), new ContextMenuStripGenerator());
+            CreateClashViews();
 
             IHost.IGuiSharedFolderDialogView sharedFolderDialog = _host.GetSharedFolderDialog();
             _sharedFolderDialogView = new SharedFolderDialogView(sharedFolderDialog.GetSharedFolderDialogForm(), sharedFolderDialog.GetProjectFolderLocationTextBox(), sharedFolderDialog.GetSharedFoldersTreeView());
@@ -526,16 +527,17 @@ namespace IfcViewer
         // Clash detection
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool CanRunConflicts() { bool unsafe_ret = Module1.ViewerControllerCanRunConflicts(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
         public unsafe void RunConflicts() { Module1.ViewerControllerRunConflicts(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ReportConflicts([MarshalAs(UnmanagedType.I1)] bool asGroup, ManagedConflictReportSource source) { Module1.ViewerControllerSetConflictStatus(_viewerController, (int)ManagedConflictTrackerStatus.Reported); GC.KeepAlive(this); }
-        public unsafe void IgnoreConflicts() { Module1.ViewerControllerSetConflictStatus(_viewerController, (int)ManagedConflictTrackerStatus.Ignored); GC.KeepAlive(this); }
-        public unsafe void MarkAsNewConflicts() { Module1.ViewerControllerSetConflictStatus(_viewerController, (int)ManagedConflictTrackerStatus.Unhandled); GC.KeepAlive(this); }
-        public unsafe void RegroupClashes() { Module1.ViewerControllerCommand(_viewerController, "RegroupClashes"); GC.KeepAlive(this); }
+        /// <summary>The selected clashes go to the issue panel's clash import, as an issue each or as one issue.</summary>
+        public unsafe void ReportConflicts([MarshalAs(UnmanagedType.I1)] bool asGroup, ManagedConflictReportSource source) { IssuePanelAdapter?.OpenClashImportForm(false, !asGroup); Module1.ClashShowResults(_viewerController); GC.KeepAlive(this); }
+        public unsafe void IgnoreConflicts() { Module1.ViewerControllerSetConflictStatus(_viewerController, (int)ManagedConflictTrackerStatus.Ignored); Module1.ClashShowResults(_viewerController); GC.KeepAlive(this); }
+        public unsafe void MarkAsNewConflicts() { Module1.ViewerControllerSetConflictStatus(_viewerController, (int)ManagedConflictTrackerStatus.Unhandled); Module1.ClashShowResults(_viewerController); GC.KeepAlive(this); }
+        public unsafe void RegroupClashes() { Module1.ViewerControllerCommand(_viewerController, "RegroupClashes"); Module1.ClashShowResults(_viewerController); GC.KeepAlive(this); }
         public unsafe void GetExpandedGroups() { Module1.ViewerControllerCommand(_viewerController, "GetExpandedGroups"); GC.KeepAlive(this); }
         public unsafe void SetConflictTabFocused([MarshalAs(UnmanagedType.I1)] bool focused) { Module1.ViewerControllerSetValue(_viewerController, "ConflictTabFocused", focused); GC.KeepAlive(this); }
-        public unsafe void SetSelectedClashRuleSetName(string name, string description) { Module1.ViewerControllerRenameItem(_viewerController, "ClashRuleSet", name + "\n" + description); GC.KeepAlive(this); }
+        public unsafe void SetSelectedClashRuleSetName(string name, string description) { Module1.ClashRenameSelectedSet(_viewerController, name, description); GC.KeepAlive(this); }
         public unsafe void InitializeClashGroupingPropertyDropdown() { Module1.ViewerControllerCommand(_viewerController, "InitializeClashGroupingPropertyDropdown"); GC.KeepAlive(this); }
         /// <summary>Shows or hides the clash results of one status.</summary>
-        public unsafe void ClashResultsTreeSetFilter(ManagedConflictTrackerStatus status) { Module1.ViewerControllerToggleConflictFilter(_viewerController, (int)status); GC.KeepAlive(this); }
+        public unsafe void ClashResultsTreeSetFilter(ManagedConflictTrackerStatus status) { Module1.ViewerControllerToggleConflictFilter(_viewerController, (int)status); Module1.ClashShowResults(_viewerController); GC.KeepAlive(this); }
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsClashResultsFilterUnhandledOn() { bool unsafe_ret = Module1.ViewerControllerIsConflictFilterOn(_viewerController, (int)ManagedConflictTrackerStatus.Unhandled); GC.KeepAlive(this); return unsafe_ret; }
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsClashResultsFilterIgnoredOn() { bool unsafe_ret = Module1.ViewerControllerIsConflictFilterOn(_viewerController, (int)ManagedConflictTrackerStatus.Ignored); GC.KeepAlive(this); return unsafe_ret; }
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsClashResultsFilterReportedOn() { bool unsafe_ret = Module1.ViewerControllerIsConflictFilterOn(_viewerController, (int)ManagedConflictTrackerStatus.Reported); GC.KeepAlive(this); return unsafe_ret; }

@@ -273,6 +273,10 @@ namespace IfcViewer
 			Telerik.WinControls.UI.CommandBarButton GetEditToolbarButton();
 			Telerik.WinControls.UI.CommandBarButton GetRunToolbarButton();
 			Telerik.WinControls.UI.CommandBarButton GetRemoveToolbarButton();
+			Telerik.WinControls.UI.RadTreeView GetTreeView();
+			Telerik.WinControls.UI.CommandBarButton GetShowSpecificationToolbarButton();
+			Telerik.WinControls.UI.RadMenuItem GetImportToolbarButton();
+			Telerik.WinControls.UI.RadMenuItem GetExportToolbarButton();
 			Telerik.WinControls.UI.CommandBarDropDownButton GetOptionsDropDownButton();
 			Telerik.WinControls.UI.CommandBarButton GetRequestTrialToolbarButton();
 			Telerik.WinControls.UI.CommandBarLabel GetConnectionLabel();

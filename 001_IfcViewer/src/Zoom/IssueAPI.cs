@@ -186,13 +186,17 @@ namespace Zoom
         }
 
         // Clashes and conflict issues: an issue made from clashes is a conflict issue.
-        public static ManagedClashResultsIssueInfo GetSelectedClashes() => new ManagedClashResultsIssueInfo();
+        public static ManagedClashResultsIssueInfo GetSelectedClashes() => DNETViewerController.IssueApiGetSelectedClashes();
 
         public static uint GetAmountOfSelectedClashes() => (uint)GetSelectedClashes().Clashes.Length;
 
         public static uint GetAmountOfSelectedClashGroups() => (uint)GetSelectedClashes().Groups.Length;
 
-        public static void ReportClashesById(string[] clashIds, string issueGuid) => reportedClashes[issueGuid] = clashIds.ToList();
+        public static void ReportClashesById(string[] clashIds, string issueGuid)
+        {
+            reportedClashes[issueGuid] = clashIds.ToList();
+            DNETViewerController.IssueApiReportClashes(clashIds);
+        }
 
         public static void ShowClashesById(string[] clashIds, string[] componentGuids)
         {
@@ -207,9 +211,13 @@ namespace Zoom
 
         public static string[] GetConflictIssues(string[] issueGuids) => issueGuids.Where(IsConflictIssue).ToArray();
 
-        /// <summary>The clashes of the issue as the viewer knows them now: all still reported.</summary>
-        public static ManagedIssueConflictStatus GetIssueConflictStatus(string issueGuid) =>
-            new ManagedIssueConflictStatus { NumReported = reportedClashes.TryGetValue(issueGuid, out var c) ? c.Count : 0 };
+        /// <summary>The clashes of the issue as the viewer knows them now: found by the last run of their rule
+        /// (reported), no longer found (resolved), or their rule not run since (unknown).</summary>
+        public static ManagedIssueConflictStatus GetIssueConflictStatus(string issueGuid)
+        {
+            var found = (reportedClashes.TryGetValue(issueGuid, out var c) ? c : new List<string>()).Select(DNETViewerController.IssueApiIsClashFound).ToList();
+            return new ManagedIssueConflictStatus { NumReported = found.Count(f => f == true), NumResolved = found.Count(f => f == false), NumUnknown = found.Count(f => f == null) };
+        }
 
         public static bool UpdateConflictIssue(string issueGuid) => IsConflictIssue(issueGuid);
 

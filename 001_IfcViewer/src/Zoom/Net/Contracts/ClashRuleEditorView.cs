@@ -398,6 +398,12 @@ internal struct NativeObjectRef
 
 public partial class ClashRuleEditorView
 {
+    /// <summary>The rule the core opens in the editor; the toggles and fields write to it.</summary>
+    public unsafe void SetClashRulePtr(Zoom.ClashRule* clashRule)
+    {
+        this._clashRule = clashRule;
+    }
+
     /// <summary>
     /// Reads the number in text (units stripped), formats it with decimals places and, when
     /// withUnit is set, appends the unit of the kind, e.g. "12.5000 mm".

@@ -1,0 +1,321 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using AlleTro;
+using BCF_Manager;
+using PrivivexLicensing;
+using Telerik.WinControls.UI;
+using Xunit;
+
+namespace JaltaTraZoom.Tests
+{
+    /// <summary>
+    /// V17, V18, V21, P13: clash rules and rule sets, clash runs over two IFC models that share an
+    /// element's GlobalId (one duplicate clash), grouping, ignoring, reporting to the issue panel
+    /// and updating the conflict issues, through the main form's own handlers behind the licence
+    /// gate. Modal dialogs are answered from a timer on the UI thread.
+    /// </summary>
+    public class ClashTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "clash-" + Guid.NewGuid().ToString("N"));
+        private readonly Timer guard = new Timer { Interval = 1000 };
+        private readonly MainIfcForm form;
+        private readonly string shared = IfcFiles.NewGlobalId();
+
+        public ClashTests()
+        {
+            Directory.CreateDirectory(folder);
+            var seen = new Dictionary<Form, DateTime>();
+            guard.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                {
+                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
+                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 15) modal.Close();
+                }
+            };
+            guard.Start();
+            // As Program does: the language, then after the gate the form; the licence stays invalid.
+            IfcViewer.DNETViewerController.LoadLanguage("en");
+            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", AlleTro.VersionGlobals.buildVersion, "en"));
+            // The issue panel is loaded once a process (a static flag): each test's form is a new start.
+            typeof(MainIfcForm).GetField("_loadedBC", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
+            form = new MainIfcForm();
+            form.Init();
+            form.Show();
+            form.OnGuiInitialized();
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            form.Close();
+            form.Dispose();
+            guard.Dispose();
+            Directory.Delete(folder, true);
+        }
+
+        private static T Get<T>(object o, string name)
+        {
+            for (Type t = o.GetType(); ; t = t.BaseType)
+            {
+                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+                if (field != null) return (T)field.GetValue(o);
+            }
+        }
+
+        private static void Call(object o, string handler, object sender = null) =>
+            o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new[] { sender, EventArgs.Empty });
+
+        private void Click(string handler, object sender = null) => Call(form, handler, sender);
+
+        /// <summary>Runs a handler; each modal form it opens goes to answer (closed when answer declines it).</summary>
+        private static void Modal(Action action, Func<Form, bool> answer)
+        {
+            var start = DateTime.Now;
+            var timer = new Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
+                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 10) modal.Close();
+            };
+            timer.Start();
+            try { action(); }
+            finally { timer.Stop(); timer.Dispose(); }
+            Application.DoEvents();
+        }
+
+        /// <summary>Types the file name into the form's file dialog and presses its Open/Save button.</summary>
+        private Func<Form, bool> Choose(string dialogField, params string[] files) => modal =>
+        {
+            if (!modal.GetType().FullName.Contains("DialogForm")) return false;
+            var dialog = Get<FileDialog>(form, dialogField);
+            Get<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
+            Get<Button>(dialog, "openSaveButton").PerformClick();
+            return true;
+        };
+
+        private RadTreeView Rules => Get<RadTreeView>(form, "ConflictRulesTreeView");
+        private RadTreeView Results => Get<RadTreeView>(form, "ClashResultsTreeView");
+        private ClashRuleEditorForm Editor => Get<ClashRuleEditorForm>(form, "_clashRuleEditorForm");
+        private static IEnumerable<RadTreeNode> Nodes(RadTreeNodeCollection nodes) => nodes.Cast<RadTreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
+        private RadTreeNode Clash => Nodes(Results.Nodes).First(n => n.Level == 2);
+        private BC_Project Project => Globals.mDataModel.GetActiveProject();
+        /// <summary>The issues of the panel's project made from this test's clash.</summary>
+        private BC_Issue[] Reported => Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i)).Where(i => i.GetTitle().Contains("Duplicate " + shared)).ToArray();
+
+        /// <summary>A click on the node: mouse down selects it, mouse up tells the view.</summary>
+        private static void MouseClick(RadTreeView tree, RadTreeNode node)
+        {
+            int line = Nodes(tree.Nodes).Where(n => n.Visible && (n.Parent == null || n.Parent.Expanded)).ToList().IndexOf(node);
+            var args = new MouseEventArgs(MouseButtons.Left, 1, 60, line * (tree.ItemHeight + tree.SpacingBetweenNodes) + 1, 0);
+            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+                typeof(RadTreeView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { args });
+            Application.DoEvents();
+        }
+
+        /// <summary>Two models: a.ifc and b.ifc hold a wall with the same GlobalId (b's is a copy) and walls of their own.</summary>
+        private void OpenModels()
+        {
+            string a = IfcFiles.Write(Path.Combine(folder, "a.ifc"), new[] { "Level A" }, IfcFiles.Element("Wall A1", "Level A"), IfcFiles.Element("Shared wall", "Level A", "IFCWALL", shared));
+            string b = WriteB(true);
+            Modal(() => Click("OpenFile_Click"), Choose("OpenFileDialog", a, b));
+        }
+
+        private string WriteB(bool withSharedWall) =>
+            IfcFiles.Write(Path.Combine(folder, "b.ifc"), new[] { "Level B" }, IfcFiles.Element("Wall B1", "Level B"), IfcFiles.Element("Shared wall copy", "Level B", "IFCWALL", withSharedWall ? shared : null));
+
+        /// <summary>The toolbar's Add opens the rule editor on a new rule; the title is typed in and Save pressed.</summary>
+        private void AddRule(string title, string minimumDistance = null)
+        {
+            Get<CommandBarButton>(form, "tb_AddRuleCD").PerformClick();
+            Assert.True(Editor.Visible);
+            Get<TextBox>(Editor, "titleTextBox").Text = title;
+            Get<CheckBox>(Editor, "clashTypeCheckBox").Checked = false;
+            if (minimumDistance != null)
+            {
+                Get<CheckBox>(Editor, "distanceTypeCheckBox").Checked = true;
+                Get<TextBox>(Editor, "minimumDistanceTextBox").Text = minimumDistance;
+                Call(Editor, "MinimumDistanceTextBox_Validated", Get<TextBox>(Editor, "minimumDistanceTextBox"));
+            }
+            Editor.GetSourceEntityQueryEditorUserControl().GetSaveButton().PerformClick();
+            Application.DoEvents();
+            Assert.False(Editor.Visible);
+        }
+
+        private void EditRuleSet(string name) => Modal(() => Get<CommandBarButton>(form, "tb_EditCD").PerformClick(), modal =>
+        {
+            if (!(modal is ClashRuleSetEditorForm)) return false;
+            Get<TextBox>(modal, "nameTextBox").Text = name;
+            Get<Button>(modal, "btn_Ok").PerformClick();
+            return true;
+        });
+
+        private string[] RuleTree() => Nodes(Rules.Nodes).Select(n => new string(' ', n.Level) + n.Text).ToArray();
+
+        [Fact]
+        public void V17_RuleWithFlagsAndDistance_RuleSetRenamed_ExportedRemovedImported()
+        {
+            OpenModels();
+            AddRule("Duplicated walls", "0.5");
+            Assert.Equal(new[] { "Clash rule set 1", " Duplicated walls" }, RuleTree());
+
+            // Edit shows the rule as saved: duplicates on, clashes off, the minimum distance in metres.
+            MouseClick(Rules, Rules.Nodes[0].Nodes[0]);
+            Get<CommandBarButton>(form, "tb_EditCD").PerformClick();
+            Assert.Equal("Duplicated walls", Get<TextBox>(Editor, "titleTextBox").Text);
+            Assert.True(Get<CheckBox>(Editor, "duplicateTypeCheckBox").Checked);
+            Assert.False(Get<CheckBox>(Editor, "clashTypeCheckBox").Checked);
+            Assert.True(Get<CheckBox>(Editor, "distanceTypeCheckBox").Checked);
+            Assert.Equal("0.5", Get<TextBox>(Editor, "minimumDistanceTextBox").Text);
+            Editor.GetSourceEntityQueryEditorUserControl().GetCancelButton().PerformClick();
+            Application.DoEvents();
+            Assert.False(Editor.Visible);
+
+            // The rule set's editor: an empty name leaves the name as it was; a name renames it.
+            MouseClick(Rules, Rules.Nodes[0]);
+            EditRuleSet("");
+            Assert.Equal("Clash rule set 1", Rules.Nodes[0].Text);
+            MouseClick(Rules, Rules.Nodes[0]);
+            EditRuleSet("Coordination");
+            Assert.Equal("Coordination", Rules.Nodes[0].Text);
+
+            // Exported, the rule removed, imported again.
+            string file = Path.Combine(folder, "rules.bcr");
+            Modal(() => Get<RadMenuItem>(form, "ddb_ExportAllClashRuleSetsCD").PerformClick(), Choose("SaveFileDialog", file));
+            Assert.Contains("MinimumDistance=\"0.5\"", File.ReadAllText(file));
+            MouseClick(Rules, Rules.Nodes[0].Nodes[0]);
+            Get<CommandBarButton>(form, "tb_RemoveRuleCD").PerformClick();
+            Assert.Equal(new[] { "Coordination" }, RuleTree());
+            Modal(() => Get<RadMenuItem>(form, "ddb_ImportClashRuleSetCD").PerformClick(), Choose("OpenFileDialog", file));
+            Assert.Equal(new[] { "Coordination", " Duplicated walls" }, RuleTree());
+        }
+
+        [Fact]
+        public void V21_ImportedRuleSetsInConflict_AnsweredInTheConflictDialog()
+        {
+            OpenModels();
+            AddRule("Duplicated walls");
+            string file = Path.Combine(folder, "rules.bcr");
+            Modal(() => Get<RadMenuItem>(form, "ddb_ExportAllClashRuleSetsCD").PerformClick(), Choose("SaveFileDialog", file));
+            // Changed here since: the set renamed, the rule retitled.
+            MouseClick(Rules, Rules.Nodes[0]);
+            EditRuleSet("Mine");
+            MouseClick(Rules, Rules.Nodes[0].Nodes[0]);
+            Get<CommandBarButton>(form, "tb_EditCD").PerformClick();
+            Get<TextBox>(Editor, "titleTextBox").Text = "My walls";
+            Editor.GetSourceEntityQueryEditorUserControl().GetSaveButton().PerformClick();
+
+            var questions = new List<string>();
+            Modal(() => Get<RadMenuItem>(form, "ddb_ImportClashRuleSetCD").PerformClick(), modal =>
+            {
+                if (Choose("OpenFileDialog", file)(modal)) return true;
+                if (!(modal is ConflictSolver)) return false;
+                questions.Add(Get<Label>(modal, "lbl_question").Text);
+                // The set: the file's version (discard mine); the rule: keep both.
+                Get<RadioButton>(modal, questions.Count == 1 ? "rb_Discard" : "rb_KeepBoth").Checked = true;
+                Get<RadioButton>(modal, questions.Count == 1 ? "rb_KeepBoth" : "rb_Discard").Checked = false;
+                Get<Button>(modal, "buttonOK").PerformClick();
+                return true;
+            });
+            Assert.Equal(2, questions.Count);
+            Assert.Contains("\"Mine\"", questions[0]);
+            Assert.Contains("\"Duplicated walls\"", questions[1]);
+            Assert.Equal(new[] { "Clash rule set 1", " My walls", " Duplicated walls" }, RuleTree());
+        }
+
+        [Fact]
+        public void P13_ClashReportedAsIssue_ClosedWhenSolved_ReopenedWhenFoundAgain()
+        {
+            OpenModels();
+            AddRule("Duplicated walls");
+            Click("RunValidateMenu_Click");
+            MouseClick(Results, Clash);
+            Modal(() => Click("GenerateIssuesIssues_Click", Get<CommandBarButton>(form, "tb_ReportOfflineClashes")), modal =>
+            {
+                if (modal.GetType().Name != "ClashImport") return false;
+                Get<Button>(modal, "btnOk").PerformClick();
+                return true;
+            });
+            BC_Issue issue = Reported.Single();
+            Assert.Equal(BC_Issue.statusActive, issue.GetStatus());
+
+            // b's wall gets a GlobalId of its own: reloaded and run again, the clash is solved.
+            Action reloadBAndRun = () =>
+            {
+                Get<RadTreeView>(form, "IfcTreeView").SelectedNode = Get<RadTreeView>(form, "IfcTreeView").Nodes.Cast<RadTreeNode>().First(n => n.Text == "b.ifc");
+                Click("tv_pumiLoadModel_Click");
+                Click("RunValidateMenu_Click");
+            };
+            Action updateIssues = () => Modal(() => Click("tb_UpdateIssues_Click"), modal =>
+            {
+                if (modal.GetType().Name != "UpdateIssue") return false;
+                Get<CheckBox>(modal, "cb_SelectedIssuesOnly").Checked = false;
+                Get<CheckBox>(modal, "cb_CloseIssuesWhereAllConflictsAreSolved").Checked = true;
+                Get<CheckBox>(modal, "cb_ReopenPreviuoslyClosedIssues").Checked = true;
+                Get<Button>(modal, "btn_Update").PerformClick();
+                return true;
+            });
+            WriteB(false);
+            reloadBAndRun();
+            Assert.Equal("Duplicates (0)", Results.Nodes[0].Text);
+            updateIssues();
+            Assert.Equal(BC_Issue.statusClosed, issue.GetStatus());
+
+            // The shared GlobalId back: the reported clash is found again and its issue reopened.
+            WriteB(true);
+            reloadBAndRun();
+            Assert.EndsWith("(Reported)", Clash.Text);
+            updateIssues();
+            Assert.Equal(BC_Issue.statusActive, issue.GetStatus());
+        }
+
+        [Fact]
+        public void V18_OneDuplicateClash_GroupedIgnoredMarkedNewAndReportedToThePanel()
+        {
+            OpenModels();
+            AddRule("Duplicated walls");
+            Click("RunValidateMenu_Click");
+            Assert.Equal(new[] { "Duplicates (1)", "Duplicates", "Duplicate " + shared + " (Unhandled)", "a.ifc: Shared wall", "b.ifc: Shared wall copy" },
+                Nodes(Results.Nodes).Select(n => n.Text));
+
+            // Grouped by source component.
+            Modal(() => Click("tb_ClashGroupingCD_Click"), modal =>
+            {
+                if (!(modal is ConflictGrouping)) return false;
+                Get<CheckBox>(modal, "chk_Guid").Checked = true;
+                Get<RadioButton>(modal, "rb_SourceComponent").Checked = true;
+                Get<Button>(modal, "buttonOK").PerformClick();
+                return true;
+            });
+            Assert.Equal("Shared wall", Results.Nodes[0].Nodes[0].Text);
+
+            // Ignored: hidden while the ignored filter is off; marked new again.
+            MouseClick(Results, Clash);
+            Click("TvTsmiCdIgnoreConflictsOnClick");
+            Assert.EndsWith("(Ignored)", Clash.Text);
+            Click("ddb_FilterIgnoredCD_Click");
+            Assert.Equal("Duplicates (0)", Results.Nodes[0].Text);
+            Click("ddb_FilterIgnoredCD_Click");
+            MouseClick(Results, Clash);
+            Click("TvTsmiCdUnignoreClashesOnClick");
+            Assert.EndsWith("(Unhandled)", Clash.Text);
+
+            // Reported as an issue: the clash import dialog makes it, and the panel lists it.
+            MouseClick(Results, Clash);
+            Modal(() => Click("GenerateIssuesIssues_Click", Get<CommandBarButton>(form, "tb_ReportOfflineClashes")), modal =>
+            {
+                if (modal.GetType().Name != "ClashImport") return false;
+                Get<Button>(modal, "btnOk").PerformClick();
+                return true;
+            });
+            Assert.EndsWith("(Reported)", Clash.Text);
+            Assert.Single(Reported);
+            var list = Get<DataGridView>(Get<DlgMain>(form, "_BCM_Main"), "dgvIssues");
+            Assert.Contains(list.Rows.Cast<DataGridViewRow>(), r => (r.Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value as string ?? "").Contains("Duplicate " + shared));
+        }
+    }
+}
