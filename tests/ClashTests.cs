@@ -171,6 +171,8 @@ namespace JaltaTraZoom.Tests
             Assert.False(Get<CheckBox>(Editor, "clashTypeCheckBox").Checked);
             Assert.True(Get<CheckBox>(Editor, "distanceTypeCheckBox").Checked);
             Assert.Equal("0.5", Get<TextBox>(Editor, "minimumDistanceTextBox").Text);
+            // A change cancelled is not kept.
+            Get<CheckBox>(Editor, "duplicateTypeCheckBox").Checked = false;
             Editor.GetSourceEntityQueryEditorUserControl().GetCancelButton().PerformClick();
             Application.DoEvents();
             Assert.False(Editor.Visible);
@@ -186,7 +188,8 @@ namespace JaltaTraZoom.Tests
             // Exported, the rule removed, imported again.
             string file = Path.Combine(folder, "rules.bcr");
             Modal(() => Get<RadMenuItem>(form, "ddb_ExportAllClashRuleSetsCD").PerformClick(), Choose("SaveFileDialog", file));
-            Assert.Contains("MinimumDistance=\"0.5\"", File.ReadAllText(file));
+            var saved = System.Xml.Linq.XElement.Load(file).Descendants("ClashRule").Single();
+            Assert.Equal(new[] { "Duplicated walls", "true", "false", "true", "0.5" }, new[] { "title", "Duplicate", "Point", "Distance", "MinimumDistance" }.Select(a => (string)saved.Attribute(a)));
             MouseClick(Rules, Rules.Nodes[0].Nodes[0]);
             Get<CommandBarButton>(form, "tb_RemoveRuleCD").PerformClick();
             Assert.Equal(new[] { "Coordination" }, RuleTree());

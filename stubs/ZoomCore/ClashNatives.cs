@@ -57,6 +57,8 @@ internal sealed class ClashEngineState
     public readonly Dictionary<IntPtr, object> ItemRecords = new Dictionary<IntPtr, object>();
     public ClashRuleRecord Editing;
     public bool EditingIsNew;
+    /// <summary>The flags of the rule being edited as they were, put back when the editor is cancelled.</summary>
+    public Dictionary<string, object> EditingFlags;
     /// <summary>The clashes of the last run, and the status of every clash seen (by id).</summary>
     public readonly List<ClashRecord> Results = new List<ClashRecord>();
     public readonly Dictionary<string, int> Statuses = new Dictionary<string, int>();
@@ -198,6 +200,7 @@ internal unsafe partial class Module1
         {
             engine.Editing = rule;
             engine.EditingIsNew = false;
+            engine.EditingFlags = new Dictionary<string, object>(NativeHeap.Fields((void*)rule.Rule));
             engine.Frontend.EditRule?.Invoke(rule, readOnly);
         }
         else if (selected is ClashRuleSetRecord set && !readOnly && engine.Frontend.EditRuleSet != null && engine.Frontend.EditRuleSet(set))
@@ -256,6 +259,12 @@ internal unsafe partial class Module1
 
     internal static void ClashRuleEditorCancelled(ViewerController* vc)
     {
+        ClashEngineState engine = ClashEngine(vc);
+        if (engine.Editing != null && !engine.EditingIsNew)
+        {
+            NativeHeap.Fields((void*)engine.Editing.Rule).Clear();
+            foreach (var flag in engine.EditingFlags) NativeHeap.Fields((void*)engine.Editing.Rule)[flag.Key] = flag.Value;
+        }
         ClashEngine(vc).Editing = null;
         ClashEngine(vc).Frontend.CloseRuleEditor?.Invoke();
     }
