@@ -72,20 +72,26 @@ namespace JaltaTraZoom.Tests
 
         private void Click(string handler, object sender = null) => Call(form, handler, sender);
 
-        /// <summary>Runs a handler; each modal form it opens goes to answer (closed when answer declines it).</summary>
+        /// <summary>Runs a handler; each modal form it opens goes to answer (closed when answer declines it or fails; a failure is thrown after).</summary>
         private static void Modal(Action action, Func<Form, bool> answer)
         {
             var start = DateTime.Now;
+            Exception error = null;
             var timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 10) modal.Close();
+                {
+                    bool ok;
+                    try { ok = answer(modal); } catch (Exception ex) { error = error ?? ex; ok = false; }
+                    if (!ok || (DateTime.Now - start).TotalSeconds > 10) modal.Close();
+                }
             };
             timer.Start();
             try { action(); }
             finally { timer.Stop(); timer.Dispose(); }
             Application.DoEvents();
+            if (error != null) throw error;
         }
 
         /// <summary>Types the file name into the form's file dialog and presses its Open/Save button.</summary>
@@ -285,16 +291,18 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Duplicates (1)", "Duplicates", "Duplicate " + shared + " (Unhandled)", "a.ifc: Shared wall", "b.ifc: Shared wall copy" },
                 Nodes(Results.Nodes).Select(n => n.Text));
 
-            // Grouped by source component.
+            // Grouped by source component and by a property (picked from the models' properties).
             Modal(() => Click("tb_ClashGroupingCD_Click"), modal =>
             {
                 if (!(modal is ConflictGrouping)) return false;
                 Get<CheckBox>(modal, "chk_Guid").Checked = true;
                 Get<RadioButton>(modal, "rb_SourceComponent").Checked = true;
+                Get<RadDropDownButton>(modal, "ddbProperty").Items.OfType<RadMenuItem>().First(i => i.Text == "Reference").PerformClick();
+                Assert.Equal("Pset_Test", Get<Label>(modal, "lbl_PropertySet").Text);
                 Get<Button>(modal, "buttonOK").PerformClick();
                 return true;
             });
-            Assert.Equal("Shared wall", Results.Nodes[0].Nodes[0].Text);
+            Assert.Equal("Shared wall / R-Shared wall", Results.Nodes[0].Nodes[0].Text);
 
             // Ignored: hidden while the ignored filter is off; marked new again.
             MouseClick(Results, Clash);

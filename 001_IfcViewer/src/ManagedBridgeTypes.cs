@@ -12,7 +12,8 @@ using System.Windows.Forms;
 /// </summary>
 public enum ManagedCommonDialogResult { None, Ok, Cancel, Abort, Retry, Ignore, Yes, No }
 
-public enum PropertyDropdownItemTypeManaged { Item, PropertiesGroup, PropertyItem, Separator }
+/// <summary>A property entry is an Item; ManagedPropertyDropdownItem names it PropertyItem.</summary>
+public enum PropertyDropdownItemTypeManaged { Item, PropertiesGroup, Separator, PropertyItem = Item }
 
 public enum PropertyTypeManaged { Attribute, Property, Quantity, Classification, Material }
 

@@ -751,6 +751,11 @@ namespace AlleTro
                 return _IGuiClashRuleSetEditorView;
             }
 
+            public IGuiClashGroupingView GetClashGroupingView()
+            {
+                return _form._conflictGrouping;
+            }
+
             public IHost.IGuiSharedFolderDialogView GetSharedFolderDialog()
             {
                 return _iGuiSharedFolderDialogView;

@@ -351,7 +351,32 @@ internal unsafe partial class Module1
         if ((groupBy & 1) != 0) keys.Add(clash.Source.Title);
         if ((groupBy & 2) != 0) keys.Add(clash.Target.Title);
         if ((groupBy & 8) != 0) { IfcElement e = clash.Source; while (e != null && e.IfcClass != "IFCBUILDINGSTOREY") e = e.Parent; keys.Add(e?.Title ?? ""); }
+        var property = ViewerControllerGetValue(vc, "ClashGroupProperty") as ManagedPropertyAttributes;
+        if (property?.PropertyType == PropertyType.Property)
+            keys.Add(clash.Source.PropertySets.Where(s => s.Key == property.PropertySetName).SelectMany(s => s.Value).FirstOrDefault(p => p.Key == property.PropertyName).Value ?? "");
         return keys.Count == 0 ? "Duplicates" : string.Join(" / ", keys);
+    }
+
+    /// <summary>The grouping dialog's property dropdown: the property sets' properties of the loaded elements, each once.</summary>
+    internal static DropdownCache* ClashGroupingDropdown(ViewerController* vc)
+    {
+        var cache = (DropdownCache*)NativeHeap.Alloc(8);
+        var properties = VcState(vc).Models.Where(m => m.Loaded && m.Ifc != null).SelectMany(m => m.Ifc.Elements)
+            .SelectMany(e => e.PropertySets.SelectMany(s => s.Value.Select(p => new KeyValuePair<string, string>(s.Key, p.Key)))).Distinct().ToList();
+        var items = (long*)NativeHeap.Alloc((ulong)(8 * Math.Max(properties.Count, 1)));
+        for (int i = 0; i < properties.Count; i++)
+        {
+            void* item = NativeHeap.Alloc(64);
+            NativeString.InitWide(item, properties[i].Value);
+            NativeString.InitWide((byte*)item + 32, properties[i].Key);
+            NativeHeap.Fields(item)["Index"] = i;
+            NativeHeap.Fields(item)["Type"] = (int)PropertyType.Property;
+            items[i] = (long)item;
+        }
+        var vector = (long*)LoadDropdownItems(cache, 0, null, true);
+        vector[0] = (long)items;
+        vector[1] = vector[2] = (long)(items + properties.Count);
+        return cache;
     }
 
     // ---- export and import of rule sets -----------------------------------------------------

@@ -535,7 +535,13 @@ namespace IfcViewer
         public unsafe void GetExpandedGroups() { Module1.ViewerControllerCommand(_viewerController, "GetExpandedGroups"); GC.KeepAlive(this); }
         public unsafe void SetConflictTabFocused([MarshalAs(UnmanagedType.I1)] bool focused) { Module1.ViewerControllerSetValue(_viewerController, "ConflictTabFocused", focused); GC.KeepAlive(this); }
         public unsafe void SetSelectedClashRuleSetName(string name, string description) { Module1.ClashRenameSelectedSet(_viewerController, name, description); GC.KeepAlive(this); }
-        public unsafe void InitializeClashGroupingPropertyDropdown() { Module1.ViewerControllerCommand(_viewerController, "InitializeClashGroupingPropertyDropdown"); GC.KeepAlive(this); }
+        /// <summary>The grouping dialog's property dropdown: the grouping property and the properties of the loaded models.</summary>
+        public unsafe void InitializeClashGroupingPropertyDropdown()
+        {
+            _clashGrouping.PropertyClashSetting = GetClashResultsGroupSettings()._PropertyAttributes ?? new ManagedPropertyAttributes("", "None", PropertyType.Attribute);
+            _clashGrouping.DropdownCachePtr = Module1.ClashGroupingDropdown(_viewerController);
+            GC.KeepAlive(this);
+        }
         /// <summary>Shows or hides the clash results of one status.</summary>
         public unsafe void ClashResultsTreeSetFilter(ManagedConflictTrackerStatus status) { Module1.ViewerControllerToggleConflictFilter(_viewerController, (int)status); Module1.ClashShowResults(_viewerController); GC.KeepAlive(this); }
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsClashResultsFilterUnhandledOn() { bool unsafe_ret = Module1.ViewerControllerIsConflictFilterOn(_viewerController, (int)ManagedConflictTrackerStatus.Unhandled); GC.KeepAlive(this); return unsafe_ret; }

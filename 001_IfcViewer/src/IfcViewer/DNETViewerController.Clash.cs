@@ -22,6 +22,7 @@ namespace IfcViewer
             _conflictToolbarView = new ConflictToolbarView(Module1.CreateConflictToolbarViewModel(_viewerController), clashRules.GetRunToolbarButton(), clashRules.GetEditToolbarButton(),
                 clashRules.GetShowSpecificationToolbarButton(), clashRules.GetAddToolbarButton(), clashRules.GetRemoveToolbarButton(), clashRules.GetRequestTrialToolbarButton(),
                 clashRules.GetImportToolbarButton(), clashRules.GetExportToolbarButton(), clashRules.GetOptionsDropDownButton());
+            _clashGrouping = new ClashGroupingViewModel(_host.GetClashGroupingView());
             _clashRuleEditorView = new ClashRuleEditorView(clashRules, (Zoom.Net.Contracts.IConflictRuleEditorView)clashRules.GetClashRuleEditorForm());
             // The rule's one Save is the source editor's: the editor has written the source set by then.
             _host.GetIGuiSourceEntityQueryEditorView().GetSaveButton().Click += (s, e) =>

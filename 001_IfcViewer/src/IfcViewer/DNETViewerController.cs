@@ -917,12 +917,12 @@ namespace IfcViewer
         public unsafe float GetSpaceInfoSize() { float unsafe_ret = Module1.yfz(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         /// <summary>
-        /// Read from the clash grouping view model, not from the engine; null while that view model
-        /// is not made.
+        /// Read from the clash grouping view model, not from the engine; requires _clashGrouping to
+        /// be set.
         /// </summary>
         public ManagedPropertyAttributes GetClashGroupingPropertyAttributes()
         {
-            ManagedPropertyAttributes retVal = _clashGrouping?.PropertyClashSetting;
+            ManagedPropertyAttributes retVal = _clashGrouping.PropertyClashSetting;
             GC.KeepAlive(this);
             return retVal;
         }

@@ -28,6 +28,7 @@ namespace IfcViewer
 		IGuiEntityQueryEditorView GetIGuiPropertyQueryEditorView();
 		IGuiClashRulesEditorView GetClashRuleEditorView();
 		IGuiClashRuleSetEditorView GetClashRuleSetEditorView();
+		IGuiClashGroupingView GetClashGroupingView();
 		IGuiSharedFolderDialogView GetSharedFolderDialog();
 		IGuiSmartViewSetEditorView GetIGuiSmartViewSetEditorView();
 		IGuiUpdateProgressView GetIGuiUpdateProgressView();
