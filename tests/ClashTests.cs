@@ -218,6 +218,16 @@ namespace JaltaTraZoom.Tests
             Get<TextBox>(Editor, "titleTextBox").Text = "My walls";
             Editor.GetSourceEntityQueryEditorUserControl().GetSaveButton().PerformClick();
 
+            // Cancel in the conflict dialog stops the import: nothing changes.
+            Modal(() => Get<RadMenuItem>(form, "ddb_ImportClashRuleSetCD").PerformClick(), modal =>
+            {
+                if (Choose("OpenFileDialog", file)(modal)) return true;
+                if (!(modal is ConflictSolver)) return false;
+                Get<Button>(modal, "buttonCancel").PerformClick();
+                return true;
+            });
+            Assert.Equal(new[] { "Mine", " My walls" }, RuleTree());
+
             var questions = new List<string>();
             Modal(() => Get<RadMenuItem>(form, "ddb_ImportClashRuleSetCD").PerformClick(), modal =>
             {
@@ -250,15 +260,6 @@ namespace JaltaTraZoom.Tests
                 return true;
             });
             BC_Issue issue = Reported.Single();
-            Assert.Equal(BC_Issue.statusActive, issue.GetStatus());
-
-            // b's wall gets a GlobalId of its own: reloaded and run again, the clash is solved.
-            Action reloadBAndRun = () =>
-            {
-                Get<RadTreeView>(form, "IfcTreeView").SelectedNode = Get<RadTreeView>(form, "IfcTreeView").Nodes.Cast<RadTreeNode>().First(n => n.Text == "b.ifc");
-                Click("tv_pumiLoadModel_Click");
-                Click("RunValidateMenu_Click");
-            };
             Action updateIssues = () => Modal(() => Click("tb_UpdateIssues_Click"), modal =>
             {
                 if (modal.GetType().Name != "UpdateIssue") return false;
@@ -268,6 +269,17 @@ namespace JaltaTraZoom.Tests
                 Get<Button>(modal, "btn_Update").PerformClick();
                 return true;
             });
+            // Updated while the clash is still found: the issue stays open.
+            updateIssues();
+            Assert.Equal(BC_Issue.statusActive, issue.GetStatus());
+
+            // b's wall gets a GlobalId of its own: reloaded and run again, the clash is solved.
+            Action reloadBAndRun = () =>
+            {
+                Get<RadTreeView>(form, "IfcTreeView").SelectedNode = Get<RadTreeView>(form, "IfcTreeView").Nodes.Cast<RadTreeNode>().First(n => n.Text == "b.ifc");
+                Click("tv_pumiLoadModel_Click");
+                Click("RunValidateMenu_Click");
+            };
             WriteB(false);
             reloadBAndRun();
             Assert.Equal("Duplicates (0)", Results.Nodes[0].Text);
@@ -288,6 +300,7 @@ namespace JaltaTraZoom.Tests
             OpenModels();
             AddRule("Duplicated walls");
             Click("RunValidateMenu_Click");
+            Assert.False(Get<CommandBarButton>(form, "tb_IgnoreConflicts").Enabled); // nothing selected yet
             Assert.Equal(new[] { "Duplicates (1)", "Duplicates", "Duplicate " + shared + " (Unhandled)", "a.ifc: Shared wall", "b.ifc: Shared wall copy" },
                 Nodes(Results.Nodes).Select(n => n.Text));
 
