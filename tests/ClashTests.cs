@@ -52,7 +52,8 @@ namespace JaltaTraZoom.Tests
 
         public void Dispose()
         {
-            form.Close();
+            // The question whether to save the changed project is closed unanswered.
+            Modal(form.Close, modal => false);
             form.Dispose();
             guard.Dispose();
             Directory.Delete(folder, true);
