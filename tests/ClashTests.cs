@@ -6,7 +6,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using AlleTro;
 using BCF_Manager;
-using PrivivexLicensing;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -18,92 +17,15 @@ namespace JaltaTraZoom.Tests
     /// and updating the conflict issues, through the main form's own handlers behind the licence
     /// gate. Modal dialogs are answered from a timer on the UI thread.
     /// </summary>
-    public class ClashTests : IDisposable
+    public class ClashTests : BehindTheGate
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "clash-" + Guid.NewGuid().ToString("N"));
-        private readonly Timer guard = new Timer { Interval = 1000 };
-        private readonly MainIfcForm form;
         private readonly string shared = IfcFiles.NewGlobalId();
 
-        public ClashTests()
-        {
-            Directory.CreateDirectory(folder);
-            var seen = new Dictionary<Form, DateTime>();
-            guard.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
-                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 15) modal.Close();
-                }
-            };
-            guard.Start();
-            // As Program does: the language, then after the gate the form; the licence stays invalid.
-            IfcViewer.DNETViewerController.LoadLanguage("en");
-            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", AlleTro.VersionGlobals.buildVersion, "en"));
-            // The issue panel is loaded once a process (a static flag): each test's form is a new start.
-            typeof(MainIfcForm).GetField("_loadedBC", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
-            form = new MainIfcForm();
-            form.Init();
-            form.Show();
-            form.OnGuiInitialized();
-            Application.DoEvents();
-        }
+        // The issue panel is loaded once a process (a static flag): each test's form is a new start.
+        public ClashTests() : base("clash", 15, () => { IfcViewer.DNETViewerController.LoadLanguage("en"); ReloadPanel(); }) { }
 
-        public void Dispose()
-        {
-            // The question whether to save the changed project is closed unanswered.
-            Modal(form.Close, modal => false);
-            form.Dispose();
-            guard.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(o);
-            }
-        }
-
-        private static void Call(object o, string handler, object sender = null) =>
-            o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new[] { sender, EventArgs.Empty });
-
-        private void Click(string handler, object sender = null) => Call(form, handler, sender);
-
-        /// <summary>Runs a handler; each modal form it opens goes to answer (closed when answer declines it or fails; a failure is thrown after).</summary>
-        private static void Modal(Action action, Func<Form, bool> answer)
-        {
-            var start = DateTime.Now;
-            Exception error = null;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    bool ok;
-                    try { ok = answer(modal); } catch (Exception ex) { error = error ?? ex; ok = false; }
-                    if (!ok || (DateTime.Now - start).TotalSeconds > 10) modal.Close();
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            Application.DoEvents();
-            if (error != null) throw error;
-        }
-
-        /// <summary>Types the file name into the form's file dialog and presses its Open/Save button.</summary>
-        private Func<Form, bool> Choose(string dialogField, params string[] files) => modal =>
-        {
-            if (!modal.GetType().FullName.Contains("DialogForm")) return false;
-            var dialog = Get<FileDialog>(form, dialogField);
-            Get<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
-            Get<Button>(dialog, "openSaveButton").PerformClick();
-            return true;
-        };
+        // The question whether to save the changed project is closed unanswered.
+        protected override void Close() => Modal(form.Close, modal => false);
 
         private RadTreeView Rules => Get<RadTreeView>(form, "ConflictRulesTreeView");
         private RadTreeView Results => Get<RadTreeView>(form, "ClashResultsTreeView");
@@ -129,7 +51,7 @@ namespace JaltaTraZoom.Tests
         {
             string a = IfcFiles.Write(Path.Combine(folder, "a.ifc"), new[] { "Level A" }, IfcFiles.Element("Wall A1", "Level A"), IfcFiles.Element("Shared wall", "Level A", "IFCWALL", shared));
             string b = WriteB(true);
-            Modal(() => Click("OpenFile_Click"), Choose("OpenFileDialog", a, b));
+            Open(a, b);
         }
 
         private string WriteB(bool withSharedWall) =>

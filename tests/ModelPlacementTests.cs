@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using AlleTro;
-using PrivivexLicensing;
 using Telerik.WinControls.UI;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
@@ -19,78 +18,11 @@ namespace JaltaTraZoom.Tests
     /// model, and the BIMSight project import, through the main form's own handlers behind the
     /// licence gate; the dialogs they open are answered from a timer on the UI thread.
     /// </summary>
-    public class ModelPlacementTests : IDisposable
+    public class ModelPlacementTests : BehindTheGate
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "placement-" + Guid.NewGuid().ToString("N"));
-        private readonly List<string> messages = new List<string>();
-        private readonly Timer guard = new Timer { Interval = 1000 };
-        private readonly MainIfcForm form;
+        public ModelPlacementTests() : base("placement", 15, () => LoadLanguage()) { }
 
-        public ModelPlacementTests()
-        {
-            Directory.CreateDirectory(folder);
-            // As Program does before the gate: the language texts.
-            typeof(Program).GetMethod("LoadLanguage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            var seen = new Dictionary<Form, DateTime>();
-            guard.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
-                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 15) modal.Close();
-                }
-            };
-            guard.Start();
-            // As Program does after the gate; the licence stays invalid.
-            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
-            form = new MainIfcForm();
-            form.Init();
-            form.Show();
-            form.OnGuiInitialized();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            form.Close();
-            form.Dispose();
-            guard.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(o);
-            }
-        }
-
-        private void Click(string handler) =>
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
-
-        /// <summary>Runs a handler; each modal form it opens goes to answer while open (message box texts are recorded and closed).</summary>
-        private void Modal(Action action, Func<Form, bool> answer)
-        {
-            var start = DateTime.Now;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (modal.GetType().Name == "MessageBoxForm" || modal.GetType().Name == "MessageDialog")
-                        messages.Add(modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as string ?? modal.Text);
-                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 10) modal.Close();
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            Application.DoEvents();
-        }
-
-        private static void Press(Form dialog, string button, object owner = null) => Get<Button>(owner ?? dialog, button).PerformClick();
+        private static void Press(Form dialog, string button) => Get<Button>(dialog, button).PerformClick();
 
         private static void Wait(double seconds)
         {
@@ -114,14 +46,7 @@ namespace JaltaTraZoom.Tests
             string b = files.First(f => f.EndsWith("b.ifc"));
             File.WriteAllText(b, File.ReadAllText(b).Replace(",'Site',$,$,$,", ",'Site',$,$,#900,")
                 .Replace("ENDSEC;\nEND-ISO", "#900=IFCLOCALPLACEMENT($,#901);\n#901=IFCAXIS2PLACEMENT3D(#902,$,$);\n#902=IFCCARTESIANPOINT((10.,5.,0.));\nENDSEC;\nEND-ISO"));
-            Modal(() => Click("OpenFile_Click"), modal =>
-            {
-                if (!modal.GetType().FullName.Contains("DialogForm")) return false;
-                var dialog = Get<FileDialog>(form, "OpenFileDialog");
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
-                Press(modal, "openSaveButton", dialog);
-                return true;
-            });
+            Open(files);
         }
 
         private static string Number(double value, int decimals) => value.ToString("#,##0." + new string('0', decimals), Thread.CurrentThread.CurrentCulture);
@@ -283,11 +208,7 @@ namespace JaltaTraZoom.Tests
             Modal(() => menu.PerformClick(), modal =>
             {
                 if (modal is BIMSightImporterForm) return true; // closes itself when the import ends
-                if (!modal.GetType().FullName.Contains("DialogForm")) return false;
-                var dialog = Get<FileDialog>(form, "OpenFileDialog");
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = tbp;
-                Press(modal, "openSaveButton", dialog);
-                return true;
+                return Choose("OpenFileDialog", tbp)(modal);
             });
 
             Assert.Empty(messages);

@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using BCF_Manager;
 using Xunit;
+using static JaltaTraZoom.Tests.BehindTheGate;
 
 namespace JaltaTraZoom.Tests
 {
@@ -19,23 +20,12 @@ namespace JaltaTraZoom.Tests
         private readonly Form host = new Form { Width = 900, Height = 700 };
         private readonly DlgMain panel;
         private readonly List<string> messages = new List<string>();
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "panel-" + Guid.NewGuid().ToString("N"));
-        private readonly Timer guard = new Timer { Interval = 1000 };
+        private readonly string folder = TempFolder("panel");
+        // A modal form left open by any step (one no test answers) is closed after 15 s.
+        private readonly Timer guard = Guard(15);
 
         public PanelTests()
         {
-            Directory.CreateDirectory(folder);
-            // A modal form left open by any step (one no test answers) is closed after 15 s.
-            var seen = new Dictionary<Form, DateTime>();
-            guard.Tick += (s, e) =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (!seen.ContainsKey(form)) seen[form] = DateTime.Now;
-                    else if ((DateTime.Now - seen[form]).TotalSeconds > 15) form.Close();
-                }
-            };
-            guard.Start();
             panel = new DlgMain("", "") { Dock = DockStyle.Fill };
             host.Controls.Add(panel);
             host.Show();
@@ -49,16 +39,6 @@ namespace JaltaTraZoom.Tests
             host.Close();
             host.Dispose();
             Directory.Delete(folder, true);
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); t != null; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(o);
-            }
-            throw new MissingFieldException(o.GetType().Name, name);
         }
 
         private static object Call(object o, string name, params object[] args) =>
@@ -93,15 +73,6 @@ namespace JaltaTraZoom.Tests
         {
             if (form.GetType().Name != "MessageBoxForm") return false;
             form.DialogResult = button;
-            return true;
-        }
-
-        /// <summary>Types a file name into the panel's file dialog and presses its Open/Save button.</summary>
-        private bool ChooseFile(FileDialog dialog, Form form, string file)
-        {
-            if (!form.GetType().FullName.Contains("DialogForm")) return false;
-            Get<ComboBox>(dialog, "fileNameComboBox").Text = file;
-            Get<Button>(dialog, "openSaveButton").PerformClick();
             return true;
         }
 

@@ -7,7 +7,6 @@ using System.Threading;
 using System.Windows.Forms;
 using AlleTro;
 using IfcViewer;
-using PrivivexLicensing;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
 
@@ -30,7 +29,7 @@ namespace JaltaTraZoom.Tests
         /// </summary>
         List<string> Run(Action<MainIfcForm> body, Action<Form> answer)
         {
-            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
+            BehindTheGate.PastTheGate();
             var modals = new List<string>();
             Exception failure = null;
             var guard = new Timer { Interval = 300 };

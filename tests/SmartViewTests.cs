@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlleTro;
-using PrivivexLicensing;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -17,86 +16,21 @@ namespace JaltaTraZoom.Tests
     /// handlers behind the licence gate, over two IFC models the test writes; the forms the core
     /// opens are answered from a timer on the UI thread.
     /// </summary>
-    public class SmartViewTests : IDisposable
+    public class SmartViewTests : BehindTheGate
     {
-        private readonly string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "smart-" + Guid.NewGuid().ToString("N"));
-        private readonly Timer guard = new Timer { Interval = 1000 };
-        private readonly MainIfcForm form;
-
-        public SmartViewTests()
+        public SmartViewTests() : base("smart", 20, () => LoadLanguage())
         {
-            Directory.CreateDirectory(folder);
-            var seen = new Dictionary<Form, DateTime>();
-            guard.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
-                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 20) modal.Close();
-                }
-            };
-            guard.Start();
-            // As Program does: the language, then after the gate the form; the licence stays invalid.
-            typeof(Program).GetMethod("LoadLanguage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
-            form = new MainIfcForm();
-            form.Init();
-            form.Show();
-            form.OnGuiInitialized();
-            Application.DoEvents();
+            modalSeconds = 15;
             string a = IfcFiles.Write(System.IO.Path.Combine(folder, "a.ifc"), new[] { "Level A" }, IfcFiles.Element("Wall A1", "Level A"), IfcFiles.Element("Door A2", "Level A", "IFCDOOR"));
             string b = IfcFiles.Write(System.IO.Path.Combine(folder, "b.ifc"), new[] { "Level B" }, IfcFiles.Element("Wall B1", "Level B"), IfcFiles.Element("Door B2", "Level B", "IFCDOOR"));
-            Modal(() => Click("OpenFile_Click"), FileDialog(f => f == Get<FileDialog>(form, "OpenFileDialog"), a, b));
-        }
-
-        public void Dispose()
-        {
-            form.Close();
-            form.Dispose();
-            guard.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(o);
-            }
-        }
-
-        private void Click(string handler, object sender = null) =>
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new[] { sender, EventArgs.Empty });
-
-        /// <summary>Runs a handler; each tick the open modal forms go to answer, which closes them when it returns false.</summary>
-        private static void Modal(Action action, Func<Form, bool> answer)
-        {
-            var start = DateTime.Now;
-            var timer = new Timer { Interval = 150 };
-            bool busy = false;
-            timer.Tick += (s, e) =>
-            {
-                if (busy) return;
-                busy = true;
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 15) modal.Close();
-                busy = false;
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            Application.DoEvents();
+            Open(a, b);
         }
 
         /// <summary>Answers a file dialog (the one the test picks) with the files; other forms are left alone.</summary>
         private static Func<Form, bool> FileDialog(Func<FileDialog, bool> which, params string[] files) => modal =>
         {
             var dialog = modal.GetType().GetField("owner", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as FileDialog;
-            if (dialog == null || !which(dialog)) return false;
-            Get<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
-            Get<Button>(dialog, "openSaveButton").PerformClick();
-            return true;
+            return dialog != null && which(dialog) && ChooseFile(dialog, modal, files);
         };
 
         private static IEnumerable<RadTreeNode> Nodes(RadTreeNodeCollection nodes) => nodes.Cast<RadTreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));

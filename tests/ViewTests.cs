@@ -7,7 +7,6 @@ using System.Reflection;
 using System.Windows.Forms;
 using AlleTro;
 using IfcViewer;
-using PrivivexLicensing;
 using Telerik.WinControls;
 using Telerik.WinControls.Enumerations;
 using Telerik.WinControls.UI;
@@ -22,54 +21,14 @@ namespace JaltaTraZoom.Tests
     /// (its toggles, and the menus and buttons the core has it update after a change). Modal
     /// dialogs are answered from a timer on the UI thread.
     /// </summary>
-    public class ViewTests : IDisposable
+    public class ViewTests : BehindTheGate
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "view-" + Guid.NewGuid().ToString("N"));
-        private readonly Timer guard = new Timer { Interval = 1000 };
-        private readonly MainIfcForm form;
+        public ViewTests() : base("view", 10) { } // a modal form left open for 10 s is closed, so a test that fails does not hang
 
-        public ViewTests()
-        {
-            Directory.CreateDirectory(folder);
-            // A modal form left open for 10 s is closed, so a test that fails does not hang.
-            var seen = new Dictionary<Form, DateTime>();
-            guard.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(f =>
-            {
-                if (!seen.ContainsKey(f)) seen[f] = DateTime.Now;
-                else if ((DateTime.Now - seen[f]).TotalSeconds > 10) f.Close();
-            });
-            guard.Start();
-            // As Program does after the gate; the licence stays invalid.
-            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
-            form = new MainIfcForm();
-            form.Init();
-            form.Show();
-            form.OnGuiInitialized();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            // The project's changes are not saved.
-            Modal(form.Close, message => message.DialogResult = DialogResult.No);
-            form.Dispose();
-            guard.Dispose();
-            Directory.Delete(folder, true);
-        }
+        // The project's changes are not saved.
+        protected override void Close() => Modal(form.Close, message => message.DialogResult = DialogResult.No);
 
         private T Get<T>(string name) => Get<T>(form, name);
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(o);
-            }
-        }
-
-        private void Click(string handler, object sender = null, EventArgs args = null) =>
-            typeof(MainIfcForm).GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new[] { sender, args ?? EventArgs.Empty });
 
         /// <summary>Lets the core's timers run (it moves the flying camera on each tick).</summary>
         private static void Pump()
@@ -78,22 +37,7 @@ namespace JaltaTraZoom.Tests
         }
 
         /// <summary>Runs a handler; each modal form it opens goes to answer.</summary>
-        private static void Modal(Action action, Action<Form> answer)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) => Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList().ForEach(answer);
-            timer.Start();
-            try { action(); }
-            finally { timer.Dispose(); }
-            Application.DoEvents();
-        }
-
-        /// <summary>Opens the models through the File menu's open dialog.</summary>
-        private void Open(params string[] files) => Modal(() => Click("OpenFile_Click"), dialog =>
-        {
-            Get<ComboBox>(Get<FileDialog>("OpenFileDialog"), "fileNameComboBox").Text = string.Join(" ", files.Select(f => "\"" + f + "\""));
-            Get<Button>(Get<FileDialog>("OpenFileDialog"), "openSaveButton").PerformClick();
-        });
+        private void Modal(Action action, Action<Form> answer) => Modal(action, modal => { answer(modal); return true; });
 
         /// <summary>A model of two storeys (at 0 and 3 m) with walls placed at the given points.</summary>
         private string Model(string name, string storey, params (string Name, bool Roof, double X, double Y, double Z)[] walls) =>

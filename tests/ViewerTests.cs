@@ -5,7 +5,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlleTro;
-using PrivivexLicensing;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -16,84 +15,11 @@ namespace JaltaTraZoom.Tests
     /// handlers, behind the licence gate as Program starts the form; the core reads the IFC files
     /// the tests write. Modal dialogs are answered from a timer on the UI thread.
     /// </summary>
-    public class ViewerTests : IDisposable
+    public class ViewerTests : BehindTheGate
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "viewer-" + Guid.NewGuid().ToString("N"));
-        private readonly List<string> messages = new List<string>();
-        private readonly Timer guard = new Timer { Interval = 1000 };
-        private readonly MainIfcForm form;
+        public ViewerTests() : base("viewer") { }
 
-        public ViewerTests()
-        {
-            Directory.CreateDirectory(folder);
-            var seen = new Dictionary<Form, DateTime>();
-            guard.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
-                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 15) modal.Close();
-                }
-            };
-            guard.Start();
-            // As Program does after the gate; the licence stays invalid.
-            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
-            form = new MainIfcForm();
-            form.Init();
-            form.Show();
-            form.OnGuiInitialized();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            Modal(form.Close, modal => { modal.DialogResult = DialogResult.No; return true; }); // a changed project is not saved
-            form.Dispose();
-            guard.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(o);
-            }
-        }
-
-        private void Click(string handler, object sender = null) =>
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new[] { sender, EventArgs.Empty });
-
-        /// <summary>Runs a handler; each modal form it opens goes to answer (message box texts are recorded).</summary>
-        private void Modal(Action action, Func<Form, bool> answer)
-        {
-            var start = DateTime.Now;
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (modal.GetType().Name == "MessageBoxForm" || modal.GetType().Name == "MessageDialog")
-                        messages.Add(modal.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(modal) as string ?? modal.Text);
-                    if (!answer(modal) || (DateTime.Now - start).TotalSeconds > 10) modal.Close();
-                }
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            Application.DoEvents();
-        }
-
-        /// <summary>Types the file names into the form's file dialog and presses its Open/Save button.</summary>
-        private Func<Form, bool> Choose(string dialogField, params string[] files) => modal =>
-        {
-            if (!modal.GetType().FullName.Contains("DialogForm")) return false;
-            var dialog = Get<FileDialog>(form, dialogField);
-            Get<ComboBox>(dialog, "fileNameComboBox").Text = files.Length == 1 ? files[0] : string.Join(" ", files.Select(f => "\"" + f + "\""));
-            Get<Button>(dialog, "openSaveButton").PerformClick();
-            return true;
-        };
+        protected override void Close() => Modal(form.Close, modal => { modal.DialogResult = DialogResult.No; return true; }); // a changed project is not saved
 
         private RadTreeView ModelTree => Get<RadTreeView>(form, "IfcTreeView");
 
@@ -115,7 +41,7 @@ namespace JaltaTraZoom.Tests
         {
             string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");
             string b = Model("b.ifc", "Level B", "Wall B1", "Door B2");
-            Modal(() => Click("OpenFile_Click"), Choose("OpenFileDialog", a, b));
+            Open(a, b);
 
             Assert.Empty(messages);
             Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());

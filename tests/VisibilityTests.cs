@@ -6,7 +6,6 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using AlleTro;
-using PrivivexLicensing;
 using Telerik.WinControls.UI;
 using Xunit;
 
@@ -18,75 +17,15 @@ namespace JaltaTraZoom.Tests
     /// form; what the core keeps per element is read back from the model tree (hidden elements are
     /// grey), the properties panel and the status bar.
     /// </summary>
-    public class VisibilityTests : IDisposable
+    public class VisibilityTests : BehindTheGate
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "visibility-" + Guid.NewGuid().ToString("N"));
-        private readonly Timer guard = new Timer { Interval = 1000 };
-        private readonly MainIfcForm form;
-
-        public VisibilityTests()
-        {
-            Directory.CreateDirectory(folder);
-            var seen = new Dictionary<Form, DateTime>();
-            guard.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                {
-                    if (!seen.ContainsKey(modal)) seen[modal] = DateTime.Now;
-                    else if ((DateTime.Now - seen[modal]).TotalSeconds > 15) modal.Close();
-                }
-            };
-            guard.Start();
-            // As Program does: the language loaded, then past the gate; the licence stays invalid.
-            typeof(Program).GetMethod("LoadLanguage", BindingFlags.Static | BindingFlags.NonPublic).Invoke(null, null);
-            Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", VersionGlobals.buildVersion, "en"));
-            form = new MainIfcForm();
-            form.Init();
-            form.Show();
-            form.OnGuiInitialized();
-            Application.DoEvents();
-        }
-
-        public void Dispose()
-        {
-            form.Close();
-            form.Dispose();
-            guard.Dispose();
-            Directory.Delete(folder, true);
-        }
-
-        private static T Get<T>(object o, string name)
-        {
-            for (Type t = o.GetType(); ; t = t.BaseType)
-            {
-                FieldInfo field = t.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-                if (field != null) return (T)field.GetValue(o);
-            }
-        }
-
-        private void Click(string handler, EventArgs args = null) =>
-            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, new object[] { null, args ?? EventArgs.Empty });
+        public VisibilityTests() : base("visibility", 15, () => LoadLanguage()) { }
 
         /// <summary>A click on an empty place of the model view: it picks nothing, so nothing stays selected.</summary>
         private void ClickEmptyView()
         {
-            Click("ModelPanel_MouseDown", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-            Click("ModelPanel_MouseUp", new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
-        }
-
-        /// <summary>Runs a handler; each modal form it opens goes to answer.</summary>
-        private void Modal(Action action, Func<Form, bool> answer)
-        {
-            var timer = new Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
-            {
-                foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
-                    if (!answer(modal)) modal.Close();
-            };
-            timer.Start();
-            try { action(); }
-            finally { timer.Stop(); timer.Dispose(); }
-            Application.DoEvents();
+            Click("ModelPanel_MouseDown", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
+            Click("ModelPanel_MouseUp", null, new MouseEventArgs(MouseButtons.Left, 1, 5, 5, 0));
         }
 
         private RadTreeView ModelTree => Get<RadTreeView>(form, "IfcTreeView");
@@ -97,14 +36,7 @@ namespace JaltaTraZoom.Tests
         private void Open(params IfcElementSpec[] elements)
         {
             string path = IfcFiles.Write(Path.Combine(folder, "model.ifc"), new[] { "Level 1", "Level 2" }, elements);
-            Modal(() => Click("OpenFile_Click"), modal =>
-            {
-                if (!modal.GetType().FullName.Contains("DialogForm")) return false;
-                var dialog = Get<FileDialog>(form, "OpenFileDialog");
-                Get<ComboBox>(dialog, "fileNameComboBox").Text = path;
-                Get<Button>(dialog, "openSaveButton").PerformClick();
-                return true;
-            });
+            Open(path);
         }
 
         private void Select(string text)
