@@ -227,7 +227,7 @@ internal static partial class BcfCore
         {
             var c = vi.Element(cam + "Camera");
             if (c == null) continue;
-            vp.P["ProjectionType"] = cam == "Perspective" ? 0u : 1u;
+            vp.P["ProjectionType"] = cam == "Perspective" ? 2u : 1u;
             vp.P[cam + "CameraViewPoint"] = Point(c.Element("CameraViewPoint"));
             vp.P[cam + "CameraDirection"] = Point(c.Element("CameraDirection"));
             vp.P[cam + "CameraUpVector"] = Point(c.Element("CameraUpVector"));

@@ -39,7 +39,9 @@ internal static partial class BcfCore
     {
         lock (table)
         {
-            if (o.H != IntPtr.Zero) return o.H;
+            // An object freed through a deleted wrapper but still kept by another object (setters
+            // keep the object given, where the core keeps a copy) gets its handle back.
+            if (o.H != IntPtr.Zero) { table[o.H] = o; return o.H; }
             o.H = new IntPtr(nextHandle += 16);
             table[o.H] = o;
             return o.H;

@@ -25,7 +25,7 @@ internal static partial class BcfCore
         { "IssueLabel", new string[0] },
         { "Area", new string[0] },
         { "Milestone", new string[0] },
-        { "ProjectionType", new[] { "Perspective", "Orthogonal" } },
+        { "ProjectionType", new[] { "None", "Orthogonal", "Perspective", "Drawing" } },
     };
 
     public static List<object> Labels(NObj project, string list)

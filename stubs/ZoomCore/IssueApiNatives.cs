@@ -1,30 +1,35 @@
 // Stand-in for the native viewer core's issue API entry points (the functions the C++/CLI bridge
-// calls for the issue panel): the core keeps the camera, the projection and the section box of the
-// one viewer; a screenshot is a blank image of the view, since the renderer draws nothing.
+// calls for the issue panel): the core keeps the camera of each viewer with the projection its
+// perspective and orthographic commands switch; the section box is the viewer's; a screenshot is
+// a blank image of the view, since the renderer draws nothing. With no viewer made yet, the calls
+// go to a viewer with nothing loaded.
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 
 internal unsafe partial class Module1
 {
-    private static double[] issueApiCamera = { 0, 0, 10, 0, 0, -1, 0, 1, 0, 60, 1 };
-    private static bool issueApiPerspective = true;
-    private static bool issueApiSectionBox;
+    private static readonly double[] issueApiDefaultCamera = { 0, 0, 10, 0, 0, -1, 0, 1, 0, 60, 1 };
+    private static readonly ViewerControllerState issueApiNoViewer = new ViewerControllerState();
     private static int issueApiViewWidth = 800, issueApiViewHeight = 600;
 
-    internal static double[] IssueApi_GetCamera() => (double[])issueApiCamera.Clone();
+    private static ViewerControllerState IssueApiViewer(ViewerController* vc) => vc == null ? issueApiNoViewer : VcState(vc);
 
-    internal static void IssueApi_SetCamera(double[] camera, bool perspective)
+    /// <summary>Position, direction, up vector, field of view and view-to-world scale.</summary>
+    internal static double[] IssueApi_GetCamera(ViewerController* vc) => (double[])IssueApiViewer(vc).Get("Camera", issueApiDefaultCamera).Clone();
+
+    internal static void IssueApi_SetCamera(ViewerController* vc, double[] camera, bool perspective)
     {
-        issueApiCamera = (double[])camera.Clone();
-        issueApiPerspective = perspective;
+        var s = IssueApiViewer(vc);
+        s.Set("Camera", camera.Clone());
+        s.Set("Perspective", perspective);
+        s.Frontend.Notify?.Invoke(perspective ? "PerspectiveCamera" : "OrthographicCamera");
     }
 
-    internal static bool IssueApi_IsCameraPerspective() => issueApiPerspective;
+    internal static bool IssueApi_IsCameraPerspective(ViewerController* vc) => IssueApiViewer(vc).Get("Perspective", true);
 
-    internal static void IssueApi_CreateSectionBox() => issueApiSectionBox = true;
-
-    internal static bool IssueApi_HasSectionBox() => issueApiSectionBox;
+    /// <summary>A section box around the models, as the viewer's own section box command makes.</summary>
+    internal static void IssueApi_CreateSectionBox(ViewerController* vc) { if (vc != null) yjx(vc, true); }
 
     internal static byte[] IssueApi_TakeScreenshot(out uint width)
     {

@@ -13,8 +13,9 @@ namespace Zoom
     /// <summary>
     /// The viewer side the issue panel calls: camera, screenshots, components, clipping planes,
     /// annotations, dimensions, issue pins, clashes, progress and analytics. Camera, projection,
-    /// section box and screenshots go to the viewer through DNETViewerController; what the viewer
-    /// keeps for the panel (the issue pins, the component lists) is held here.
+    /// section box, screenshots and the components (found, selected, hidden) go to the viewer through
+    /// DNETViewerController; what the viewer keeps for the panel (the issue pins, the component
+    /// lists found last, the colours) is held here.
     /// </summary>
     public static class IssueAPI
     {
@@ -23,17 +24,15 @@ namespace Zoom
         private static readonly List<byte[]> screenshotBatch = new List<byte[]>();
         private static readonly Dictionary<int, List<string>> componentLists = new Dictionary<int, List<string>>();
         private static readonly Dictionary<string, List<string>> colouredComponents = new Dictionary<string, List<string>>();
-        private static readonly Dictionary<string, string> ifcTypes = new Dictionary<string, string>();
         private static readonly Dictionary<string, List<string>> reportedClashes = new Dictionary<string, List<string>>();
         private static readonly List<string> shownClashes = new List<string>();
-        private static List<string> selectedComponents = new List<string>();
         private static ManagedBcClippingPlane[] clippingPlanes = new ManagedBcClippingPlane[0];
         private static ManagedBcAnnotation[] annotations = new ManagedBcAnnotation[0];
         private static ManagedBcDimension[] dimensions = new ManagedBcDimension[0];
         private static bool[] updateConflictSettings = { true, true, false };
 
-        // Components lists the viewpoint code passes by number (ComponentsListType).
-        private const int VisibleList = 0, InvisibleList = 1, SelectedList = 2;
+        // Components lists the viewpoint code passes by number (Utils.ComponentsListType).
+        private const int VisibleList = 1, InvisibleList = 2, SelectedList = 3;
 
         /// <summary>Analytics events the panel tracked, in order.</summary>
         public static readonly List<string> TrackedEvents = new List<string>();
@@ -88,18 +87,19 @@ namespace Zoom
         public static void RestoreView(bool restoreColours, bool restoreVisibility, bool restoreSelection, bool restoreClipping, bool restoreCamera)
         {
             if (restoreColours) colouredComponents.Clear();
-            if (restoreVisibility) { componentLists.Remove(VisibleList); componentLists.Remove(InvisibleList); }
-            if (restoreSelection) selectedComponents.Clear();
+            if (restoreVisibility) DNETViewerController.IssueApiHideComponents(new string[0], false);
+            if (restoreSelection) DNETViewerController.IssueApiSelectComponents(new string[0]);
             if (restoreClipping) clippingPlanes = new ManagedBcClippingPlane[0];
         }
 
         public static void CreateSectionBox() => DNETViewerController.IssueApiCreateSectionBox();
 
-        // Components
+        // Components: finding a list keeps it for the calls that set the view, and tells how many of
+        // its components the loaded models lack (0: all found).
         private static int FindComponents(int list, List<string> guids)
         {
             componentLists[list] = new List<string>(guids);
-            return guids.Count;
+            return DNETViewerController.IssueApiFindComponents(guids);
         }
 
         public static int FindVisibleComponents(List<string> guids) => FindComponents(VisibleList, guids);
@@ -111,13 +111,17 @@ namespace Zoom
         public static int FindColoredComponents(string colour, List<string> guids)
         {
             colouredComponents[colour] = new List<string>(guids);
-            return guids.Count;
+            return DNETViewerController.IssueApiFindComponents(guids);
         }
 
-        /// <summary>Shows (or hides) the components of the list found last; others keep their state.</summary>
+        /// <summary>
+        /// Shows only the components of the visible list found last (all when none was found), or
+        /// hides those of the invisible list and shows the others.
+        /// </summary>
         public static void SetComponentsVisibility(bool modifyCurrent, int list)
         {
-            if (!modifyCurrent) componentLists.Remove(list == VisibleList ? InvisibleList : VisibleList);
+            componentLists.TryGetValue(list, out var guids);
+            DNETViewerController.IssueApiHideComponents(guids ?? new List<string>(), list == VisibleList && guids != null);
         }
 
         public static void SetComponentsColour(string colour)
@@ -126,25 +130,24 @@ namespace Zoom
         }
 
         public static void SetSelectedComponents(int list) =>
-            selectedComponents = componentLists.TryGetValue(list, out var l) ? new List<string>(l) : new List<string>();
+            SetSelectedComponents(componentLists.TryGetValue(list, out var l) ? l : new List<string>());
 
-        public static void SetSelectedComponents(IEnumerable<string> guids) => selectedComponents = new List<string>(guids);
+        public static void SetSelectedComponents(IEnumerable<string> guids) => DNETViewerController.IssueApiSelectComponents(guids);
 
-        /// <summary>The components of the view: the selected, then the visible ones, with their colours.</summary>
+        /// <summary>
+        /// The components of the view as the viewer keeps them: the shown ones (visibleOnly), the
+        /// selected ones (selectedOnly), or else the selected (saveSelected) and coloured
+        /// (saveColour) ones; with their selection and colours.
+        /// </summary>
         public static ManagedBcComponent[] GetComponents(bool visibleOnly, bool selectedOnly, bool saveSelected, bool saveColour)
         {
-            var guids = new List<string>(selectedComponents);
-            if (!selectedOnly && componentLists.TryGetValue(VisibleList, out var visible))
-                guids.AddRange(visible.Where(g => !guids.Contains(g)));
-            return guids.Select(g => new ManagedBcComponent
-            {
-                IfcGuid = g,
-                Selected = saveSelected && selectedComponents.Contains(g),
-                HexColour = saveColour ? colouredComponents.FirstOrDefault(c => c.Value.Contains(g)).Key ?? "" : ""
-            }).ToArray();
+            string Colour(string g) => colouredComponents.FirstOrDefault(c => c.Value.Contains(g)).Key ?? "";
+            return DNETViewerController.IssueApiGetComponents()
+                .Where(c => visibleOnly ? c.Shown : c.Selected && (selectedOnly || saveSelected) || !selectedOnly && saveColour && Colour(c.Guid) != "")
+                .Select(c => new ManagedBcComponent { IfcGuid = c.Guid, Selected = saveSelected && c.Selected, HexColour = saveColour ? Colour(c.Guid) : "" }).ToArray();
         }
 
-        public static string GetIfcTypeByIfcGuid(string ifcGuid) => ifcTypes.TryGetValue(ifcGuid, out var t) ? t : "";
+        public static string GetIfcTypeByIfcGuid(string ifcGuid) => DNETViewerController.IssueApiGetIfcClass(ifcGuid);
 
         public static void ClearLists()
         {
@@ -198,7 +201,7 @@ namespace Zoom
         {
             shownClashes.Clear();
             shownClashes.AddRange(clashIds);
-            selectedComponents = componentGuids.ToList();
+            SetSelectedComponents(componentGuids);
         }
 
         public static bool IsConflictIssue(string issueGuid) => reportedClashes.ContainsKey(issueGuid);
@@ -218,7 +221,7 @@ namespace Zoom
         public static bool ZoomToConflictIssue(string issueGuid, bool animate, List<ulong> zoomIfcElementUniqueIDs)
         {
             if (!reportedClashes.TryGetValue(issueGuid, out var clashes)) return false;
-            ShowClashesById(clashes.ToArray(), selectedComponents.ToArray());
+            ShowClashesById(clashes.ToArray(), GetComponents(false, true, true, false).Select(c => c.IfcGuid).ToArray());
             return true;
         }
 

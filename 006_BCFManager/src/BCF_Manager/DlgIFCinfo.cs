@@ -148,9 +148,9 @@ namespace BCF_Manager
                     {
                         string checkMark = "✔";
                         vpT.MoveComponentIteratorToFirst();
-                        BC_Component componentSelected = vpT.GetComponent();
                         do
                         {
+                            BC_Component componentSelected = vpT.GetComponent();
                             if (hasComponents)
                             {
                                 DataRow drAS = dataTable.NewRow();
