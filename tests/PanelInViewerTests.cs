@@ -159,7 +159,8 @@ namespace JaltaTraZoom.Tests
             viewpoint.SetOrthogonalCameraViewPoint(new JaltaTra.Layers.BC_3DPoint(4.5, -2, 1.25));
             var panel = Get<DlgMain>(form, "_BCM_Main");
             Call(panel, "SelectItemByItemIndex", 0);
-            Modal(() => Call(panel, "tsSplitButton_VPZoomTo_Click", panel, EventArgs.Empty), modal => modal.GetType().Name == "MessageBoxForm" && (modal.DialogResult = DialogResult.Yes) == DialogResult.Yes);
+            Modal(() => Call(panel, "tsSplitButton_VPZoomTo_Click", panel, EventArgs.Empty), modal => false);
+            Assert.Empty(messages); // all its components found
             Assert.Equal(new[] { 4.5, -2, 1.25 }, DNETViewerController.IssueApiGetCamera().Take(3));
             Assert.False(DNETViewerController.IssueApiIsCameraPerspective());
             Assert.Equal("Wall A2", ModelTree.SelectedNode.Text);
@@ -176,9 +177,9 @@ namespace JaltaTraZoom.Tests
             {
                 if (modal.GetType().Name != "DlgIFCinfo") return false;
                 Get<Button>(modal, "btnCheckPresence").PerformClick();
-                foreach (DataRow row in Get<DataTable>(modal, "dataTable").Rows) rows[(string)row["ifcGUID"]] = row["ifcSelected"] + "|" + row["ifcCategory"];
-                var grid = Get<DataGridView>(modal, "dgvIFC");
-                grid.Rows[Get<DataTable>(modal, "dataTable").Rows.IndexOf(Get<DataTable>(modal, "dataTable").Rows.Cast<DataRow>().First(r => (string)r["ifcGUID"] == a1.GlobalId))].Selected = true;
+                var table = Get<DataTable>(modal, "dataTable");
+                foreach (DataRow row in table.Rows) rows[(string)row["ifcGUID"]] = row["ifcSelected"] + "|" + row["ifcCategory"];
+                Get<DataGridView>(modal, "dgvIFC").Rows[table.Rows.IndexOf(table.Select("ifcGUID = '" + a1.GlobalId + "'")[0])].Selected = true;
                 modal.Close();
                 return true;
             });
