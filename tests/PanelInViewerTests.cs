@@ -42,6 +42,8 @@ namespace JaltaTraZoom.Tests
             guard.Start();
             // As Program does after the gate; the licence stays invalid.
             Program.licensing = new Licensing(new ProductActivation("WIN64_PRODUCT_ID_PLACEHOLDER", AlleTro.VersionGlobals.buildVersion, "en"));
+            // The panel is embedded once per process (a static flag), as the program makes one main form.
+            typeof(MainIfcForm).GetField("_loadedBC", BindingFlags.Static | BindingFlags.NonPublic).SetValue(null, false);
             form = new MainIfcForm();
             form.Init();
             form.Show();
