@@ -398,8 +398,8 @@ namespace BCF_Manager
                 // Ask the user if components are missing even though they are available (Very strange edge-case)
                 if (noComponentsFound)
                 {
-                    // When nothing matched directly, components are applied from the viewpoint's
-                    // own lists, without a message.
+                    // The issue API counts the components it cannot find: with none missing, the
+                    // viewpoint's lists are applied without a message.
                     setComponents = true;
                 }
                 else if (componentsNotAllFound)
@@ -409,7 +409,7 @@ namespace BCF_Manager
                 }
                 else if (Globals.triggerComponentDialog)
                 {
-                    // Reached only when every component matched and the dialog flag is set;
+                    // Reached only when no component was found and the dialog flag is set;
                     // answering No skips the whole zoom, but the zoom message is still shown.
                     if (MessageBox.Show(Localization.GetText(Globals.TEXT_COMPONENTS_NONE_FOUND_PROCEED), Globals.GUI_JALTATRA_BCF_MANAGER, MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.Yes)
                     {
