@@ -49,8 +49,8 @@ internal unsafe partial class Module1
 
     // Camera and display modes
     internal static void ymi(ViewerController* vc) { VcCommand(vc, "RestoreView"); VcRestoreView(VcState(vc)); }
-    internal static void ymf(ViewerController* vc) { VcSet(vc, "Perspective", issueApiPerspective = true); VcState(vc).Frontend.Notify?.Invoke("PerspectiveCamera"); }
-    internal static void yme(ViewerController* vc) { VcSet(vc, "Perspective", issueApiPerspective = false); VcState(vc).Frontend.Notify?.Invoke("OrthographicCamera"); }
+    internal static void ymf(ViewerController* vc) { VcSet(vc, "Perspective", true); VcState(vc).Frontend.Notify?.Invoke("PerspectiveCamera"); }
+    internal static void yme(ViewerController* vc) { VcSet(vc, "Perspective", false); VcState(vc).Frontend.Notify?.Invoke("OrthographicCamera"); }
     internal static void ymd(ViewerController* vc) { VcSet(vc, "ViewMode", 0); }
     internal static void ymc(ViewerController* vc) { VcSet(vc, "ViewMode", 1); }
     internal static void ymb(ViewerController* vc) { VcSet(vc, "ViewMode", 2); }
