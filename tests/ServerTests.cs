@@ -197,15 +197,21 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Roof leaks", "Stair without railing", "Window missing" }, Titles());
             Assert.True(Synced);
 
+            // The project file keeps the connection: saved, closed and opened offline from the recent files, it reconnects.
+            string bcp = Path.Combine(store, "site.bcp");
+            form.LoadStartupFiles(new[] { IfcFiles.Write(Path.Combine(store, "site.ifc"), new[] { "Level 1" }, IfcFiles.Element("Wall 1", "Level 1")) });
+            var save = Field<FileDialog>(form, "SaveFileDialog");
+            Modal(() => Call(form, "SaveFile_Click", form, EventArgs.Empty), dialog => { Field<ComboBox>(save, "fileNameComboBox").Text = bcp; dialog.BeginInvoke(new Action(Field<Button>(save, "openSaveButton").PerformClick)); });
+            Call(form, "CloseProjectFileMenu_Click", form, EventArgs.Empty);
             panel.CreateNewOfflineProject(false);
-            var bcp = new ManagedBcConnectionData { service = "acme", projectGuid = "school", projectName = "School", username = Me };
-            Modal(() => reconnected = form.SelectProjectByBCPFileData(bcp), dialog => // the connection a project file keeps
+            Modal(() => Call(form, "FileOpenRecent_Click", new ToolStripMenuItem(bcp), EventArgs.Empty), dialog =>
             {
                 var ok = Field<Button>(dialog, "btnOK");
                 if (ok.Enabled) ok.PerformClick(); else Field<Button>(dialog, "btnConnect").PerformClick();
             });
-            Assert.True(reconnected, string.Join("|", messages));
+            Assert.True(Synced, string.Join("|", messages));
             Assert.Equal("School", Project.GetTitle());
+            Call(form, "CloseProjectFileMenu_Click", form, EventArgs.Empty); // nothing left to ask about when the form closes
 
             Assert.Empty(messages);
             Connect("acne"); // a wrong space name

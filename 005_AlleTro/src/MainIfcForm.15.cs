@@ -506,6 +506,11 @@ namespace AlleTro
                 _form.RefreshConnectionStatus(bcProjectName, bcTooltipInfo);
             }
 
+            public bool SelectProjectByBCPFileDataAsync(ManagedBcConnectionData connectionData, bool secondCall, bool async)
+            {
+                return _form.SelectProjectByBCPFileDataAsync(connectionData, secondCall, async);
+            }
+
             public void RefreshSaveToolbarButton(bool enable)
             {
                 _form.RefreshSaveToolbarButton(enable);

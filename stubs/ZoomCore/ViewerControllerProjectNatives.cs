@@ -2,7 +2,8 @@
 // program calls (an engine that cannot be had): creating the core, the project and its model
 // files, units, colours, settings, the language texts and the user data folder. Opening or adding
 // a model records it in the project and reports it to the host's model trees through the frontend
-// interfaces; the project file keeps the models (TAG=value lines). Nothing is drawn.
+// interfaces; the project file keeps the models and the issue project connected to (TAG=value
+// lines), and opening it hands that connection to the host. Nothing is drawn.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -138,8 +139,12 @@ internal unsafe partial class Module1
             s.Frontend.ShowErrorMessage?.Invoke(ZoomGetText("GUI_NOT_A_PROJECT_FILE") + ": " + file);
             return;
         }
+        ManagedBcConnectionData connection = null;
         foreach (string line in lines.Skip(1))
         {
+            // connection=<service>|<project guid>|<user>|<project name>
+            string[] c = line.StartsWith("connection=") ? line.Substring(11).Split(new[] { '|' }, 4) : null;
+            if (c != null && c.Length == 4) connection = new ManagedBcConnectionData { service = c[0], projectGuid = c[1], username = c[2], projectName = c[3] };
             // model=<loaded>|<units>|<x;y;z move>|<x;y;z rotation>|<prefix>|<path>
             if (!line.StartsWith("model=")) continue;
             string[] parts = line.Substring(6).Split(new[] { '|' }, 6);
@@ -155,6 +160,8 @@ internal unsafe partial class Module1
         s.ProjectModified = false;
         s.Frontend.AddToRecentFiles?.Invoke(s.ProjectPath);
         s.Frontend.SetApplicationTitle?.Invoke(Path.GetFileNameWithoutExtension(s.ProjectPath));
+        // The issue panel connects to the issue project the file keeps.
+        if (connection != null) s.Frontend.SelectProjectByBCPFileData?.Invoke(connection);
     }
 
     private static string FormatVector(double[] v) { return string.Join(";", v.Select(d => d.ToString("R", CultureInfo.InvariantCulture))); }
@@ -176,6 +183,7 @@ internal unsafe partial class Module1
         {
             lines.Add("model=" + (m.Loaded ? "1" : "0") + "|" + m.Units + "|" + FormatVector(m.Translation) + "|" + FormatVector(m.Rotation) + "|" + m.Prefix + "|" + m.Path);
         }
+        if (s.Values.ContainsKey("ConnectedProjectGuid")) lines.Add("connection=" + s.Get("ConnectedService", "") + "|" + s.Get("ConnectedProjectGuid", "") + "|" + s.Get("ConnectedUser", "") + "|" + s.Get("ConnectedProjectName", ""));
         File.WriteAllLines(path, lines);
         s.ProjectPath = Path.GetFullPath(path);
         s.ProjectModified = false;

@@ -55,6 +55,8 @@ internal sealed class FrontendCallbacks
     public Action<string, string> TrackEvent;
     public Action<string> Notify;
     public Func<string, int> AskUserToSave;
+    /// <summary>Connects the issue panel to the issue project a project file keeps.</summary>
+    public Action<ManagedBcConnectionData> SelectProjectByBCPFileData;
     public Func<ulong> GetSelectedRoot;
     /// <summary>The entities of the nodes selected in the active tree.</summary>
     public Func<List<ulong>> GetSelectedEntities;

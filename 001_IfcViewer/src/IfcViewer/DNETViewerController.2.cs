@@ -86,6 +86,7 @@ namespace IfcViewer
                 AskUserForSaveFile = (filter, name, folder) => _host.AskUserForSaveFile(filter, name, folder),
                 AskUserForFile = (filter, title) => _host.AskUserForFile(filter, title, "", ""),
                 AskUserToSave = question => (int)_host.ShowUserMessage(question, true, false, ManagedMessageIcon.iconQuestion),
+                SelectProjectByBCPFileData = connection => _host.SelectProjectByBCPFileDataAsync(connection, false, false),
                 ShowMessage = message => _host.ShowMessage(message),
                 ShowErrorMessage = message => _host.ShowErrorMessage(message),
                 SetApplicationTitle = title => _host.SetApplicationTitle(title),

@@ -170,6 +170,8 @@ namespace IfcViewer
 		void SetSynchronizationButton(bool hasDataForPublish);
 
 		void RefreshConnectionStatus(string bcProjectName, string bcTooltipInfo);
+		/// <summary>Connects the issue panel to the issue project of an opened project file.</summary>
+		bool SelectProjectByBCPFileDataAsync(ManagedBcConnectionData connectionData, bool secondCall, bool async);
 		void RefreshSaveToolbarButton(bool enable);
 
 		string GetEmail();
