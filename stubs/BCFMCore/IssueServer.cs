@@ -91,6 +91,13 @@ internal static class IssueServer
         return ok ? SignInPage.Redeem((string)response.GetType().GetProperty("ReturnValue").GetValue(response)) : null;
     }
 
+    /// <summary>A file of the connected project's folder in the store (its shared sets); null when not connected to one.</summary>
+    public static string SharedSetsFile(string name)
+    {
+        string folder = BcfCore.Manager.Get<NObj>("ActiveProject")?.Str("Folder");
+        return string.IsNullOrEmpty(folder) ? null : Path.Combine(folder, name);
+    }
+
     static string IssuesFile(NObj project) => Path.Combine(project.Str("Folder"), "issues.bcfzip");
 
     static NObj Message(BC_MessageCode code)

@@ -165,6 +165,8 @@ internal unsafe partial class Module1
     private static ClashRuleSetRecord NewClashRuleSet(ClashEngineState engine, string name)
     {
         var set = new ClashRuleSetRecord { Name = name };
+        // A set made while connected is the connected project's, synchronized with its store.
+        NativeHeap.Fields((void*)set.Set)["Online"] = ConnectedToServer;
         engine.Sets.Add(set);
         return set;
     }
@@ -389,12 +391,14 @@ internal unsafe partial class Module1
         ViewerController* vc = ControllerOf(viewModel);
         string file = VcState(vc).Frontend.AskUserForSaveFile?.Invoke("BCR (*.bcr)|*.bcr", "ClashRules.bcr", "");
         if (string.IsNullOrEmpty(file)) return;
-        new XElement("ClashRuleSets", ClashEngine(vc).Sets.Select(set => new XElement("ClashRuleSet",
-            new XAttribute("guid", set.Guid), new XAttribute("name", set.Name), new XAttribute("description", set.Description),
-            set.Rules.Select(r => new XElement("ClashRule", new XAttribute("guid", r.Guid), new XAttribute("title", r.Title), new XAttribute("description", r.Description),
-                new XAttribute("modifiedBy", r.ModifiedBy), NativeHeap.Fields((void*)r.Rule).Select(f => new XAttribute(f.Key, f.Value)),
-                new XElement("Source", ClashSetXml(r.Source).Elements()), new XElement("Target", ClashSetXml(r.Target).Elements())))))).Save(file);
+        new XElement("ClashRuleSets", ClashEngine(vc).Sets.Select(ClashRuleSetXml)).Save(file);
     }
+
+    private static XElement ClashRuleSetXml(ClashRuleSetRecord set) => new XElement("ClashRuleSet",
+        new XAttribute("guid", set.Guid), new XAttribute("name", set.Name), new XAttribute("description", set.Description),
+        set.Rules.Select(r => new XElement("ClashRule", new XAttribute("guid", r.Guid), new XAttribute("title", r.Title), new XAttribute("description", r.Description),
+            new XAttribute("modifiedBy", r.ModifiedBy), NativeHeap.Fields((void*)r.Rule).Select(f => new XAttribute(f.Key, f.Value)),
+            new XElement("Source", ClashSetXml(r.Source).Elements()), new XElement("Target", ClashSetXml(r.Target).Elements()))));
 
     private static ClashRuleRecord ClashRuleFromXml(XElement x, ClashRuleSetRecord set)
     {

@@ -155,11 +155,7 @@ internal unsafe partial class Module1
 			foreach (long node in NativeHeap.Items((void*)root))
 			{
 				lines.Add("property\t" + NativeString.ReadWide((void*)node));
-				foreach (long r in NativeHeap.Items((void*)Field<long>((void*)node, "Query")))
-				{
-					var rule = (SmartRule*)r;
-					lines.Add(string.Join("\t", "rule", (int)rule->ObjectType(), rule->Property(), rule->PropertyName(), rule->Condition(), (int)rule->ConditionType(), rule->Value(), rule->Action(), rule->Color(), rule->QueryValue()));
-				}
+				lines.AddRange(QueryLines(Field<long>((void*)node, "Query")));
 			}
 		}
 		return lines;
@@ -192,16 +188,7 @@ internal unsafe partial class Module1
 					properties.Add(node);
 			}
 			else if (cells[0] == "rule" && cells.Length > 9 && query != null)
-			{
-				SmartRule* rule = query->InsertRule((int)query->RuleCount());
-				rule->SetObjectType((Viewer.IfcObjectType)int.Parse(cells[1], CultureInfo.InvariantCulture));
-				rule->SetProperty(int.Parse(cells[2], CultureInfo.InvariantCulture), cells[3]);
-				rule->SetCondition(int.Parse(cells[4], CultureInfo.InvariantCulture), (ConditionType)int.Parse(cells[5], CultureInfo.InvariantCulture));
-				rule->SetValue(cells[6]);
-				rule->SetAction(int.Parse(cells[7], CultureInfo.InvariantCulture));
-				rule->SetColor(int.Parse(cells[8], CultureInfo.InvariantCulture));
-				rule->SetQueryValue(cells[9]);
-			}
+				ReadSmartRule(query, cells);
 		}
 	}
 

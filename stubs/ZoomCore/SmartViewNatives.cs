@@ -64,6 +64,8 @@ internal unsafe partial class Module1
 	private static void ItemsEdit(ViewerController* vc, string kind, string action, bool flag)
 	{
 		var s = VcState(vc);
+		if (SharedItemsEdit(vc, kind, action))
+			return;
 		if (s.Frontend.Controller != null && kind == "SmartView")
 			SmartViewEdit(s, action, flag);
 		else if (s.Frontend.Controller != null && kind == "Table")

@@ -317,11 +317,11 @@ internal unsafe partial class Module1
 
     internal static void xyi(ViewerController* vc) { VcSet(vc, "ViewTab", VcGet(vc, "ViewTab", 0) - 1); }
     internal static void xyh(ViewerController* vc) { VcSet(vc, "ViewTab", VcGet(vc, "ViewTab", 0) + 1); }
-    internal static void ydk(ViewerController* vc) { VcSet(vc, "ClashRulesSynchronized", ConnectedToServer); }
-    internal static void yrf(ViewerController* vc) { VcSet(vc, "ClashRulesChanged", false); }
+    internal static void ydk(ViewerController* vc) { SynchronizeShared(vc, "ClashRule"); }
+    internal static void yrf(ViewerController* vc) { VcSet(vc, "ClashRulesChanged", false); DiscardAndReloadShared(vc, "ClashRule"); }
     internal static bool ypg(ViewerController* vc) { return VcGet(vc, "ClashRulesChanged", false); }
     internal static void ydj(ViewerController* vc) { VcSet(vc, "NewerVersion", false); }
-    internal static void ypd(ViewerController* vc) { if (ConnectedToServer) VcState(vc).ProjectModified = false; }
+    internal static void ypd(ViewerController* vc) { SynchronizeProject(vc); }
     internal static void yan(ViewerController* vc) { VcCommand(vc, "LoadLicenseConnection"); }
     /// <summary>Pro mode comes with a valid licence; the stand-in licence service grants none.</summary>
     internal static bool ybj(ViewerController* vc) { return false; }

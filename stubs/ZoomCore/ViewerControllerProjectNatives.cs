@@ -367,7 +367,11 @@ internal unsafe partial class Module1
     internal static bool ViewerControllerHasSharedFolders(ViewerController* vc) { return VcGet(vc, "SharedFolderCount", 0) > 0; }
     internal static bool ViewerControllerSynchronizeOnClosing(ViewerController* vc, bool askUser) { ypd(vc); return true; }
     internal static void ViewerControllerSynchronizeProjectStructure(ViewerController* vc) { ypd(vc); }
-    internal static void ViewerControllerLoadConnectedProject(ViewerController* vc) { VcSet(vc, "ProjectOfConnection", VcGet(vc, "ConnectedProjectGuid", "")); }
+    internal static void ViewerControllerLoadConnectedProject(ViewerController* vc)
+    {
+        VcSet(vc, "ProjectOfConnection", VcGet(vc, "ConnectedProjectGuid", ""));
+        foreach (string kind in SharedKinds) DiscardAndReloadShared(vc, kind);
+    }
 
     private static string CacheFolder => Path.Combine(ZoomUserData.Folder, "cache");
     internal static void ViewerControllerProjectCacheClear(ViewerController* vc) { if (Directory.Exists(CacheFolder)) Directory.Delete(CacheFolder, true); }
@@ -609,7 +613,7 @@ internal unsafe partial class Module1
         string key = kind + "." + action;
         s.Set(key, s.Get(key, 0) + 1);
         s.Set("LastCommand", key);
-        if (action != "Run" && action != "RunOnVisible" && action != "RunOnSelectionSet" && action != "Export") s.ProjectModified = true;
+        if (action != "Run" && action != "RunOnVisible" && action != "RunOnSelectionSet" && action != "Export" && action != "Synchronize" && action != "DiscardAndReload") s.ProjectModified = true;
         ItemsEdit(vc, kind, action, flag);
     }
     internal static void ViewerControllerRenameItem(ViewerController* vc, string kind, string name) { VcSet(vc, kind + ".Name", name); VcState(vc).ProjectModified = true; }

@@ -79,6 +79,8 @@ internal sealed class FrontendCallbacks
     public Func<string, string> AskUserForAnnotationText;
     /// <summary>Updates the host's trees, menus and status bar after what is shown changed.</summary>
     public Action UpdateGUI;
+    /// <summary>Asks which version of a set of the kind (SmartView, Table) to keep: the answer and whether it applies to all.</summary>
+    public Func<string, string, string, string, string, int, KeyValuePair<int, bool>> AskSetConflict;
 }
 
 /// <summary>A model file of the project as the core records it.</summary>

@@ -117,6 +117,13 @@ namespace IfcViewer
                     }
                 },
                 AskUserForAnnotationText = text => _host.AskUserForAnnotationText(text),
+                AskSetConflict = (kind, name, description, newName, newDescription, remaining) =>
+                {
+                    bool all = false;
+                    var answer = kind == "SmartView" ? _host.AskUserForConflictsSmartViewSet(name, description, newName, newDescription, ref all, remaining)
+                        : _host.AskUserForConflictsTableSet(name, description, newName, newDescription, ref all, remaining);
+                    return new KeyValuePair<int, bool>((int)answer, all);
+                },
                 UpdateGUI = () => { _managedIfcTreeView?.Update(); _managedTypesTreeView?.Update(); _host.UpdateGUI_DEPRECATED(); },
                 GetSelectedRoot = () => SelectedRootEntity(),
                 GetSelectedEntities = () => SelectedEntities(),
