@@ -514,6 +514,24 @@ namespace AlleTro
         private System.Windows.Forms.ToolStripMenuItem tv_tsmiUnloadScan;
         private System.Windows.Forms.ToolStripMenuItem tv_tsmiUpdateModel;
         private System.Windows.Forms.ToolStripMenuItem tv_tsmiZoomToComponent;
+        // The items the first commit's handlers name that no other part declares.
+        private System.Windows.Forms.ToolStripMenuItem DeleteClipPlaneOrAnnotation;
+        private System.Windows.Forms.ToolStripMenuItem DeleteClipPlanesOrAnnotations;
+        private System.Windows.Forms.ToolStripMenuItem HideShowFacesViewMenu;
+        private System.Windows.Forms.ToolStripMenuItem HideShowLinesViewMenu;
+        private RadMenuItem ddb_DiscardAndReloadClashRules;
+        private RadMenuItem ddb_DiscardAndReloadSmartViews;
+        private RadMenuItem ddb_DiscardAndReloadTables;
+        private RadMenuItem ddb_RevitOptimizedViewCD;
+        private RadMenuItem ddb_SynchronizeClashRules;
+        private RadMenuItem ddb_SynchronizeSmartViews;
+        private RadMenuItem ddb_SynchronizeTables;
+        private System.Windows.Forms.ToolStripMenuItem mv_pumiClipPlaneHide;
+        private System.Windows.Forms.ToolStripMenuItem rmiRemoveTreeColors;
+        private System.Windows.Forms.ToolStripMenuItem saveProjectToolStripMenuItem;
+        private CommandBarButton tb_Favorites_ResetFilter;
+        private RadMenuItem tbmi_BC_DiscardAndReload;
+        private RadMenuItem tbmi_BC_SynchronizeAll;
 
         /// <summary>
         /// Creates the form's controls in their plainest form: the main menu and its context menus,
@@ -1532,6 +1550,40 @@ namespace AlleTro
             this.tv_tsmiUpdateModel.Name = "tv_tsmiUpdateModel";
             this.tv_tsmiZoomToComponent = new System.Windows.Forms.ToolStripMenuItem();
             this.tv_tsmiZoomToComponent.Name = "tv_tsmiZoomToComponent";
+            this.DeleteClipPlaneOrAnnotation = new System.Windows.Forms.ToolStripMenuItem();
+            this.DeleteClipPlaneOrAnnotation.Name = "DeleteClipPlaneOrAnnotation";
+            this.DeleteClipPlanesOrAnnotations = new System.Windows.Forms.ToolStripMenuItem();
+            this.DeleteClipPlanesOrAnnotations.Name = "DeleteClipPlanesOrAnnotations";
+            this.HideShowFacesViewMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.HideShowFacesViewMenu.Name = "HideShowFacesViewMenu";
+            this.HideShowLinesViewMenu = new System.Windows.Forms.ToolStripMenuItem();
+            this.HideShowLinesViewMenu.Name = "HideShowLinesViewMenu";
+            this.ddb_DiscardAndReloadClashRules = new RadMenuItem();
+            this.ddb_DiscardAndReloadClashRules.Name = "ddb_DiscardAndReloadClashRules";
+            this.ddb_DiscardAndReloadSmartViews = new RadMenuItem();
+            this.ddb_DiscardAndReloadSmartViews.Name = "ddb_DiscardAndReloadSmartViews";
+            this.ddb_DiscardAndReloadTables = new RadMenuItem();
+            this.ddb_DiscardAndReloadTables.Name = "ddb_DiscardAndReloadTables";
+            this.ddb_RevitOptimizedViewCD = new RadMenuItem();
+            this.ddb_RevitOptimizedViewCD.Name = "ddb_RevitOptimizedViewCD";
+            this.ddb_SynchronizeClashRules = new RadMenuItem();
+            this.ddb_SynchronizeClashRules.Name = "ddb_SynchronizeClashRules";
+            this.ddb_SynchronizeSmartViews = new RadMenuItem();
+            this.ddb_SynchronizeSmartViews.Name = "ddb_SynchronizeSmartViews";
+            this.ddb_SynchronizeTables = new RadMenuItem();
+            this.ddb_SynchronizeTables.Name = "ddb_SynchronizeTables";
+            this.mv_pumiClipPlaneHide = new System.Windows.Forms.ToolStripMenuItem();
+            this.mv_pumiClipPlaneHide.Name = "mv_pumiClipPlaneHide";
+            this.rmiRemoveTreeColors = new System.Windows.Forms.ToolStripMenuItem();
+            this.rmiRemoveTreeColors.Name = "rmiRemoveTreeColors";
+            this.saveProjectToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
+            this.saveProjectToolStripMenuItem.Name = "saveProjectToolStripMenuItem";
+            this.tb_Favorites_ResetFilter = new CommandBarButton();
+            this.tb_Favorites_ResetFilter.Name = "tb_Favorites_ResetFilter";
+            this.tbmi_BC_DiscardAndReload = new RadMenuItem();
+            this.tbmi_BC_DiscardAndReload.Name = "tbmi_BC_DiscardAndReload";
+            this.tbmi_BC_SynchronizeAll = new RadMenuItem();
+            this.tbmi_BC_SynchronizeAll.Name = "tbmi_BC_SynchronizeAll";
             this.SuspendLayout();
             // Menus
             // Menus whose items the code reaches by position.
@@ -1846,6 +1898,39 @@ namespace AlleTro
             this.tb_BC_View.Items.Add(this.tbmi_BC_TileViewMedium);
             this.tb_BC_View.Items.Add(this.tbmi_BC_TileViewSmall);
             this.extraTabsButton.Text = "...";
+            // Items of the first commit's handlers, beside their neighbours, with their texts.
+            this.ViewMenu.DropDownItems.Add(this.HideShowLinesViewMenu);
+            this.ViewMenu.DropDownItems.Add(this.HideShowFacesViewMenu);
+            this.ClippingPlanesMenu.DropDownItems.Add(this.DeleteClipPlaneOrAnnotation);
+            this.ClippingPlanesMenu.DropDownItems.Add(this.DeleteClipPlanesOrAnnotations);
+            this.ClippingPlaneMenuStrip.Items.Add(this.mv_pumiClipPlaneHide);
+            this.TreeViewMenuStripDefault.Items.Add(this.saveProjectToolStripMenuItem);
+            this.SmartViewContextMenu.Items.Add(this.rmiRemoveTreeColors);
+            this.tb_OptionsDropDownSV.Items.Add(this.ddb_SynchronizeSmartViews);
+            this.tb_OptionsDropDownSV.Items.Add(this.ddb_DiscardAndReloadSmartViews);
+            this.tb_OptionsDropDownCD.Items.Add(this.ddb_SynchronizeClashRules);
+            this.tb_OptionsDropDownCD.Items.Add(this.ddb_DiscardAndReloadClashRules);
+            this.tb_OptionsDropDownTable.Items.Add(this.ddb_SynchronizeTables);
+            this.tb_OptionsDropDownTable.Items.Add(this.ddb_DiscardAndReloadTables);
+            this.tb_VisualizationSettingsDropDownCD.Items.Add(this.ddb_RevitOptimizedViewCD);
+            // The issue menu (tb_BC_Extra) is rebuilt each time it opens, so the issue sync items go under the sync button.
+            this.tb_BC_Sync.Items.Add(this.tbmi_BC_SynchronizeAll);
+            this.tb_BC_Sync.Items.Add(this.tbmi_BC_DiscardAndReload);
+            this.cbse_OptionsIssuesRight.Items.Add(this.tb_Favorites_ResetFilter);
+            System.Func<string, string> text = IfcViewer.DNETViewerController.GetStringStatic;
+            this.HideShowLinesViewMenu.Text = text("GUI_SHOW_HIDE_LINES");
+            this.HideShowFacesViewMenu.Text = text("GUI_SHOW_HIDE_FACES");
+            this.DeleteClipPlaneOrAnnotation.Text = text("GUI_DELETE");
+            this.DeleteClipPlanesOrAnnotations.Text = text("GUI_DELETE_ALL");
+            this.mv_pumiClipPlaneHide.Text = text("GUI_HIDE_SECTION_PLANE");
+            this.saveProjectToolStripMenuItem.Text = text("GUI_SAVE_PROJECT");
+            this.rmiRemoveTreeColors.Text = text("GUI_REMOVE_ALL_COLOURS");
+            foreach (RadMenuItem item in new[] { this.ddb_SynchronizeSmartViews, this.ddb_SynchronizeClashRules, this.ddb_SynchronizeTables, this.tbmi_BC_SynchronizeAll })
+                item.Text = text("GUI_SYNC");
+            foreach (RadMenuItem item in new[] { this.ddb_DiscardAndReloadSmartViews, this.ddb_DiscardAndReloadClashRules, this.ddb_DiscardAndReloadTables, this.tbmi_BC_DiscardAndReload })
+                item.Text = text("GUI_MENU_DISCARD_RELOAD");
+            this.ddb_RevitOptimizedViewCD.Text = text("CD_REVIT_OPTIMIZED");
+            this.tb_Favorites_ResetFilter.Text = text("GUI_RESET_FILTER");
             // Command bars: each bar holds one row of strips, each strip its items.
             this.Toolbar.Rows.Add(new CommandBarRowElement());
             this.Toolbar.Dock = DockStyle.Fill;
@@ -2548,6 +2633,51 @@ namespace AlleTro
             this.feedbackMenu.Click += this.ShowFeedbackForm;
             this.myLicenseMenu.Click += this.tb_ProLabelTabels_Click;
             this.onboardMenu.Click += this.onboardMenu_Click;
+            // The first commit's handlers, each on the event of the control its name names.
+            this.ExitFileMenu.Click += this.ExitFileMenu_Click;
+            this.ValidateMenu.DropDownOpening += this.ValidateMenu_DropDownOpening;
+            this.RunValidateMenu.Click += this.RunValidateMenu_Click;
+            this.rmiAddTableSet.Click += this.newTableToolStripMenuItem_Click;
+            this.tabButtonNav.ToggleStateChanged += this.tabButtonNav_ToggleStateChanged;
+            this.tabButtonSmart.ToggleStateChanged += this.tabButtonSmart_ToggleStateChanged;
+            this.tabButtonClash.ToggleStateChanged += this.tabButtonClash_ToggleStateChanged;
+            this.tabButtonTable.ToggleStateChanged += this.tabButtonTable_ToggleStateChanged;
+            this.tabButtonIssues.ToggleStateChanged += this.tabButtonIssues_ToggleStateChanged;
+            this.AddToSelectionSetEmptyContextMenuItem.Click += this.AddVisibleToSelectionSetMenuItem_Click;
+            this.RemoveFromSelectionSetEmptyContextMenuItem.Click += this.RemoveVisibleFromSelectionSetMenuItem_Click;
+            this.mv_PropOpenHyperlink.Click += this.Open_HyperLink_Click;
+            this.mv_pumiLookUpInTree.Click += this.mv_pumiLookUpInTree_Click;
+            this.mv_pumiClipPlaneHide.Click += this.mv_pumiClipPlaneHide_Click;
+            this.tb_OrbitMode.ToggleStateChanged += this.tb_OrbitMode_ToggleStateChanged;
+            this.tb_WalkMode.ToggleStateChanged += this.tb_WalkMode_ToggleStateChanged;
+            this.tb_AutoFloorplan.ToggleStateChanged += this.tb_AutoFloorplan_ToggleStateChanged;
+            this.tb_SwichToPerspective.ToggleStateChanged += this.tb_SwichToPerspective_ToggleStateChanged;
+            this.tb_SwitchToOrthographic.ToggleStateChanged += this.tb_SwitchToOrthographic_ToggleStateChanged;
+            foreach (RadTreeView tree in new[] { this.IfcTreeView, this.TypesTreeView })
+            {
+                tree.BeforeExpand += this.TreeView_BeforeExpand;
+                tree.AfterExpand += this.TreeView_AfterExpand;
+                tree.BeforeCollapse += this.TreeView_BeforeCollapse;
+                tree.AfterCollapse += this.TreeView_AfterCollapse;
+                tree.PreviewKeyDown += this.TreeView_PreviewKeyDown;
+            }
+            this.Move += this.MovedView;
+            this.HideShowLinesViewMenu.Click += this.HideShowLinesViewMenu_Click;
+            this.HideShowFacesViewMenu.Click += this.HideShowFacesViewMenu_Click;
+            this.DeleteClipPlaneOrAnnotation.Click += this.DeleteClipPlaneOrAnnotation_Click;
+            this.DeleteClipPlanesOrAnnotations.Click += this.DeleteClipPlanesOrAnnotations_Click;
+            this.saveProjectToolStripMenuItem.Click += this.saveProjectToolStripMenuItem_Click;
+            this.rmiRemoveTreeColors.Click += this.Remove_Tree_Colors_Click;
+            this.tb_Favorites_ResetFilter.Click += this.tb_Favorites_ResetFilter_Click;
+            this.ddb_RevitOptimizedViewCD.Click += this.ddb_RevitOptimizedViewCD_Click;
+            this.ddb_SynchronizeSmartViews.Click += this.ddb_SynchronizeSmartViews_Click;
+            this.ddb_DiscardAndReloadSmartViews.Click += this.ddb_DiscardAndReloadSmartViews_Click;
+            this.ddb_SynchronizeClashRules.Click += this.ddb_SynchronizeClashRules_Click;
+            this.ddb_DiscardAndReloadClashRules.Click += this.ddb_DiscardAndReloadClashRules_Click;
+            this.ddb_SynchronizeTables.Click += this.ddb_SynchronizeTables_Click;
+            this.ddb_DiscardAndReloadTables.Click += this.ddb_DiscardAndReloadTables_Click;
+            this.tbmi_BC_SynchronizeAll.Click += this.tbmi_BC_SynchronizeAllIssues;
+            this.tbmi_BC_DiscardAndReload.Click += this.tbmi_BC_DiscardAndReloadIssues;
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -414,6 +414,9 @@ namespace Telerik.WinControls.UI
         public event TreeNodeEditorInitializedEventHandler EditorInitialized;
         public event TreeNodeEditedEventHandler Edited;
         public event ToolTipTextNeededEventHandler ToolTipTextNeeded;
+        /// <summary>A node expanding or collapsing, as a WinForms tree reports it (no WinForms node: the node is null).</summary>
+        public event TreeViewCancelEventHandler BeforeExpand, BeforeCollapse;
+        public event TreeViewEventHandler AfterExpand, AfterCollapse;
         public bool ShowNodeToolTips { get; set; }
         private readonly ToolTip _toolTip = new ToolTip();
         private RadTreeNode _toolTipNode;
@@ -465,13 +468,16 @@ namespace Telerik.WinControls.UI
         {
             var e = new RadTreeViewCancelEventArgs(node);
             NodeExpandedChanging?.Invoke(this, e);
-            return !e.Cancel;
+            var before = new TreeViewCancelEventArgs(null, e.Cancel, node.Expanded ? TreeViewAction.Collapse : TreeViewAction.Expand);
+            (node.Expanded ? BeforeCollapse : BeforeExpand)?.Invoke(this, before);
+            return !before.Cancel;
         }
 
         internal void OnNodeExpandedChanged(RadTreeNode node)
         {
             Invalidate();
             NodeExpandedChanged?.Invoke(this, new RadTreeViewEventArgs(node));
+            (node.Expanded ? AfterExpand : AfterCollapse)?.Invoke(this, new TreeViewEventArgs(null, node.Expanded ? TreeViewAction.Expand : TreeViewAction.Collapse));
         }
 
         internal bool OnNodeCheckedChanging(RadTreeNode node)
