@@ -174,15 +174,19 @@ namespace JaltaTraZoom.Tests
         {
             OpenModels();
             AddRule("Duplicated walls");
+            AddRule("Walls twice"); // two rules: the duplicate is found twice, reported as two conflict issues
             Click("RunValidateMenu_Click");
-            MouseClick(Results, Clash);
-            Modal(() => Click("GenerateIssuesIssues_Click", Get<CommandBarButton>(form, "tb_ReportOfflineClashes")), modal =>
+            for (int i = 0; i < 2; i++)
             {
-                if (modal.GetType().Name != "ClashImport") return false;
-                Get<Button>(modal, "btnOk").PerformClick();
-                return true;
-            });
-            BC_Issue issue = Reported.Single();
+                MouseClick(Results, Nodes(Results.Nodes).First(n => n.Level == 2 && !n.Text.EndsWith("(Reported)")));
+                Modal(() => Click("GenerateIssuesIssues_Click", Get<CommandBarButton>(form, "tb_ReportOfflineClashes")), modal =>
+                {
+                    if (modal.GetType().Name != "ClashImport") return false;
+                    Get<Button>(modal, "btnOk").PerformClick();
+                    return true;
+                });
+            }
+            Assert.Equal(2, Reported.Length);
             Action updateIssues = () => Modal(() => Click("tb_UpdateIssues_Click"), modal =>
             {
                 if (modal.GetType().Name != "UpdateIssue") return false;
@@ -194,7 +198,7 @@ namespace JaltaTraZoom.Tests
             });
             // Updated while the clash is still found: the issue stays open.
             updateIssues();
-            Assert.Equal(BC_Issue.statusActive, issue.GetStatus());
+            Assert.All(Reported, issue => Assert.Equal(BC_Issue.statusActive, issue.GetStatus()));
 
             // b's wall gets a GlobalId of its own: reloaded and run again, the clash is solved.
             Action reloadBAndRun = () =>
@@ -206,15 +210,16 @@ namespace JaltaTraZoom.Tests
             WriteB(false);
             reloadBAndRun();
             Assert.Equal("Duplicates (0)", Results.Nodes[0].Text);
-            updateIssues();
-            Assert.Equal(BC_Issue.statusClosed, issue.GetStatus());
+            updateIssues(); // both closed, each with its own snapshot
+            Assert.Empty(messages);
+            Assert.All(Reported, issue => Assert.Equal(BC_Issue.statusClosed, issue.GetStatus()));
 
             // The shared GlobalId back: the reported clash is found again and its issue reopened.
             WriteB(true);
             reloadBAndRun();
             Assert.EndsWith("(Reported)", Clash.Text);
             updateIssues();
-            Assert.Equal(BC_Issue.statusActive, issue.GetStatus());
+            Assert.All(Reported, issue => Assert.Equal(BC_Issue.statusActive, issue.GetStatus()));
         }
 
         [Fact]

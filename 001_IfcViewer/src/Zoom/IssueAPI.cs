@@ -45,9 +45,10 @@ namespace Zoom
             bytes = DNETViewerController.IssueApiTakeScreenshot(out width);
         }
 
-        public static void AddScreenShotToBatch(out uint width)
+        public static void AddScreenShotToBatch(out uint index)
         {
-            TakeScreenshot(out byte[] bytes, out width);
+            TakeScreenshot(out byte[] bytes, out _);
+            index = (uint)screenshotBatch.Count;
             screenshotBatch.Add(bytes);
         }
 
