@@ -253,6 +253,17 @@ namespace JaltaTraZoom.Tests
             Assert.Contains("DlgResolveError", shown);
             Assert.Equal("Resolved", (string)Stored(wall).Attribute("TopicStatus"));
 
+            // Added while connected: the issue dialog opens, and the new issue is published to the store.
+            Modal(() => Field<Telerik.WinControls.UI.CommandBarButton>(form, "tb_AddIssue").PerformClick(), dialog =>
+            {
+                if (dialog.GetType().Name != "DlgIssue") return;
+                Field<TextBox>(dialog, "txtSubjectTopic").Text = "Ceiling too low";
+                Field<Button>(dialog, "btnOk").PerformClick();
+            });
+            Synchronize();
+            Assert.Equal("Ceiling too low", (string)Stored(Issue("Ceiling").GetGuid()).Element("Title"));
+            Assert.Single(messages);
+
             // The store cannot be reached: synchronizing says so.
             Directory.Move(Path.Combine(store, "acme", "hospital"), Path.Combine(store, "acme", "hospital-moved"));
             Synchronize();

@@ -16,14 +16,14 @@ internal static partial class BcfCore
 
     public static string Now() => DateTime.UtcNow.ToString("yyyy-MM-ddTHH:mm:ssZ", CultureInfo.InvariantCulture);
 
-    /// <summary>The value lists of a file project, by the name the entry points use.</summary>
+    /// <summary>The value lists of a project, by the name the entry points use; the areas start with their reserved empty value.</summary>
     static readonly Dictionary<string, string[]> defaultLists = new Dictionary<string, string[]>
     {
         { "IssueType", new[] { "Issue", "Clash", "Request", "Remark" } },
         { "IssuePriority", new[] { "Low", "Normal", "High", "Critical" } },
         { "IssueVisibility", new[] { "All" } },
         { "IssueLabel", new string[0] },
-        { "Area", new string[0] },
+        { "Area", new[] { "" } },
         { "Milestone", new string[0] },
         { "ProjectionType", new[] { "None", "Orthogonal", "Perspective", "Drawing" } },
     };
