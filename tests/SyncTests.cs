@@ -145,7 +145,7 @@ namespace JaltaTraZoom.Tests
             Assert.Equal("Shared views", File.ReadAllLines(file).Single().Split('\t')[2]);
 
             File.AppendAllLines(file, new[] { "set\t" + set + "\tTheir views\t", "view\t" + Guid.NewGuid() + "\tDoors", "rule\t0\t1\tIFC class\t0\t0\tIFCDOOR\t3\t-65536\t" });
-            Sync();
+            Get<RadMenuItem>(form, "ddb_SynchronizeSmartViews").PerformClick();
             Assert.Contains("Not connected\\Their views\\Doors", Paths(tree));
         }
 
@@ -191,7 +191,7 @@ namespace JaltaTraZoom.Tests
 
             // A local set shared and synchronized goes to the store.
             tree.SelectedNode = tree.Nodes[1];
-            Modal(() => Click("newTableToolStripMenuItem_Click", Get<ToolStripMenuItem>(form, "rmiAddTableSet")), SetName("Mine"));
+            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddTableSet").PerformClick(), SetName("Mine"));
             Get<ToolStripMenuItem>(form, "rmiShareAllTables").PerformClick();
             Assert.Contains("Not connected\\Mine", Paths(tree));
             Sync();
@@ -201,7 +201,7 @@ namespace JaltaTraZoom.Tests
             tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == "Walls");
             Get<ToolStripMenuItem>(form, "rmiRemoveTable").PerformClick();
             Assert.DoesNotContain("Not connected\\Quantities\\Walls", Paths(tree));
-            Modal(() => Get<ToolStripMenuItem>(form, "tsmi_DiscardAndReloadProject").PerformClick(), dialog => dialog.Name == "LoginForm");
+            Get<RadMenuItem>(form, "ddb_DiscardAndReloadTables").PerformClick();
             Assert.Contains("Not connected\\Quantities\\Walls", Paths(tree));
         }
     }
