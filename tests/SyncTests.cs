@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -137,9 +138,15 @@ namespace JaltaTraZoom.Tests
         {
             Connect();
             RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
-            tree.SelectedNode = tree.Nodes[0];
+            tree.SelectedNode = tree.Nodes[1];
             Modal(() => Get<ToolStripMenuItem>(form, "rmiAddSmartViewSet").PerformClick(), SetName("Shared views"));
-            Assert.Contains("Not connected\\Shared views", Paths(tree));
+            Assert.Contains("Local\\Shared views", Paths(tree));
+
+            // Shared: dragged from the local sets onto the project's.
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            Point onto = tree.PointToScreen(new Point(60, tree.ItemHeight / 2));
+            typeof(RadTreeView).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new DragEventArgs(new DataObject(tree.SelectedNode), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            Assert.Equal(new[] { "Not connected", "Not connected\\Shared views", "Local" }, Paths(tree));
             Sync();
             string file = Path.Combine(project, "smartviews.txt");
             Assert.Equal("Shared views", File.ReadAllLines(file).Single().Split('\t')[2]);

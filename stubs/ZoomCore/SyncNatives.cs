@@ -270,6 +270,26 @@ internal unsafe partial class Module1
 			FillTableTree(s, 0);
 	}
 
+	/// <summary>
+	/// A drop in the smart view tree: a set moves to the top set of the node it is dropped on (from the
+	/// local sets onto the project's it is shared), a view to the set dropped on or of the view dropped on.
+	/// </summary>
+	internal static void SmartViewTreeViewDragEnding(ViewerController* vc, long item, long target)
+	{
+		var s = VcState(vc);
+		SmartViewsState st = SmartViews(s);
+		List<long> sets = NativeHeap.Items((void*)st.Online).Concat(NativeHeap.Items((void*)st.Local)).ToList();
+		Func<long, long> setOf = x => sets.Contains(x) ? x : sets.FirstOrDefault(set => NativeHeap.Items((void*)set).Contains(x));
+		long into = sets.Contains(item) ? (target == st.Online || target == st.Local ? target : (long)RootSetOf(st, (SmartViewSet*)setOf(target))) : setOf(target);
+		if (item == 0 || into == 0 || item == target)
+			return;
+		foreach (long set in sets.Concat(new[] { st.Online, st.Local }))
+			NativeHeap.Items((void*)set).Remove(item);
+		NativeHeap.Items((void*)into).Add(item);
+		s.ProjectModified = true;
+		FillSmartViewTree(s, item);
+	}
+
 	/// <summary>The synchronize, discard and share commands of the smart view and table lists; true when it was one.</summary>
 	private static bool SharedItemsEdit(ViewerController* vc, string kind, string action)
 	{

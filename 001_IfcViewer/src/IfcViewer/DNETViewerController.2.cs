@@ -497,7 +497,8 @@ namespace IfcViewer
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsAllowedToEditOnlineSmartViewSets() { bool unsafe_ret = Module1.ViewerControllerIsAllowedToEdit(_viewerController, "SmartViewSets"); GC.KeepAlive(this); return unsafe_ret; }
         public unsafe void SmartViewSetsTreeViewEdited(string name) { Module1.ViewerControllerRenameItem(_viewerController, "SmartView", name); GC.KeepAlive(this); }
         public unsafe void SmartViewSetNodeExpandedChanged(RadTreeNode node, [MarshalAs(UnmanagedType.I1)] bool expanded) { Module1.ViewerControllerSetValue(_viewerController, "SmartViewSetExpanded:" + node.Name, expanded); GC.KeepAlive(this); }
-        public unsafe void SmartViewTreeViewDragEnding(RadTreeNode node, RadTreeNode targetNode, [MarshalAs(UnmanagedType.I1)] bool insert) { Module1.ViewerControllerCommand(_viewerController, "SmartViewTreeViewDragEnding"); GC.KeepAlive(this); }
+        public unsafe void SmartViewTreeViewDragEnding(RadTreeNode node, RadTreeNode targetNode, [MarshalAs(UnmanagedType.I1)] bool insert) { Module1.SmartViewTreeViewDragEnding(_viewerController, SmartViewItem(node), SmartViewItem(targetNode)); GC.KeepAlive(this); }
+        private static unsafe long SmartViewItem(RadTreeNode node) => node?.Tag is ManagedSmartView view ? (long)view.Unmanaged : node?.Tag is ManagedSmartViewSet set ? (long)set.Unmanaged : 0;
         public unsafe void SmartViewTreeViewKeyDown(ManagedKeyboardKey key, ManagedModifierFlags flags) { Module1.ViewerControllerKey(_viewerController, (int)key, Modifiers(flags), true); GC.KeepAlive(this); }
         public unsafe void SmartViewTreeViewKeyModifierSet(ManagedModifierFlags flags) { Module1.ViewerControllerSetModifiers(_viewerController, Modifiers(flags)); GC.KeepAlive(this); }
         public unsafe void SmartViewTreeViewModifySelection() { Module1.ViewerControllerCommand(_viewerController, "SmartViewTreeViewModifySelection"); GC.KeepAlive(this); }
