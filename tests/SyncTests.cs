@@ -118,20 +118,24 @@ namespace JaltaTraZoom.Tests
         public void V30_ToolbarSync_BringsAnIssueChangedInTheStore_PublishesANewOne()
         {
             Connect();
-            Modal(() => Click("tb_AddIssue_Click"), modal =>
-            {
-                if (modal.GetType().Name != "DlgIssue") return false;
-                Get<TextBox>(modal, "txtSubjectTopic").Text = "Railing missing";
-                Get<Button>(modal, "btnOk").PerformClick();
-                return true;
-            });
+            AddIssue("Railing missing");
             WriteIssue("Door too narrow for beds", "2026-02-01T10:00:00Z");
             Assert.Equal(new[] { "Door too narrow for beds" }, StoredTitles());
 
             Sync();
-            Assert.Equal(new[] { "Door too narrow for beds", "Railing missing" }, Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i).GetTitle()).OrderBy(t => t));
+            Assert.Equal(new[] { "Door too narrow for beds", "Railing missing" }, Titles());
             Assert.Equal(new[] { "Door too narrow for beds", "Railing missing" }, StoredTitles());
         }
+
+        private void AddIssue(string title) => Modal(() => Click("tb_AddIssue_Click"), modal =>
+        {
+            if (modal.GetType().Name != "DlgIssue") return false;
+            Get<TextBox>(modal, "txtSubjectTopic").Text = title;
+            Get<Button>(modal, "btnOk").PerformClick();
+            return true;
+        });
+
+        private string[] Titles() => Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i).GetTitle()).OrderBy(t => t).ToArray();
 
         [Fact]
         public void V30_SmartViewSetSharedAndSynchronizedLandsInTheStore_TheStoresShowsInTheOnlineRoot()
