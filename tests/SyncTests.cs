@@ -150,14 +150,14 @@ namespace JaltaTraZoom.Tests
             tree.SelectedNode = tree.Nodes[1].Nodes[0];
             Point onto = tree.PointToScreen(new Point(60, tree.ItemHeight / 2));
             typeof(RadTreeView).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new DragEventArgs(new DataObject(tree.SelectedNode), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
-            Assert.Equal(new[] { "Not connected", "Not connected\\Shared views", "Local" }, Paths(tree));
+            Assert.Equal(new[] { "Hospital", "Hospital\\Shared views", "Local" }, Paths(tree));
             Sync();
             string file = Path.Combine(project, "smartviews.txt");
             Assert.Equal("Shared views", File.ReadAllLines(file).Single().Split('\t')[2]);
 
             File.AppendAllLines(file, new[] { "set\t" + set + "\tTheir views\t", "view\t" + Guid.NewGuid() + "\tDoors", "rule\t0\t1\tIFC class\t0\t0\tIFCDOOR\t3\t-65536\t" });
             Get<RadMenuItem>(form, "ddb_SynchronizeSmartViews").PerformClick();
-            Assert.Contains("Not connected\\Their views\\Doors", Paths(tree));
+            Assert.Contains("Hospital\\Their views\\Doors", Paths(tree));
         }
 
         [Fact]
@@ -198,22 +198,22 @@ namespace JaltaTraZoom.Tests
             File.WriteAllLines(file, new[] { "set\t" + set + "\tQuantities\t", "table\t" + Guid.NewGuid() + "\tWalls\t\t0\tAttributes|Name" });
             Connect();
             RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
-            Assert.Equal(new[] { "Not connected", "Not connected\\Quantities", "Not connected\\Quantities\\Walls", "Local" }, Paths(tree));
+            Assert.Equal(new[] { "Hospital", "Hospital\\Quantities", "Hospital\\Quantities\\Walls", "Local" }, Paths(tree));
 
             // A local set shared and synchronized goes to the store.
             tree.SelectedNode = tree.Nodes[1];
             Modal(() => Get<ToolStripMenuItem>(form, "rmiAddTableSet").PerformClick(), SetName("Mine"));
             Get<ToolStripMenuItem>(form, "rmiShareAllTables").PerformClick();
-            Assert.Contains("Not connected\\Mine", Paths(tree));
+            Assert.Contains("Hospital\\Mine", Paths(tree));
             Sync();
             Assert.Contains("\tMine\t", File.ReadAllText(file));
 
             // The table removed here comes back from the store.
             tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == "Walls");
             Get<ToolStripMenuItem>(form, "rmiRemoveTable").PerformClick();
-            Assert.DoesNotContain("Not connected\\Quantities\\Walls", Paths(tree));
+            Assert.DoesNotContain("Hospital\\Quantities\\Walls", Paths(tree));
             Get<RadMenuItem>(form, "ddb_DiscardAndReloadTables").PerformClick();
-            Assert.Contains("Not connected\\Quantities\\Walls", Paths(tree));
+            Assert.Contains("Hospital\\Quantities\\Walls", Paths(tree));
         }
     }
 }

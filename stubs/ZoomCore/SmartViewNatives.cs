@@ -121,12 +121,7 @@ internal unsafe partial class Module1
 	private static void SmartViewEdit(ViewerControllerState s, string action, bool newSet)
 	{
 		var st = SmartViews(s);
-		if (st.Online == 0)
-		{
-			st.Online = (long)NewSmartViewSet(ZoomGetText("TEXT_NOT_CONNECTED"));
-			SetField((void*)st.Online, "Online", true);
-			st.Local = (long)NewSmartViewSet("Local");
-		}
+		SharedRoot(s, "SmartView");
 		var tree = s.Frontend.Controller.SmartViewTree;
 		SmartView* view = tree.GetSelectedSmartView();
 		SmartViewSet* set = tree.GetParentSmartViewSet();

@@ -190,10 +190,12 @@ internal unsafe partial class Module1
 		return sets;
 	}
 
-	/// <summary>Discard and reload: the project's sets of the kind become the store's (none offline).</summary>
+	/// <summary>Discard and reload: the project's sets of the kind become the store's (none offline); the online root takes the project's name.</summary>
 	internal static void DiscardAndReloadShared(ViewerController* vc, string kind)
 	{
 		var s = VcState(vc);
+		if (kind != "ClashRule")
+			SetField((void*)SharedRoot(s, kind), "Name", ConnectedToServer ? s.Get("ConnectedProjectName", "") : ZoomGetText("TEXT_NOT_CONNECTED"));
 		List<string> sets = ConnectedToServer ? StoredSets(kind, IssueServer.SharedSetsFile(SharedFileName(kind))) : new List<string>();
 		SetSharedSets(vc, kind, sets);
 		var synchronized = Synchronized(s, kind);

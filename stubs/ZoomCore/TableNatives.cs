@@ -38,12 +38,7 @@ internal unsafe partial class Module1
 	private static void TableEdit(ViewerControllerState s, string action, bool flag)
 	{
 		TablesState st = _tables.GetValue(s, _ => new TablesState());
-		if (st.Online == 0)
-		{
-			st.Online = (long)NewTableSet(ZoomGetText("TEXT_NOT_CONNECTED"));
-			SetField((void*)st.Online, "Online", true);
-			st.Local = (long)NewTableSet("Local");
-		}
+		SharedRoot(s, "Table");
 		var c = s.Frontend.Controller;
 		Table* table = c.PivotTableTree.GetSelectedTable();
 		TableSet* set = c.PivotTableTree.GetParentOfSelectedTable();
