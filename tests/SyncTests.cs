@@ -96,7 +96,7 @@ namespace JaltaTraZoom.Tests
             Assert.True(Get<CommandBarDropDownButton>(form, "tb_BC_Sync").Enabled, string.Join("|", messages));
         }
 
-        private void Sync(Func<Form, bool> answer = null) => Modal(() => Get<CommandBarDropDownButton>(form, "tb_BC_Sync").PerformClick(), answer ?? (modal => false));
+        private void Sync() => Modal(() => Get<CommandBarDropDownButton>(form, "tb_BC_Sync").PerformClick(), modal => false);
 
         private static IEnumerable<RadTreeNode> Nodes(RadTreeNodeCollection nodes) => nodes.Cast<RadTreeNode>().SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes)));
 
@@ -175,8 +175,10 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Mine" }, Paths(rules));
             new XElement("ClashRuleSets", new XElement("ClashRuleSet", new XAttribute("guid", set), new XAttribute("name", "Theirs"), new XAttribute("description", ""))).Save(file);
 
+            // File > Synchronize (enabled as the File menu opens while connected).
             var questions = new List<string>();
-            Sync(modal =>
+            Get<ToolStripMenuItem>(form, "FileMenu").PerformClick();
+            Modal(() => Get<ToolStripMenuItem>(form, "SynchronizeFileMenu").PerformClick(), modal =>
             {
                 if (!(modal is ConflictSolver)) return false;
                 questions.Add(Get<Label>(modal, "lbl_question").Text);
