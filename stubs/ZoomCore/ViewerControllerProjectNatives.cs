@@ -365,8 +365,8 @@ internal unsafe partial class Module1
     internal static int ViewerControllerGetTotalFiles(ViewerController* vc) { return VcState(vc).TotalFiles; }
     internal static int ViewerControllerGetProcessedFiles(ViewerController* vc) { return VcState(vc).ProcessedFiles; }
     internal static bool ViewerControllerHasSharedFolders(ViewerController* vc) { return VcGet(vc, "SharedFolderCount", 0) > 0; }
-    internal static bool ViewerControllerSynchronizeOnClosing(ViewerController* vc, bool askUser) { ypd(vc); return true; }
-    internal static void ViewerControllerSynchronizeProjectStructure(ViewerController* vc) { ypd(vc); }
+    internal static bool ViewerControllerSynchronizeOnClosing(ViewerController* vc, bool askUser) { if (ConnectedToServer) VcState(vc).ProjectModified = false; return true; }
+    internal static void ViewerControllerSynchronizeProjectStructure(ViewerController* vc) { if (ConnectedToServer) VcState(vc).ProjectModified = false; }
     internal static void ViewerControllerLoadConnectedProject(ViewerController* vc)
     {
         VcSet(vc, "ProjectOfConnection", VcGet(vc, "ConnectedProjectGuid", ""));
