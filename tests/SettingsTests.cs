@@ -102,6 +102,7 @@ namespace JaltaTraZoom.Tests
                 File.WriteAllBytes(Path.Combine(cache, "b.bin"), new byte[300000]);
                 Click(form, "SettingsExtraMenu_Click");
                 Assert.Equal(70f, ZoomUserData.GetFloat("FieldOfView", 0));
+                Assert.Equal(70, DNETViewerController.IssueApiGetCamera()[9]); // the camera's field of view
                 Assert.True(ZoomUserData.GetBool("LicenseProxyEnabled", false));
                 Assert.Equal("localhost", ZoomUserData.Get("LicenseProxyServer", ""));
                 // A port that is no number is stored as 0, as the form's parsing does.
@@ -285,7 +286,10 @@ namespace JaltaTraZoom.Tests
             }, modal =>
             {
                 if (modal is FeedbackSmile smile)
+                {
+                    Assert.Equal("Are you satisfied with JaltaTra Zoom?", Field<Control>(smile, "lbl_Rate").Text);
                     Click(smile, smiles++ == 0 ? "FeedbackSmile_Deactivate" : "imgPositive_Click");
+                }
                 else if (modal is MarketingForm marketing)
                     Assert.Equal("http://localhost/marketing?lang=en&version=" + VersionGlobals.buildVersion, Field<string>(marketing, "_url"));
                 else if (modal is LicenseInfoForm onboard)

@@ -23,7 +23,7 @@ namespace JaltaTraZoom.Tests
     /// </summary>
     public class ViewTests : BehindTheGate
     {
-        public ViewTests() : base("view", 10) { } // a modal form left open for 10 s is closed, so a test that fails does not hang
+        public ViewTests() : base("view", 10, () => LoadLanguage()) { } // a modal form left open for 10 s is closed, so a test that fails does not hang
 
         // The project's changes are not saved.
         protected override void Close() => Modal(form.Close, message => message.DialogResult = DialogResult.No);
@@ -136,6 +136,31 @@ namespace JaltaTraZoom.Tests
             Assert.True(OffSight(centre) < 1e-6);
             Click("Orbit_Click");
             Assert.True(On("tb_OrbitMode") && Checked("OrbitNavigateMenu") && !Checked("FlyNavigateMenu"));
+
+            // Look to: a side looks at the models' box as zoom extents fits it, with the field of view of the settings.
+            Get<ToolStripMenuItem>("FrontLookToViewMenu").PerformClick();
+            Assert.Equal(new[] { 0.0, 1.0, 0.0 }, Camera.Skip(3).Take(3).Select(v => Math.Round(v, 6)));
+            Assert.True(OffSight(centre) < 1e-6);
+            Assert.Equal(ZoomUserData.GetFloat("FieldOfView", 45), Camera[9]);
+            Assert.Equal(Math.Sqrt(10 * 10 + 20 * 20 + 3 * 3) / 2 / Math.Sin(Camera[9] * Math.PI / 360), Distance(centre), 6);
+            Get<ToolStripMenuItem>("TopLookToViewMenu").PerformClick();
+            Assert.Equal(new[] { 0.0, 0.0, -1.0 }, Camera.Skip(3).Take(3).Select(v => Math.Round(v, 6)));
+
+            // Zoom to area: the dragged rectangle (in the view taken as 800 x 600) fills the view; the drag orbits no more.
+            Get<ToolStripMenuItem>("ZoomToAreaNavigateMenu").PerformClick();
+            Assert.Equal(Text("GUI_TOOLTIP_AREA"), StatusText);
+            double top = Distance(centre), perPixel = Camera[10] / 600;
+            Mouse("ModelPanel_MouseDown", MouseButtons.Left, 400, 300);
+            Mouse("ModelPanel_MouseMove", MouseButtons.Left, 600, 450);
+            Mouse("ModelPanel_MouseUp", MouseButtons.Left, 600, 450);
+            Assert.Equal(new[] { 5 + 100 * perPixel, 10 - 75 * perPixel, 1.5 + top / 4, 0, 0, -1 }.Select(v => Math.Round(v, 6)), Camera.Take(6).Select(v => Math.Round(v, 6)));
+
+            // A double click on an element in the model tree zooms to it.
+            var tree = Get<RadTreeView>("IfcTreeView");
+            tree.SelectedNode = Node("Wall B1");
+            Click("TreeView_MouseDoubleClick", tree, new MouseEventArgs(MouseButtons.Left, 2, 60, 1, 0));
+            Assert.True(OffSight(new[] { 0, 20.0, 3 }) < 1e-6);
+            Assert.Equal(1 / Math.Sin(Camera[9] * Math.PI / 360), Distance(new[] { 0, 20.0, 3 }), 6);
         }
 
         [Fact]
@@ -252,14 +277,17 @@ namespace JaltaTraZoom.Tests
             Get<RadMenuItem>("ap_DashedLine").PerformClick();
             Assert.True(Get<RadMenuItem>("ap_Width3").IsChecked && Get<ToolStripMenuItem>("mv_AnnoWidth3").Checked);
             Assert.True(Get<RadMenuItem>("ap_LeftArrow").IsChecked && Get<RadMenuItem>("ap_DashedLine").IsChecked && !Get<RadMenuItem>("ap_FullLine").IsChecked);
+            // With none selected (a click in the view selects nothing), delete all still deletes both.
+            ClickInView(300, 300);
             Get<RadMenuItem>("at_deleteAll").PerformClick();
+            Assert.Empty(ViewerControllerState.Controllers.Values.Last().Annotations);
             Assert.Equal(Text("GUI_DELETE_ANNOTATION"), Get<ToolStripMenuItem>("mv_AnnoDelete").Text);
 
             // A dimension between two clicks; deleting all dimensions removes it.
             Click("Dimensions_Button_Click");
-            Assert.Equal(Text("GUI_TOOLTIP_DIM1"), StatusText);
+            Assert.Equal("Click to place the first point of the dimension", StatusText);
             ClickInView(20, 20);
-            Assert.Equal(Text("GUI_TOOLTIP_DIM2"), StatusText);
+            Assert.Equal("Click to place the second point of the dimension", StatusText);
             ClickInView(120, 20);
             Assert.Equal(Text("GUI_TOOLTIP_DIM1"), StatusText);
             Assert.Equal(Text("GUI_DELETE_DIMENSION"), Get<ToolStripMenuItem>("mv_AnnoDelete").Text);

@@ -145,6 +145,13 @@ namespace JaltaTraZoom.Tests
             string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
             string project = Path.Combine(folder, "p.bcp");
             form.LoadStartupFiles(new[] { a, b });
+            Select("b.ifc");
+            Modal(() => Get<ToolStripMenuItem>(form, "tv_tsmiEditProperties").PerformClick(), modal =>
+            {
+                Get<TextBox>(modal, "prefixTextBox").Text = "ARK";
+                Get<Button>(modal, "btn_Ok").PerformClick();
+                return true;
+            });
 
             // Cancelling the save dialog writes nothing.
             Modal(() => Click("SaveFile_Click"), modal => { modal.Close(); return true; });
@@ -155,8 +162,10 @@ namespace JaltaTraZoom.Tests
             Click("CloseProjectFileMenu_Click");
             Assert.Empty(Roots());
             Assert.Empty(messages); // saved: nothing to ask
-            Click("FileOpenRecent_Click", new ToolStripMenuItem(project));
-            Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
+            // File > Open offers project files too; the reopened models keep their prefixes.
+            Modal(() => Get<ToolStripMenuItem>(form, "OpenFileMenu").PerformClick(), Choose("OpenFileDialog", project));
+            Assert.Contains("*.bcp", Get<OpenFileDialog>(form, "OpenFileDialog").Filter);
+            Assert.Equal(new[] { "a.ifc", "ARK b.ifc" }, Roots());
 
             // Save as writes a second project file; a change then asks before the project closes.
             string copy = Path.Combine(folder, "copy.bcp");

@@ -215,7 +215,8 @@ namespace Telerik.WinControls
             set => Visibility = value ? ElementVisibility.Visible : ElementVisibility.Collapsed;
         }
 
-        public virtual void PerformClick() => OnClick(EventArgs.Empty);
+        /// <summary>A user's click: its own event data, never EventArgs.Empty, which the code reads as a call from code.</summary>
+        public virtual void PerformClick() => OnClick(new EventArgs());
         protected virtual void OnClick(EventArgs e) => Click?.Invoke(this, e);
         protected internal void OnMouseDown(MouseEventArgs e) => MouseDown?.Invoke(this, e);
         protected internal void OnMouseUp(MouseEventArgs e) => MouseUp?.Invoke(this, e);

@@ -1,5 +1,6 @@
 // Stand-in for the native viewer core's issue API entry points (the functions the C++/CLI bridge
-// calls for the issue panel): the viewer's one camera (NavigationNatives.cs moves it), with the
+// calls for the issue panel): the viewer's one camera (NavigationNatives.cs moves it; its field of
+// view is the user's setting), with the
 // projection the viewer's perspective and orthographic commands switch; the section box is the
 // viewer's; a screenshot is a blank image of the view, since the renderer draws nothing. With no
 // viewer made yet, the calls go to a viewer with nothing loaded.
@@ -10,14 +11,14 @@ using System.IO;
 
 internal unsafe partial class Module1
 {
-    private static readonly double[] issueApiCamera = { 0, 0, 10, 0, 0, -1, 0, 1, 0, 60, 1 };
+    private static readonly double[] issueApiCamera = { 0, 0, 10, 0, 0, -1, 0, 1, 0, 45, 1 };
     private static readonly ViewerControllerState issueApiNoViewer = new ViewerControllerState();
     private static int issueApiViewWidth = 800, issueApiViewHeight = 600;
 
     private static ViewerControllerState IssueApiViewer(ViewerController* vc) => vc == null ? issueApiNoViewer : VcState(vc);
 
     /// <summary>Position, direction, up vector, field of view and view-to-world scale.</summary>
-    internal static double[] IssueApi_GetCamera(ViewerController* vc) => (double[])issueApiCamera.Clone();
+    internal static double[] IssueApi_GetCamera(ViewerController* vc) { FieldOfView(); return (double[])issueApiCamera.Clone(); }
 
     internal static void IssueApi_SetCamera(ViewerController* vc, double[] camera, bool perspective)
     {

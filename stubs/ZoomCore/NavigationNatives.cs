@@ -3,8 +3,9 @@
 // (IssueApiNatives.cs): position, direction, up, field of view and the orthographic view height.
 // Mouse drags orbit (left button in orbit mode), turn (left button in fly mode) or pan (other
 // buttons), the wheel zooms, the flying keys move the camera on each tick while held, zoom
-// extents and restore view fit the models' extents (the box of their elements' placements,
-// IfcModel.cs). Automatic floor plans are the storeys of the loaded models: showing one looks
+// extents, restore view and the look-to sides fit the models' extents (the box of their elements'
+// placements, IfcModel.cs), zoom to area brings the dragged rectangle to fill the view; the field of
+// view is the user's setting. Automatic floor plans are the storeys of the loaded models: showing one looks
 // down on the storey at its elevation with the orthographic camera. Once the GUI is initialized, a
 // changed value of the controller has the frontend update its menus and buttons, as the core
 // does through ViewerView.UpdateGUI. Nothing is drawn.
@@ -31,6 +32,8 @@ internal unsafe partial class Module1
     private static double[] CameraPosition => issueApiCamera.Take(3).ToArray();
     private static double[] CameraDirection => issueApiCamera.Skip(3).Take(3).ToArray();
     private static double[] CameraTarget => Add(CameraPosition, CameraDirection, cameraDistance);
+    /// <summary>The camera's field of view (degrees): the user's setting.</summary>
+    private static double FieldOfView() { return issueApiCamera[9] = ZoomUserData.GetFloat("FieldOfView", 45f); }
 
     /// <summary>Points the camera along the direction at the target from the distance, with the world's Z (or Y, looking straight down or up) as up.</summary>
     private static void Look(double[] target, double[] direction, double distance)
@@ -39,7 +42,7 @@ internal unsafe partial class Module1
         double[] up = Dot(side, side) < 1e-9 ? Vec(0, 1, 0) : Unit(Cross(side, d));
         Array.Copy(Add(target, d, -distance).Concat(d).Concat(up).ToArray(), issueApiCamera, 9);
         // The orthographic view is as high as the perspective view is at the target.
-        issueApiCamera[10] = 2 * distance * Math.Tan(issueApiCamera[9] * Math.PI / 360);
+        issueApiCamera[10] = 2 * distance * Math.Tan(FieldOfView() * Math.PI / 360);
         cameraDistance = distance;
     }
 
@@ -52,7 +55,7 @@ internal unsafe partial class Module1
         double[] min = Enumerable.Range(0, 3).Select(i => points.Min(p => p[i])).ToArray(), max = Enumerable.Range(0, 3).Select(i => points.Max(p => p[i])).ToArray();
         double[] diagonal = Add(max, min, -1);
         double radius = Math.Max(1, Math.Sqrt(Dot(diagonal, diagonal)) / 2);
-        Look(Add(min, diagonal, 0.5), direction, radius / Math.Sin(issueApiCamera[9] * Math.PI / 360));
+        Look(Add(min, diagonal, 0.5), direction, radius / Math.Sin(FieldOfView() * Math.PI / 360));
         return true;
     }
 
@@ -60,6 +63,25 @@ internal unsafe partial class Module1
     private static void VcRestoreView(ViewerControllerState s)
     {
         if (!VcFit(s, HomeDirection, e => true)) Look(Vec(0, 0, 0), Vec(0, 0, -1), 10);
+    }
+
+    /// <summary>Looks at the models' box from a side (around the target when no model is placed).</summary>
+    private static void VcLookTo(ViewerControllerState s, double[] direction)
+    {
+        if (!VcFit(s, direction, e => true)) Look(CameraTarget, direction, cameraDistance);
+    }
+
+    /// <summary>
+    /// Zoom to area: the camera looks at the middle of the rectangle dragged in the view (taken as the
+    /// snapshot's pixels) from so near that the rectangle fills the view; a click zooms nothing.
+    /// </summary>
+    private static void VcZoomToRectangle(float[] from, float x, float y)
+    {
+        double width = Math.Abs(x - from[0]), height = Math.Abs(y - from[1]), perPixel = issueApiCamera[10] / issueApiViewHeight;
+        if (width < 1 && height < 1) return;
+        double[] up = issueApiCamera.Skip(6).Take(3).ToArray(), right = Cross(CameraDirection, up);
+        double[] target = Add(Add(CameraTarget, right, ((from[0] + x) / 2 - issueApiViewWidth / 2) * perPixel), up, (issueApiViewHeight / 2 - (from[1] + y) / 2) * perPixel);
+        Look(target, CameraDirection, cameraDistance * Math.Max(width / issueApiViewWidth, height / issueApiViewHeight));
     }
 
     /// <summary>The wheel zooms to the target: a notch (120) brings the camera a tenth closer.</summary>
@@ -70,7 +92,7 @@ internal unsafe partial class Module1
     {
         float[] last = s.Get<float[]>("MousePosition", null);
         int button = s.Get("MouseButton", -1);
-        if (what != "Move" || last == null || button < 0 || s.Get("DrawingAnnotation", false) || s.Get("DimensionsEnabled", false)) return;
+        if (what != "Move" || last == null || button < 0 || s.Get("DrawingAnnotation", false) || s.Get("DimensionsEnabled", false) || s.Get("DrawingRubberBand", false)) return;
         double dx = x - last[0], dy = y - last[1];
         double[] d = CameraDirection, side = Cross(d, Vec(0, 0, 1));
         if (button == (int)ManagedEventType.LeftButton)

@@ -191,22 +191,23 @@ internal unsafe partial class Module1
     internal static void yap(ViewerController* vc) { VcCommand(vc, "CopyValueClashProperties"); }
     internal static void yao(ViewerController* vc, bool fromClashDetection) { VcCommand(vc, "OpenLinkProperties"); }
 
-    // Relative views
-    private static void VcViewDirection(ViewerController* vc, string direction) { VcSet(vc, "ViewDirection", direction); }
+    // Relative views: each side looks at the models' box along its direction (front looks north, along Y).
+    private static void VcViewDirection(ViewerController* vc, string direction, double[] d = null) { VcSet(vc, "ViewDirection", direction); if (d != null) VcLookTo(VcState(vc), d); }
     internal static void yjm(ViewerController* vc) { VcViewDirection(vc, "Perpendicular"); }
-    internal static void yjl(ViewerController* vc) { VcViewDirection(vc, "Front"); }
-    internal static void yjk(ViewerController* vc) { VcViewDirection(vc, "Back"); }
-    internal static void yjj(ViewerController* vc) { VcViewDirection(vc, "Left"); }
-    internal static void yji(ViewerController* vc) { VcViewDirection(vc, "Right"); }
-    internal static void yjh(ViewerController* vc) { VcViewDirection(vc, "Top"); }
-    internal static void yjg(ViewerController* vc) { VcViewDirection(vc, "Bottom"); }
+    internal static void yjl(ViewerController* vc) { VcViewDirection(vc, "Front", Vec(0, 1, 0)); }
+    internal static void yjk(ViewerController* vc) { VcViewDirection(vc, "Back", Vec(0, -1, 0)); }
+    internal static void yjj(ViewerController* vc) { VcViewDirection(vc, "Left", Vec(1, 0, 0)); }
+    internal static void yji(ViewerController* vc) { VcViewDirection(vc, "Right", Vec(-1, 0, 0)); }
+    internal static void yjh(ViewerController* vc) { VcViewDirection(vc, "Top", Vec(0, 0, -1)); }
+    internal static void yjg(ViewerController* vc) { VcViewDirection(vc, "Bottom", Vec(0, 0, 1)); }
 
     internal static void yit(ViewerController* vc) { VcCommand(vc, "PropertiesTabsChange"); }
     internal static void yin(ViewerController* vc) { VcSet(vc, "GuiInitialized", true); VcState(vc).Frontend.LoadRecentLists?.Invoke(); }
 
     // Trees
     internal static void yjf(ViewerController* vc) { VcCommand(vc, "LookUpInTree"); }
-    internal static void yjc(ViewerController* vc, float x, float y) { VcCommand(vc, "TreeViewDoubleClick"); }
+    /// <summary>A double click in a tree zooms to the double-clicked (selected) element, as zoom to selection.</summary>
+    internal static void yjc(ViewerController* vc, float x, float y) { ykr(vc); }
     internal static void yjb(ViewerController* vc, int selectedNodesNumber) { VcSet(vc, "TreeSelectedNodes", selectedNodesNumber); }
     internal static void yiz(ViewerController* vc) { VcSet(vc, "TreeExpanding", true); }
     internal static void yiy(ViewerController* vc) { VcSet(vc, "TreeCollapsing", true); }

@@ -16,6 +16,7 @@ internal unsafe partial class Module1
 {
     internal const string ZoomCustomLanguageCode = "custom";
     private const string ProjectFileFilter = "JaltaTra project (*.bcp)|*.bcp";
+    private const string OpenFileFilter = "IFC file, point cloud or project (*.ifc, *.ifczip, *.e57, *.pts, *.txt, *.xyz, *.bcp)|*.ifc;*.ifczip;*.e57;*.pts;*.txt;*.xyz;*.bcp|" + ProjectFileFilter;
     private const string ProjectFileHeader = "JaltaTra project";
     private static readonly string[] ScanExtensions = { ".e57", ".pts", ".txt", ".xyz" };
     private static string _languageCode = "";
@@ -60,10 +61,11 @@ internal unsafe partial class Module1
 
     // Model files and the project
 
+    /// <summary>Open asks for models, scans or a project file.</summary>
     internal static void ViewerControllerOpenFileDialog(ViewerController* vc, string title, bool shiftPressed)
     {
-        var files = VcState(vc).Frontend.AskUserForFiles?.Invoke(title);
-        if (files != null && files.Count > 0) ViewerControllerOpenFiles(vc, files, !shiftPressed, false);
+        var open = VcState(vc).Frontend.AskUserForFilesToOpen?.Invoke(title, OpenFileFilter);
+        if (open != null && open.filesToOpen.Count > 0) ViewerControllerOpenFiles(vc, open.filesToOpen, !(shiftPressed || open.shiftPressed), false);
     }
 
     internal static void ViewerControllerAddFilesDialog(ViewerController* vc, string title, bool load)
@@ -96,7 +98,8 @@ internal unsafe partial class Module1
         }
     }
 
-    private static ModelRecord AddModel(ViewerControllerState s, string file, bool load)
+    /// <summary>Records the model and reports it to the trees once restore has set what a project file keeps of it.</summary>
+    private static ModelRecord AddModel(ViewerControllerState s, string file, bool load, Action<ModelRecord> restore = null)
     {
         string path = Path.GetFullPath(file);
         if (!File.Exists(path))
@@ -115,6 +118,7 @@ internal unsafe partial class Module1
             LoadedFileTime = File.GetLastWriteTimeUtc(path),
         };
         ReadIfc(model);
+        restore?.Invoke(model);
         s.Models.Add(model);
         s.SelectedModel = model;
         s.ProjectModified = true;
@@ -150,12 +154,13 @@ internal unsafe partial class Module1
             if (!line.StartsWith("model=")) continue;
             string[] parts = line.Substring(6).Split(new[] { '|' }, 6);
             if (parts.Length < 6) continue;
-            var model = AddModel(s, parts[5], parts[0] == "1");
-            if (model == null) continue;
-            model.Units = parts[1];
-            model.Translation = ParseVector(parts[2]);
-            model.Rotation = ParseVector(parts[3]);
-            model.Prefix = parts[4];
+            AddModel(s, parts[5], parts[0] == "1", model =>
+            {
+                model.Units = parts[1];
+                model.Translation = ParseVector(parts[2]);
+                model.Rotation = ParseVector(parts[3]);
+                model.Prefix = parts[4];
+            });
         }
         s.ProjectPath = Path.GetFullPath(file);
         s.ProjectModified = false;
@@ -546,6 +551,7 @@ internal unsafe partial class Module1
             else if (s.Get("DrawingRubberBand", false))
             {
                 s.Set("DrawingRubberBand", false);
+                VcZoomToRectangle(s.Get("MouseDownAt", new[] { x, y }), x, y);
             }
             else if ((modifiers & 1) == 0)
             {

@@ -44,6 +44,8 @@ internal sealed class FrontendCallbacks
     public Func<string, string, string> AskUserForFile;
     public Func<string, string, string, string> AskUserForSaveFile;
     public Func<string, List<string>> AskUserForFiles;
+    /// <summary>Asks for the files to open with the filter; also whether Shift was held.</summary>
+    public Func<string, string, IfcViewer.FileOpenDataManaged> AskUserForFilesToOpen;
     public Action<string> ShowMessage;
     public Action<string> ShowErrorMessage;
     public Action<string> SetApplicationTitle;

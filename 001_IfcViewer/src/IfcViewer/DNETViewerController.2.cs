@@ -84,6 +84,7 @@ namespace IfcViewer
                 RemoveFromRecentFiles = path => { _host.RemoveFromMRUList(path); _viewerView.SaveMRUList(); },
                 LoadRecentLists = () => { _host.LoadMRUList(); _host.LoadMRAList(); },
                 AskUserForFiles = title => _host.AskUserForFiles(title),
+                AskUserForFilesToOpen = (title, filter) => _host.AskUserForFilesToOpen(title, filter),
                 AskUserForSaveFile = (filter, name, folder) => _host.AskUserForSaveFile(filter, name, folder),
                 AskUserForFile = (filter, title) => _host.AskUserForFile(filter, title, "", ""),
                 AskUserToSave = question => (int)_host.ShowUserMessage(question, true, false, ManagedMessageIcon.iconQuestion),
