@@ -154,6 +154,7 @@ namespace JaltaTraZoom.Tests
             Mouse("ModelPanel_MouseMove", MouseButtons.Left, 600, 450);
             Mouse("ModelPanel_MouseUp", MouseButtons.Left, 600, 450);
             Assert.Equal(new[] { 5 + 100 * perPixel, 10 - 75 * perPixel, 1.5 + top / 4, 0, 0, -1 }.Select(v => Math.Round(v, 6)), Camera.Take(6).Select(v => Math.Round(v, 6)));
+            Assert.Equal("", StatusText);
 
             // A double click on an element in the model tree zooms to it.
             var tree = Get<RadTreeView>("IfcTreeView");
