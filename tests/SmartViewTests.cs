@@ -249,6 +249,7 @@ namespace JaltaTraZoom.Tests
             {
                 model.SelectedNode = Nodes(model.Nodes).First(n => n.Text == name);
                 Application.DoEvents();
+                Get<List<RadToggleButton>>(form, "_propertyTabButtons").First(b => b.Text == "Smart properties").PerformClick();
                 return Get<RadGridView>(form, "PropertiesGrid").Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
             };
             Assert.Contains("Category=Opening", rows("Door B2"));

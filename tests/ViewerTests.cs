@@ -36,6 +36,18 @@ namespace JaltaTraZoom.Tests
         private string[] PropertyRows() =>
             Get<RadGridView>(form, "PropertiesGrid").Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
 
+        private string[] Tabs() => Get<List<RadToggleButton>>(form, "_propertyTabButtons").Select(b => b.Text + (b.IsChecked ? "*" : "")).ToArray();
+
+        /// <summary>Types the text in the search box and presses Enter.</summary>
+        private void Search(string text)
+        {
+            var search = Get<CommandBarTextBox>(form, "tb_SearchTextBox");
+            search.Text = text;
+            var box = (ToolStripTextBox)typeof(RadTextBoxElement).GetProperty("Box", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(search.TextBoxElement);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
+            Application.DoEvents();
+        }
+
         [Fact]
         public void V1_V15_TwoModelsOpenedFromTheFileMenu_TreesPropertiesCopyAndSearch()
         {
@@ -50,15 +62,23 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Wall B1", "Door B2" }, storey.Nodes.Cast<RadTreeNode>().Select(n => n.Text));
             Assert.Equal(new[] { "Wall A1", "Wall A2" }, Node("Level A").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
 
-            // Selecting an element shows its name, GlobalId and property; copy value copies the selected row's value.
+            // Selecting an element shows its name and a tab for its attributes and one for its property set.
             ModelTree.SelectedNode = Node("Wall A2");
             Application.DoEvents();
             Assert.Equal("Wall A2", Get<RadPanel>(form, "PropertyName").Controls[0].Text);
             string globalId = File.ReadAllLines(a).First(l => l.Contains("'Wall A2'")).Split('\'')[1];
-            Assert.Equal(new[] { "Name=Wall A2", "GlobalId=" + globalId, "IFC class=IFCWALL", "Reference=R-Wall A2" }, PropertyRows());
+            Assert.Equal(new[] { "Attributes*", "Pset_Test" }, Tabs());
+            Assert.Equal(new[] { "Name=Wall A2", "GlobalId=" + globalId, "IFC class=IFCWALL" }, PropertyRows());
+
+            // The property set's tab shows its rows under the set's name, the grouping column hidden; copy value copies the selected row's value.
+            Get<List<RadToggleButton>>(form, "_propertyTabButtons")[1].PerformClick();
+            Assert.Equal(new[] { "Attributes", "Pset_Test*" }, Tabs());
             var grid = Get<RadGridView>(form, "PropertiesGrid");
-            grid.CurrentRow = grid.Rows[3];
-            grid.Rows[3].IsSelected = true;
+            var shown = Get<DataGridView>(grid, "_view");
+            Assert.Equal(new[] { "Name", "Value" }, shown.Columns.Cast<DataGridViewColumn>().Where(c => c.Visible).Select(c => c.HeaderText));
+            Assert.Equal(new[] { "Pset_Test", "Reference R-Wall A2" }, shown.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible && c.Value != null).Select(c => c.Value))));
+            grid.CurrentRow = grid.Rows[0];
+            grid.Rows[0].IsSelected = true;
             Click("Copy_Value_Click");
             Assert.Equal("R-Wall A2", Clipboard.GetText());
 
@@ -69,11 +89,25 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Door B2" }, types["IFCDOOR"]);
             Click("ddb_IfcTree_Click");
 
-            // The search box finds an element by its name.
-            Get<CommandBarTextBox>(form, "tb_SearchTextBox").Text = "door";
-            Click("SearchButton_Click");
-            Assert.Equal("Door B2", ModelTree.SelectedNode.Text);
-            Assert.Contains("Reference=R-Door B2", PropertyRows());
+            // The search box finds elements by their name: all are selected, the panel keeps its tab for the first.
+            Func<string> status = () => Get<Label>(form, "StatusBarLabelRight").Text.Trim();
+            Search("wall");
+            Assert.Equal(new[] { "Wall A1", "Wall A2", "Wall B1" }, ModelTree.SelectedNodes.Select(n => n.Text).OrderBy(t => t));
+            Assert.Equal(new[] { "Wall A1", "Wall A2", "Wall B1" }, Get<RadTreeView>(form, "TypesTreeView").SelectedNodes.Select(n => n.Text).OrderBy(t => t));
+            Assert.EndsWith(": 3", status());
+            Search("door");
+            Assert.Equal("Door B2", ModelTree.SelectedNodes.Single().Text);
+            Assert.Equal(new[] { "Attributes", "Pset_Test*" }, Tabs());
+            Assert.Equal(new[] { "Reference=R-Door B2" }, PropertyRows());
+
+            // No match clears the trees' selection, the panel and the status bar's count.
+            Search("no such element");
+            Assert.Empty(ModelTree.SelectedNodes);
+            Assert.Empty(Get<RadTreeView>(form, "TypesTreeView").SelectedNodes);
+            Assert.Equal("", Get<RadPanel>(form, "PropertyName").Controls[0].Text);
+            Assert.Empty(Tabs());
+            Assert.All(PropertyRows(), r => Assert.Equal("=", r.Replace(" ", "")));
+            Assert.EndsWith(": 0", status());
         }
 
         private RadTreeNode Select(string text)

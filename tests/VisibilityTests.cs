@@ -57,9 +57,13 @@ namespace JaltaTraZoom.Tests
             return colours.Where(c => c.Value == Color.DarkGray).Select(c => c.Key).OrderBy(t => t).ToArray();
         }
 
-        /// <summary>The properties panel's rows as name=value.</summary>
-        private string[] PropertyRows() =>
-            Get<RadGridView>(form, "PropertiesGrid").Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+        /// <summary>The rows (name=value) of the properties panel's tab, clicked; none when the panel has no such tab.</summary>
+        private string[] PropertyRows(string tab = "Colour")
+        {
+            RadToggleButton button = Get<List<RadToggleButton>>(form, "_propertyTabButtons").FirstOrDefault(b => b.Text == tab);
+            button?.PerformClick();
+            return button == null ? new string[0] : Get<RadGridView>(form, "PropertiesGrid").Rows.Select(r => r.Cells[0].Value + "=" + r.Cells[1].Value).ToArray();
+        }
 
         [Fact]
         public void V10_ElementsHiddenShownIsolatedAndMadeTransparent_ByElementAndByClass()
@@ -103,9 +107,10 @@ namespace JaltaTraZoom.Tests
 
             // Isolated by the door's property value: the wall sharing it stays.
             Select("Door 1");
+            Assert.Equal(new[] { "Reference=Ref A" }, PropertyRows("Pset_Test"));
             var grid = Get<RadGridView>(form, "PropertiesGrid");
-            grid.CurrentRow = grid.Rows[3];
-            grid.Rows[3].IsSelected = true;
+            grid.CurrentRow = grid.Rows[0];
+            grid.Rows[0].IsSelected = true;
             Click("Filter_Similar");
             Assert.Equal(new[] { "Level 2", "Room 2", "Wall 2" }, Grey());
             Click("ShowAll_Click");

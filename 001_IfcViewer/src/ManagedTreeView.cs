@@ -485,6 +485,15 @@ public abstract partial class ManagedTreeView
         return info != null && ScanExtensions.Contains(System.IO.Path.GetExtension(info.GetFileName() ?? "").ToLowerInvariant());
     }
 
+    /// <summary>The entities' nodes become the selection, the first one scrolled into view; with none the selection is cleared.</summary>
+    public void SelectEntities(List<ulong> entities)
+    {
+        ClearSelection();
+        if (entities.Count > 0)
+            ScrollIntoView(entities[0]);
+        SelectNodes(entities.Select(GetNode).Where(n => n != null).ToList());
+    }
+
     public bool IsScanLoadedForNode(RadTreeNode node)
     {
         return IsScanNode(node) && IsRootLoaded(NodeToEntityMappings.GetRootNode(node));

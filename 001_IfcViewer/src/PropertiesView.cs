@@ -501,7 +501,7 @@ public partial class PropertiesView
 
 public partial class PropertiesView
 {
-    /// <summary>Wraps the host's properties panel: its name panel (given a title label), tab panel, grid (name, value and group columns) and menu.</summary>
+    /// <summary>Wraps the host's properties panel: its name panel (given a title label), tab panel, grid (name, value and the hidden group column) and menu.</summary>
     public PropertiesView(RadGridView grid, RadPanel namePanel, System.Windows.Forms.Panel tabPanel, List<RadToggleButton> tabButtons, RadDropDownButton extraTabsButton, ContextMenuStrip menu, float scale)
     {
         _propertiesGrid = grid;
@@ -520,17 +520,52 @@ public partial class PropertiesView
             grid.Columns.Add("Name");
             grid.Columns.Add("Value");
             grid.Columns.Add(GroupingColumn);
+            grid.Columns[GroupingColumn].IsVisible = false;
         }
+        grid.GroupExpanding += OnGroupExpanding;
+        tabPanel.SizeChanged += OnSizeChanged;
     }
 
-    /// <summary>Shows the entity's title and one row per property (name, value, group).</summary>
-    public void Fill(string title, List<string[]> rows)
+    /// <summary>
+    /// Adds a tab button after the others, with its item in the extra tabs button's menu; the tab
+    /// panel holds the extra tabs button at its right end.
+    /// </summary>
+    public void AddTab(string name, string tag, string tooltip)
     {
-        _propertiesNamePanel.Controls[0].Text = title;
-        _propertiesGrid.Rows.Clear();
-        foreach (string[] row in rows)
-            _propertiesGrid.Rows.Add(CreateRow(row.ToList()));
+        RadToggleButton button = CreateTab(name, tag, tooltip);
+        _tabButtons.Add(button);
+        _extraTabsButton.Items.Add(CreateDropdownMenuItem(name, tag));
+        _propertiesTabPanel.Controls.Add(button);
+        _propertiesTabPanel.Controls.Add(_extraTabsButton);
+        _extraTabsButton.Visible = true;
+        ResizeButtons();
         GC.KeepAlive(this);
+    }
+
+    /// <summary>Shows the rows (name, value, group) of the pressed tab, grouped by their group ("" : none).</summary>
+    public void Fill(List<string[]> rows)
+    {
+        _propertiesGrid.Rows.Clear();
+        _groupsIds.Clear();
+        _groupsIdName.Clear();
+        foreach (string[] row in rows)
+        {
+            string key = DefaultCellValue;
+            if (row[2].Length > 0)
+            {
+                int id = _groupsIdName.FirstOrDefault(g => g.Value == row[2]).Key;
+                if (!_groupsIdName.ContainsValue(row[2]))
+                {
+                    id = _groupsIds.Count;
+                    _groupsIds.Add(id);
+                    _groupsIdName[id] = row[2];
+                }
+                key = id.ToString();
+            }
+            _propertiesGrid.Rows.Add(CreateRow(new List<string> { row[0], row[1], key }));
+        }
+        EnableGrouping(_groupsIds.Count > 0);
+        SizeGrid();
     }
 
     /// <summary>With the tabs cleared no tab is pressed, and no tab is left over for the extra tabs button.</summary>
@@ -538,6 +573,9 @@ public partial class PropertiesView
     {
         _tabButtons?.Clear();
         if (_extraTabsButton != null)
+        {
+            _extraTabsButton.Items.Clear();
             _extraTabsButton.Visible = false;
+        }
     }
 }

@@ -2047,6 +2047,8 @@ namespace AlleTro
             this.TreeTabSplitterContainer.Orientation = Orientation.Horizontal;
             this.IfcTreeView.Dock = DockStyle.Fill;
             this.TypesTreeView.Dock = DockStyle.Fill;
+            this.IfcTreeView.MultiSelect = true;
+            this.TypesTreeView.MultiSelect = true;
             // The tree in front (index 0) is the one shown; the model tree starts in front.
             this.TreeTabSplitterContainer.Panel1.Controls.Add(this.IfcTreeView);
             this.TreeTabSplitterContainer.Panel1.Controls.Add(this.TypesTreeView);

@@ -175,6 +175,9 @@ namespace Telerik.WinControls.UI
             ToggleState = ToggleState == ToggleState.On ? ToggleState.Off : ToggleState.On;
             base.OnClick(e);
         }
+
+        /// <summary>A click as the user's: the state toggles and Click is raised.</summary>
+        public void PerformClick() => OnClick(new EventArgs());
     }
 
     public class RadLabel : Label, ISupportInitialize

@@ -19,6 +19,7 @@ namespace Telerik.WinControls.UI
         private string _headerText;
         private int _width = 100;
         private bool _readOnly;
+        private bool _visible = true;
 
         public string Name { get; set; }
         public int Index { get; internal set; } = -1;
@@ -26,6 +27,8 @@ namespace Telerik.WinControls.UI
         public string HeaderText { get => _headerText; set { _headerText = value; Grid?.SyncColumn(this); } }
         public int Width { get => _width; set { _width = value; Grid?.SyncColumn(this); } }
         public bool ReadOnly { get => _readOnly; set { _readOnly = value; Grid?.SyncColumn(this); } }
+        /// <summary>A hidden column keeps its cells but shows no header and no cells.</summary>
+        public bool IsVisible { get => _visible; set { _visible = value; Grid?.SyncColumn(this); } }
         public ContentAlignment TextAlignment { get; set; } = ContentAlignment.MiddleLeft;
         public SizeF DpiScale { get; set; } = new SizeF(1f, 1f);
         public object Tag { get; set; }
@@ -292,14 +295,14 @@ namespace Telerik.WinControls.UI
                 // Only the user's moves count; the view also moves its cell by itself when shown.
                 if (_syncing || _view.CurrentCell == null || !_view.ContainsFocus) return;
                 int r = _view.CurrentCell.RowIndex, c = _view.CurrentCell.ColumnIndex;
-                if (r >= 0 && r < Rows.Count) { CurrentColumn = c >= 0 && c < Columns.Count ? Columns[c] : null; CurrentRow = Rows[r]; }
+                if (Shown(r) != null) { CurrentColumn = c >= 0 && c < Columns.Count ? Columns[c] : null; CurrentRow = Shown(r); }
             };
             _view.VisibleChanged += (s, e) => ShowCurrent();
             _view.AllowDrop = true;
             _view.MouseDown += (s, e) =>
             {
                 DataGridView.HitTestInfo hit = _view.HitTest(e.X, e.Y);
-                _dragRow = e.Button == MouseButtons.Left && hit.RowIndex >= 0 && hit.RowIndex < Rows.Count ? Rows[hit.RowIndex] : null;
+                _dragRow = e.Button == MouseButtons.Left ? Shown(hit.RowIndex) : null;
             };
             _view.MouseUp += (s, e) => _dragRow = null;
             _view.MouseMove += (s, e) =>
@@ -329,15 +332,25 @@ namespace Telerik.WinControls.UI
             };
             _view.CellClick += (s, e) =>
             {
+                // A click on a group's caption line asks to expand or collapse the group.
+                if (e.RowIndex >= 0 && e.RowIndex < _shown.Count && _shown[e.RowIndex] is DataGroup group)
+                {
+                    var expanding = new GroupExpandingEventArgs(group);
+                    GroupExpanding?.Invoke(this, expanding);
+                    if (expanding.Cancel) return;
+                    if (!_collapsed.Remove(group.Key)) _collapsed.Add(group.Key);
+                    SyncView();
+                    return;
+                }
                 // A click on a column header (row -1) reports the header row.
-                GridViewRowInfo row = e.RowIndex == -1 ? HeaderRow : e.RowIndex >= 0 && e.RowIndex < Rows.Count ? Rows[e.RowIndex] : null;
+                GridViewRowInfo row = e.RowIndex == -1 ? HeaderRow : Shown(e.RowIndex);
                 if (row != null)
                     CellClick?.Invoke(this, new GridViewCellEventArgs(row, e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null));
             };
             _view.CellFormatting += (s, e) =>
             {
-                if (e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
-                var cell = new GridDataCellElement(Columns[e.ColumnIndex], new GridDataRowElement(Rows[e.RowIndex]));
+                if (Shown(e.RowIndex) == null || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+                var cell = new GridDataCellElement(Columns[e.ColumnIndex], new GridDataRowElement(Shown(e.RowIndex)));
                 var args = new CellFormattingEventArgs(cell);
                 CellFormatting?.Invoke(this, args);
                 ViewCellFormatting?.Invoke(this, args);
@@ -347,15 +360,15 @@ namespace Telerik.WinControls.UI
             };
             _view.RowPrePaint += (s, e) =>
             {
-                if (e.RowIndex < 0 || e.RowIndex >= Rows.Count) return;
-                var row = new GridDataRowElement(Rows[e.RowIndex]);
+                if (Shown(e.RowIndex) == null) return;
+                var row = new GridDataRowElement(Shown(e.RowIndex));
                 RowFormatting?.Invoke(this, new RowFormattingEventArgs(row));
                 if (!row.BackColor.IsEmpty) _view.Rows[e.RowIndex].DefaultCellStyle.BackColor = row.BackColor;
             };
             _view.CellBeginEdit += (s, e) =>
             {
-                if (e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
-                GridViewCellInfo cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                if (Shown(e.RowIndex) == null || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+                GridViewCellInfo cell = Shown(e.RowIndex).Cells[e.ColumnIndex];
                 if (cell.ReadOnly || cell.ColumnInfo.ReadOnly) { e.Cancel = true; return; }
                 var required = new EditorRequiredEventArgs(cell.ColumnInfo is GridViewColorColumn ? typeof(GridColorPickerEditor) : null);
                 EditorRequired?.Invoke(this, required);
@@ -374,7 +387,7 @@ namespace Telerik.WinControls.UI
             };
             _view.CellToolTipTextNeeded += (s, e) =>
             {
-                if (e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+                if (Shown(e.RowIndex) == null || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
                 var args = new ToolTipTextNeededEventArgs(e.ToolTipText);
                 ToolTipTextNeeded?.Invoke(this, args);
                 e.ToolTipText = args.ToolTipText;
@@ -382,14 +395,14 @@ namespace Telerik.WinControls.UI
             _view.CellDoubleClick += (s, e) =>
             {
                 // A click on a column header (row -1) reports the header row.
-                GridViewRowInfo row = e.RowIndex == -1 ? HeaderRow : e.RowIndex >= 0 && e.RowIndex < Rows.Count ? Rows[e.RowIndex] : null;
+                GridViewRowInfo row = e.RowIndex == -1 ? HeaderRow : Shown(e.RowIndex);
                 if (row != null)
                     CellDoubleClick?.Invoke(this, new GridViewCellEventArgs(row, e.ColumnIndex >= 0 && e.ColumnIndex < Columns.Count ? Columns[e.ColumnIndex] : null));
             };
             _view.CellValueChanged += (s, e) =>
             {
-                if (_syncing || e.RowIndex < 0 || e.RowIndex >= Rows.Count || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
-                GridViewCellInfo cell = Rows[e.RowIndex].Cells[e.ColumnIndex];
+                if (_syncing || Shown(e.RowIndex) == null || e.ColumnIndex < 0 || e.ColumnIndex >= Columns.Count) return;
+                GridViewCellInfo cell = Shown(e.RowIndex).Cells[e.ColumnIndex];
                 _syncing = true;
                 try { cell.Value = _view.Rows[e.RowIndex].Cells[e.ColumnIndex].Value; } finally { _syncing = false; }
                 CellValidated?.Invoke(this, new CellValidatedEventArgs(cell.RowInfo, cell.ColumnInfo, cell.Value));
@@ -401,8 +414,29 @@ namespace Telerik.WinControls.UI
         private GridViewRowInfo DropTarget(DragEventArgs e)
         {
             Point p = _view.PointToClient(new Point(e.X, e.Y));
-            int r = _view.HitTest(p.X, p.Y).RowIndex;
-            return r >= 0 && r < Rows.Count ? Rows[r] : null;
+            return Shown(_view.HitTest(p.X, p.Y).RowIndex);
+        }
+
+        /// <summary>What each line of the shown table stands for: a row, or the caption of a group (DataGroup).</summary>
+        private readonly List<object> _shown = new List<object>();
+        private readonly HashSet<object> _collapsed = new HashSet<object>();
+
+        /// <summary>The row shown on a line of the table; null for a group's caption or no line.</summary>
+        private GridViewRowInfo Shown(int line) => line >= 0 && line < _shown.Count ? _shown[line] as GridViewRowInfo : null;
+
+        /// <summary>
+        /// The rows by their group key at the first grouping level: the key a CustomGrouping handler
+        /// gives (unless it leaves the row to default grouping), else the value of the grouped column.
+        /// </summary>
+        private IEnumerable<IGrouping<object, GridViewRowInfo>> GroupRows()
+        {
+            string column = GroupDescriptors[0].GroupNames.FirstOrDefault()?.PropertyName;
+            return Rows.GroupBy(row =>
+            {
+                var args = new GridViewCustomGroupingEventArgs(row, 0) { Handled = EnableCustomGrouping };
+                if (EnableCustomGrouping) CustomGrouping?.Invoke(this, args);
+                return args.Handled ? args.GroupKey : Columns[column] == null ? null : row.Cells[column].Value;
+            });
         }
 
         public GridViewInfo MasterView { get; }
@@ -546,10 +580,29 @@ namespace Telerik.WinControls.UI
                     int i = _view.Columns.Add(column.Name ?? "", column.HeaderText ?? column.Name ?? "");
                     _view.Columns[i].Width = Math.Max(2, column.Width);
                     _view.Columns[i].ReadOnly = column.ReadOnly;
+                    _view.Columns[i].Visible = column.IsVisible;
                 }
+                _shown.Clear();
                 if (Columns.Count == 0) return;
-                foreach (GridViewRowInfo row in Rows)
-                    _view.Rows.Add(row.Cells.Select(c => c.Value).ToArray());
+                // Grouped, each group shows a caption line (as GroupSummaryEvaluate words it) above its rows.
+                foreach (IGrouping<object, GridViewRowInfo> group in EnableGrouping && GroupDescriptors.Count > 0 ? GroupRows() : Rows.GroupBy(r => (object)null))
+                {
+                    if (EnableGrouping && GroupDescriptors.Count > 0)
+                    {
+                        var summary = new GroupSummaryEvaluationEventArgs(new DataGroup(group.Key, 0), Convert.ToString(group.Key));
+                        GroupSummaryEvaluate?.Invoke(this, summary);
+                        _shown.Add(summary.Group);
+                        DataGridViewRow caption = _view.Rows[_view.Rows.Add(summary.FormatString)];
+                        caption.ReadOnly = true;
+                        caption.DefaultCellStyle.Font = new Font(Font, FontStyle.Bold);
+                        if (_collapsed.Contains(group.Key)) continue;
+                    }
+                    foreach (GridViewRowInfo row in group)
+                    {
+                        _shown.Add(row);
+                        _view.Rows.Add(row.Cells.Select(c => c.Value).ToArray());
+                    }
+                }
                 ShowCurrent();
             }
             finally { _syncing = false; }
@@ -562,12 +615,13 @@ namespace Telerik.WinControls.UI
             shown.HeaderText = column.HeaderText ?? "";
             shown.Width = Math.Max(2, column.Width);
             shown.ReadOnly = column.ReadOnly;
+            shown.Visible = column.IsVisible;
         }
 
         internal void SyncCell(GridViewCellInfo cell)
         {
             if (_syncing || _updateCount > 0) return;
-            int r = cell.RowIndex, c = cell.ColumnIndex;
+            int r = _shown.IndexOf(cell.RowInfo), c = cell.ColumnIndex;
             if (r < 0 || r >= _view.Rows.Count || c < 0 || c >= _view.Columns.Count) return;
             _syncing = true;
             try { _view.Rows[r].Cells[c].Value = cell.Value; } finally { _syncing = false; }
@@ -575,7 +629,7 @@ namespace Telerik.WinControls.UI
 
         private void ShowCurrent()
         {
-            int r = _currentRow?.Index ?? -1;
+            int r = _currentRow == null ? -1 : _shown.IndexOf(_currentRow);
             if (r < 0 || r >= _view.Rows.Count || _view.Columns.Count == 0) return;
             bool was = _syncing;
             _syncing = true;

@@ -66,23 +66,46 @@ internal unsafe partial class Module1
         ShowProperties(s, entities.Select(e => ViewerControllerFindElement(s, e)).FirstOrDefault(e => e != null));
     }
 
-    /// <summary>Fills the properties panel with the object's name, GlobalId, class and property sets.</summary>
+    /// <summary>
+    /// Fills the properties panel with the object's title and a tab for each group of its rows:
+    /// its attributes (name, GlobalId, class), each property set, its smart properties, its colour
+    /// and transparency. The tab pressed before stays pressed when the new object has it, else the
+    /// first; pressing it shows its rows (ShowPropertyTab). No object: the panel is cleared.
+    /// </summary>
     private static void ShowProperties(ViewerControllerState s, IfcElement e)
     {
-        s.PropertyRows = new List<string[]>();
+        var tabs = new List<KeyValuePair<string, List<string[]>>>();
         if (e != null)
         {
-            s.PropertyRows.Add(new[] { "Name", e.Name, "" });
-            s.PropertyRows.Add(new[] { "GlobalId", e.GlobalId, "" });
-            s.PropertyRows.Add(new[] { "IFC class", e.IfcClass, "" });
-            s.PropertyRows.AddRange(VcStateRows(s, e));
-            foreach (var set in e.PropertySets)
-            {
-                foreach (var p in set.Value) s.PropertyRows.Add(new[] { p.Key, p.Value, set.Key });
-            }
-            s.PropertyRows.AddRange(SmartPropertyRows(s, e));
+            tabs.Add(new KeyValuePair<string, List<string[]>>("Attributes", new List<string[]> { new[] { "Name", e.Name, "" }, new[] { "GlobalId", e.GlobalId, "" }, new[] { "IFC class", e.IfcClass, "" } }));
+            tabs.AddRange(e.PropertySets.Select(set => new KeyValuePair<string, List<string[]>>(set.Key, set.Value.Select(p => new[] { p.Key, p.Value, set.Key }).ToList())));
+            tabs.Add(new KeyValuePair<string, List<string[]>>("Smart properties", SmartPropertyRows(s, e)));
+            tabs.Add(new KeyValuePair<string, List<string[]>>("Colour", VcStateRows(s, e).ToList()));
         }
-        s.Frontend.ShowProperties?.Invoke(e == null ? "" : e.Title, s.PropertyRows);
+        s.PropertyTabs = tabs.Where(t => t.Value.Count > 0).ToList();
+        s.PropertyRows = new List<string[]>();
+        PropertiesView view = s.Frontend.Controller?.Properties;
+        if (view == null) return;
+        Utf8String title = default;
+        NativeString.InitNarrow(&title, e == null ? "" : e.Title);
+        view.FillName(&title);
+        NativeString.DestroyNarrow(&title);
+        string pressed = s.Get("PropertiesTab", "");
+        view.ClearTabs();
+        view.ClearGrid();
+        foreach (var tab in s.PropertyTabs) view.AddTab(tab.Key, tab.Key, tab.Key);
+        view.SetTabIndex(Math.Max(0, s.PropertyTabs.FindIndex(t => t.Key == pressed)));
+    }
+
+    /// <summary>The pressed tab's rows in the properties panel; the tab is kept for the next object.</summary>
+    internal static void ShowPropertyTab(ViewerControllerState s)
+    {
+        PropertiesView view = s.Frontend.Controller?.Properties;
+        int index = view == null ? -1 : view.GetTabIndex();
+        if (index < 0 || index >= s.PropertyTabs.Count) return;
+        s.Set("PropertiesTab", s.PropertyTabs[index].Key);
+        s.PropertyRows = s.PropertyTabs[index].Value;
+        view.Fill(s.PropertyRows);
     }
 
     /// <summary>The value of the properties panel's selected row; "" when no row is selected.</summary>
@@ -94,18 +117,20 @@ internal unsafe partial class Module1
     }
 
     /// <summary>
-    /// Selects the objects of the loaded models whose name holds the text and shows them in the
-    /// trees; an empty text clears the selection.
+    /// Selects the objects of the loaded models whose name holds the text, in the trees too, and
+    /// shows the first in the properties panel; no match (or an empty text) clears the selection.
     /// </summary>
     internal static void ViewerControllerTextSearch(ViewerController* vc, string text)
     {
         var s = VcState(vc);
         s.Set("SearchText", text);
-        s.Selection.Clear();
         var found = s.Models.Where(m => m.Ifc != null && text.Length > 0).SelectMany(m => m.Ifc.Elements)
             .Where(e => (e.Name ?? "").IndexOf(text, StringComparison.OrdinalIgnoreCase) >= 0).Select(e => e.Entity).ToList();
-        s.Selection.UnionWith(found);
         s.Frontend.SelectInTrees?.Invoke(found);
+        s.Selection.Clear();
+        s.Selection.UnionWith(found);
+        ShowProperties(s, found.Select(e => ViewerControllerFindElement(s, e)).FirstOrDefault());
+        s.Frontend.UpdateGUI?.Invoke();
     }
 
     /// <summary>An entity shows in the views while it is a model root or an object of a loaded model, and not hidden (VcHidden).</summary>

@@ -201,7 +201,7 @@ internal unsafe partial class Module1
     internal static void yjh(ViewerController* vc) { VcViewDirection(vc, "Top"); }
     internal static void yjg(ViewerController* vc) { VcViewDirection(vc, "Bottom"); }
 
-    internal static void yit(ViewerController* vc) { VcCommand(vc, "PropertiesTabsChange"); }
+    internal static void yit(ViewerController* vc) { VcCommand(vc, "PropertiesTabsChange"); ShowPropertyTab(VcState(vc)); }
     internal static void yin(ViewerController* vc) { VcSet(vc, "GuiInitialized", true); VcState(vc).Frontend.LoadRecentLists?.Invoke(); }
 
     // Trees

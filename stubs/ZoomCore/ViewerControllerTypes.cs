@@ -62,8 +62,6 @@ internal sealed class FrontendCallbacks
     public Func<List<ulong>> GetSelectedEntities;
     /// <summary>Selects the entities' nodes in the trees.</summary>
     public Action<List<ulong>> SelectInTrees;
-    /// <summary>Shows an entity's title and its property rows (name, value, group) in the properties panel.</summary>
-    public Action<string, List<string[]>> ShowProperties;
     public Func<int> GetSelectedPropertyRow;
     public Action<object> ShowSettings;
     /// <summary>Shows the shared folder dialog on a project location; the location chosen, or null when cancelled.</summary>
@@ -128,6 +126,8 @@ internal sealed class ViewerControllerState
     internal ModelRecord SelectedModel;
     /// <summary>The rows the properties panel shows (name, value, group).</summary>
     internal List<string[]> PropertyRows = new List<string[]>();
+    /// <summary>The properties panel's tabs of the shown object: each tab's name and rows (name, value, group).</summary>
+    internal List<KeyValuePair<string, List<string[]>>> PropertyTabs = new List<KeyValuePair<string, List<string[]>>>();
     /// <summary>The block handed to the trees as their extra views info: it shows what is not hidden.</summary>
     internal IntPtr ExtraViewsInfo;
 

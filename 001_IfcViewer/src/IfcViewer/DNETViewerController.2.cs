@@ -120,8 +120,7 @@ namespace IfcViewer
                 UpdateGUI = () => { _managedIfcTreeView?.Update(); _managedTypesTreeView?.Update(); _host.UpdateGUI_DEPRECATED(); },
                 GetSelectedRoot = () => SelectedRootEntity(),
                 GetSelectedEntities = () => SelectedEntities(),
-                SelectInTrees = entities => entities.ForEach(e => { _managedIfcTreeView.ScrollIntoView(e); _managedTypesTreeView.ScrollIntoView(e); }),
-                ShowProperties = (title, rows) => _propertiesView?.Fill(title, rows),
+                SelectInTrees = entities => { _managedIfcTreeView.SelectEntities(entities); _managedTypesTreeView.SelectEntities(entities); },
                 GetSelectedPropertyRow = () => _propertiesView.GetSelectedRow(),
                 ShowSharedFolderDialog = location => _sharedFolderDialogView.Show(location),
                 // The settings view is made at first use: the host's settings form is made after the

@@ -1,12 +1,13 @@
 namespace IfcViewer
 {
     /// <summary>
-    /// The host and the view wrappers the core drives for smart views, tables and smart properties
+    /// The host and the view wrappers the core drives for the properties panel, smart views, tables and smart properties
     /// (the native core held them as the controller's views).
     /// </summary>
     public unsafe partial class DNETViewerController
     {
         internal IHost Host => _host;
+        internal PropertiesView Properties => _propertiesView;
         internal EntityQueryEditorView SmartViewEditor => _smartViewCustomControlView;
         internal SmartViewEditorDialogView SmartViewEditorDialog => _smartViewEditorView;
         internal SmartViewSetEditorView SmartViewSetEditor => _smartViewSetEditorView;
