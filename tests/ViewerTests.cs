@@ -99,6 +99,10 @@ namespace JaltaTraZoom.Tests
             Assert.Equal("Door B2", ModelTree.SelectedNodes.Single().Text);
             Assert.Equal(new[] { "Attributes", "Pset_Test*" }, Tabs());
             Assert.Equal(new[] { "Reference=R-Door B2" }, PropertyRows());
+            // The extra tabs button's menu presses a tab too.
+            ((RadMenuItem)Get<RadDropDownButton>(form, "extraTabsButton").Items[0]).PerformClick();
+            Assert.Equal(new[] { "Attributes*", "Pset_Test" }, Tabs());
+            Assert.Contains("Name=Door B2", PropertyRows());
 
             // No match clears the trees' selection, the panel and the status bar's count.
             Search("no such element");

@@ -550,18 +550,12 @@ public partial class PropertiesView
         _groupsIdName.Clear();
         foreach (string[] row in rows)
         {
-            string key = DefaultCellValue;
-            if (row[2].Length > 0)
+            if (row[2].Length > 0 && !_groupsIdName.ContainsValue(row[2]))
             {
-                int id = _groupsIdName.FirstOrDefault(g => g.Value == row[2]).Key;
-                if (!_groupsIdName.ContainsValue(row[2]))
-                {
-                    id = _groupsIds.Count;
-                    _groupsIds.Add(id);
-                    _groupsIdName[id] = row[2];
-                }
-                key = id.ToString();
+                _groupsIds.Add(_groupsIds.Count);
+                _groupsIdName[_groupsIds.Count - 1] = row[2];
             }
+            string key = row[2].Length > 0 ? _groupsIdName.First(g => g.Value == row[2]).Key.ToString() : DefaultCellValue;
             _propertiesGrid.Rows.Add(CreateRow(new List<string> { row[0], row[1], key }));
         }
         EnableGrouping(_groupsIds.Count > 0);

@@ -1,5 +1,6 @@
 // Stand-in for Telerik UI for WinForms (not served by any registry): plain WinForms work only.
-// The grid view: rows, columns and cells kept in collections and shown in a WinForms DataGridView.
+// The grid view: rows, columns and cells kept in collections and shown in a WinForms DataGridView
+// (hidden columns left out; while grouping is on, a caption line above each group's rows).
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
