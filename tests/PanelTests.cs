@@ -250,22 +250,59 @@ namespace JaltaTraZoom.Tests
         }
 
         [Fact]
-        public void P5_FilterDialogShowsOnlyActiveIssues()
+        public void P5_FilterDialogShowsOnlyActiveIssues_SavedFilterListedAndApplied()
         {
             AddIssue("Wall clashes with duct");
             AddIssue("Door too narrow");
             Call(panel, "SelectItemByIssueIndex", 0u);
             Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve"));
+            var filterItem = Get<ToolStripMenuItem>(panel, "tsMenuItemFilter");
+            var grid = Get<DataGridView>(panel, "dgvIssues");
 
-            Modal(() => panel.OpenFilterDialog(), form =>
+            // Only active issues, saved as a named filter (the name asked in its own dialog), then reset.
+            var labels = new List<string>();
+            var saved = new List<string>();
+            int step = 0;
+            Modal(filterItem.PerformClick, form =>
+            {
+                if (form.GetType().Name == "SaveIssueFilterDialog")
+                {
+                    Get<TextBox>(form, "txtName").Text = "Active only";
+                    Get<Button>(form, "btnOK").PerformClick();
+                    step = 2;
+                }
+                else if (form.GetType().Name != "IssueFilterView") return false;
+                else if (step == 0)
+                {
+                    step = 1;
+                    labels.Add(Get<Label>(form, "lblCustom1Filter").Text);
+                    labels.Add(Get<Label>(form, "lblCustom2Filter").Text);
+                    Get<CheckBox>(form, "chkShowActive").Checked = true;
+                    form.BeginInvoke(new Action(Get<Button>(form, "btnSave").PerformClick)); // its name dialog is answered by a later tick
+                }
+                else if (step == 2 && !Application.OpenForms.Cast<Form>().Any(f => f.GetType().Name == "SaveIssueFilterDialog"))
+                {
+                    step = 3;
+                    saved.AddRange(Get<ComboBox>(form, "cmbSavedFilters").Items.Cast<DropdownItemPair>().Select(i => i.second));
+                    Get<Button>(form, "btnReset").PerformClick();
+                    Get<Button>(form, "btnOk").PerformClick();
+                }
+                return true;
+            });
+            Assert.Equal(new[] { "Custom field 1:", "Custom field 2:" }, labels);
+            Assert.Equal(new[] { "", "Active only" }, saved);
+            Assert.Equal(2, grid.RowCount);
+
+            // The saved filter chosen: only the active issue is listed.
+            Modal(filterItem.PerformClick, form =>
             {
                 if (form.GetType().Name != "IssueFilterView") return false;
-                Get<CheckBox>(form, "chkShowActive").Checked = true; // only active issues
+                var filters = Get<ComboBox>(form, "cmbSavedFilters");
+                filters.SelectedItem = filters.Items.Cast<DropdownItemPair>().Last();
                 Get<Button>(form, "btnOk").PerformClick();
                 return true;
             });
-
-            var grid = Get<DataGridView>(panel, "dgvIssues");
+            Assert.Empty(messages);
             Assert.Equal(1, grid.RowCount);
             Assert.Equal("Door too narrow", grid.Rows[0].Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value);
         }

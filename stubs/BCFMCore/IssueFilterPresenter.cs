@@ -66,8 +66,8 @@ internal partial class Core_IssueFilterPINVOKE
     public static string IssueFilterPresenter_GetDropdownLabel(HandleRef self, uint dropdown)
     {
         var p = P(self);
-        if (dropdown == (uint)UIDropDownId.CustomLabel1 && p.Str("Custom1").Length > 0) return p.Str("Custom1");
-        if (dropdown == (uint)UIDropDownId.CustomLabel2 && p.Str("Custom2").Length > 0) return p.Str("Custom2");
+        if (dropdown == (uint)UIDropDownId.CustomLabel1) return p.Str("Custom1");
+        if (dropdown == (uint)UIDropDownId.CustomLabel2) return p.Str("Custom2");
         return ((UIDropDownId)dropdown).ToString();
     }
 
@@ -186,7 +186,7 @@ internal partial class Core_IssueFilterPINVOKE
             items.Add(new KeyValuePair<uint, string>(ItemAll, all));
             if (unassigned) items.Add(new KeyValuePair<uint, string>(ItemUnassigned, p.Str("GuiStringUnassigned")));
             uint i = 0;
-            foreach (var label in labels) items.Add(new KeyValuePair<uint, string>(i++, label));
+            foreach (var label in labels) if (label.Length > 0) items.Add(new KeyValuePair<uint, string>(i++, label)); else i++;
             if (!p.P.ContainsKey("sel:" + (uint)id)) p.P["sel:" + (uint)id] = ItemAll;
         }
         IEnumerable<string> L(string list) => project == null ? new string[0] : BcfCore.Labels(project, list).Cast<string>();
@@ -300,7 +300,7 @@ internal partial class Core_IssueFilterPINVOKE
         if (filter == null) { p.P.Remove("SelectedSavedFilterGuid"); return; }
         Select(p, filter.Get<NObj>("Values"));
         p.P["SelectedSavedFilterGuid"] = guid;
-        Refresh(p, (uint)UIRefreshHintFlag.RefreshAll);
+        Refresh(p, (uint)UIRefreshHintFlag.RefreshAllButSavedFilterSelect);
         IssueFilterPresenter_TrackAnalyticsEvent(new HandleRef(null, p.H), (int)IssueFilterAnalyticsEvent.SavedIssueFilterSelectedEvent);
     }
 
