@@ -15,9 +15,10 @@ using Xunit;
 namespace JaltaTraZoom.Tests
 {
     /// <summary>
-    /// P15, P16: the issue panel inside the main form (behind the licence gate) connects to the issue
+    /// P9, P15, P16: the issue panel inside the main form (behind the licence gate) connects to the issue
     /// server stand-in, a store folder the test writes and the setting IssueServerStore names, signs
-    /// in through the login library, reconnects, synchronizes and resolves a publish conflict.
+    /// in through the login library, reconnects, synchronizes and resolves a publish conflict; the
+    /// context menu of an issue (offered while connected) marks favourites.
     /// </summary>
     public class ServerTests : IDisposable
     {
@@ -216,6 +217,28 @@ namespace JaltaTraZoom.Tests
             Assert.Empty(messages);
             Connect("acne"); // a wrong space name
             Assert.Single(messages); // the space is not found
+        }
+
+        /// <summary>A right click on the issue's row in the list; returns the context menu it opens.</summary>
+        private ContextMenuStrip RightClick(string title)
+        {
+            var grid = Field<DataGridView>(panel, "dgvIssues");
+            int row = Enumerable.Range(0, grid.RowCount).First(r => ((string)grid.Rows[r].Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value).StartsWith(title));
+            typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid,
+                new object[] { new DataGridViewCellMouseEventArgs(0, row, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
+            var strips = (List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            return strips.Select(w => w.Target).OfType<ContextMenuStrip>().Last(m => m.Visible);
+        }
+
+        [Fact]
+        public void P9_MarkedAsRedFavouriteFromTheContextMenu_StaysRed()
+        {
+            Connect("acme");
+            RightClick("Roof").Items.Cast<ToolStripItem>().First(i => i.Text == "Mark as red favourite").PerformClick();
+            Assert.Equal(1u, Globals.GetFavoritesIndex(Issue("Roof"))); // red
+            ContextMenuStrip menu = RightClick("Roof");
+            Assert.Contains("Remove the red favourite", menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            menu.Close();
         }
 
         [Fact]
