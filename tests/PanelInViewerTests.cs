@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -169,6 +170,18 @@ namespace JaltaTraZoom.Tests
             var view = DNETViewerController.IssueApiGetComponents().ToDictionary(c => c.Guid);
             Assert.True(view[a2.GlobalId].Selected && view[a2.GlobalId].Shown && view[b1.GlobalId].Shown);
             Assert.False(view[b1.GlobalId].Selected || view[b2.GlobalId].Shown);
+
+            // The camera button, set to capture the view (the user's saved capture mode), adds a comment whose viewpoint lists each component once.
+            ViewpointCaptureMode mode = Globals.viewpointCaptureMode;
+            Globals.viewpointCaptureMode = ViewpointCaptureMode.LinkObjects;
+            var capture = Get<ToolStripSplitButton>(panel, "tsSplitButton_VPCaptureViewpoint");
+            Rectangle button = capture.ButtonBounds;
+            typeof(ToolStripSplitButton).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(capture, new object[] { new MouseEventArgs(MouseButtons.Left, 1, button.X + button.Width / 2, button.Y + button.Height / 2, 0) });
+            capture.PerformClick();
+            Globals.viewpointCaptureMode = mode;
+            string[] captured = Components(issue.GetCommentByIndex(issue.GetNumberOfComments() - 1).GetViewPoint());
+            Assert.Contains(a2.GlobalId + ":True:True", captured);
+            Assert.Equal(captured.Distinct(), captured);
 
             // Component info lists the viewpoint's components; checking them finds their IFC class in
             // the loaded models (b.ifc, unloaded now, no longer has its); a row selects its element.

@@ -386,8 +386,6 @@ namespace BCF_Manager
             {
                 Utils.SaveSnapshot(ref viewpoint);
                 App_Interface.SetView3D(viewpoint);
-                Utils.AddComponents(ref viewpoint);
-                Utils.GetClippingPlanes(ref viewpoint);
             }
             if (image != null)
             {
