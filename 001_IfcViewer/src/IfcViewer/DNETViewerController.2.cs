@@ -84,6 +84,7 @@ namespace IfcViewer
                 RemoveFromRecentFiles = path => { _host.RemoveFromMRUList(path); _viewerView.SaveMRUList(); },
                 LoadRecentLists = () => { _host.LoadMRUList(); _host.LoadMRAList(); },
                 AskUserForFiles = title => _host.AskUserForFiles(title),
+                AskUserForFilesToOpen = (title, filter) => _host.AskUserForFilesToOpen(title, filter),
                 AskUserForSaveFile = (filter, name, folder) => _host.AskUserForSaveFile(filter, name, folder),
                 AskUserForFile = (filter, title) => _host.AskUserForFile(filter, title, "", ""),
                 AskUserToSave = question => (int)_host.ShowUserMessage(question, true, false, ManagedMessageIcon.iconQuestion),
@@ -127,8 +128,7 @@ namespace IfcViewer
                 UpdateGUI = () => { _managedIfcTreeView?.Update(); _managedTypesTreeView?.Update(); _host.UpdateGUI_DEPRECATED(); },
                 GetSelectedRoot = () => SelectedRootEntity(),
                 GetSelectedEntities = () => SelectedEntities(),
-                SelectInTrees = entities => entities.ForEach(e => { _managedIfcTreeView.ScrollIntoView(e); _managedTypesTreeView.ScrollIntoView(e); }),
-                ShowProperties = (title, rows) => _propertiesView?.Fill(title, rows),
+                SelectInTrees = entities => { _managedIfcTreeView.SelectEntities(entities); _managedTypesTreeView.SelectEntities(entities); },
                 GetSelectedPropertyRow = () => _propertiesView.GetSelectedRow(),
                 ShowSharedFolderDialog = location => _sharedFolderDialogView.Show(location),
                 // The settings view is made at first use: the host's settings form is made after the
