@@ -142,6 +142,19 @@ namespace JaltaTraZoom.Tests
 
         protected void Click(string handler, object sender = null, EventArgs args = null) => Call(form, handler, sender, args);
 
+        /// <summary>Clicks the form's control of that name as the user does: a menu item, a button, or a Telerik stand-in item or toggle.</summary>
+        protected void ClickOn(string control)
+        {
+            switch (Get<object>(form, control))
+            {
+                case ToolStripItem item: item.PerformClick(); break;
+                case Telerik.WinControls.RadItem item: item.PerformClick(); break;
+                case Telerik.WinControls.UI.RadToggleButton button: button.PerformClick(); break;
+                case Button button: button.PerformClick(); break;
+                default: throw new ArgumentException(control + " is no control that clicks");
+            }
+        }
+
         /// <summary>
         /// Runs a handler; each tick the open modal forms go to answer, which closes them when it
         /// declines or fails (a failure is thrown after) or after modalSeconds; message box texts are recorded.
@@ -182,6 +195,6 @@ namespace JaltaTraZoom.Tests
         protected Func<Form, bool> Choose(string dialogField, params string[] files) => modal => ChooseFile(Get<FileDialog>(form, dialogField), modal, files);
 
         /// <summary>Opens the files through the File menu's open dialog.</summary>
-        protected void Open(params string[] files) => Modal(() => Click("OpenFile_Click"), Choose("OpenFileDialog", files));
+        protected void Open(params string[] files) => Modal(() => ClickOn("OpenFileMenu"), Choose("OpenFileDialog", files));
     }
 }

@@ -1,5 +1,7 @@
 using System.Windows.Forms;
+using BCF_Manager;
 using IfcViewer;
+using Telerik.WinControls.UI;
 using Xunit;
 using static JaltaTraZoom.Tests.BehindTheGate;
 
@@ -19,6 +21,23 @@ namespace JaltaTraZoom.Tests
                 Application.DoEvents();
 
                 Assert.True(Get<bool>(form, "WalkMode"));
+            });
+            Assert.Empty(modals);
+        }
+
+        [Fact]
+        public void TabButtons_ShowTheirPanels_IssuesShowsTheIssuePanel()
+        {
+            ReloadPanel();
+            var modals = Started(form =>
+            {
+                Get<RadToggleButton>(form, "tabButtonIssues").PerformClick();
+                Assert.True(Get<Panel>(form, "panelContentIssues").Visible && Get<RadCommandBar>(form, "tb_IssuesToolbar").Visible);
+                Assert.False(Get<Panel>(form, "panelContentNavigation").Visible);
+                Assert.True(Get<DlgMain>(form, "_BCM_Main").Visible);
+                Get<RadToggleButton>(form, "tabButtonNav").PerformClick();
+                Assert.True(Get<Panel>(form, "panelContentNavigation").Visible);
+                Assert.False(Get<Panel>(form, "panelContentIssues").Visible);
             });
             Assert.Empty(modals);
         }

@@ -170,6 +170,49 @@ namespace JaltaTraZoom.Tests
         }
 
         [Fact]
+        public void V3_FileExit_AsksToSaveTheChangedProject_CancelKeepsTheWindowOpen()
+        {
+            form.LoadStartupFiles(new[] { Model("a.ifc", "Level A", "Wall A1"), Model("b.ifc", "Level B", "Wall B1") });
+            Select("a.ifc");
+            ClickOn("tv_tsmiCloseModel");
+            Modal(() => ClickOn("ExitFileMenu"), modal => { modal.DialogResult = DialogResult.Cancel; return true; });
+            Assert.True(form.Visible);
+            Modal(() => ClickOn("ExitFileMenu"), modal => { modal.DialogResult = DialogResult.No; return true; });
+            Assert.False(form.Visible);
+            Assert.Equal(2, messages.Count);
+        }
+
+        [Fact]
+        public void V15_LookUpInTree_SelectsAndShowsTheSelectedObjectInTheModelTree()
+        {
+            Open(Model("a.ifc", "Level A", "Wall A1", "Wall A2"));
+            Select("Wall A2");
+            Node("Level A").Expanded = false;
+            RadTreeView types = Get<RadTreeView>(form, "TypesTreeView");
+            Assert.Null(types.SelectedNode);
+            ClickOn("mv_pumiLookUpInTree");
+            Assert.Equal("Wall A2", ModelTree.SelectedNode.Text);
+            Assert.True(Node("Level A").Expanded);
+            Assert.Equal("Wall A2", types.SelectedNode.Text);
+        }
+
+        [Fact]
+        public void V15_OpenLink_OpensTheSelectedPropertysFile()
+        {
+            string opened = Path.Combine(folder, "opened.txt"), link = Path.Combine(folder, "link.sh");
+            File.WriteAllText(link, "#!/bin/sh\necho opened > '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + link).WaitForExit();
+            Open(IfcFiles.Write(Path.Combine(folder, "a.ifc"), new[] { "Level A" }, new IfcElementSpec { Name = "Wall A1", Storey = "Level A", Reference = link }));
+            Select("Wall A1");
+            var grid = Get<RadGridView>(form, "PropertiesGrid");
+            grid.CurrentRow = grid.Rows[3];
+            grid.Rows[3].IsSelected = true;
+            ClickOn("mv_PropOpenHyperlink");
+            for (DateTime end = DateTime.Now.AddSeconds(10); !File.Exists(opened) && DateTime.Now < end; ) System.Threading.Thread.Sleep(100);
+            Assert.True(File.Exists(opened));
+        }
+
+        [Fact]
         public void V5_ModelsUnloadedLoadedUpdatedAndRemoved_AModelWhoseFileIsGoneIsReported()
         {
             string a = Model("a.ifc", "Level A", "Wall A1", "Wall A2");

@@ -136,7 +136,7 @@ namespace JaltaTraZoom.Tests
 
             // Nothing selected: adding adds nothing.
             ClickEmptyView();
-            Click("AddVisibleToSelectionSetMenuItem_Click");
+            ClickOn("AddToSelectionSetEmptyContextMenuItem");
             Assert.Equal("View set: 2  Selected: 0", status());
 
             // Shown all, then filtered by the set, the rest dimmed (transparent, not hidden).
@@ -159,6 +159,21 @@ namespace JaltaTraZoom.Tests
             Assert.Equal("View set: 0  Selected: 1", status());
             Click("ShowSelectionSet_Click");
             Assert.Equal(Nodes(ModelTree.Nodes).Select(n => n.Text).OrderBy(n => n), Grey());
+        }
+
+        [Fact]
+        public void V11_EmptySelectionMenu_AddsAndRemovesTheVisibleObjects()
+        {
+            Open(IfcFiles.Element("Wall 1", "Level 1"), IfcFiles.Element("Wall 2", "Level 1"), IfcFiles.Element("Door 3", "Level 2", "IFCDOOR"));
+            Func<string> status = () => Get<Label>(form, "StatusBarLabelRight").Text.Trim();
+            ClickEmptyView();
+            ClickOn("AddToSelectionSetEmptyContextMenuItem");
+            Assert.Equal("View set: 3  Selected: 0", status());
+            Select("Door 3");
+            ClickOn("HideShowComponentViewMenu");
+            ClickEmptyView();
+            ClickOn("RemoveFromSelectionSetEmptyContextMenuItem");
+            Assert.Equal("View set: 1  Selected: 0", status());
         }
 
         /// <summary>Answers the colour dialog once: records the colour it opened with, then picks the colour (or cancels when empty).</summary>

@@ -170,6 +170,8 @@ namespace Telerik.WinControls.UI
             set => ToggleState = value ? ToggleState.On : ToggleState.Off;
         }
 
+        public void PerformClick() => OnClick(EventArgs.Empty);
+
         protected override void OnClick(EventArgs e)
         {
             ToggleState = ToggleState == ToggleState.On ? ToggleState.Off : ToggleState.On;

@@ -93,6 +93,21 @@ internal unsafe partial class Module1
         return row >= 0 && row < s.PropertyRows.Count ? s.PropertyRows[row][1] : "";
     }
 
+    /// <summary>Opens the value of the properties panel's selected row through the host: a web address, or a file or folder that exists.</summary>
+    internal static void ViewerControllerOpenSelectedLink(ViewerController* vc)
+    {
+        string link = ViewerControllerGetSelectedPropertyValue(vc).Trim();
+        bool isURL = link.Contains("://") || link.StartsWith("www.", StringComparison.OrdinalIgnoreCase);
+        if (isURL || (link.Length > 0 && (File.Exists(link) || Directory.Exists(link)))) VcState(vc).Frontend.OpenLink?.Invoke(link, isURL);
+    }
+
+    /// <summary>The selected objects; with nothing selected, the objects shown (what the empty selection's menu acts on).</summary>
+    private static List<ulong> VcSelectedOrShown(ViewerControllerState s)
+    {
+        if (s.Selection.Count > 0) return s.Selection.ToList();
+        return s.Models.Where(m => m.Ifc != null).SelectMany(m => m.Ifc.Elements).Where(e => e.Children.Count == 0 && ViewerControllerIsShown(s, e.Entity)).Select(e => e.Entity).ToList();
+    }
+
     /// <summary>
     /// Selects the objects of the loaded models whose name holds the text and shows them in the
     /// trees; an empty text clears the selection.

@@ -110,8 +110,8 @@ internal unsafe partial class Module1
     // hides (or makes transparent) what is not in it (VisibilityNatives.cs).
     internal static void ykq(ViewerController* vc) { VcShowOnly(vc, false); }
     internal static void ykp(ViewerController* vc) { VcShowOnly(vc, true); }
-    internal static void yko(ViewerController* vc, bool show) { VcState(vc).SelectionSet.UnionWith(VcState(vc).Selection); if (show) VcShowOnly(vc, false); else VcRefresh(VcState(vc)); }
-    internal static void ykn(ViewerController* vc, bool show) { VcState(vc).SelectionSet.ExceptWith(VcState(vc).Selection); if (show) VcShowOnly(vc, false); else VcRefresh(VcState(vc)); }
+    internal static void yko(ViewerController* vc, bool show) { VcState(vc).SelectionSet.UnionWith(VcSelectedOrShown(VcState(vc))); if (show) VcShowOnly(vc, false); else VcRefresh(VcState(vc)); }
+    internal static void ykn(ViewerController* vc, bool show) { VcState(vc).SelectionSet.ExceptWith(VcSelectedOrShown(VcState(vc))); if (show) VcShowOnly(vc, false); else VcRefresh(VcState(vc)); }
     internal static void ykm(ViewerController* vc, bool show) { VcState(vc).SelectionSet.Clear(); yko(vc, show); }
     internal static void ykk(ViewerController* vc) { VcSet(vc, "FilterBySelectionSet", !VcGet(vc, "FilterBySelectionSet", false)); VcRefresh(VcState(vc)); }
     internal static uint yij(ViewerController* vc) { return (uint)VcState(vc).SelectionSet.Count; }
@@ -189,7 +189,7 @@ internal unsafe partial class Module1
     internal static void yar(ViewerController* vc, int columnIndex, int rowIndex) { VcSet(vc, "ClashPropertiesCell", new[] { columnIndex, rowIndex }); }
     internal static void yaq(ViewerController* vc, int x, int y) { VcSet(vc, "ContextMenuAt", new[] { x, y }); }
     internal static void yap(ViewerController* vc) { VcCommand(vc, "CopyValueClashProperties"); }
-    internal static void yao(ViewerController* vc, bool fromClashDetection) { VcCommand(vc, "OpenLinkProperties"); }
+    internal static void yao(ViewerController* vc, bool fromClashDetection) { VcCommand(vc, "OpenLinkProperties"); if (!fromClashDetection) ViewerControllerOpenSelectedLink(vc); }
 
     // Relative views
     private static void VcViewDirection(ViewerController* vc, string direction) { VcSet(vc, "ViewDirection", direction); }
@@ -205,7 +205,7 @@ internal unsafe partial class Module1
     internal static void yin(ViewerController* vc) { VcSet(vc, "GuiInitialized", true); VcState(vc).Frontend.LoadRecentLists?.Invoke(); }
 
     // Trees
-    internal static void yjf(ViewerController* vc) { VcCommand(vc, "LookUpInTree"); }
+    internal static void yjf(ViewerController* vc) { VcCommand(vc, "LookUpInTree"); VcState(vc).Frontend.SelectInTrees?.Invoke(new List<ulong>(VcState(vc).Selection)); }
     internal static void yjc(ViewerController* vc, float x, float y) { VcCommand(vc, "TreeViewDoubleClick"); }
     internal static void yjb(ViewerController* vc, int selectedNodesNumber) { VcSet(vc, "TreeSelectedNodes", selectedNodesNumber); }
     internal static void yiz(ViewerController* vc) { VcSet(vc, "TreeExpanding", true); }

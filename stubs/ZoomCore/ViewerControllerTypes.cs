@@ -62,6 +62,8 @@ internal sealed class FrontendCallbacks
     public Func<List<ulong>> GetSelectedEntities;
     /// <summary>Selects the entities' nodes in the trees.</summary>
     public Action<List<ulong>> SelectInTrees;
+    /// <summary>Opens a web address, or a file with its program.</summary>
+    public Action<string, bool> OpenLink;
     /// <summary>Shows an entity's title and its property rows (name, value, group) in the properties panel.</summary>
     public Action<string, List<string[]>> ShowProperties;
     public Func<int> GetSelectedPropertyRow;

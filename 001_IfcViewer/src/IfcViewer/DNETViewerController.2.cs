@@ -122,6 +122,7 @@ namespace IfcViewer
                 GetSelectedEntities = () => SelectedEntities(),
                 SelectInTrees = entities => entities.ForEach(e => { _managedIfcTreeView.ScrollIntoView(e); _managedTypesTreeView.ScrollIntoView(e); }),
                 ShowProperties = (title, rows) => _propertiesView?.Fill(title, rows),
+                OpenLink = (link, isURL) => _host.OpenLink(link, isURL),
                 GetSelectedPropertyRow = () => _propertiesView.GetSelectedRow(),
                 ShowSharedFolderDialog = location => _sharedFolderDialogView.Show(location),
                 // The settings view is made at first use: the host's settings form is made after the
