@@ -174,16 +174,16 @@ namespace JaltaTraZoom.Tests
         {
             OpenModels();
             AddRule("Duplicated walls");
-            Click("RunValidateMenu_Click");
+            Get<ToolStripMenuItem>(form, "ValidateMenu").ShowDropDown(); ClickOn("RunValidateMenu");
             MouseClick(Results, Clash);
-            Modal(() => Click("GenerateIssuesIssues_Click", Get<CommandBarButton>(form, "tb_ReportOfflineClashes")), modal =>
+            Modal(() => ClickOn("tb_ReportOfflineClashes"), modal =>
             {
                 if (modal.GetType().Name != "ClashImport") return false;
                 Get<Button>(modal, "btnOk").PerformClick();
                 return true;
             });
             BC_Issue issue = Reported.Single();
-            Action updateIssues = () => Modal(() => Click("tb_UpdateIssues_Click"), modal =>
+            Action updateIssues = () => Modal(() => ClickOn("tb_UpdateIssue"), modal =>
             {
                 if (modal.GetType().Name != "UpdateIssue") return false;
                 Get<CheckBox>(modal, "cb_SelectedIssuesOnly").Checked = false;
@@ -200,8 +200,8 @@ namespace JaltaTraZoom.Tests
             Action reloadBAndRun = () =>
             {
                 Get<RadTreeView>(form, "IfcTreeView").SelectedNode = Get<RadTreeView>(form, "IfcTreeView").Nodes.Cast<RadTreeNode>().First(n => n.Text == "b.ifc");
-                Click("tv_pumiLoadModel_Click");
-                Click("RunValidateMenu_Click");
+                ClickOn("tv_tsmiLoadModel");
+                Get<ToolStripMenuItem>(form, "ValidateMenu").ShowDropDown(); ClickOn("RunValidateMenu");
             };
             WriteB(false);
             reloadBAndRun();
@@ -222,13 +222,13 @@ namespace JaltaTraZoom.Tests
         {
             OpenModels();
             AddRule("Duplicated walls");
-            Click("RunValidateMenu_Click");
+            Get<ToolStripMenuItem>(form, "ValidateMenu").ShowDropDown(); ClickOn("RunValidateMenu");
             Assert.False(Get<CommandBarButton>(form, "tb_IgnoreConflicts").Enabled); // nothing selected yet
             Assert.Equal(new[] { "Duplicates (1)", "Duplicates", "Duplicate " + shared + " (Unhandled)", "a.ifc: Shared wall", "b.ifc: Shared wall copy" },
                 Nodes(Results.Nodes).Select(n => n.Text));
 
             // Grouped by source component and by a property (picked from the models' properties).
-            Modal(() => Click("tb_ClashGroupingCD_Click"), modal =>
+            Modal(() => ClickOn("tb_ClashGroupingCD"), modal =>
             {
                 if (!(modal is ConflictGrouping)) return false;
                 Get<CheckBox>(modal, "chk_Guid").Checked = true;
@@ -242,18 +242,18 @@ namespace JaltaTraZoom.Tests
 
             // Ignored: hidden while the ignored filter is off; marked new again.
             MouseClick(Results, Clash);
-            Click("TvTsmiCdIgnoreConflictsOnClick");
+            ClickOn("tb_IgnoreConflicts");
             Assert.EndsWith("(Ignored)", Clash.Text);
-            Click("ddb_FilterIgnoredCD_Click");
+            ClickOn("ddb_FilterIgnoredCD");
             Assert.Equal("Duplicates (0)", Results.Nodes[0].Text);
-            Click("ddb_FilterIgnoredCD_Click");
+            ClickOn("ddb_FilterIgnoredCD");
             MouseClick(Results, Clash);
-            Click("TvTsmiCdUnignoreClashesOnClick");
+            ClickOn("tb_MarkAsNew");
             Assert.EndsWith("(Unhandled)", Clash.Text);
 
             // Reported as an issue: the clash import dialog makes it, and the panel lists it.
             MouseClick(Results, Clash);
-            Modal(() => Click("GenerateIssuesIssues_Click", Get<CommandBarButton>(form, "tb_ReportOfflineClashes")), modal =>
+            Modal(() => ClickOn("tb_ReportOfflineClashes"), modal =>
             {
                 if (modal.GetType().Name != "ClashImport") return false;
                 Get<Button>(modal, "btnOk").PerformClick();

@@ -63,7 +63,7 @@ namespace JaltaTraZoom.Tests
         {
             string[] shown = null;
             bool worked = false;
-            Modal(() => Click("tv_pumiMoveRotateModel_Click"), modal =>
+            Modal(() => ClickOn("tv_tsmiMoveRotateModel"), modal =>
             {
                 if (!(modal is EditLocationAndAngleOfModel)) return false;
                 shown = shown ?? new[] { "l_XSiteLocation", "l_YSiteLocation", "l_ZSiteLocation", "l_XTransformation", "l_YTransformation", "l_ZTransformation", "l_Rotation" }
@@ -84,7 +84,7 @@ namespace JaltaTraZoom.Tests
             Directory.CreateDirectory(Path.Combine(project, "Architecture"));
             bool keptOpen = false;
             int ticks = 0;
-            Modal(() => Click("SharedFolderSetupFileMenu_Click"), modal =>
+            Modal(() => ClickOn("SharedFolderSetupFileMenu"), modal =>
             {
                 if (!(modal is ProjectSetupDialog dialog)) return false;
                 TextBox location = dialog.GetProjectFolderLocation();
@@ -97,7 +97,7 @@ namespace JaltaTraZoom.Tests
             Assert.True(keptOpen);
             Assert.Equal(new[] { "Architecture", "Structure" }, Get<ProjectSetupDialog>(form, "_sharedFolderDialogForm").GetSharedFoldersTreeView().Nodes.Cast<RadTreeNode>().Select(n => n.Text));
             // The project now has shared folders: the File menu offers to export the project.
-            Click("FileMenu_Click");
+            ClickOn("FileMenu");
             Assert.Equal("Export project...", Get<ToolStripMenuItem>(form, "SaveProjectFileMenu").Text);
             Assert.Empty(messages);
         }
@@ -114,9 +114,9 @@ namespace JaltaTraZoom.Tests
                 Press(modal, "btn_Ok");
                 return true;
             };
-            Modal(() => Click("tv_pumiEditModelProperties_Click"), prefix("   ")); // only spaces: no prefix
+            Modal(() => ClickOn("tv_tsmiEditProperties"), prefix("   ")); // only spaces: no prefix
             Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
-            Modal(() => Click("tv_pumiEditModelProperties_Click"), prefix(" STR "));
+            Modal(() => ClickOn("tv_tsmiEditProperties"), prefix(" STR "));
             Assert.Equal(new[] { "a.ifc", "STR b.ifc" }, Roots());
 
             // The model's units: its IFC site (at 10;5;0) is read in millimetres instead of metres.
@@ -128,10 +128,10 @@ namespace JaltaTraZoom.Tests
                 Press(modal, button);
                 return true;
             };
-            Modal(() => Click("tv_pumiChangeModelUnits_Click"), units("Millimeters", "btn_Ok"));
-            Modal(() => Click("tv_pumiChangeModelUnits_Click"), units("Feet", "btn_Cancel")); // cancelled: unchanged
+            Modal(() => ClickOn("tv_tsmiChangeModelUnits"), units("Millimeters", "btn_Ok"));
+            Modal(() => ClickOn("tv_tsmiChangeModelUnits"), units("Feet", "btn_Cancel")); // cancelled: unchanged
             string shown = null;
-            Modal(() => Click("tv_pumiChangeModelUnits_Click"), modal => { shown = Get<ComboBox>(modal, "unitComboBox").Text; return false; });
+            Modal(() => ClickOn("tv_tsmiChangeModelUnits"), modal => { shown = Get<ComboBox>(modal, "unitComboBox").Text; return false; });
             Assert.Equal("Millimeters", shown);
             Assert.Equal(Placement(new[] { 0.01, 0.005, 0 }, new double[3], 0), MoveRotate(modal => false));
             Assert.Empty(messages);

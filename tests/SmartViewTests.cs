@@ -97,7 +97,7 @@ namespace JaltaTraZoom.Tests
 
             // A set needs a name: OK with an empty name keeps the dialog open; then it is named.
             bool keptOpen = false;
-            Modal(() => Click("newSmartViewSetToolStripMenuItem_Click"), modal =>
+            Modal(() => ClickOn("rmiAddSmartViewSet"), modal =>
             {
                 if (!(modal is SmartViewSetForm)) return false;
                 Get<Button>(modal, "btn_Ok").PerformClick();
@@ -112,11 +112,11 @@ namespace JaltaTraZoom.Tests
             // A view with a rule on the IFC class colouring the doors red, made in the selected set.
             string doors = System.IO.Path.Combine(folder, "doors.txt");
             File.WriteAllLines(doors, new[] { "Any element\tIFC class\tis\tIFCDOOR\tColor\tRed\t" });
-            Modal(() => Click("newSmartViewToolStripMenuItem_Click"), QueryEditor("Doors", doors));
+            Modal(() => ClickOn("rmiAddSmartView"), QueryEditor("Doors", doors));
             Assert.Equal(new[] { "Not connected", "Local", "Local\\Openings", "Local\\Openings\\Doors" }, Paths(tree));
             Assert.Equal("Doors", tree.SelectedNode.Text);
 
-            Click("tv_tsmiShowSmartView_Click");
+            ClickOn("rmiShowSmartView");
             var colours = ElementColours();
             Assert.Equal(Color.Red.ToArgb(), colours["Door A2"]?.ToArgb());
             Assert.Equal(Color.Red.ToArgb(), colours["Door B2"]?.ToArgb());
@@ -128,9 +128,9 @@ namespace JaltaTraZoom.Tests
             // Edited: renamed, and a rule on a property value colours the walls blue.
             string walls = System.IO.Path.Combine(folder, "walls.txt");
             File.WriteAllLines(walls, new[] { "Any element\tReference\tbegins with\tR-Wall\tColor\tBlue\t" });
-            Modal(() => Click("editSmartViewToolStripMenuItem_Click"), QueryEditor("Doors and walls", walls));
+            Modal(() => ClickOn("rmiEditSmartView"), QueryEditor("Doors and walls", walls));
             Assert.Equal("Local\\Openings\\Doors and walls", Paths(tree).Last());
-            Click("tv_tsmiShowSmartView_Click");
+            ClickOn("rmiShowSmartView");
             Assert.Equal(Color.Blue.ToArgb(), ElementColours()["Wall B1"]?.ToArgb());
             Assert.Equal(new[] { "IFCDOOR|2", "R-Wall|2" }, legend.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[2].Value));
 
@@ -138,7 +138,7 @@ namespace JaltaTraZoom.Tests
             legend.CurrentRow = legend.Rows[0];
             legend.Rows[0].IsSelected = true;
             string csv = System.IO.Path.Combine(folder, "legend.csv");
-            Modal(() => Click("tv_tsmiACExportTabelToCSV_Click"), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), csv));
+            Modal(() => ClickOn("tv_tsmiACExportTableToCSV"), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), csv));
             Assert.Equal(new[] { "Value,Color,Count", "IFCDOOR,#FF0000,2", "R-Wall,#0000FF,2" }, File.ReadAllLines(csv));
         }
 
@@ -183,7 +183,7 @@ namespace JaltaTraZoom.Tests
         public void V19_TableSetAndTableOfChosenPropertiesOverTheElements_FlatThenPivot()
         {
             RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
-            Modal(() => Click("newTableToolStripMenuItem_Click", Get<ToolStripMenuItem>(form, "rmiAddTableSet")), modal =>
+            Modal(() => ClickOn("rmiAddTableSet"), modal =>
             {
                 if (!(modal is TableSetForm)) return false;
                 Get<TextBox>(modal, "nameTextBox").Text = "Quantities";
@@ -196,20 +196,20 @@ namespace JaltaTraZoom.Tests
             string walls = System.IO.Path.Combine(folder, "walls.txt");
             File.WriteAllLines(walls, new[] { "Any element\tIFC class\tis\tIFCWALL\tShow\tWhite\t" });
             var seen = new List<string>();
-            Modal(() => Click("newTableToolStripMenuItem_Click"), TableEditor("Walls", 0, new[] { "Attributes|Name", "Pset_Test|Reference" }, new string[0], walls, seen));
+            Modal(() => ClickOn("rmiAddTable"), TableEditor("Walls", 0, new[] { "Attributes|Name", "Pset_Test|Reference" }, new string[0], walls, seen));
             Assert.Equal(new[] { "::0", "open after empty name: True" }, seen);
             Assert.Equal("Local\\Quantities\\Walls", Paths(tree).Last());
-            Click("tv_tsmiRunTable_Click");
+            ClickOn("rmiRunTable");
             RadGridView grid = Get<RadGridView>(form, "TablePropertiesGrid");
             Assert.Equal(new[] { "Name", "Reference" }, grid.Columns.Select(c => c.HeaderText));
             Assert.Equal(new[] { "Wall A1|R-Wall A1", "Wall B1|R-Wall B1" }, grid.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
 
             // Edited into a pivot table counting the objects by IFC class, its filter rule removed.
             seen.Clear();
-            Modal(() => Click("editTableToolStripMenuItem_Click"), TableEditor("Classes", 1, new[] { "Attributes|IFC class" }, new[] { "Attributes|Name", "Pset_Test|Reference" }, null, seen));
+            Modal(() => ClickOn("rmiEditTable"), TableEditor("Classes", 1, new[] { "Attributes|IFC class" }, new[] { "Attributes|Name", "Pset_Test|Reference" }, null, seen));
             Assert.Equal("Walls:Attributes|Name,Pset_Test|Reference:1", seen[0]);
             Assert.Equal("Local\\Quantities\\Classes", Paths(tree).Last());
-            Click("tv_tsmiRunTable_Click");
+            ClickOn("rmiRunTable");
             Assert.Equal(new[] { "IFC class", "Count" }, grid.Columns.Select(c => c.HeaderText));
             Assert.Equal(new[] { "IFCDOOR|2", "IFCWALL|2" }, grid.Rows.Select(r => r.Cells[0].Value + "|" + r.Cells[1].Value));
         }

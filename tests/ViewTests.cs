@@ -84,19 +84,19 @@ namespace JaltaTraZoom.Tests
             double[] centre = { 5, 10, 1.5 };
 
             // Orthographic and back to perspective through the toolbar: the core's camera and both toggles follow.
-            Click("OrthographicView_Click", Get<CommandBarToggleButton>("tb_SwitchToOrthographic"));
+            ClickOn("tb_SwitchToOrthographic");
             Assert.True(On("tb_SwitchToOrthographic") && !On("tb_SwichToPerspective") && Checked("OrthographicViewMenu"));
             Assert.False(DNETViewerController.IssueApiIsCameraPerspective());
-            Click("PerspectiveView_Click");
+            ClickOn("PerspectiveViewMenu");
             Assert.True(On("tb_SwichToPerspective") && !On("tb_SwitchToOrthographic") && Checked("PerspectiveViewMenu"));
 
             // Restore view: the home view of both models; zoom extents keeps the direction.
-            Click("RestoreViewViewMenu_Click");
+            ClickOn("RestoreViewViewMenu");
             double third = 1 / Math.Sqrt(3);
             double[] home = { third, third, -third };
             Assert.True(Enumerable.Range(0, 3).All(i => Math.Abs(Camera[3 + i] - home[i]) < 1e-6));
             Assert.True(OffSight(centre) < 1e-6);
-            Click("ZoomToFit_Click");
+            ClickOn("ZoomToFitNavigateMenu");
             Assert.True(OffSight(centre) < 1e-6);
 
             // The wheel zooms only with the mouse over the view (the form checks where the mouse is).
@@ -119,7 +119,7 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(before * 0.9, Distance(centre), 6);
 
             // Fly mode: W held moves the camera forward; Q is no flying key and moves nothing.
-            Click("Walk_Click", Get<CommandBarToggleButton>("tb_WalkMode"));
+            ClickOn("tb_WalkMode");
             Assert.True(On("tb_WalkMode") && !On("tb_OrbitMode"));
             double[] start = Camera;
             Key("ModelPanel_KeyDown", Keys.Q);
@@ -134,7 +134,7 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(moved, Camera);
             Assert.True(Enumerable.Range(0, 3).Sum(i => (moved[i] - start[i]) * start[3 + i]) > 0);
             Assert.True(OffSight(centre) < 1e-6);
-            Click("Orbit_Click");
+            ClickOn("OrbitNavigateMenu");
             Assert.True(On("tb_OrbitMode") && Checked("OrbitNavigateMenu") && !Checked("FlyNavigateMenu"));
         }
 
@@ -144,17 +144,17 @@ namespace JaltaTraZoom.Tests
             Open(Model("a.ifc", "Level A", ("Wall A1", false, 0, 0, 0)), Model("b.ifc", "Level B", ("Wall B1", true, 10, 5, 3)));
 
             // The View menu checks the display mode the core shows.
-            Click("MaquetteViewMenu_Click");
+            ClickOn("MaquetteViewMenu");
             Assert.True(Checked("MaquetteViewMenu") && !Checked("ColoredShadedViewMenu") && !Checked("WireframeViewMenu"));
-            Click("WireframeViewMenu_Click");
+            ClickOn("WireframeViewMenu");
             Assert.True(Checked("WireframeViewMenu") && !Checked("MaquetteViewMenu"));
-            Click("HideShowLinesViewMenu_Click");
+            ClickOn("HideShowLinesViewMenu");
             Assert.True(Checked("ColoredShadedViewMenu") && !Checked("WireframeViewMenu"));
-            Click("ShowHideAxesOriginViewMenu_Click");
+            ClickOn("ShowHideAxesOriginViewMenu");
             Assert.True(Checked("ShowHideAxesOriginViewMenu"));
-            Click("ShowHideAxesOriginViewMenu_Click");
+            ClickOn("ShowHideAxesOriginViewMenu");
             Assert.False(Checked("ShowHideAxesOriginViewMenu"));
-            Click("FootprintOnFloorplansMenuItem_Click");
+            ClickOn("FootprintOnFloorplanFloorplanDisplayViewMenu");
             Assert.True(Checked("FootprintOnFloorplanFloorplanDisplayViewMenu"));
 
             // Without automatic floor plans there is no floor plan to show from the tree.
@@ -166,7 +166,7 @@ namespace JaltaTraZoom.Tests
             Assert.False(On("tb_SwitchToOrthographic"));
 
             // With them, each storey of both models has one: it looks down on the storey at its elevation.
-            Click("AutomaticFloorPlansMenuItem_Click");
+            ClickOn("AutomaticFloorPlansMenuItem");
             Assert.True(Checked("AutomaticFloorPlansMenuItem") && On("tb_AutoFloorplan"));
             floorPlan.PerformClick();
             double[] roof = Camera;
@@ -179,7 +179,7 @@ namespace JaltaTraZoom.Tests
             // Showing the floor plan shown hides it, back to the perspective view.
             floorPlan.PerformClick();
             Assert.True(On("tb_SwichToPerspective"));
-            Click("AutomaticFloorPlansMenuItem_Click");
+            ClickOn("AutomaticFloorPlansMenuItem");
             Assert.False(Checked("AutomaticFloorPlansMenuItem") || On("tb_AutoFloorplan"));
         }
 
@@ -190,28 +190,28 @@ namespace JaltaTraZoom.Tests
             Assert.False(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled);
 
             // A click in the view after the button makes a plane there, selected: flip and delete are enabled.
-            Click("ClickToCreateClippingPlane_Click");
+            ClickOn("ClickToCreateClippingPlaneClippingPlanesMenu");
             Assert.Equal(Text("GUI_TOOLTIP_CP"), StatusText);
             ClickInView(200, 150);
             Assert.True(Get<CommandBarButton>("tb_FlipClippingPlane").Enabled && Get<CommandBarButton>("tb_DeleteClippingPlane").Enabled);
-            Click("FlipClippingPlane_Click");
+            ClickOn("FlipClippingPlaneClippingPlanesMenu");
 
             // Hidden planes cannot be flipped or deleted one by one; they all can be.
-            Click("HideShowAllClippingPlanes_Click");
+            ClickOn("HideShowAllClippingPlanesClippingPlanesMenu");
             Assert.False(Get<CommandBarButton>("tb_FlipClippingPlane").Enabled || Get<CommandBarButton>("tb_DeleteClippingPlane").Enabled);
             Assert.True(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled && Get<CommandBarButton>("tb_SwitchClipPlanesOnOff").Enabled);
-            Click("HideShowAllClippingPlanes_Click");
-            Click("DeleteClippingPlane_Click");
+            ClickOn("HideShowAllClippingPlanesClippingPlanesMenu");
+            ClickOn("DeleteClippingPlaneClippingPlanesMenu");
             Assert.False(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled);
 
             // The section box's six planes: none is selected, so delete stays disabled and deletes nothing.
-            Click("CreateSectionBox_Click");
+            ClickOn("mv_pumiCreateSectionBox");
             Assert.True(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled);
             Assert.False(Get<CommandBarButton>("tb_DeleteClippingPlane").Enabled);
-            Click("DeleteClippingPlane_Click");
+            ClickOn("DeleteClippingPlaneClippingPlanesMenu");
             Assert.True(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled);
-            Click("SwitchClipPlanesOnOffButton_Click");
-            Click("DeleteAllClippingPlanes_Click");
+            ClickOn("tb_SwitchClipPlanesOnOff");
+            ClickOn("tb_DeleteAllClippingPlanes");
             Assert.False(Get<CommandBarButton>("tb_DeleteAllClippingPlanes").Enabled || Get<CommandBarButton>("tb_SwitchClipPlanesOnOff").Enabled);
         }
 
@@ -221,7 +221,7 @@ namespace JaltaTraZoom.Tests
             Open(Model("a.ifc", "Level A", ("Wall A1", false, 0, 0, 0)));
 
             // A text annotation: the click asks for its text; no text makes none and the tool stays.
-            Click("Annotation_Click", Get<RadMenuItem>("at_Annotation_Text"));
+            ClickOn("at_Annotation_Text");
             Assert.Equal(Text("GUI_TOOLTIP_ANNT1"), StatusText);
             var asked = new List<string>();
             Action<string> answer = text => Modal(() => ClickInView(100, 100), dialog =>
@@ -244,7 +244,7 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "", "", "Check this door" }, asked);
 
             // A line annotation takes two clicks; its width, arrow and line type are chosen from the toolbar menu.
-            Click("Annotation_Click", Get<RadMenuItem>("at_Annotation_Line"));
+            ClickOn("at_Annotation_Line");
             ClickInView(50, 50);
             ClickInView(150, 80);
             Get<RadMenuItem>("ap_Width3").PerformClick();
@@ -256,7 +256,7 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(Text("GUI_DELETE_ANNOTATION"), Get<ToolStripMenuItem>("mv_AnnoDelete").Text);
 
             // A dimension between two clicks; deleting all dimensions removes it.
-            Click("Dimensions_Button_Click");
+            ClickOn("tb_Dimensions");
             Assert.Equal(Text("GUI_TOOLTIP_DIM1"), StatusText);
             ClickInView(20, 20);
             Assert.Equal(Text("GUI_TOOLTIP_DIM2"), StatusText);

@@ -59,15 +59,15 @@ namespace JaltaTraZoom.Tests
             var grid = Get<RadGridView>(form, "PropertiesGrid");
             grid.CurrentRow = grid.Rows[3];
             grid.Rows[3].IsSelected = true;
-            Click("Copy_Value_Click");
+            ClickOn("mv_PropCopyValue");
             Assert.Equal("R-Wall A2", Clipboard.GetText());
 
             // The types tree lists the elements by IFC class.
-            Click("ddb_TypeTree_Click");
+            ClickOn("tb_TypeTree");
             var types = Get<RadTreeView>(form, "TypesTreeView").Nodes.Cast<RadTreeNode>().ToDictionary(n => n.Text, n => n.Nodes.Cast<RadTreeNode>().Select(c => c.Text).ToArray());
             Assert.Equal(new[] { "Wall A1", "Wall A2", "Wall B1" }, types["IFCWALL"]);
             Assert.Equal(new[] { "Door B2" }, types["IFCDOOR"]);
-            Click("ddb_IfcTree_Click");
+            ClickOn("tb_IfcTree");
 
             // The search box finds an element by its name.
             Get<CommandBarTextBox>(form, "tb_SearchTextBox").Text = "door";
@@ -102,8 +102,8 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
 
             // A recent file opens as the project.
-            Click("FileOpenRecent_Click", new ToolStripMenuItem(Path.GetFullPath(b)));
-            Assert.Equal(new[] { "b.ifc" }, Roots());
+            ClickOn("FileMenu"); Get<ToolStripMenuItem>(form, "OpenRecentFileMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == Path.GetFullPath(a)).PerformClick();
+            Assert.Equal(new[] { "a.ifc" }, Roots());
 
             // A recent file that no longer exists is reported and leaves the list.
             string missing = Path.Combine(folder, "missing.ifc");
@@ -120,8 +120,8 @@ namespace JaltaTraZoom.Tests
             string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
             string c = Model("c.ifc", "Level C", "Wall C1", "Wall C2");
             form.LoadStartupFiles(new[] { a });
-            Modal(() => Click("AddAndLoadFileMenu_Click"), Choose("OpenFileDialog", b));
-            Modal(() => Click("AddToProjectFileMenu_Click"), Choose("OpenFileDialog", c));
+            Modal(() => ClickOn("AddAndLoadFileMenu"), Choose("OpenFileDialog", b));
+            Modal(() => ClickOn("AddToProjectFileMenu"), Choose("OpenFileDialog", c));
             Assert.Equal(new[] { "a.ifc", "b.ifc", "c.ifc" }, Roots());
             Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
             Assert.Empty(Node("c.ifc").Nodes); // added, not loaded
@@ -129,11 +129,11 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { Path.GetFullPath(b), Path.GetFullPath(c) }, added.Skip(added.Length - 2));
 
             // Cancelling the dialog adds nothing.
-            Modal(() => Click("AddAndLoadFileMenu_Click"), modal => { modal.Close(); return true; });
+            Modal(() => ClickOn("AddAndLoadFileMenu"), modal => { modal.Close(); return true; });
             Assert.Equal(3, Roots().Length);
 
             form.LoadStartupFiles(new[] { a });
-            Click("FileAddRecent_Click", new ToolStripMenuItem(Path.GetFullPath(b)));
+            ClickOn("FileMenu"); Get<ToolStripMenuItem>(form, "AddRecentFileMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == Path.GetFullPath(b)).PerformClick();
             Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
             Assert.Empty(messages);
         }
@@ -147,24 +147,24 @@ namespace JaltaTraZoom.Tests
             form.LoadStartupFiles(new[] { a, b });
 
             // Cancelling the save dialog writes nothing.
-            Modal(() => Click("SaveFile_Click"), modal => { modal.Close(); return true; });
+            Modal(() => ClickOn("SaveProjectAutoFileMenu"), modal => { modal.Close(); return true; });
             Assert.False(File.Exists(project));
-            Modal(() => Click("SaveFile_Click"), Choose("SaveFileDialog", project));
+            Modal(() => ClickOn("SaveProjectAutoFileMenu"), Choose("SaveFileDialog", project));
             Assert.Equal(2, File.ReadAllLines(project).Count(l => l.StartsWith("model=")));
 
-            Click("CloseProjectFileMenu_Click");
+            ClickOn("CloseProjectFileMenu");
             Assert.Empty(Roots());
             Assert.Empty(messages); // saved: nothing to ask
-            Click("FileOpenRecent_Click", new ToolStripMenuItem(project));
+            ClickOn("FileMenu"); Get<ToolStripMenuItem>(form, "OpenRecentFileMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == project).PerformClick();
             Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
 
             // Save as writes a second project file; a change then asks before the project closes.
             string copy = Path.Combine(folder, "copy.bcp");
-            Modal(() => Click("SaveProjectFileMenu_Click"), Choose("SaveFileDialog", copy));
+            Modal(() => ClickOn("SaveProjectFileMenu"), Choose("SaveFileDialog", copy));
             Assert.Equal(File.ReadAllLines(project), File.ReadAllLines(copy));
             Select("a.ifc");
-            Click("CloseSelectedModelFileMenu_Click");
-            Modal(() => Click("CloseProjectFileMenu_Click"), modal => { modal.DialogResult = DialogResult.No; return true; });
+            ClickOn("tv_tsmiCloseModel");
+            Modal(() => ClickOn("CloseProjectFileMenu"), modal => { modal.DialogResult = DialogResult.No; return true; });
             Assert.Single(messages);
             Assert.Empty(Roots());
         }
@@ -220,28 +220,28 @@ namespace JaltaTraZoom.Tests
             form.LoadStartupFiles(new[] { a, b });
 
             Select("b.ifc");
-            Click("tv_pumiUnloadModel_Click");
+            ClickOn("tv_tsmiUnloadModel");
             Assert.Empty(Node("b.ifc").Nodes);
             Select("b.ifc");
-            Click("tv_pumiLoadModel_Click");
+            ClickOn("tv_tsmiLoadModel");
             Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
 
             // The file changed on disk: the update reads it again.
             Model("b.ifc", "Level B", "Wall B1", "Wall B2", "Door B3");
             Select("b.ifc");
-            Click("tv_tsmiUpdateModel_Click");
+            ClickOn("tv_tsmiUpdateModel");
             Assert.Equal(new[] { "Wall B1", "Wall B2", "Door B3" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
 
             Select("a.ifc");
-            Click("CloseSelectedModelFileMenu_Click");
+            ClickOn("tv_tsmiCloseModel");
             Assert.Equal(new[] { "b.ifc" }, Roots());
 
             // Loading a model whose file is gone is reported.
             Select("b.ifc");
-            Click("tv_pumiUnloadModel_Click");
+            ClickOn("tv_tsmiUnloadModel");
             File.Delete(b);
             Select("b.ifc");
-            Modal(() => Click("tv_pumiLoadModel_Click"), modal => { modal.DialogResult = DialogResult.OK; return true; });
+            Modal(() => ClickOn("tv_tsmiLoadModel"), modal => { modal.DialogResult = DialogResult.OK; return true; });
             Assert.Contains(messages, m => m.Contains(b));
         }
     }

@@ -71,50 +71,50 @@ namespace JaltaTraZoom.Tests
 
             // Spaces are shown once enabled from the tree's menu, which then shows them checked.
             Assert.Equal(new[] { "Room 2" }, Grey());
-            Click("spacesToolStripMenuItem_Click");
+            ClickOn("spacesToolStripMenuItem");
             Assert.True(Get<ToolStripMenuItem>(form, "tv_tsmiShowSpacesToolStripMenuItem").Checked);
             Assert.Empty(Grey());
 
             // Nothing selected: hiding hides nothing.
             ClickEmptyView();
-            Click("HideShowComponent_Click");
+            ClickOn("HideShowComponentViewMenu");
             Assert.Empty(Grey());
 
             // A hidden storey hides its elements; hiding again shows them.
             Select("Level 1");
-            Click("HideShowComponent_Click");
+            ClickOn("HideShowComponentViewMenu");
             Assert.Equal(new[] { "Door 1", "Level 1", "Wall 1" }, Grey());
-            Click("HideShowComponent_Click");
+            ClickOn("HideShowComponentViewMenu");
             Assert.Empty(Grey());
 
             // Element classes: the walls hidden from the view menu, the door's class isolated, the walls' class hidden.
-            Click("HideShowWalls_Click");
+            ClickOn("HideShowWallsShowComponentsViewMenu");
             Assert.Equal(new[] { "Wall 1", "Wall 2" }, Grey());
-            Click("HideShowWalls_Click");
+            ClickOn("HideShowWallsShowComponentsViewMenu");
             Select("Door 1");
-            Click("Show_Similar_Type_Elements");
+            ClickOn("mv_pumiElementsShowSimilar");
             Assert.Equal(new[] { "Level 2", "Room 2", "Wall 1", "Wall 2" }, Grey());
-            Click("ShowAllShowComponentsViewMenu_Click");
+            ClickOn("ShowAllShowComponentsViewMenu");
             Assert.Empty(Grey());
             Select("Wall 2");
-            Click("Hide_Similar_Type_Elements");
+            ClickOn("mv_pumiElementsHideSimilar");
             Assert.Equal(new[] { "Wall 1", "Wall 2" }, Grey());
-            Click("ShowAll_Click");
+            ClickOn("ShowAllSelectionSetMenu");
 
             // Isolated by the door's property value: the wall sharing it stays.
             Select("Door 1");
             var grid = Get<RadGridView>(form, "PropertiesGrid");
             grid.CurrentRow = grid.Rows[3];
             grid.Rows[3].IsSelected = true;
-            Click("Filter_Similar");
+            ClickOn("mv_PropFilterSimilar");
             Assert.Equal(new[] { "Level 2", "Room 2", "Wall 2" }, Grey());
-            Click("ShowAll_Click");
+            ClickOn("ShowAllSelectionSetMenu");
 
             // Transparent elements stay shown; the panel says so.
-            Click("SetTransparentOpaque_Click");
+            ClickOn("SetTransparentOpqueViewMenu");
             Assert.Contains("Transparent=Yes", PropertyRows());
             Assert.Empty(Grey());
-            Click("SetTransparentOpaque_Click");
+            ClickOn("SetTransparentOpqueViewMenu");
             Assert.DoesNotContain("Transparent=Yes", PropertyRows());
         }
 
@@ -126,11 +126,11 @@ namespace JaltaTraZoom.Tests
 
             // Set as view set shows only the set; the status bar counts it.
             Select("Wall 1");
-            Click("SetAsSelectionSet_Click");
+            ClickOn("SetAsSelectionSetSelectionSetMenu");
             Assert.Equal(new[] { "Door 3", "Level 2", "Wall 2" }, Grey());
             Assert.Equal("View set: 1  Selected: 1", status());
             Select("Door 3");
-            Click("AddToSelectionSet_Click");
+            ClickOn("AddToSelectionSetSelectionSetMenu");
             Assert.Equal(new[] { "Wall 2" }, Grey());
             Assert.Equal("View set: 2  Selected: 1", status());
 
@@ -140,24 +140,24 @@ namespace JaltaTraZoom.Tests
             Assert.Equal("View set: 2  Selected: 0", status());
 
             // Shown all, then filtered by the set, the rest dimmed (transparent, not hidden).
-            Click("ShowAll_Click");
+            ClickOn("ShowAllSelectionSetMenu");
             Assert.Empty(Grey());
-            Click("FilterBySelectionSetSelectionSetMenu_Click");
+            ClickOn("FilterBySelectionSetSelectionSetMenu");
             Assert.Equal(new[] { "Wall 2" }, Grey());
-            Click("FilterBySelectionSetSelectionSetMenu_Click");
-            Click("ShowSelectionSetWithRestTransparent_Click");
+            ClickOn("FilterBySelectionSetSelectionSetMenu");
+            ClickOn("ShowSelectionSetWithRestTransparentSelectionSetMenu");
             Assert.Empty(Grey());
             Select("Wall 2");
             Assert.Contains("Transparent=Yes", PropertyRows());
 
             // Removed from the set, then the set cleared (deleted).
             Select("Door 3");
-            Click("RemoveFromSelectionSet_Click");
+            ClickOn("RemoveFromSelectionSetSelectionSetMenu");
             Assert.Equal(new[] { "Door 3", "Level 2", "Wall 2" }, Grey());
             Assert.Equal("View set: 1  Selected: 1", status());
-            Click("ClearSelectionSetSelectionSetMenu_Click");
+            ClickOn("ClearSelectionSetSelectionSetMenu");
             Assert.Equal("View set: 0  Selected: 1", status());
-            Click("ShowSelectionSet_Click");
+            ClickOn("ShowSelectionSetSelectionSetMenu");
             Assert.Equal(Nodes(ModelTree.Nodes).Select(n => n.Text).OrderBy(n => n), Grey());
         }
 
@@ -196,26 +196,26 @@ namespace JaltaTraZoom.Tests
 
             // The storey's elements coloured red; the door blue, the picker starting from red.
             Select("Level 1");
-            Modal(() => Click("ColorPicker_Click"), Pick(Color.Red, opened));
+            Modal(() => ClickOn("tb_ColorPicker"), Pick(Color.Red, opened));
             Select("Wall 2");
             Assert.Contains("Colour=#FF0000", PropertyRows());
             Select("Door 3");
             Assert.DoesNotContain(PropertyRows(), r => r.StartsWith("Colour="));
-            Modal(() => Click("ColorPicker_Click"), Pick(Color.Blue, opened));
+            Modal(() => ClickOn("tb_ColorPicker"), Pick(Color.Blue, opened));
             Assert.Equal(Color.Red.ToArgb(), opened.Last().ToArgb());
             Assert.Contains("Colour=#0000FF", PropertyRows());
 
             // The picker cancelled: the colour stays.
             Select("Wall 1");
-            Modal(() => Click("ColorPicker_Click"), Pick(Color.Empty, opened));
+            Modal(() => ClickOn("tb_ColorPicker"), Pick(Color.Empty, opened));
             Assert.Contains("Colour=#FF0000", PropertyRows());
 
             // Removed from the selected wall only, then from all.
-            Click("Remove_Color_Click");
+            ClickOn("mv_pumiRemoveColor");
             Assert.DoesNotContain(PropertyRows(), r => r.StartsWith("Colour="));
             Select("Wall 2");
             Assert.Contains("Colour=#FF0000", PropertyRows());
-            Click("Remove_Colors_Click");
+            ClickOn("mv_pumiRemoveColors");
             Assert.DoesNotContain(PropertyRows(), r => r.StartsWith("Colour="));
             Select("Door 3");
             Assert.DoesNotContain(PropertyRows(), r => r.StartsWith("Colour="));
