@@ -128,13 +128,13 @@ namespace JaltaTraZoom.Tests
             // The view: the door hidden (found by the search box), a wall selected in the tree, orthographic.
             Get<CommandBarTextBox>(form, "tb_SearchTextBox").Text = "door";
             Click("SearchButton_Click");
-            Click("HideShowComponent_Click");
+            Get<ToolStripMenuItem>(form, "HideShowComponentViewMenu").PerformClick();
             Select("Wall A2");
-            Click("OrthographicView_Click");
+            Get<ToolStripMenuItem>(form, "OrthographicViewMenu").PerformClick();
             double[] camera = DNETViewerController.IssueApiGetCamera();
 
             // A new issue from the issues toolbar takes the viewer's snapshot, camera and components.
-            Modal(() => Click("tb_AddIssue_Click"), modal =>
+            Modal(() => Get<CommandBarButton>(form, "tb_AddIssue").PerformClick(), modal =>
             {
                 if (modal.GetType().Name != "DlgIssue") return false;
                 Get<TextBox>(modal, "txtSubjectTopic").Text = "Door missing";
@@ -155,9 +155,9 @@ namespace JaltaTraZoom.Tests
             Assert.DoesNotContain(components, c => c.StartsWith(b2.GlobalId)); // hidden
 
             // The viewer changes; zooming to the issue (the camera moved in its viewpoint) sets it back.
-            Click("PerspectiveView_Click");
+            Get<ToolStripMenuItem>(form, "PerspectiveViewMenu").PerformClick();
             Select("Wall B1");
-            Click("HideShowComponent_Click");
+            Get<ToolStripMenuItem>(form, "HideShowComponentViewMenu").PerformClick();
             viewpoint.SetOrthogonalCameraViewPoint(new JaltaTra.Layers.BC_3DPoint(4.5, -2, 1.25));
             var panel = Get<DlgMain>(form, "_BCM_Main");
             Call(panel, "SelectItemByItemIndex", 0);
@@ -173,7 +173,7 @@ namespace JaltaTraZoom.Tests
             // Component info lists the viewpoint's components; checking them finds their IFC class in
             // the loaded models (b.ifc, unloaded now, no longer has its); a row selects its element.
             Select("b.ifc");
-            Click("tv_pumiUnloadModel_Click");
+            Get<ToolStripMenuItem>(form, "tv_tsmiUnloadModel").PerformClick();
             var rows = new Dictionary<string, string>();
             Modal(() => Call(panel, "tsButton_VPViewpointInfo_Click", panel, EventArgs.Empty), modal =>
             {

@@ -201,17 +201,17 @@ namespace JaltaTraZoom.Tests
             string bcp = Path.Combine(store, "site.bcp");
             form.LoadStartupFiles(new[] { IfcFiles.Write(Path.Combine(store, "site.ifc"), new[] { "Level 1" }, IfcFiles.Element("Wall 1", "Level 1")) });
             var save = Field<FileDialog>(form, "SaveFileDialog");
-            Modal(() => Call(form, "SaveFile_Click", form, EventArgs.Empty), dialog => { Field<ComboBox>(save, "fileNameComboBox").Text = bcp; dialog.BeginInvoke(new Action(Field<Button>(save, "openSaveButton").PerformClick)); });
-            Call(form, "CloseProjectFileMenu_Click", form, EventArgs.Empty);
+            Modal(() => Field<ToolStripMenuItem>(form, "SaveProjectAutoFileMenu").PerformClick(), dialog => { Field<ComboBox>(save, "fileNameComboBox").Text = bcp; dialog.BeginInvoke(new Action(Field<Button>(save, "openSaveButton").PerformClick)); });
+            Field<ToolStripMenuItem>(form, "CloseProjectFileMenu").PerformClick();
             panel.CreateNewOfflineProject(false);
-            Modal(() => Call(form, "FileOpenRecent_Click", new ToolStripMenuItem(bcp), EventArgs.Empty), dialog =>
+            Modal(() => { Field<ToolStripMenuItem>(form, "FileMenu").PerformClick(); Field<ToolStripMenuItem>(form, "OpenRecentFileMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == bcp).PerformClick(); }, dialog =>
             {
                 var ok = Field<Button>(dialog, "btnOK");
                 if (ok.Enabled) ok.PerformClick(); else Field<Button>(dialog, "btnConnect").PerformClick();
             });
             Assert.True(Synced, string.Join("|", messages));
             Assert.Equal("School", Project.GetTitle());
-            Call(form, "CloseProjectFileMenu_Click", form, EventArgs.Empty); // nothing left to ask about when the form closes
+            Field<ToolStripMenuItem>(form, "CloseProjectFileMenu").PerformClick(); // nothing left to ask about when the form closes
 
             Assert.Empty(messages);
             Connect("acne"); // a wrong space name
