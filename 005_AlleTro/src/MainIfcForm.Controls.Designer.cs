@@ -2660,6 +2660,8 @@ namespace AlleTro
                 tree.BeforeCollapse += this.TreeView_BeforeCollapse;
                 tree.AfterCollapse += this.TreeView_AfterCollapse;
                 tree.PreviewKeyDown += this.TreeView_PreviewKeyDown;
+                tree.MouseClick += this.TreeView_MouseClick;
+                tree.MouseDoubleClick += this.TreeView_MouseDoubleClick;
             }
             this.Move += this.MovedView;
             this.HideShowLinesViewMenu.Click += this.HideShowLinesViewMenu_Click;
