@@ -136,11 +136,34 @@ namespace JaltaTraZoom.Tests
             throw new MissingFieldException(o.GetType().Name, name);
         }
 
+        /// <summary>Types the text in the form's search box and presses Enter.</summary>
+        public static void Search(MainIfcForm form, string text)
+        {
+            var search = Get<Telerik.WinControls.UI.CommandBarTextBox>(form, "tb_SearchTextBox");
+            search.Text = text;
+            var box = (ToolStripTextBox)typeof(Telerik.WinControls.UI.RadTextBoxElement).GetProperty("Box", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(search.TextBoxElement);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
+            Application.DoEvents();
+        }
+
         /// <summary>Runs the event handler of o by name.</summary>
         public static void Call(object o, string handler, object sender = null, EventArgs args = null) =>
             o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(o, new[] { sender, args ?? EventArgs.Empty });
 
         protected void Click(string handler, object sender = null, EventArgs args = null) => Call(form, handler, sender, args);
+
+        /// <summary>Clicks the form's control of that name as the user does: a menu item, a button, or a Telerik stand-in item or toggle.</summary>
+        protected void ClickOn(string control)
+        {
+            switch (Get<object>(form, control))
+            {
+                case ToolStripItem item: item.PerformClick(); break;
+                case Telerik.WinControls.RadItem item: item.PerformClick(); break;
+                case Telerik.WinControls.UI.RadToggleButton button: button.PerformClick(); break;
+                case Button button: button.PerformClick(); break;
+                default: throw new ArgumentException(control + " is no control that clicks");
+            }
+        }
 
         /// <summary>
         /// Runs a handler; each tick the open modal forms go to answer, which closes them when it
@@ -182,6 +205,6 @@ namespace JaltaTraZoom.Tests
         protected Func<Form, bool> Choose(string dialogField, params string[] files) => modal => ChooseFile(Get<FileDialog>(form, dialogField), modal, files);
 
         /// <summary>Opens the files through the File menu's open dialog.</summary>
-        protected void Open(params string[] files) => Modal(() => Click("OpenFile_Click"), Choose("OpenFileDialog", files));
+        protected void Open(params string[] files) => Modal(() => ClickOn("OpenFileMenu"), Choose("OpenFileDialog", files));
     }
 }

@@ -175,11 +175,11 @@ namespace JaltaTraZoom.Tests
             OpenModels();
             AddRule("Duplicated walls");
             AddRule("Walls twice"); // two rules: the duplicate is found twice, reported as two conflict issues
-            Click("RunValidateMenu_Click");
+            Get<ToolStripMenuItem>(form, "ValidateMenu").ShowDropDown(); ClickOn("RunValidateMenu");
             for (int i = 0; i < 2; i++)
             {
                 MouseClick(Results, Nodes(Results.Nodes).First(n => n.Level == 2 && !n.Text.EndsWith("(Reported)")));
-                Modal(() => Click("GenerateIssuesIssues_Click", Get<CommandBarButton>(form, "tb_ReportOfflineClashes")), modal =>
+                Modal(() => ClickOn("tb_ReportOfflineClashes"), modal =>
                 {
                     if (modal.GetType().Name != "ClashImport") return false;
                     Get<Button>(modal, "btnOk").PerformClick();
@@ -187,7 +187,7 @@ namespace JaltaTraZoom.Tests
                 });
             }
             Assert.Equal(2, Reported.Length);
-            Action updateIssues = () => Modal(() => Click("tb_UpdateIssues_Click"), modal =>
+            Action updateIssues = () => Modal(() => ClickOn("tb_UpdateIssue"), modal =>
             {
                 if (modal.GetType().Name != "UpdateIssue") return false;
                 Get<CheckBox>(modal, "cb_SelectedIssuesOnly").Checked = false;
@@ -204,8 +204,8 @@ namespace JaltaTraZoom.Tests
             Action reloadBAndRun = () =>
             {
                 Get<RadTreeView>(form, "IfcTreeView").SelectedNode = Get<RadTreeView>(form, "IfcTreeView").Nodes.Cast<RadTreeNode>().First(n => n.Text == "b.ifc");
-                Click("tv_pumiLoadModel_Click");
-                Click("RunValidateMenu_Click");
+                ClickOn("tv_tsmiLoadModel");
+                Get<ToolStripMenuItem>(form, "ValidateMenu").ShowDropDown(); ClickOn("RunValidateMenu");
             };
             WriteB(false);
             reloadBAndRun();
@@ -227,13 +227,13 @@ namespace JaltaTraZoom.Tests
         {
             OpenModels();
             AddRule("Duplicated walls");
-            Click("RunValidateMenu_Click");
+            Get<ToolStripMenuItem>(form, "ValidateMenu").ShowDropDown(); ClickOn("RunValidateMenu");
             Assert.False(Get<CommandBarButton>(form, "tb_IgnoreConflicts").Enabled); // nothing selected yet
             Assert.Equal(new[] { "Duplicates (1)", "Duplicates", "Duplicate " + shared + " (Unhandled)", "a.ifc: Shared wall", "b.ifc: Shared wall copy" },
                 Nodes(Results.Nodes).Select(n => n.Text));
 
             // Grouped by source component and by a property (picked from the models' properties).
-            Modal(() => Click("tb_ClashGroupingCD_Click"), modal =>
+            Modal(() => ClickOn("tb_ClashGroupingCD"), modal =>
             {
                 if (!(modal is ConflictGrouping)) return false;
                 Get<CheckBox>(modal, "chk_Guid").Checked = true;
@@ -247,18 +247,18 @@ namespace JaltaTraZoom.Tests
 
             // Ignored: hidden while the ignored filter is off; marked new again.
             MouseClick(Results, Clash);
-            Click("TvTsmiCdIgnoreConflictsOnClick");
+            ClickOn("tb_IgnoreConflicts");
             Assert.EndsWith("(Ignored)", Clash.Text);
-            Click("ddb_FilterIgnoredCD_Click");
+            ClickOn("ddb_FilterIgnoredCD");
             Assert.Equal("Duplicates (0)", Results.Nodes[0].Text);
-            Click("ddb_FilterIgnoredCD_Click");
+            ClickOn("ddb_FilterIgnoredCD");
             MouseClick(Results, Clash);
-            Click("TvTsmiCdUnignoreClashesOnClick");
+            ClickOn("tb_MarkAsNew");
             Assert.EndsWith("(Unhandled)", Clash.Text);
 
             // Reported as an issue: the clash import dialog makes it, and the panel lists it.
             MouseClick(Results, Clash);
-            Modal(() => Click("GenerateIssuesIssues_Click", Get<CommandBarButton>(form, "tb_ReportOfflineClashes")), modal =>
+            Modal(() => ClickOn("tb_ReportOfflineClashes"), modal =>
             {
                 if (modal.GetType().Name != "ClashImport") return false;
                 Get<Button>(modal, "btnOk").PerformClick();

@@ -347,12 +347,9 @@ namespace JaltaTraZoom.Tests
                 Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", null);
                 Environment.SetEnvironmentVariable("XDG_DESKTOP_DIR", null);
                 Environment.CurrentDirectory = home;
-                var search = Field<Telerik.WinControls.UI.CommandBarTextBox>(form, "tb_SearchTextBox");
                 // The commands are matched exactly: "!Report" starts nothing.
-                search.Text = "!Report";
-                Click(form, "SearchButton_Click");
-                search.Text = "!report";
-                Click(form, "SearchButton_Click");
+                BehindTheGate.Search(form, "!Report");
+                BehindTheGate.Search(form, "!report");
                 for (int i = 0; i < 600 && Directory.GetFiles(desktop, "Report JaltaTra Zoom *.zip").Length == 0; i++) Thread.Sleep(100);
                 Thread.Sleep(500);
                 Assert.Single(Directory.GetFiles(desktop));

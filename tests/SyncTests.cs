@@ -127,7 +127,7 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Door too narrow for beds", "Railing missing" }, StoredTitles());
         }
 
-        private void AddIssue(string title) => Modal(() => Click("tb_AddIssue_Click"), modal =>
+        private void AddIssue(string title) => Modal(() => ClickOn("tb_AddIssue"), modal =>
         {
             if (modal.GetType().Name != "DlgIssue") return false;
             Get<TextBox>(modal, "txtSubjectTopic").Text = title;

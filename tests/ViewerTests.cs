@@ -38,16 +38,6 @@ namespace JaltaTraZoom.Tests
 
         private string[] Tabs() => Get<List<RadToggleButton>>(form, "_propertyTabButtons").Select(b => b.Text + (b.IsChecked ? "*" : "")).ToArray();
 
-        /// <summary>Types the text in the search box and presses Enter.</summary>
-        private void Search(string text)
-        {
-            var search = Get<CommandBarTextBox>(form, "tb_SearchTextBox");
-            search.Text = text;
-            var box = (ToolStripTextBox)typeof(RadTextBoxElement).GetProperty("Box", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(search.TextBoxElement);
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box.TextBox, new object[] { new KeyEventArgs(Keys.Enter) });
-            Application.DoEvents();
-        }
-
         [Fact]
         public void V1_V15_TwoModelsOpenedFromTheFileMenu_TreesPropertiesCopyAndSearch()
         {
@@ -79,23 +69,23 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Pset_Test", "Reference R-Wall A2" }, shown.Rows.Cast<DataGridViewRow>().Select(r => string.Join(" ", r.Cells.Cast<DataGridViewCell>().Where(c => c.Visible && c.Value != null).Select(c => c.Value))));
             grid.CurrentRow = grid.Rows[0];
             grid.Rows[0].IsSelected = true;
-            Click("Copy_Value_Click");
+            ClickOn("mv_PropCopyValue");
             Assert.Equal("R-Wall A2", Clipboard.GetText());
 
             // The types tree lists the elements by IFC class.
-            Click("ddb_TypeTree_Click");
+            ClickOn("tb_TypeTree");
             var types = Get<RadTreeView>(form, "TypesTreeView").Nodes.Cast<RadTreeNode>().ToDictionary(n => n.Text, n => n.Nodes.Cast<RadTreeNode>().Select(c => c.Text).ToArray());
             Assert.Equal(new[] { "Wall A1", "Wall A2", "Wall B1" }, types["IFCWALL"]);
             Assert.Equal(new[] { "Door B2" }, types["IFCDOOR"]);
-            Click("ddb_IfcTree_Click");
+            ClickOn("tb_IfcTree");
 
             // The search box finds elements by their name: all are selected, the panel keeps its tab for the first.
             Func<string> status = () => Get<Label>(form, "StatusBarLabelRight").Text.Trim();
-            Search("wall");
+            Search(form, "wall");
             Assert.Equal(new[] { "Wall A1", "Wall A2", "Wall B1" }, ModelTree.SelectedNodes.Select(n => n.Text).OrderBy(t => t));
             Assert.Equal(new[] { "Wall A1", "Wall A2", "Wall B1" }, Get<RadTreeView>(form, "TypesTreeView").SelectedNodes.Select(n => n.Text).OrderBy(t => t));
             Assert.EndsWith(": 3", status());
-            Search("door");
+            Search(form, "door");
             Assert.Equal("Door B2", ModelTree.SelectedNodes.Single().Text);
             Assert.Equal(new[] { "Attributes", "Pset_Test*" }, Tabs());
             Assert.Equal(new[] { "Reference=R-Door B2" }, PropertyRows());
@@ -105,7 +95,7 @@ namespace JaltaTraZoom.Tests
             Assert.Contains("Name=Door B2", PropertyRows());
 
             // No match clears the trees' selection, the panel and the status bar's count.
-            Search("no such element");
+            Search(form, "no such element");
             Assert.Empty(ModelTree.SelectedNodes);
             Assert.Empty(Get<RadTreeView>(form, "TypesTreeView").SelectedNodes);
             Assert.Equal("", Get<RadPanel>(form, "PropertyName").Controls[0].Text);
@@ -140,8 +130,8 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
 
             // A recent file opens as the project.
-            Click("FileOpenRecent_Click", new ToolStripMenuItem(Path.GetFullPath(b)));
-            Assert.Equal(new[] { "b.ifc" }, Roots());
+            ClickOn("FileMenu"); Get<ToolStripMenuItem>(form, "OpenRecentFileMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == Path.GetFullPath(a)).PerformClick();
+            Assert.Equal(new[] { "a.ifc" }, Roots());
 
             // A recent file that no longer exists is reported and leaves the list.
             string missing = Path.Combine(folder, "missing.ifc");
@@ -158,8 +148,8 @@ namespace JaltaTraZoom.Tests
             string b = Model("b.ifc", "Level B", "Wall B1", "Wall B2");
             string c = Model("c.ifc", "Level C", "Wall C1", "Wall C2");
             form.LoadStartupFiles(new[] { a });
-            Modal(() => Click("AddAndLoadFileMenu_Click"), Choose("OpenFileDialog", b));
-            Modal(() => Click("AddToProjectFileMenu_Click"), Choose("OpenFileDialog", c));
+            Modal(() => ClickOn("AddAndLoadFileMenu"), Choose("OpenFileDialog", b));
+            Modal(() => ClickOn("AddToProjectFileMenu"), Choose("OpenFileDialog", c));
             Assert.Equal(new[] { "a.ifc", "b.ifc", "c.ifc" }, Roots());
             Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
             Assert.Empty(Node("c.ifc").Nodes); // added, not loaded
@@ -167,11 +157,11 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { Path.GetFullPath(b), Path.GetFullPath(c) }, added.Skip(added.Length - 2));
 
             // Cancelling the dialog adds nothing.
-            Modal(() => Click("AddAndLoadFileMenu_Click"), modal => { modal.Close(); return true; });
+            Modal(() => ClickOn("AddAndLoadFileMenu"), modal => { modal.Close(); return true; });
             Assert.Equal(3, Roots().Length);
 
             form.LoadStartupFiles(new[] { a });
-            Click("FileAddRecent_Click", new ToolStripMenuItem(Path.GetFullPath(b)));
+            ClickOn("FileMenu"); Get<ToolStripMenuItem>(form, "AddRecentFileMenu").DropDownItems.Cast<ToolStripItem>().First(i => i.Text == Path.GetFullPath(b)).PerformClick();
             Assert.Equal(new[] { "a.ifc", "b.ifc" }, Roots());
             Assert.Empty(messages);
         }
@@ -192,12 +182,12 @@ namespace JaltaTraZoom.Tests
             });
 
             // Cancelling the save dialog writes nothing.
-            Modal(() => Click("SaveFile_Click"), modal => { modal.Close(); return true; });
+            Modal(() => ClickOn("SaveProjectAutoFileMenu"), modal => { modal.Close(); return true; });
             Assert.False(File.Exists(project));
-            Modal(() => Click("SaveFile_Click"), Choose("SaveFileDialog", project));
+            Modal(() => ClickOn("SaveProjectAutoFileMenu"), Choose("SaveFileDialog", project));
             Assert.Equal(2, File.ReadAllLines(project).Count(l => l.StartsWith("model=")));
 
-            Click("CloseProjectFileMenu_Click");
+            ClickOn("CloseProjectFileMenu");
             Assert.Empty(Roots());
             Assert.Empty(messages); // saved: nothing to ask
             // File > Open offers project files too; the reopened models keep their prefixes.
@@ -207,13 +197,56 @@ namespace JaltaTraZoom.Tests
 
             // Save as writes a second project file; a change then asks before the project closes.
             string copy = Path.Combine(folder, "copy.bcp");
-            Modal(() => Click("SaveProjectFileMenu_Click"), Choose("SaveFileDialog", copy));
+            Modal(() => ClickOn("SaveProjectFileMenu"), Choose("SaveFileDialog", copy));
             Assert.Equal(File.ReadAllLines(project), File.ReadAllLines(copy));
             Select("a.ifc");
-            Click("CloseSelectedModelFileMenu_Click");
-            Modal(() => Click("CloseProjectFileMenu_Click"), modal => { modal.DialogResult = DialogResult.No; return true; });
+            ClickOn("tv_tsmiCloseModel");
+            Modal(() => ClickOn("CloseProjectFileMenu"), modal => { modal.DialogResult = DialogResult.No; return true; });
             Assert.Single(messages);
             Assert.Empty(Roots());
+        }
+
+        [Fact]
+        public void V3_FileExit_AsksToSaveTheChangedProject_CancelKeepsTheWindowOpen()
+        {
+            form.LoadStartupFiles(new[] { Model("a.ifc", "Level A", "Wall A1"), Model("b.ifc", "Level B", "Wall B1") });
+            Select("a.ifc");
+            ClickOn("tv_tsmiCloseModel");
+            Modal(() => ClickOn("ExitFileMenu"), modal => { modal.DialogResult = DialogResult.Cancel; return true; });
+            Assert.True(form.Visible);
+            Modal(() => ClickOn("ExitFileMenu"), modal => { modal.DialogResult = DialogResult.No; return true; });
+            Assert.False(form.Visible);
+            Assert.Equal(2, messages.Count);
+        }
+
+        [Fact]
+        public void V15_LookUpInTree_SelectsAndShowsTheSelectedObjectInTheModelTree()
+        {
+            Open(Model("a.ifc", "Level A", "Wall A1", "Wall A2"));
+            Select("Wall A2");
+            Node("Level A").Expanded = false;
+            RadTreeView types = Get<RadTreeView>(form, "TypesTreeView");
+            Assert.Null(types.SelectedNode);
+            ClickOn("mv_pumiLookUpInTree");
+            Assert.Equal("Wall A2", ModelTree.SelectedNode.Text);
+            Assert.True(Node("Level A").Expanded);
+            Assert.Equal("Wall A2", types.SelectedNode.Text);
+        }
+
+        [Fact]
+        public void V15_OpenLink_OpensTheSelectedPropertysFile()
+        {
+            string opened = Path.Combine(folder, "opened.txt"), link = Path.Combine(folder, "link.sh");
+            File.WriteAllText(link, "#!/bin/sh\necho opened > '" + opened + "'\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + link).WaitForExit();
+            Open(IfcFiles.Write(Path.Combine(folder, "a.ifc"), new[] { "Level A" }, new IfcElementSpec { Name = "Wall A1", Storey = "Level A", Reference = link }));
+            Select("Wall A1");
+            var grid = Get<RadGridView>(form, "PropertiesGrid");
+            grid.CurrentRow = grid.Rows[3];
+            grid.Rows[3].IsSelected = true;
+            ClickOn("mv_PropOpenHyperlink");
+            for (DateTime end = DateTime.Now.AddSeconds(10); !File.Exists(opened) && DateTime.Now < end; ) System.Threading.Thread.Sleep(100);
+            Assert.True(File.Exists(opened));
         }
 
         [Fact]
@@ -224,28 +257,28 @@ namespace JaltaTraZoom.Tests
             form.LoadStartupFiles(new[] { a, b });
 
             Select("b.ifc");
-            Click("tv_pumiUnloadModel_Click");
+            ClickOn("tv_tsmiUnloadModel");
             Assert.Empty(Node("b.ifc").Nodes);
             Select("b.ifc");
-            Click("tv_pumiLoadModel_Click");
+            ClickOn("tv_tsmiLoadModel");
             Assert.Equal(new[] { "Wall B1", "Wall B2" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
 
             // The file changed on disk: the update reads it again.
             Model("b.ifc", "Level B", "Wall B1", "Wall B2", "Door B3");
             Select("b.ifc");
-            Click("tv_tsmiUpdateModel_Click");
+            ClickOn("tv_tsmiUpdateModel");
             Assert.Equal(new[] { "Wall B1", "Wall B2", "Door B3" }, Node("Level B").Nodes.Cast<RadTreeNode>().Select(n => n.Text));
 
             Select("a.ifc");
-            Click("CloseSelectedModelFileMenu_Click");
+            ClickOn("tv_tsmiCloseModel");
             Assert.Equal(new[] { "b.ifc" }, Roots());
 
             // Loading a model whose file is gone is reported.
             Select("b.ifc");
-            Click("tv_pumiUnloadModel_Click");
+            ClickOn("tv_tsmiUnloadModel");
             File.Delete(b);
             Select("b.ifc");
-            Modal(() => Click("tv_pumiLoadModel_Click"), modal => { modal.DialogResult = DialogResult.OK; return true; });
+            Modal(() => ClickOn("tv_tsmiLoadModel"), modal => { modal.DialogResult = DialogResult.OK; return true; });
             Assert.Contains(messages, m => m.Contains(b));
         }
     }

@@ -64,6 +64,8 @@ internal sealed class FrontendCallbacks
     public Func<List<ulong>> GetSelectedEntities;
     /// <summary>Selects the entities' nodes in the trees.</summary>
     public Action<List<ulong>> SelectInTrees;
+    /// <summary>Opens a web address, or a file with its program.</summary>
+    public Action<string, bool> OpenLink;
     public Func<int> GetSelectedPropertyRow;
     public Action<object> ShowSettings;
     /// <summary>Shows the shared folder dialog on a project location; the location chosen, or null when cancelled.</summary>

@@ -129,6 +129,7 @@ namespace IfcViewer
                 GetSelectedRoot = () => SelectedRootEntity(),
                 GetSelectedEntities = () => SelectedEntities(),
                 SelectInTrees = entities => { _managedIfcTreeView.SelectEntities(entities); _managedTypesTreeView.SelectEntities(entities); },
+                OpenLink = (link, isURL) => _host.OpenLink(link, isURL),
                 GetSelectedPropertyRow = () => _propertiesView.GetSelectedRow(),
                 ShowSharedFolderDialog = location => _sharedFolderDialogView.Show(location),
                 // The settings view is made at first use: the host's settings form is made after the
