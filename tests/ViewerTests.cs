@@ -241,9 +241,10 @@ namespace JaltaTraZoom.Tests
             System.Diagnostics.Process.Start("chmod", "+x " + link).WaitForExit();
             Open(IfcFiles.Write(Path.Combine(folder, "a.ifc"), new[] { "Level A" }, new IfcElementSpec { Name = "Wall A1", Storey = "Level A", Reference = link }));
             Select("Wall A1");
+            Get<List<RadToggleButton>>(form, "_propertyTabButtons")[1].PerformClick();
             var grid = Get<RadGridView>(form, "PropertiesGrid");
-            grid.CurrentRow = grid.Rows[3];
-            grid.Rows[3].IsSelected = true;
+            grid.CurrentRow = grid.Rows[0];
+            grid.Rows[0].IsSelected = true;
             ClickOn("mv_PropOpenHyperlink");
             for (DateTime end = DateTime.Now.AddSeconds(10); !File.Exists(opened) && DateTime.Now < end; ) System.Threading.Thread.Sleep(100);
             Assert.True(File.Exists(opened));
