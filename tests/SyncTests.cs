@@ -135,6 +135,28 @@ namespace JaltaTraZoom.Tests
             return true;
         });
 
+        [Fact]
+        public void V30_DiscardAndReloadIssues_DropsTheLocalChanges_KeepsTheStoresIssues()
+        {
+            Connect();
+            // The store's issue, selected as the project opens, is edited here.
+            Modal(() => ClickOn("tb_EditIssue"), modal =>
+            {
+                if (modal.GetType().Name != "DlgIssue") return false;
+                Get<TextBox>(modal, "txtSubjectTopic").Text = "Door edited here";
+                Get<Button>(modal, "btnOk").PerformClick();
+                return true;
+            });
+            AddIssue("Railing missing");
+            Assert.Equal(new[] { "Door edited here", "Railing missing" }, Titles());
+
+            Get<RadMenuItem>(form, "tbmi_BC_DiscardAndReload").PerformClick();
+            Assert.Equal(new[] { "Door too narrow" }, Titles());
+            Assert.Equal(1, Get<DataGridView>(panel, "dgvIssues").RowCount);
+            Assert.False(Project.HasChanges());
+            Assert.Equal(new[] { "Door too narrow" }, StoredTitles());
+        }
+
         private string[] Titles() => Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i).GetTitle()).OrderBy(t => t).ToArray();
 
         [Fact]

@@ -118,6 +118,7 @@ internal static class IssueServer
         foreach (NObj child in issue.List("Comments").Concat(issue.List("ViewPoints"))) child.P["Issue"] = issue;
         issue.P["ServerModifiedOn"] = issue.Str("ModifiedOn");
         issue.P["IncludedInPublish"] = false;
+        issue.P["Published"] = true;
     }
 
     /// <summary>Reads the store's issues into the project; issues with unpublished changes keep them.</summary>

@@ -280,8 +280,9 @@ internal partial class JaltaTra_ProjectManagerPINVOKE
 
     public static bool BC_Project_CanRemoveIssueByIndex(HandleRef self, uint index)
     {
-        var issues = BcfCore.O(self).List("Issues");
-        return index < issues.Count && BcfCore.IsAllowed((NObj)issues[(int)index], BC_Operation.operationIssueActionEdit);
+        // An issue in the issue server's store is not removed here; only one not yet published is.
+        var issue = BcfCore.O(self).List("Issues").ElementAtOrDefault((int)index) as NObj;
+        return issue != null && !issue.Get<bool>("Published") && BcfCore.IsAllowed(issue, BC_Operation.operationIssueActionEdit);
     }
 
     public static bool BC_Project_IsOperationAllowed(HandleRef self, int operation) => BcfCore.IsAllowed(BcfCore.O(self), (BC_Operation)operation);
