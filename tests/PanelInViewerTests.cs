@@ -170,15 +170,18 @@ namespace JaltaTraZoom.Tests
             Assert.True(view[a2.GlobalId].Selected && view[a2.GlobalId].Shown && view[b1.GlobalId].Shown);
             Assert.False(view[b1.GlobalId].Selected || view[b2.GlobalId].Shown);
 
-            // The camera button, set to capture the view (the user's saved capture mode), adds a comment whose viewpoint lists each component once.
+            // The camera button, set from its drop-down to capture the visible components, adds a comment whose viewpoint lists each component once.
             ViewpointCaptureMode mode = Globals.viewpointCaptureMode;
-            Globals.viewpointCaptureMode = ViewpointCaptureMode.LinkObjects;
+            uint comments = issue.GetNumberOfComments();
             var capture = Get<ToolStripSplitButton>(panel, "tsSplitButton_VPCaptureViewpoint");
-            Rectangle button = capture.ButtonBounds;
-            typeof(ToolStripSplitButton).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(capture, new object[] { new MouseEventArgs(MouseButtons.Left, 1, button.X + button.Width / 2, button.Y + button.Height / 2, 0) });
+            Action<Rectangle> press = r => typeof(ToolStripSplitButton).GetMethod("OnMouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(capture, new object[] { new MouseEventArgs(MouseButtons.Left, 1, r.X + r.Width / 2, r.Y + r.Height / 2, 0) });
+            press(capture.DropDownButtonBounds);
+            Get<ToolStripMenuItem>(panel, "tsMenu_VPSaveVisible").PerformClick();
+            press(capture.ButtonBounds);
             capture.PerformClick();
-            Globals.viewpointCaptureMode = mode;
-            string[] captured = Components(issue.GetCommentByIndex(issue.GetNumberOfComments() - 1).GetViewPoint());
+            Globals.viewpointCaptureMode = mode; // the user's saved mode back
+            Assert.Equal(comments + 1, issue.GetNumberOfComments());
+            string[] captured = Components(issue.GetCommentByIndex(comments).GetViewPoint());
             Assert.Contains(a2.GlobalId + ":True:True", captured);
             Assert.Equal(captured.Distinct(), captured);
 

@@ -9,6 +9,7 @@ using System.Media;
 using System.Security.Cryptography;
 
 using AccMWGL;
+using BCF_Manager.ControlExtension;
 using Interface;
 using PrivivexUtility;
 namespace BCF_Manager

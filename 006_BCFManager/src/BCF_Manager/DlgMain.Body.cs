@@ -8,6 +8,7 @@ using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
+using BCF_Manager.ControlExtension;
 using PRIVIVEX;
 
 namespace BCF_Manager
@@ -452,24 +453,27 @@ namespace BCF_Manager
         }
 
         /// <summary>The zoom-to mode chosen in the zoom-to menu (full or quick zoom).</summary>
-        private void tsVPZoomToToolStripMenuItem_CheckedChanged(object sender, EventArgs e)
+        private void tsVPZoomToToolStripMenuItem_CheckedChanged(object sender, ToolStripItemClickedEventArgs e)
         {
-            if (sender is ToolStripMenuItem item && item.Checked)
+            if (sender is ToolStripMenuItem item && item.IsMenuItemChecked())
                 Globals.zoomToMode = item == tsMenu_VPFullZoom ? ZoomToMode.FullZoom : ZoomToMode.QuickZoom;
         }
 
         /// <summary>The capture mode and saved component kinds chosen in the capture menu.</summary>
-        private void tsVPCaptureMenuItem_CheckedChanged(object sender, EventArgs e)
+        private void tsVPCaptureMenuItem_CheckedChanged(object sender, ToolStripItemClickedEventArgs e)
         {
             if (!(sender is ToolStripMenuItem item)) return;
-            if (item == tsMenu_VPSaveSelections) Globals.bSaveSelected = item.Checked;
-            else if (item == tsMenu_VPSaveOverrideColors) Globals.saveComponentColor = item.Checked;
-            else if (item.Checked)
+            if (item == tsMenu_VPSaveSelections) Globals.bSaveSelected = item.IsMenuItemChecked();
+            else if (item == tsMenu_VPSaveOverrideColors) Globals.saveComponentColor = item.IsMenuItemChecked();
+            else if (item == tsMenu_VPOpenImage) Globals.viewpointCaptureMode = ViewpointCaptureMode.OpenImage;
+            else if (item == tsMenu_VPCaptureOrPasteImage) Globals.viewpointCaptureMode = ViewpointCaptureMode.CaptureOrPasteImage;
+            else
             {
-                if (item == tsMenu_VPOpenImage) Globals.viewpointCaptureMode = ViewpointCaptureMode.OpenImage;
-                else if (item == tsMenu_VPCaptureOrPasteImage) Globals.viewpointCaptureMode = ViewpointCaptureMode.CaptureOrPasteImage;
+                // The component modes, as UpdateVPCaptureViewpointMenuState marks them.
+                Globals.viewpointCaptureMode = ViewpointCaptureMode.LinkObjects;
+                Globals.sLinkObjects = item == tsMenu_VPSaveAutoVisibleHidden ? Globals.COMPONENT_OPTION_AUTO : item == tsMenu_VPSaveHidden ? Globals.COMPONENT_OPTION_HIDDEN
+                    : item == tsMenu_VPSaveSelected ? Globals.COMPONENT_OPTION_SELECTED : item == tsMenu_VPSaveCameraPropertiesOnly ? Globals.COMPONENT_OPTION_NONE : Globals.COMPONENT_OPTION_VISIBLE;
             }
-            UpdateVPCaptureViewpointMenuState();
         }
 
         // Handlers the designer wires.
@@ -558,30 +562,5 @@ namespace BCF_Manager
         }
 
         private void ucQuickComment_CameraDropDownClick(object sender, EventArgs e) => tsSplitButton_VPCaptureViewpoint.ShowDropDown();
-    }
-
-    /// <summary>Checked state and checked-change handlers of the panel's menu items.</summary>
-    internal static class ToolStripMenuItemExtension
-    {
-        /// <summary>Sets the item's check mark; with applyValue the CheckedChanged handlers run too.</summary>
-        public static void CheckMenuItem(this ToolStripMenuItem item, bool check, bool applyValue = false)
-        {
-            if (applyValue)
-            {
-                item.Checked = check;
-                return;
-            }
-            var handlers = item.Tag as List<EventHandler>;
-            if (handlers != null) foreach (var h in handlers) item.CheckedChanged -= h;
-            item.Checked = check;
-            if (handlers != null) foreach (var h in handlers) item.CheckedChanged += h;
-        }
-
-        public static void AddItemCheckedChangedEventHandler(this ToolStripMenuItem item, EventHandler handler)
-        {
-            if (!(item.Tag is List<EventHandler> handlers)) item.Tag = handlers = new List<EventHandler>();
-            handlers.Add(handler);
-            item.CheckedChanged += handler;
-        }
     }
 }

@@ -153,11 +153,11 @@ namespace BCF_Manager.ControlExtension
     /// <summary>
     /// Set menu item check state and image (mark menu item as active)
     /// </summary>
-    static public void CheckMenuItem(this ToolStripMenuItem menuItem, bool check = true, bool skipHandlers = true)
+    static public void CheckMenuItem(this ToolStripMenuItem menuItem, bool check = true, bool applyValue = true)
     {
       // Radio items go through the handler, which marks them; plain items are marked directly
       // here.
-      bToolStripMenuItem_CheckedChangedSkipHandlers = skipHandlers;
+      bToolStripMenuItem_CheckedChangedSkipHandlers = applyValue;
       string key;
       if (sRadioGroupsMapReverse.TryGetValue(menuItem, out key))
       {
