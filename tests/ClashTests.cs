@@ -36,32 +36,42 @@ namespace JaltaTraZoom.Tests
         /// <summary>The issues of the panel's project made from this test's clash.</summary>
         private BC_Issue[] Reported => Enumerable.Range(0, (int)Project.GetNumberOfIssues()).Select(i => Project.GetIssueByIndex((uint)i)).Where(i => i.GetTitle().Contains("Duplicate " + shared)).ToArray();
 
-        /// <summary>A click on the node: mouse down selects it, mouse up tells the view.</summary>
-        private static void MouseClick(RadTreeView tree, RadTreeNode node)
+        /// <summary>A click on the node: mouse down selects it, mouse up tells the view; a double click follows when asked.</summary>
+        private static void MouseClick(RadTreeView tree, RadTreeNode node, bool twice = false)
         {
             int line = Nodes(tree.Nodes).Where(n => n.Visible && (n.Parent == null || n.Parent.Expanded)).ToList().IndexOf(node);
             var args = new MouseEventArgs(MouseButtons.Left, 1, 60, line * (tree.ItemHeight + tree.SpacingBetweenNodes) + 1, 0);
-            foreach (string name in new[] { "OnMouseDown", "OnMouseUp" })
+            foreach (string name in twice ? new[] { "OnMouseDown", "OnMouseUp", "OnMouseDoubleClick" } : new[] { "OnMouseDown", "OnMouseUp" })
                 typeof(RadTreeView).GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { args });
             Application.DoEvents();
+        }
+
+        /// <summary>How far the point is from the camera's line of sight (0 when the camera looks at it).</summary>
+        private static double OffSight(params double[] point)
+        {
+            double[] c = IfcViewer.DNETViewerController.IssueApiGetCamera(), v = { point[0] - c[0], point[1] - c[1], point[2] - c[2] };
+            return Math.Sqrt(Math.Pow(v[1] * c[5] - v[2] * c[4], 2) + Math.Pow(v[2] * c[3] - v[0] * c[5], 2) + Math.Pow(v[0] * c[4] - v[1] * c[3], 2));
         }
 
         /// <summary>Two models: a.ifc and b.ifc hold a wall with the same GlobalId (b's is a copy) and walls of their own.</summary>
         private void OpenModels()
         {
-            string a = IfcFiles.Write(Path.Combine(folder, "a.ifc"), new[] { "Level A" }, IfcFiles.Element("Wall A1", "Level A"), IfcFiles.Element("Shared wall", "Level A", "IFCWALL", shared));
+            string a = IfcFiles.Write(Path.Combine(folder, "a.ifc"), new[] { "Level A" }, IfcFiles.Element("Wall A1", "Level A"), new IfcElementSpec { Name = "Shared wall", Storey = "Level A", GlobalId = shared, Location = new[] { 10.0, 0, 0 } });
             string b = WriteB(true);
             Open(a, b);
         }
 
         private string WriteB(bool withSharedWall) =>
-            IfcFiles.Write(Path.Combine(folder, "b.ifc"), new[] { "Level B" }, IfcFiles.Element("Wall B1", "Level B"), IfcFiles.Element("Shared wall copy", "Level B", "IFCWALL", withSharedWall ? shared : null));
+            IfcFiles.Write(Path.Combine(folder, "b.ifc"), new[] { "Level B" }, new IfcElementSpec { Name = "Wall B1", Storey = "Level B", Location = new[] { 0, 40.0, 0 } }, new IfcElementSpec { Name = "Shared wall copy", Storey = "Level B", GlobalId = withSharedWall ? shared : IfcFiles.NewGlobalId(), Location = new[] { 20.0, 0, 0 } });
 
-        /// <summary>The toolbar's Add opens the rule editor on a new rule; the title is typed in and Save pressed.</summary>
-        private void AddRule(string title, string minimumDistance = null)
+        /// <summary>The toolbar's Add opens the rule editor on a new rule; the source set's rules are imported from a file, the title typed in and Save pressed.</summary>
+        private void AddRule(string title, string minimumDistance = null, string sourceRules = null)
         {
             Get<CommandBarButton>(form, "tb_AddRuleCD").PerformClick();
             Assert.True(Editor.Visible);
+            if (sourceRules != null)
+                Modal(() => Editor.GetSourceEntityQueryEditorUserControl().GetImportButton().PerformClick(),
+                    modal => modal.GetType().FullName.Contains("DialogForm") && ChooseFile(Get<FileDialog>(modal, "owner"), modal, sourceRules));
             Get<TextBox>(Editor, "titleTextBox").Text = title;
             Get<CheckBox>(Editor, "clashTypeCheckBox").Checked = false;
             if (minimumDistance != null)
@@ -85,17 +95,24 @@ namespace JaltaTraZoom.Tests
 
         private string[] RuleTree() => Nodes(Rules.Nodes).Select(n => new string(' ', n.Level) + n.Text).ToArray();
 
+        /// <summary>The source set's rule as the rule editor shows it: property, operator, value.</summary>
+        private string SourceRule() => string.Join(" ", new[] { 1, 2, 3 }.Select(i => Editor.GetClashRuleEditorSourceSetGridView().Rows[0].Cells[i].Value));
+
         [Fact]
         public void V17_RuleWithFlagsAndDistance_RuleSetRenamed_ExportedRemovedImported()
         {
             OpenModels();
-            AddRule("Duplicated walls", "0.5");
+            // The source set's rule, on a property of the loaded models, imported into the editor.
+            string walls = Path.Combine(folder, "walls.txt");
+            File.WriteAllLines(walls, new[] { "Any element\tIFC class\tis\tIFCWALL\tShow\tWhite\t" });
+            AddRule("Duplicated walls", "0.5", walls);
             Assert.Equal(new[] { "Clash rule set 1", " Duplicated walls" }, RuleTree());
 
-            // Edit shows the rule as saved: duplicates on, clashes off, the minimum distance in metres.
+            // Edit shows the rule as saved: duplicates on, clashes off, the minimum distance in metres, the source set's rule.
             MouseClick(Rules, Rules.Nodes[0].Nodes[0]);
             Get<CommandBarButton>(form, "tb_EditCD").PerformClick();
             Assert.Equal("Duplicated walls", Get<TextBox>(Editor, "titleTextBox").Text);
+            Assert.Equal("IFC class is IFCWALL", SourceRule());
             Assert.True(Get<CheckBox>(Editor, "duplicateTypeCheckBox").Checked);
             Assert.False(Get<CheckBox>(Editor, "clashTypeCheckBox").Checked);
             Assert.True(Get<CheckBox>(Editor, "distanceTypeCheckBox").Checked);
@@ -124,6 +141,10 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Coordination" }, RuleTree());
             Modal(() => Get<RadMenuItem>(form, "ddb_ImportClashRuleSetCD").PerformClick(), Choose("OpenFileDialog", file));
             Assert.Equal(new[] { "Coordination", " Duplicated walls" }, RuleTree());
+            MouseClick(Rules, Rules.Nodes[0].Nodes[0]);
+            Get<CommandBarButton>(form, "tb_EditCD").PerformClick();
+            Assert.Equal("IFC class is IFCWALL", SourceRule());
+            Editor.GetSourceEntityQueryEditorUserControl().GetCancelButton().PerformClick();
         }
 
         [Fact]
@@ -226,6 +247,20 @@ namespace JaltaTraZoom.Tests
             Assert.False(Get<CommandBarButton>(form, "tb_IgnoreConflicts").Enabled); // nothing selected yet
             Assert.Equal(new[] { "Duplicates (1)", "Duplicates", "Duplicate " + shared + " (Unhandled)", "a.ifc: Shared wall", "b.ifc: Shared wall copy" },
                 Nodes(Results.Nodes).Select(n => n.Text));
+
+            // Zoom to clash (a double click): the camera looks at both components, then at the one double-clicked.
+            MouseClick(Results, Clash, true);
+            Assert.True(OffSight(15, 0, 0) < 1e-6);
+            // The clash properties show the clash; Copy value copies the clicked row's value.
+            var properties = Get<RadGridView>(form, "ClashRulePropertyGrid");
+            Assert.Equal(new[] { "Name", "Status", "Rule", "Source", "Target" }, properties.Rows.Select(r => r.Cells[0].Value));
+            typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<DataGridView>(properties, "_view"), new object[] { new DataGridViewCellEventArgs(1, 2) });
+            Get<ToolStripMenuItem>(form, "mv_ClashesPropCopyValue").PerformClick();
+            Assert.Equal("Duplicated walls", Clipboard.GetText());
+            Clash.Expanded = true;
+            MouseClick(Results, Clash.Nodes[1], true);
+            Assert.True(OffSight(20, 0, 0) < 1e-6);
+            Assert.Equal("Name=Shared wall copy", properties.Rows[0].Cells[0].Value + "=" + properties.Rows[0].Cells[1].Value);
 
             // Grouped by source component and by a property (picked from the models' properties).
             Modal(() => Click("tb_ClashGroupingCD_Click"), modal =>

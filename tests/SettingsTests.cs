@@ -222,34 +222,52 @@ namespace JaltaTraZoom.Tests
         }
 
         [Fact]
-        public void Updates_NewerVersionShowsUpdateDialog_SameOrOlderShowsNoUpdateForm()
+        public void Updates_NewerVersionShowsUpdateDialog_RemindLaterCloses_UpdateNowDownloads_SameOrOlderShowsNoUpdateForm()
         {
-            string source = Path.Combine(_temp, "latest.txt");
+            string source = Path.Combine(_temp, "latest.txt"), installer = Path.Combine(_temp, "setup-" + Guid.NewGuid().ToString("N") + ".exe");
+            string downloaded = Path.Combine(Path.GetTempPath(), Path.GetFileName(installer));
+            int updates = 0;
             var modals = Run(form =>
             {
+                var check = Field<ToolStripMenuItem>(form, "checkForUpdatesToolStripMenuItem");
                 ZoomUserData.Set("UpdateSource", source);
-                File.WriteAllText(source, "99.1.0.0\nhttp://localhost/notes/99.1\n");
-                Click(form, "checkForUpdatesToolStripMenuItem_Click");
+                File.WriteAllBytes(installer, Enumerable.Range(0, 300000).Select(i => (byte)i).ToArray());
+                File.WriteAllText(source, "99.1.0.0\nhttp://localhost/notes/99.1\n" + installer + "\n");
+                check.PerformClick();
+                check.PerformClick();
                 File.WriteAllText(source, VersionGlobals.buildVersion + "\n");
-                Click(form, "checkForUpdatesToolStripMenuItem_Click");
-                // An older version on the source is no update either.
+                check.PerformClick();
+                // An older version on the source is no update either; an unreadable source is told.
                 File.WriteAllText(source, "1.0\n");
-                Click(form, "checkForUpdatesToolStripMenuItem_Click");
+                check.PerformClick();
+                File.Delete(source);
+                check.PerformClick();
             }, modal =>
             {
-                if (modal is UpdateProgressForm update)
+                if (modal is UpdateProgressForm update && ++updates == 1)
                 {
                     Assert.Equal("http://localhost/notes/99.1", Field<string>(update, "_url"));
-                    Click(update, "btnRemindMeLater_Click");
+                    Field<Button>(update, "btnRemindMeLater").PerformClick();
                     Assert.True(DateTime.Parse(ZoomUserData.Get("UpdateRemindAfter", "")) > DateTime.Now);
+                    Assert.False(update.Visible);
+                }
+                else if (modal is UpdateProgressForm download)
+                {
+                    Field<Button>(download, "btnUpdateNow").PerformClick();
+                    Assert.Equal(File.ReadAllBytes(installer), File.ReadAllBytes(downloaded));
+                    File.Delete(downloaded);
+                    Assert.Equal(1000, Field<ProgressBar>(download, "_progressBar").Value);
+                    Assert.Equal(DNETViewerController.GetStringStatic("AU_STARTING_INSTALLATION"), Field<Label>(download, "progressLabel").Text);
+                    download.Close();
                 }
                 else if (modal is NoUpdateForm none)
                 {
-                    Assert.Equal("Version " + Application.ProductVersion, Field<Label>(none, "versionLabel").Text);
-                    Click(none, "btn_Ok_Click");
+                    Assert.Equal("Version " + VersionGlobals.buildVersion, Field<Label>(none, "versionLabel").Text);
+                    Field<Button>(none, "btn_Ok").PerformClick();
                 }
             });
-            Assert.Equal(new[] { "UpdateProgressForm", "NoUpdateForm", "NoUpdateForm" }, modals.Select(m => m.Split(':')[0]));
+            Assert.Equal(new[] { "UpdateProgressForm", "UpdateProgressForm", "NoUpdateForm", "NoUpdateForm", "MessageBoxForm" }, modals.Select(m => m.Split(':')[0]));
+            Assert.Contains("The update source cannot be read", modals[4]);
         }
 
         [Fact]

@@ -284,6 +284,33 @@ public partial class ClashPropertiesView
 
 public partial class ClashPropertiesView
 {
+    public ClashPropertiesView(RadGridView grid, RadPanel namePanel, Panel tabPanel, List<RadToggleButton> tabButtons, ContextMenuStrip menu, float scale)
+    {
+        _propertiesGrid = grid;
+        _propertiesNamePanel = namePanel;
+        _propertiesTabPanel = tabPanel;
+        _tabButtons = tabButtons;
+        _contextMenuStrip = menu;
+        _scale = scale;
+        if (namePanel.Controls.Count == 0)
+            namePanel.Controls.Add(new Label { Dock = DockStyle.Fill });
+        if (grid.Columns.Count == 0)
+        {
+            grid.Columns.Add("Name");
+            grid.Columns.Add("Value");
+        }
+    }
+
+    /// <summary>Shows the title and one row per property (name, value).</summary>
+    public void Fill(string title, List<string[]> rows)
+    {
+        _propertiesNamePanel.Controls[0].Text = title;
+        _propertiesGrid.Rows.Clear();
+        foreach (string[] row in rows)
+            _propertiesGrid.Rows.Add(row[0], row[1]);
+        SizeGrid();
+    }
+
     private void SetDefaultTabsState()
     {
         _tabButtons?.Clear();

@@ -504,8 +504,8 @@ internal partial class ConflictResultsView
         _isFormattingNode = false;
     }
 
-    /// <summary>Tells the core which clashes are selected (those of selected clash nodes and groups).</summary>
-    public System.Action<System.Collections.Generic.List<string>> SelectionChanged;
+    /// <summary>Tells the core which clashes (those of selected clash nodes and groups) and components (selected element nodes) are selected.</summary>
+    public System.Action<System.Collections.Generic.List<string>, System.Collections.Generic.List<ulong>> SelectionChanged;
 
     /// <summary>
     /// The clashes of the last run: a type node (duplicates), below it a node per group, below each
@@ -543,12 +543,14 @@ internal partial class ConflictResultsView
         if (_preventSelectionEvent)
             return;
         var ids = new System.Collections.Generic.List<string>();
+        var components = new System.Collections.Generic.List<ulong>();
         foreach (var node in _view.SelectedNodes)
         {
             if (node.Level == CLASH_NODE_LEVEL) ids.Add((string)node.Tag);
             if (node.Level == CLASH_GROUP_NODE_LEVEL) foreach (var clashNode in node.Nodes) ids.Add((string)clashNode.Tag);
+            if (node.Level == CLASH_ELEMENT_NODE_LEVEL) components.Add((ulong)node.Tag);
         }
-        SelectionChanged?.Invoke(ids);
+        SelectionChanged?.Invoke(ids, components);
         bool selected = HasSelectedClashOrGroup();
         _reportClashesOfflineToolbarButton.Enabled = selected;
         _reportClashesToolbarButton.Enabled = selected;

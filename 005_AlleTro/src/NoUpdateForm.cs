@@ -29,7 +29,7 @@ namespace AlleTro
 
             Text = Application.ProductName;
             messageLabel.Text = "You are using the latest version of " + Application.ProductName + ".";
-            versionLabel.Text = "Version " + Application.ProductVersion;
+            versionLabel.Text = "Version " + VersionGlobals.buildVersion;
             btn_Ok.Text = _viewer.GetString("GUI_OK");
         }
 

@@ -45,6 +45,8 @@ internal sealed class ClashFrontend
     public Func<ClashRuleSetRecord, bool> EditRuleSet;
     public Action CloseRuleEditor;
     public Action<ClashEngineState> ShowResults;
+    public Action<string, List<string[]>> ShowProperties;
+    public Action<string> CopyValue;
     public Func<string, string, string, string, int, KeyValuePair<int, bool>> AskRuleSetConflict;
     public Func<string, string, int, KeyValuePair<int, bool>> AskRuleConflict;
 }
@@ -63,6 +65,9 @@ internal sealed class ClashEngineState
     public readonly List<ClashRecord> Results = new List<ClashRecord>();
     public readonly Dictionary<string, int> Statuses = new Dictionary<string, int>();
     public readonly HashSet<string> SelectedClashes = new HashSet<string>();
+    /// <summary>The components (entities) selected in the results tree, and the rows the clash properties show.</summary>
+    public List<ulong> SelectedComponents = new List<ulong>();
+    public List<string[]> PropertyRows = new List<string[]>();
     public readonly HashSet<string> RunRules = new HashSet<string>();
     public string ResultsTitle = "";
     public IntPtr RulesViewModel, ToolbarViewModel;
@@ -243,6 +248,9 @@ internal unsafe partial class Module1
 
     internal static double ClashRuleMinimumDistance(Zoom.ClashRule* rule) => Field<double>(rule, "MinimumDistance");
 
+    /// <summary>The source and target editors offer the loaded models' properties, as the smart view editor does.</summary>
+    internal static DropdownCache* ClashRulePropertyDropdown(ViewerController* vc) => PropertyDropdown(VcState(vc));
+
     /// <summary>The rule editor saved: the rule takes its title and description, a new rule joins its set.</summary>
     internal static void ClashRuleEditorSaved(ViewerController* vc, string title, string description)
     {
@@ -329,10 +337,40 @@ internal unsafe partial class Module1
         foreach (string id in ClashEngine(vc).SelectedClashes) ClashEngine(vc).Statuses[id] = status;
     }
 
-    internal static void ClashSelect(ViewerController* vc, IEnumerable<string> ids)
+    /// <summary>
+    /// The results tree's selection: the clashes and the components. The clash properties show the
+    /// one selected component's properties, else the one selected clash's.
+    /// </summary>
+    internal static void ClashSelect(ViewerController* vc, IEnumerable<string> ids, List<ulong> components)
     {
-        ClashEngine(vc).SelectedClashes.Clear();
-        ClashEngine(vc).SelectedClashes.UnionWith(ids);
+        ClashEngineState engine = ClashEngine(vc);
+        engine.SelectedClashes.Clear();
+        engine.SelectedClashes.UnionWith(ids);
+        engine.SelectedComponents = components;
+        IfcElement e = components.Count == 1 ? ViewerControllerFindElement(VcState(vc), components[0]) : null;
+        ClashRecord c = engine.SelectedClashes.Count == 1 ? engine.Results.FirstOrDefault(r => engine.SelectedClashes.Contains(r.Id)) : null;
+        engine.PropertyRows = e != null ? new[] { new[] { "Name", e.Name }, new[] { "GlobalId", e.GlobalId }, new[] { "IFC class", e.IfcClass } }.Concat(e.PropertySets.SelectMany(set => set.Value.Select(p => new[] { p.Key, p.Value }))).ToList()
+            : c != null ? new List<string[]> { new[] { "Name", c.Title }, new[] { "Status", ((IfcViewer.ManagedConflictTrackerStatus)ClashStatus(vc, c.Id)).ToString() }, new[] { "Rule", c.RuleTitle },
+                new[] { "Source", Path.GetFileName(c.SourceModel.Path) + ": " + c.Source.Title }, new[] { "Target", Path.GetFileName(c.TargetModel.Path) + ": " + c.Target.Title } }
+            : new List<string[]>();
+        engine.Frontend.ShowProperties?.Invoke(e?.Title ?? c?.Title ?? "", engine.PropertyRows);
+    }
+
+    /// <summary>Zoom to clash: the camera fits the selected components, else both components of the selected clashes.</summary>
+    internal static void ClashZoom(ViewerController* vc)
+    {
+        ClashEngineState engine = ClashEngine(vc);
+        var entities = new HashSet<ulong>(engine.SelectedComponents.Count > 0 ? engine.SelectedComponents
+            : engine.Results.Where(c => engine.SelectedClashes.Contains(c.Id)).SelectMany(c => new[] { c.Source.Entity, c.Target.Entity }));
+        if (entities.Count > 0) VcFit(VcState(vc), CameraDirection, e => entities.Contains(e.Entity));
+    }
+
+    /// <summary>Copy value: the value of the clash properties' selected row (ClashPropertiesCell) to the clipboard.</summary>
+    internal static void ClashCopyValue(ViewerController* vc)
+    {
+        List<string[]> rows = ClashEngine(vc).PropertyRows;
+        int row = VcGet(vc, "ClashPropertiesCell", new[] { -1, -1 })[1];
+        if (row >= 0 && row < rows.Count) ClashEngine(vc).Frontend.CopyValue?.Invoke(rows[row][1]);
     }
 
     /// <summary>Whether the clash was found by the last run of its rule (null when the rule has not run since).</summary>
@@ -382,7 +420,9 @@ internal unsafe partial class Module1
     // ---- export and import of rule sets -----------------------------------------------------
 
     private static XElement ClashSetXml(IntPtr set) =>
-        new XElement("Set", NativeHeap.Items((void*)set).Select(r => new XElement("Rule", new XAttribute("value", ((SmartRule*)r)->Value()))));
+        new XElement("Set", NativeHeap.Items((void*)set).Select(r => new XElement("Rule", new XAttribute("value", ((SmartRule*)r)->Value()),
+            new XAttribute("property", ((SmartRule*)r)->Property()), new XAttribute("propertyName", ((SmartRule*)r)->PropertyName()),
+            new XAttribute("condition", ((SmartRule*)r)->Condition()), new XAttribute("conditionType", (int)((SmartRule*)r)->ConditionType()))));
 
     internal static void ClashToolbarExport(ConflictToolbarViewModel* viewModel)
     {
@@ -407,6 +447,8 @@ internal unsafe partial class Module1
             {
                 var smartRule = (SmartRule*)NativeHeap.Alloc(416);
                 smartRule->SetValue((string)r.Attribute("value"));
+                smartRule->SetProperty((int?)r.Attribute("property") ?? -1, (string)r.Attribute("propertyName") ?? "");
+                smartRule->SetCondition((int?)r.Attribute("condition") ?? -1, (ConditionType)((int?)r.Attribute("conditionType") ?? (int)ConditionType.Not_Exists));
                 NativeHeap.Items((void*)part.Value).Add((long)smartRule);
             }
         }

@@ -2,9 +2,11 @@
 // onboarding, marketing) and its point-cloud compare (an engine that cannot be had). The core
 // opens the frontend's dialog views through FrontendCallbacks.GetView. The update source is the
 // setting UpdateSource: a file path or an address on this machine whose first line is the newest
-// version and whose second line is the address of its release notes. The web pages are under the
-// setting WebPagesAddress. The compare measures, for each point of the first scan, the distance to
-// the nearest point of the second (text scans of "x y z ..." lines in metres).
+// version, whose second line is the address of its release notes and whose third names its
+// installer (a file path or an address on this machine), which Update now downloads into the
+// temporary folder. The web pages are under the setting WebPagesAddress. The compare measures, for
+// each point of the first scan, the distance to the nearest point of the second (text scans of
+// "x y z ..." lines in metres).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -31,18 +33,67 @@ internal unsafe partial class Module1
         return ZoomUserData.Get("WebPagesAddress", "http://localhost/").TrimEnd('/') + "/" + page + "?lang=" + ZoomGetLanguageCode() + "&version=" + AlleTro.VersionGlobals.buildVersion;
     }
 
-    /// <summary>Reads the update source; with a newer version the update dialog shows, else the no-update form.</summary>
+    /// <summary>Reads the update source; with a newer version the update dialog shows, else the no-update form. An unreadable source is told.</summary>
     internal static void xzs(ViewerController* vc)
     {
         string[] lines;
-        using (var client = new WebClient())
+        try
         {
-            lines = client.DownloadString(ZoomUserData.Get("UpdateSource", "")).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            using (var client = new WebClient())
+            {
+                lines = client.DownloadString(ZoomUserData.Get("UpdateSource", "")).Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries);
+            }
+        }
+        catch (Exception e) when (e is WebException || e is ArgumentException)
+        {
+            VcState(vc).Frontend.ShowErrorMessage?.Invoke("The update source cannot be read: " + e.Message);
+            return;
         }
         bool available = new Version(lines[0].Trim()) > new Version(AlleTro.VersionGlobals.buildVersion);
         VcSet(vc, "UpdateAvailable", available);
         VcSet(vc, "ReleaseNotes", lines.Length > 1 ? lines[1].Trim() : "");
+        VcSet(vc, "Installer", lines.Length > 2 ? lines[2].Trim() : "");
         if (available) xzt(vc, true); else View<NoUpdateView>(vc, "NoUpdate").Show();
+    }
+
+    /// <summary>
+    /// Update now: the installer the update source names is downloaded into the temporary folder,
+    /// its progress shown; Cancel (xzq) stops it. The installer is not started.
+    /// </summary>
+    internal static void xzr(ViewerController* vc)
+    {
+        var view = View<UpdateProgressView>(vc, "UpdateProgress");
+        string source = VcGet(vc, "Installer", "");
+        VcSet(vc, "UpdateDownloadCancelled", false);
+        view.SetFormToDownloadInProgress();
+        try
+        {
+            string file = Path.Combine(Path.GetTempPath(), Path.GetFileName(new Uri(source).LocalPath));
+            using (WebResponse response = WebRequest.Create(source).GetResponse())
+            using (Stream from = response.GetResponseStream(), to = File.Create(file))
+            {
+                var buffer = new byte[65536];
+                long done = 0;
+                for (int read; !VcGet(vc, "UpdateDownloadCancelled", false) && (read = from.Read(buffer, 0, buffer.Length)) > 0; )
+                {
+                    to.Write(buffer, 0, read);
+                    view.ReportProgress(done += read, response.ContentLength);
+                }
+            }
+            if (VcGet(vc, "UpdateDownloadCancelled", false))
+            {
+                File.Delete(file);
+                view.SetFormToDefault();
+                return;
+            }
+            VcSet(vc, "DownloadedInstaller", file);
+            view.SetFormToFinishedDownload();
+        }
+        catch (Exception e) when (e is WebException || e is IOException || e is UriFormatException || e is ArgumentException)
+        {
+            view.SetFormToDefault();
+            VcState(vc).Frontend.ShowErrorMessage?.Invoke("The installer cannot be downloaded: " + e.Message);
+        }
     }
 
     internal static void xzt(ViewerController* vc, bool force)

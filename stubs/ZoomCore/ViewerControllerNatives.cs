@@ -104,7 +104,7 @@ internal unsafe partial class Module1
     internal static void yku(ViewerController* vc) { VcSet(vc, "DrawingRubberBand", true); }
     internal static void yks(ViewerController* vc) { VcCommand(vc, "FitInWindow"); VcFit(VcState(vc), CameraDirection, e => true); }
     internal static void ykr(ViewerController* vc) { VcCommand(vc, "ZoomToSelection"); var s = VcState(vc); VcFit(s, CameraDirection, e => s.Selection.Contains(e.Entity)); }
-    internal static void ykt(ViewerController* vc) { VcCommand(vc, "ZoomToClashOrClashComponent"); }
+    internal static void ykt(ViewerController* vc) { VcCommand(vc, "ZoomToClashOrClashComponent"); ClashZoom(vc); }
 
     // View set: the selection can be made, added to or removed from the set; showing the set
     // hides (or makes transparent) what is not in it (VisibilityNatives.cs).
@@ -188,7 +188,7 @@ internal unsafe partial class Module1
     internal static void yas(ViewerController* vc, bool clashProperties) { if (clashProperties) VcSet(vc, "FilterSimilarClashProperties", true); else VcSimilarProperty(vc, "Filter"); }
     internal static void yar(ViewerController* vc, int columnIndex, int rowIndex) { VcSet(vc, "ClashPropertiesCell", new[] { columnIndex, rowIndex }); }
     internal static void yaq(ViewerController* vc, int x, int y) { VcSet(vc, "ContextMenuAt", new[] { x, y }); }
-    internal static void yap(ViewerController* vc) { VcCommand(vc, "CopyValueClashProperties"); }
+    internal static void yap(ViewerController* vc) { VcCommand(vc, "CopyValueClashProperties"); ClashCopyValue(vc); }
     internal static void yao(ViewerController* vc, bool fromClashDetection) { VcCommand(vc, "OpenLinkProperties"); }
 
     // Relative views
@@ -332,8 +332,7 @@ internal unsafe partial class Module1
     internal static ViewerController* xzv(ViewerController* vc) { return vc; }
     internal static void xzk(ViewerController* vc, bool show) { VcSet(vc, "PointCloudCompareColors", show); }
     internal static void xzj(ViewerController* vc) { VcState(vc).Values.Remove("PointCloudCompare"); VcSet(vc, "PointCloudCompareColors", false); }
-    internal static void xzr(ViewerController* vc) { VcSet(vc, "UpdateDialogShown", false); }
-    internal static void xzq(ViewerController* vc) { VcSet(vc, "UpdateDialogShown", false); }
-    internal static void xzp(ViewerController* vc) { ZoomUserData.Set("UpdateRemindAfter", DateTime.Now.AddDays(1).ToString("o")); }
-    internal static void xzo(ViewerController* vc) { ZoomUserData.Set("UpdateSkipped", "true"); }
+    internal static void xzq(ViewerController* vc) { VcSet(vc, "UpdateDialogShown", false); VcSet(vc, "UpdateDownloadCancelled", true); }
+    internal static void xzp(ViewerController* vc) { ZoomUserData.Set("UpdateRemindAfter", DateTime.Now.AddDays(1).ToString("o")); View<UpdateProgressView>(vc, "UpdateProgress").CloseWindow(); }
+    internal static void xzo(ViewerController* vc) { ZoomUserData.Set("UpdateSkipped", "true"); View<UpdateProgressView>(vc, "UpdateProgress").CloseWindow(); }
 }

@@ -50,7 +50,16 @@ namespace IfcViewer
                 int answer = (int)_host.AskUserForConflictsClashRule(name, modifiedBy, ref all, remaining);
                 return new KeyValuePair<int, bool>(answer, all);
             };
-            _clashResultsView.SelectionChanged = ids => Module1.ClashSelect(_viewerController, ids);
+            _clashResultsView.SelectionChanged = (ids, components) => Module1.ClashSelect(_viewerController, ids, components);
+            var properties = new ClashPropertiesView(_host.GetClashRulePropertyGrid(), _host.GetClashRulePropertyName(), _host.GetClashRulePropertyPages(),
+                _host.GetClashRulePropertyTabButtons(), _host.GetClashPropertyMenuStrip(), _host.GetScale());
+            frontend.ShowProperties = properties.Fill;
+            frontend.CopyValue = value =>
+            {
+                var text = (WideString*)NativeHeap.Alloc(32);
+                NativeString.InitWide(text, value);
+                properties.CopyValue(text);
+            };
         }
 
         /// <summary>Fills the rule editor with the rule (flags, distance, source and target sets) and shows it.</summary>
@@ -70,8 +79,8 @@ namespace IfcViewer
             var distance = (AlleTro.ClashRuleEditorForm)form.GetClashRuleEditorForm();
             distance.SetDistanceTypeCheckBox(Module1.ClashRuleFlag(clashRule, "Distance"));
             distance.MinimumDistance = Module1.ClashRuleMinimumDistance(clashRule).ToString(System.Globalization.CultureInfo.InvariantCulture);
-            _sourceSmartViewEditorView.EditSmartView((SmartView*)rule.Source, true, readOnly, null);
-            _targetSmartViewEditorView.EditSmartView((SmartView*)rule.Target, true, readOnly, null);
+            _sourceSmartViewEditorView.EditSmartView((SmartView*)rule.Source, true, readOnly, Module1.ClashRulePropertyDropdown(_viewerController));
+            _targetSmartViewEditorView.EditSmartView((SmartView*)rule.Target, true, readOnly, Module1.ClashRulePropertyDropdown(_viewerController));
             form.SetReadOnlyForClashRules(readOnly);
             form.GetClashRuleEditorForm().Show();
         }
