@@ -1,10 +1,10 @@
 // Stand-in for the native viewer core's clash engine and its view models: the clash rule sets and
 // rules of a controller (flags, minimum distance, source and target sets), the rules tree and the
-// conflict toolbar's commands, clash runs, grouping, statuses (new, ignored, reported) and the
-// export and import of rule sets. Nothing is drawn, so the engine finds no point, surface or volume
-// clashes: it finds duplicates, the elements of a rule's source and target sets that share a
-// GlobalId. A set without rules holds every element; a rule of a set takes the elements whose IFC
-// class or name equals its value.
+// conflict toolbar's commands, clash runs, grouping, statuses (new, ignored, reported), the clash
+// properties, zoom to clash and the export and import of rule sets. Nothing is drawn, so the engine
+// finds no point, surface or volume clashes: it finds duplicates, the elements of a rule's source
+// and target sets that share a GlobalId. A set without rules holds every element; a rule of a set
+// takes the elements whose IFC class or name equals its value.
 using System;
 using System.Collections.Generic;
 using System.IO;
