@@ -2548,14 +2548,9 @@ namespace AlleTro
             this.tv_tsmiRemoveColor.Click += this.Remove_Color_Click;
             this.mv_pumiRemoveColor.Click += this.Remove_Color_Click;
             this.mv_PropShowSimilar.Click += this.Show_Similar;
-            this.mv_ClashesPropShowSimilar.Click += this.Show_Similar;
             this.mv_PropFilterSimilar.Click += this.Filter_Similar;
-            this.mv_ClashesPropFilterSimilar.Click += this.Filter_Similar;
             this.mv_PropHideSimilar.Click += this.Hide_Similar;
-            this.mv_ClashesPropHideSimilar.Click += this.Hide_Similar;
             this.mv_PropCopyValue.Click += this.Copy_Value_Click;
-            this.mv_ClashesPropCopyValue.Click += this.Copy_Value_Click;
-            this.tv_tsmiACCopyValue.Click += this.Copy_Value_Click;
             this.tv_tsmiShowSimilar.Click += this.Show_Similar_Type_Elements;
             this.mv_pumiElementsShowSimilar.Click += this.Show_Similar_Type_Elements;
             this.tv_tsmiHideSimilar.Click += this.Hide_Similar_Type_Elements;
