@@ -161,7 +161,7 @@ namespace JaltaTraZoom.Tests
             viewpoint.SetOrthogonalCameraViewPoint(new JaltaTra.Layers.BC_3DPoint(4.5, -2, 1.25));
             var panel = Get<DlgMain>(form, "_BCM_Main");
             Call(panel, "SelectItemByItemIndex", 0);
-            Modal(() => Call(panel, "tsSplitButton_VPZoomTo_Click", panel, EventArgs.Empty), modal => false);
+            Modal(() => Get<ToolStripSplitButton>(panel, "tsSplitButton_VPZoomTo").PerformClick(), modal => false);
             Assert.Empty(messages); // all its components found
             Assert.Equal(new[] { 4.5, -2, 1.25 }, DNETViewerController.IssueApiGetCamera().Take(3));
             Assert.False(DNETViewerController.IssueApiIsCameraPerspective());
@@ -190,7 +190,7 @@ namespace JaltaTraZoom.Tests
             Select("b.ifc");
             Get<ToolStripMenuItem>(form, "tv_tsmiUnloadModel").PerformClick();
             var rows = new Dictionary<string, string>();
-            Modal(() => Call(panel, "tsButton_VPViewpointInfo_Click", panel, EventArgs.Empty), modal =>
+            Modal(() => Get<ToolStripButton>(panel, "tsButton_VPViewpointInfo").PerformClick(), modal =>
             {
                 if (modal.GetType().Name != "DlgIFCinfo") return false;
                 Get<Button>(modal, "btnCheckPresence").PerformClick();

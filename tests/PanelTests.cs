@@ -105,7 +105,7 @@ namespace JaltaTraZoom.Tests
             Assert.True(Project.GetIssueByIndex(0).GetDefaultViewPoint().HasSnapShot());
 
             messages.Clear();
-            Modal(() => Call(panel, "tsButton_NewOfflineProject_Click", panel, EventArgs.Empty), form => Press(form, DialogResult.No)); // don't save
+            Modal(() => Get<ToolStripButton>(panel, "tsButton_NewOfflineProject").PerformClick(), form => Press(form, DialogResult.No)); // don't save
 
             Assert.Single(messages); // asked to save the changes first
             Assert.Empty(Titles());
@@ -152,7 +152,7 @@ namespace JaltaTraZoom.Tests
 
             var search = Get<ToolStripTextBox>(panel, "tsTextBox_DisplayFilter");
             search.Text = "Door";
-            Call(panel, "tsTextBox_DisplayFilter_KeyUp", search, new KeyEventArgs(Keys.Return));
+            typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(search.TextBox, new object[] { new KeyEventArgs(Keys.Return) });
 
             Assert.Equal(1, Get<DataGridView>(panel, "dgvIssues").RowCount);
             Assert.Equal("Door too narrow", Get<DataGridView>(panel, "dgvIssues").Rows[0].Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value);
@@ -164,20 +164,22 @@ namespace JaltaTraZoom.Tests
         {
             AddIssue("Wall clashes with duct");
             Call(panel, "SelectItemByItemIndex", 0);
-            Modal(() => Call(panel, "tsButton_EditIssue_Click", panel, EventArgs.Empty), form =>
+            Modal(() => Get<ToolStripButton>(panel, "tsButton_EditIssue").PerformClick(), form =>
             {
                 if (form.GetType().Name != "DlgIssue") return false;
                 Get<TextBox>(form, "txtSubjectTopic").Text = "Wall clashes with duct on level 2";
                 Get<Button>(form, "btnOk").PerformClick();
                 return true;
             });
-            Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve"));
+            Get<Button>(Get<UcQuickEditIssues>(panel, "ucQuickEditIssues"), "btnActionResolve").PerformClick();
             BC_Issue issue = Project.GetIssueByIndex(0);
             Assert.True(issue.HasOwner());
-            Call(panel, "ucQuickEditIssues_ChangeIssueOwner", panel, new ChangeIssueOwnerEventArgs()); // unassigned
+            var owners = Get<ComboBox>(Get<UcQuickEditIssues>(panel, "ucQuickEditIssues"), "cbbAssignableUsers");
+            owners.SelectedItem = owners.Items.Cast<object>().First(u => u.GetType().Name == "UnassignedUser");
             Assert.False(issue.HasOwner());
             uint comments = issue.GetNumberOfComments();
-            Call(panel, "ucQuickComment_AddQuickComment", panel, new AddQuickCommentEventArgs("Checked on site"));
+            Get<TextBox>(Get<UcQuickComment>(panel, "ucQuickComment"), "edComment").Text = "Checked on site";
+            Get<Button>(Get<UcQuickComment>(panel, "ucQuickComment"), "btnCommitComment").PerformClick();
 
             Assert.Equal("Wall clashes with duct on level 2", issue.GetTitle());
             Assert.Equal(BC_Issue.statusResolved, issue.GetStatus());
@@ -185,7 +187,7 @@ namespace JaltaTraZoom.Tests
             Assert.Equal("Checked on site", issue.GetCommentByIndex(comments).GetText());
 
             Get<UcIssueDetails>(panel, "ucIssueDetails").CommentsSelectedCommentIndex = comments;
-            Modal(() => Call(panel, "DeleteComment"), form => Press(form, DialogResult.Yes));
+            Modal(() => typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<Control>(Get<UcIssueDetails>(panel, "ucIssueDetails"), "ucIssueComments"), new object[] { new KeyEventArgs(Keys.Delete) }), form => Press(form, DialogResult.Yes));
             Assert.Equal(comments, issue.GetNumberOfComments());
         }
 
@@ -195,7 +197,7 @@ namespace JaltaTraZoom.Tests
             string before = Globals.mWS_Params.User_email_OFFLINE;
             try
             {
-                Modal(() => Call(panel, "tsDropDownButton_Misc_Settings_Click", panel, EventArgs.Empty), form =>
+                Modal(() => { Get<ToolStripDropDownButton>(panel, "tsDropDownButton_Misc").ShowDropDown(); Get<ToolStripMenuItem>(panel, "tsDropDownButton_Misc_Settings").PerformClick(); }, form =>
                 {
                     if (form.GetType().Name != "DlgSettings") return false;
                     Get<TextBox>(form, "tb_Email").Text = "Site.Manager@Example.org ";
@@ -217,14 +219,14 @@ namespace JaltaTraZoom.Tests
             Call(panel, "SelectItemByItemIndex", 0);
             Call(panel, "ShowIssueData", true);
             var shown = new List<string>();
-            Modal(() => Call(panel, "tsButton_VPLargeView_Click", panel, EventArgs.Empty), form =>
+            Modal(() => Get<ToolStripButton>(panel, "tsButton_VPLargeView").PerformClick(), form =>
             {
                 shown.Add(form.GetType().Name);
                 form.Close();
                 return true;
             });
             Assert.Contains("DlgZoom", shown);
-            Modal(() => Call(panel, "tsButton_VPViewpointInfo_Click", panel, EventArgs.Empty), form =>
+            Modal(() => Get<ToolStripButton>(panel, "tsButton_VPViewpointInfo").PerformClick(), form =>
             {
                 shown.Add(form.GetType().Name);
                 form.Close();
@@ -235,7 +237,7 @@ namespace JaltaTraZoom.Tests
             BC_Issue issue = Project.GetIssueByIndex(0);
             Assert.True(issue.GetCommentByIndex(0).HasViewPoint());
             Get<UcIssueDetails>(panel, "ucIssueDetails").CommentsSelectedCommentIndex = 0;
-            Call(panel, "tsButton_VPDelete_Click", panel, EventArgs.Empty);
+            Get<ToolStripButton>(panel, "tsButton_VPDelete").PerformClick();
             Assert.False(issue.GetCommentByIndex(0).HasViewPoint());
 
             uint comments = issue.GetNumberOfComments();
@@ -245,7 +247,7 @@ namespace JaltaTraZoom.Tests
 
             Get<UcIssueDetails>(panel, "ucIssueDetails").CommentsSelectedCommentIndex = comments;
             Assert.NotEqual(issue.GetCommentByIndex(comments).GetViewPointGuid(), issue.GetDefaultViewPoint().GetGuid());
-            Call(panel, "tsButton_VPMakeDefault_Click", panel, EventArgs.Empty);
+            Get<ToolStripButton>(panel, "tsButton_VPMakeDefault").PerformClick();
             Assert.Equal(issue.GetCommentByIndex(comments).GetViewPointGuid(), issue.GetDefaultViewPoint().GetGuid());
         }
 
@@ -255,7 +257,7 @@ namespace JaltaTraZoom.Tests
             AddIssue("Wall clashes with duct");
             AddIssue("Door too narrow");
             Call(panel, "SelectItemByIssueIndex", 0u);
-            Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve"));
+            Get<Button>(Get<UcQuickEditIssues>(panel, "ucQuickEditIssues"), "btnActionResolve").PerformClick();
             var filterItem = Get<ToolStripMenuItem>(panel, "tsMenuItemFilter");
             var grid = Get<DataGridView>(panel, "dgvIssues");
 

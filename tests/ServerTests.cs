@@ -138,7 +138,7 @@ namespace JaltaTraZoom.Tests
         private void Connect(string space, string project = "School")
         {
             bool typed = false;
-            Modal(() => Call(panel, "tsSplitButton_Connect_Click", panel, EventArgs.Empty), dialog =>
+            Modal(() => Field<ToolStripSplitButton>(panel, "tsSplitButton_Connect").PerformButtonClick(), dialog =>
             {
                 if (dialog.GetType().Name != "DlgConnect") return;
                 var projects = Field<ListView>(dialog, "lvProjects");
@@ -175,10 +175,11 @@ namespace JaltaTraZoom.Tests
         {
             Call(panel, "SelectItemByIssueIndex", (uint)Project.GetIssueIndexByGuid(Issue(title).GetGuid()));
             afterSelecting?.Invoke();
-            Modal(() => Call(panel, "ucQuickEditIssues_ChangeIssueStatus", panel, new ChangeIssueStatusEventArgs(BC_Issue.statusResolved, "Resolve")), _ => { });
+            Field<Telerik.WinControls.UI.RadToggleButton>(form, "tabButtonIssues").PerformClick(); // the quick resolve is on the issues tab
+            Modal(() => Field<Button>(Field<UcQuickEditIssues>(panel, "ucQuickEditIssues"), "btnActionResolve").PerformClick(), _ => { });
         }
 
-        private void Synchronize() => Modal(() => Call(panel, "tsButton_Publish_Click", panel, EventArgs.Empty), _ => { });
+        private void Synchronize() => Modal(() => Field<ToolStripSplitButton>(panel, "tsSplitButton_Publish").PerformButtonClick(), _ => { });
 
         [Fact]
         public void P15_ConnectSignsInAndListsProjects_ReconnectFromRecentProjectsAndProjectFile()
@@ -245,7 +246,7 @@ namespace JaltaTraZoom.Tests
         public void P16_SynchronizeWithAndWithoutAutoSync_OtherUsersChangeComesOnRefresh_ConflictResolved()
         {
             bool autoSync = Globals.isAutoSyncEnabled;
-            if (autoSync) Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
+            if (autoSync) Field<ToolStripMenuItem>(form, "tsmi_ToggleAutosync").PerformClick(); // offline: the JaltaTra menu's toggle
             Connect("acme", "Hospital");
             string door = Issue("Door").GetGuid(), wall = Issue("Wall").GetGuid();
 
@@ -261,14 +262,14 @@ namespace JaltaTraZoom.Tests
 
             // With auto-sync on a change is published at once, here against a newer change of the other
             // user: the conflict is resolved through the issue's publish icon, keeping this change.
-            Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
+            Field<ToolStripSplitButton>(panel, "tsSplitButton_Publish").ShowDropDown(); Field<ToolStripMenuItem>(panel, "tsMenuItem_AutoSync").PerformClick();
             SetStatusOf("Wall", () => WriteIssues(Path.Combine(store, "acme", "hospital", "issues.bcfzip"),
                 new[] { (door, "Door too narrow for beds", "2026-02-01T10:00:00Z"), (wall, "Wall clashes with pipe", "2026-03-01T10:00:00Z") }));
             Assert.Single(messages); // changed by another user meanwhile
             Assert.Equal("Active", (string)Stored(wall).Attribute("TopicStatus"));
             int item = Enumerable.Range(0, 2).First(i => (uint)Call(panel, "GetIssueIndexByItemIndex", i) == (uint)Project.GetIssueIndexByGuid(wall));
             var shown = new List<string>();
-            Modal(() => Call(panel, "ProcessLeftClickOnItemActionIcon", item), dialog =>
+            Modal(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<DataGridView>(panel, "dgvIssues"), new object[] { new DataGridViewCellEventArgs(Field<DataGridView>(panel, "dgvIssues").Columns[Globals.ISSUE_COLUMNNAME_TOPUBLISH].Index, item) }), dialog =>
             {
                 shown.Add(dialog.GetType().Name);
                 Field<Button>(dialog, "btnOK").PerformClick(); // keep mine
@@ -291,7 +292,7 @@ namespace JaltaTraZoom.Tests
             Directory.Move(Path.Combine(store, "acme", "hospital"), Path.Combine(store, "acme", "hospital-moved"));
             Synchronize();
             Assert.Equal(2, messages.Count);
-            if (Globals.isAutoSyncEnabled != autoSync) Call(panel, "tsMenuItem_AutoSync_Click", panel, EventArgs.Empty);
+            if (Globals.isAutoSyncEnabled != autoSync) Field<ToolStripMenuItem>(form, "tsmi_ToggleAutosync").PerformClick();
         }
     }
 }

@@ -41,13 +41,13 @@ namespace JaltaTraZoom.Tests
             Registry("SetRegistryValue", false, "IssueServerStore", folder, true, true);
             panel = Get<DlgMain>(form, "_BCM_Main");
             SettingsHelper.SetConnectionSettings(Me, Globals.sProxyServer, Globals.iProxyPort.ToString(), Globals.sProxyName, Globals.sProxyPass, Globals.bProxyEnabled);
-            if (autoSync) Call(panel, "tsMenuItem_AutoSync_Click", panel);
+            if (autoSync) ClickOn("tsmi_ToggleAutosync"); // offline: the JaltaTra menu's toggle
             panel.CreateNewOfflineProject(false);
         }
 
         protected override void Close()
         {
-            if (Globals.isAutoSyncEnabled != autoSync) Call(panel, "tsMenuItem_AutoSync_Click", panel);
+            if (Globals.isAutoSyncEnabled != autoSync) ClickOn("tsmi_ToggleAutosync");
             SettingsHelper.SetConnectionSettings(emailBefore, Globals.sProxyServer, Globals.iProxyPort.ToString(), Globals.sProxyName, Globals.sProxyPass, Globals.bProxyEnabled);
             Registry("DeleteRegistryValue", false, "IssueServerStore", true);
             Modal(form.Close, modal => false);
@@ -77,7 +77,7 @@ namespace JaltaTraZoom.Tests
         private void Connect()
         {
             bool typed = false;
-            Modal(() => Call(panel, "tsSplitButton_Connect_Click", panel), dialog =>
+            Modal(() => Get<ToolStripSplitButton>(panel, "tsSplitButton_Connect").PerformButtonClick(), dialog =>
             {
                 if (dialog.GetType().Name != "DlgConnect") return dialog.Name == "LoginForm";
                 if (!typed)
