@@ -73,8 +73,6 @@ namespace JaltaTraZoom.Tests
         private static void Call(object o, string handler, params object[] args) =>
             o.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public, null, args.Select(a => a.GetType()).ToArray(), null).Invoke(o, args);
 
-        private void Click(string handler) => Call(form, handler, form, EventArgs.Empty);
-
         /// <summary>Runs a handler; each modal form it opens goes to answer (message box texts are recorded).</summary>
         private void Modal(Action action, Func<Form, bool> answer)
         {
