@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
@@ -220,13 +221,30 @@ namespace JaltaTraZoom.Tests
             Assert.Single(messages); // the space is not found
         }
 
-        /// <summary>A right click on the issue's row in the list; returns the context menu it opens.</summary>
+        /// <summary>
+        /// A right click on the issue where the panel shows it, its tile or its row in the list; returns the
+        /// context menu it opens.
+        /// </summary>
         private ContextMenuStrip RightClick(string title)
         {
+            var tiles = Field<ListView>(panel, "lvIssueTiles");
             var grid = Field<DataGridView>(panel, "dgvIssues");
-            int row = Enumerable.Range(0, grid.RowCount).First(r => ((string)grid.Rows[r].Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value).StartsWith(title));
-            typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid,
-                new object[] { new DataGridViewCellMouseEventArgs(0, row, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
+            if (Globals._isTileView)
+            {
+                uint issue = (uint)Project.GetIssueIndexByGuid(Issue(title).GetGuid());
+                int item = Enumerable.Range(0, tiles.VirtualListSize).First(i => (uint)Call(panel, "GetIssueIndexByItemIndex", i) == issue);
+                tiles.SelectedIndices.Clear();
+                tiles.SelectedIndices.Add(item); // the list view selects the tile the right button goes down on
+                Rectangle tile = tiles.Items[item].Bounds;
+                typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tiles,
+                    new object[] { new MouseEventArgs(MouseButtons.Right, 1, tile.X + tile.Width / 2, tile.Y + tile.Height / 2, 0) });
+            }
+            else
+            {
+                int row = Enumerable.Range(0, grid.RowCount).First(r => ((string)grid.Rows[r].Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value).StartsWith(title));
+                typeof(DataGridView).GetMethod("OnCellMouseClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(grid,
+                    new object[] { new DataGridViewCellMouseEventArgs(0, row, 1, 1, new MouseEventArgs(MouseButtons.Right, 1, 1, 1, 0)) });
+            }
             var strips = (List<WeakReference>)typeof(ToolStripManager).GetField("toolstrips", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
             return strips.Select(w => w.Target).OfType<ContextMenuStrip>().Last(m => m.Visible);
         }
@@ -235,8 +253,11 @@ namespace JaltaTraZoom.Tests
         public void P9_MarkedAsRedFavouriteFromTheContextMenu_StaysRed()
         {
             Connect("acme");
+            Field<Telerik.WinControls.UI.RadToggleButton>(form, "tabButtonIssues").PerformClick();
+            Field<Telerik.WinControls.RadItem>(form, "tbmi_BC_TileViewMedium").PerformClick(); // the tiles, as a new user sees them
             RightClick("Roof").Items.Cast<ToolStripItem>().First(i => i.Text == "Mark as red favourite").PerformClick();
             Assert.Equal(1u, Globals.GetFavoritesIndex(Issue("Roof"))); // red
+            Field<Telerik.WinControls.RadItem>(form, "tbmi_BC_ListView").PerformClick();
             ContextMenuStrip menu = RightClick("Roof");
             Assert.Contains("Remove the red favourite", menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
             menu.Close();

@@ -26,7 +26,7 @@ namespace JaltaTraZoom.Tests
         private readonly string project;
         private readonly string door = Guid.NewGuid().ToString(), set = Guid.NewGuid().ToString();
         private readonly string emailBefore = Globals.mWS_Params.User_email_OFFLINE;
-        private readonly bool autoSync = Globals.isAutoSyncEnabled;
+        private readonly bool autoSync;
         private readonly DlgMain panel;
 
         public SyncTests() : base("sync", 20, () => { IfcViewer.DNETViewerController.LoadLanguage("en"); ReloadPanel(); })
@@ -41,6 +41,7 @@ namespace JaltaTraZoom.Tests
             Registry("SetRegistryValue", false, "IssueServerStore", folder, true, true);
             panel = Get<DlgMain>(form, "_BCM_Main");
             SettingsHelper.SetConnectionSettings(Me, Globals.sProxyServer, Globals.iProxyPort.ToString(), Globals.sProxyName, Globals.sProxyPass, Globals.bProxyEnabled);
+            autoSync = Globals.isAutoSyncEnabled; // as the main form loaded it
             if (autoSync) ClickOn("tsmi_ToggleAutosync"); // offline: the JaltaTra menu's toggle
             panel.CreateNewOfflineProject(false);
         }
