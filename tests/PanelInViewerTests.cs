@@ -203,5 +203,14 @@ namespace JaltaTraZoom.Tests
             Assert.Equal("|" + PRIVIVEX.Localization.GetText(Globals.TEXT_COMPONENT_NOT_FOUND), rows[b1.GlobalId]);
             Assert.Equal("Wall A1", ModelTree.SelectedNode.Text);
         }
+
+        [Fact]
+        public void P6_P15_AddIssueFromTheViewsMenus_ConnectFromTheFileAndJaltaTraMenus_OpenTheirDialogs()
+        {
+            var opened = new List<string>();
+            foreach (string item in new[] { "AddIssueEmptyContext", "AddIssueModelContext", "ConnectFileMenu", "ConnectJaltaTraMenu" })
+                Modal(() => Get<ToolStripMenuItem>(form, item).PerformClick(), modal => { opened.Add(modal.GetType().Name); return false; });
+            Assert.Equal(new[] { "DlgIssue", "DlgIssue", "DlgConnect", "DlgConnect" }, opened);
+        }
     }
 }

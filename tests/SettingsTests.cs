@@ -320,6 +320,23 @@ namespace JaltaTraZoom.Tests
         }
 
         [Fact]
+        public void Academy_OpensItsPageAtTheWebPagesAddress()
+        {
+            string opened = Path.Combine(_temp, "opened.txt");
+            Run(form =>
+            {
+                // The pages' address is a folder here; the academy's page is a program there that notes it ran.
+                ZoomUserData.Set("WebPagesAddress", _temp);
+                string page = Path.Combine(_temp, "academy?lang=en&version=" + VersionGlobals.buildVersion);
+                File.WriteAllText(page, "#!/bin/sh\necho opened > '" + opened + "'\n");
+                System.Diagnostics.Process.Start("chmod", "+x " + page).WaitForExit();
+                Field<ToolStripMenuItem>(form, "jaltatraAcademyMenu").PerformClick();
+                for (DateTime end = DateTime.Now.AddSeconds(10); !File.Exists(opened) && DateTime.Now < end; ) Thread.Sleep(100);
+                Assert.True(File.Exists(opened));
+            }, modal => { });
+        }
+
+        [Fact]
         public void PointCloudCompare_CountsMatchingIntersectingAndOtherPoints()
         {
             string first = Path.Combine(_temp, "first.xyz"), second = Path.Combine(_temp, "second.pts");

@@ -256,5 +256,25 @@ namespace JaltaTraZoom.Tests
             Assert.Contains("Kind=Opening", rows("Door B2"));
             Assert.Contains("Category=Partition", rows("Wall A1"));
         }
+
+        [Fact]
+        public void V16_SmartViewSetEditedDuplicatedAndRemovedFromItsMenu()
+        {
+            RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
+            Func<string, Func<Form, bool>> named = name => modal =>
+            {
+                Get<TextBox>(modal, "nameTextBox").Text = name;
+                Get<Button>(modal, "btn_Ok").PerformClick();
+                return true;
+            };
+            Modal(() => ClickOn("rmiAddSmartViewSet"), named("Openings"));
+            Modal(() => ClickOn("rmiEditSmartViewSet"), named("Doors"));
+            Modal(() => ClickOn("rmiAddSmartView"), QueryEditor("Front door", null));
+            tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == "Doors");
+            ClickOn("rmiCopySmartViewSet");
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Doors", "Local\\Doors\\Front door", "Local\\Doors", "Local\\Doors\\Front door" }, Paths(tree));
+            ClickOn("rmiRemoveSmartViewSet");
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Doors", "Local\\Doors\\Front door" }, Paths(tree));
+        }
     }
 }

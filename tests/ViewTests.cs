@@ -301,5 +301,59 @@ namespace JaltaTraZoom.Tests
             Assert.Equal("", StatusText);
             Assert.Equal(Text("GUI_DELETE_ANNOTATION"), Get<ToolStripMenuItem>("mv_AnnoDelete").Text);
         }
+
+        [Fact]
+        public void V8_ToolbarRestoreView_ZoomToComponentFromTheModelTreeMenu()
+        {
+            Open(Model("a.ifc", "Level A", ("Wall A1", false, 0, 0, 0), ("Wall A2", false, 10, 0, 0)));
+            ClickOn("TopLookToViewMenu");
+            ClickOn("tb_RestoreView");
+            double third = Math.Round(1 / Math.Sqrt(3), 6);
+            Assert.Equal(new[] { third, third, -third }, Camera.Skip(3).Take(3).Select(v => Math.Round(v, 6)));
+            Assert.True(OffSight(new[] { 5, 0, 0.0 }) < 1e-6);
+            Get<RadTreeView>("IfcTreeView").SelectedNode = Node("Wall A2");
+            ClickOn("tv_tsmiZoomToComponent");
+            Assert.True(OffSight(new[] { 10, 0, 0.0 }) < 1e-6);
+        }
+
+        [Fact]
+        public void V12_SectionPlaneMenuItems_HideShowSuspendDeleteAllAndSectionBox()
+        {
+            Open(Model("a.ifc", "Level A", ("Wall A1", false, 0, 0, 0)));
+            ClickOn("ClickToCreateClippingPlaneClippingPlanesMenu");
+            ClickInView(200, 150);
+            var flip = Get<CommandBarButton>("tb_FlipClippingPlane");
+            List<bool> planes = ViewerControllerState.Controllers.Values.Last().ClipPlanes; // each plane: whether it cuts
+            ClickOn("mv_pumiHideAllClipPlanes");
+            Assert.False(flip.Enabled);
+            Assert.True(planes.Single());
+            ClickOn("mv_pumiShowHideAllClipPlanes1");
+            Assert.True(flip.Enabled);
+            ClickOn("tb_ToggleClippingPlanesOnOff");
+            Assert.False(flip.Enabled);
+            // Suspended planes cut nothing; the next click shows them again, cutting.
+            ClickOn("mv_pumiEnableClipPlanes");
+            Assert.False(planes.Single());
+            ClickOn("mv_pumiEnableClipPlanes1");
+            Assert.True(flip.Enabled && planes.Single());
+            ClickOn("mv_pumiEnableClipPlanes2");
+            Assert.False(planes.Single());
+            ClickOn("mv_pumiDeleteAllClipPlanes1");
+            Assert.Empty(planes);
+            ClickOn("mv_pumiCreateSectionBox2");
+            Assert.Equal(6, planes.Count);
+            ClickOn("mv_pumiDeleteAllClipPlanes2");
+            Assert.Empty(planes);
+        }
+
+        [Fact]
+        public void V18_SelectionsViewModeOfTheClashResults_CheckedInItsMenu()
+        {
+            ClickOn("ddb_SelectedViewCD");
+            ClickOn("tb_VisualizationSettingsDropDownCD");
+            Get<CommandBarDropDownButton>("tb_VisualizationSettingsDropDownCD").DropDownMenu.Close();
+            Assert.True(Get<RadMenuItem>("ddb_SelectedViewCD").IsChecked);
+            Assert.False(Get<RadMenuItem>("ddb_RegularViewCD").IsChecked || Get<RadMenuItem>("ddb_SchematicViewCD").IsChecked);
+        }
     }
 }

@@ -545,6 +545,11 @@ namespace AlleTro
 
         #region Handlers the designer wires
 
+        private void jaltatraAcademyMenu_Click(object sender, EventArgs e)
+        {
+            _viewer.ShowJaltaTraAcademy();
+        }
+
         /// <summary>The tool bars' customize menu opens in the form's (scaled) font.</summary>
         private void CustomizeContextMenu_DropDownOpening(object sender, System.ComponentModel.CancelEventArgs e)
         {

@@ -2254,6 +2254,7 @@ namespace AlleTro
             this.tb_ClippingPlaneGroup.Click += this.CreateSectionBox_Click;
             this.tv_tsmiCreateSectionBox.Click += this.CreateSectionBox_Click;
             this.mv_pumiCreateSectionBox.Click += this.CreateSectionBox_Click;
+            this.mv_pumiCreateSectionBox2.Click += this.CreateSectionBox_Click;
             this.SetAsSelectionSetEmptyContextMenuItem.Click += this.SetAsSelectionSetEmptyContextMenuItem_Click;
             this.SetTransparentOpaqueToolStripMenuItem.Click += this.SetTransparentOpaqueToolStripMenuItem_Click;
             this.HideShowComponentToolStripMenuItem.Click += this.HideShowComponentToolStripMenuItem_Click;
@@ -2265,7 +2266,9 @@ namespace AlleTro
             this.TypesTreeView.NodeFormatting += this.TypesTreeView_NodeFormatting;
             this.SettingsExtraMenu.Click += this.SettingsExtraMenu_Click;
             this.tb_IfcTree.Click += this.ddb_IfcTree_Click;
+            this.commandBarButton4.Click += this.ddb_IfcTree_Click;
             this.tb_TypeTree.Click += this.ddb_TypeTree_Click;
+            this.commandBarButton3.Click += this.ddb_TypeTree_Click;
             this.IfcTreeView.SelectedNodeChanged += this.IfcTreeView_SelectedNodeChanged;
             this.SizeChanged += this.MainIfcForm_SizeChanged;
             this.AboutAlleTroToolStripMenuItem.Click += this.AboutAlleTroToolStripMenuItem_Click;
@@ -2283,6 +2286,8 @@ namespace AlleTro
             this.tb_UpdateIssue.Click += this.tb_UpdateIssues_Click;
             this.tb_EditIssue.Click += this.tb_EditIssue_Click;
             this.tb_AddIssue.Click += this.tb_AddIssue_Click;
+            this.AddIssueEmptyContext.Click += this.tb_AddIssue_Click;
+            this.AddIssueModelContext.Click += this.tb_AddIssue_Click;
             this.tb_DeleteIssue.Click += this.tb_DeleteIssue_Click;
             this.tbmi_BC_NewOfflineProject.Click += this.tbmi_BC_NewOfflineProject_Click;
             this.Resize += this.MainIfcForm_Resize;
@@ -2302,6 +2307,7 @@ namespace AlleTro
             this.at_Annotation_Text.Click += this.Annotation_Click;
             this.at_Annotation_PropertyStampSettings.Click += this.PropertyStampSettings_Click;
             this.tb_Dimensions.Click += this.Dimensions_Button_Click;
+            this.at_Dimensions.Click += this.Dimensions_Button_Click;
             this.tb_AnnotationsType.Click += this.Annotation_Button_Click;
             this.mv_AnnoFullLine.Click += this.Annotation_Strip_Line_Type_Click;
             this.mv_AnnoDashedLine.Click += this.Annotation_Strip_Line_Type_Click;
@@ -2367,6 +2373,7 @@ namespace AlleTro
             this.tv_tsmiACExportTableToCSV.Click += this.tv_tsmiACExportTabelToCSV_Click;
             this.ddb_RegularViewCD.Click += this.ddb_DefaultViewCD_Click;
             this.ddb_SchematicViewCD.Click += this.ddb_SchematicViewCD_Click;
+            this.ddb_SelectedViewCD.Click += this.ddb_RevitOptimizedViewCD_Click;
             this.mv_ClashesPropShowSimilar.Click += this.mv_ClashesPropShowSimilar_Click;
             this.mv_ClashesPropFilterSimilar.Click += this.mv_ClashesPropFilterSimilar_Click;
             this.mv_ClashesPropHideSimilar.Click += this.mv_ClashesPropHideSimilar_Click;
@@ -2426,6 +2433,7 @@ namespace AlleTro
             this.ModelPanel.KeyUp += this.ModelPanel_KeyUp;
             this.ModelPanel.Resize += this.ModelPanel_Resize;
             this.RestoreViewViewMenu.Click += this.RestoreViewViewMenu_Click;
+            this.tb_RestoreView.Click += this.RestoreViewViewMenu_Click;
             this.PerspectiveViewMenu.Click += this.PerspectiveView_Click;
             this.tb_SwichToPerspective.Click += this.PerspectiveView_Click;
             this.OrthographicViewMenu.Click += this.OrthographicView_Click;
@@ -2476,9 +2484,11 @@ namespace AlleTro
             this.ZoomToOriginNavigateMenu.Click += this.ZoomToOrigin_Click;
             this.ZoomToSelectionNavigateMenu.Click += this.ZoomToSelection_Click;
             this.tb_ZoomToSelection.Click += this.ZoomToSelection_Click;
+            this.tv_tsmiZoomToComponent.Click += this.ZoomToSelection_Click;
             this.ShowAllSelectionSetMenu.Click += this.ShowAll_Click;
             this.tb_ShowAllMenuItem.Click += this.ShowAll_Click;
             this.mv_pumiShowAll.Click += this.ShowAll_Click;
+            this.tb_ToggleGroupsVisibility.Click += this.ShowAll_Click;
             this.ShowSelectionSetSelectionSetMenu.Click += this.ShowSelectionSet_Click;
             this.tb_ShowInSelectionSet.Click += this.ShowSelectionSet_Click;
             this.tv_tsmiShowSelectionSet.Click += this.ShowSelectionSet_Click;
@@ -2512,10 +2522,16 @@ namespace AlleTro
             this.DeleteAllClippingPlanesClippingPlanesMenu.Click += this.DeleteAllClippingPlanes_Click;
             this.tb_DeleteAllClippingPlanes.Click += this.DeleteAllClippingPlanes_Click;
             this.mv_pumiDeleteAllClipPlanes.Click += this.DeleteAllClippingPlanes_Click;
+            this.mv_pumiDeleteAllClipPlanes1.Click += this.DeleteAllClippingPlanes_Click;
+            this.mv_pumiDeleteAllClipPlanes2.Click += this.DeleteAllClippingPlanes_Click;
             this.HideShowAllClippingPlanesClippingPlanesMenu.Click += this.HideShowAllClippingPlanes_Click;
             this.mv_pumiShowHideAllClipPlanes.Click += this.HideShowAllClippingPlanes_Click;
+            this.tb_ToggleClippingPlanesOnOff.Click += this.HideShowAllClippingPlanes_Click;
+            this.mv_pumiHideAllClipPlanes.Click += this.HideShowAllClippingPlanes_Click;
+            this.mv_pumiShowHideAllClipPlanes1.Click += this.HideShowAllClippingPlanes_Click;
             this.LookToPerpendicularLookToViewMenu.Click += this.LookToPerpendicular_Click;
             this.tb_LookToPerpendicular.Click += this.LookToPerpendicular_Click;
+            this.tb_LookToPerpGroup.Click += this.LookToPerpendicular_Click;
             this.FrontLookToViewMenu.Click += this.FrontLook_Click;
             this.tb_FrontLook.Click += this.FrontLook_Click;
             this.BackLookToViewMenu.Click += this.BackLook_Click;
@@ -2530,6 +2546,9 @@ namespace AlleTro
             this.tb_BottomLook.Click += this.BottomLook_Click;
             this.tb_SwitchClipPlanesOnOff.Click += this.SwitchClipPlanesOnOffButton_Click;
             this.suspendClippingPlanesToolStripMenuItem.Click += this.SwitchClipPlanesOnOffButton_Click;
+            this.mv_pumiEnableClipPlanes.Click += this.SwitchClipPlanesOnOffButton_Click;
+            this.mv_pumiEnableClipPlanes1.Click += this.SwitchClipPlanesOnOffButton_Click;
+            this.mv_pumiEnableClipPlanes2.Click += this.SwitchClipPlanesOnOffButton_Click;
             this.mv_pumiClipPlaneAddAligned.Click += this.mv_pumiClipPlaneAddAligned_Click;
             this.ModelPanel.PreviewKeyDown += this.ModelPanel_PreviewKeyDown;
             this.tb_ColorPicker.Click += this.ColorPicker_Click;
@@ -2561,6 +2580,8 @@ namespace AlleTro
             this.SmartViewSplitter.SplitterMoving += this.SmartViewSplitter_SplitterMoving;
             this.IfcTreeView.KeyUp += this.IfcTreeView_KeyUp;
             this.ConnectToJaltaTraMenu.Click += this.ConnectToJaltaTraMenu_Click;
+            this.ConnectFileMenu.Click += this.ConnectToJaltaTraMenu_Click;
+            this.ConnectJaltaTraMenu.Click += this.ConnectToJaltaTraMenu_Click;
             this.SmartViewSetsTreeView.NodeMouseDoubleClick += this.SmartViewSetsTreeView_NodeMouseDoubleClick;
             this.SmartViewSetsTreeView.KeyDown += this.SmartViewSetsTreeView_KeyDown;
             this.SmartViewSetsTreeView.KeyUp += this.SmartViewSetsTreeView_KeyUp;
@@ -2585,9 +2606,12 @@ namespace AlleTro
             this.rmiShowForVisible.Click += this.tv_tsmiShowForVisible_Click;
             this.rmiEditSmartView.Click += this.editSmartViewToolStripMenuItem_Click;
             this.tb_EditViewSV.Click += this.editSmartViewToolStripMenuItem_Click;
+            this.rmiEditSmartViewSet.Click += this.editSmartViewToolStripMenuItem_Click;
             this.rmiCopySmartView.Click += this.copySmartViewToolStripMenuItem_Click;
+            this.rmiCopySmartViewSet.Click += this.copySmartViewToolStripMenuItem_Click;
             this.rmiRemoveSmartView.Click += this.removeSmartViewToolStripMenuItem_Click;
             this.tb_DeleteSV.Click += this.removeSmartViewToolStripMenuItem_Click;
+            this.rmiRemoveSmartViewSet.Click += this.removeSmartViewToolStripMenuItem_Click;
             this.rmiAddSmartView.Click += this.newSmartViewToolStripMenuItem_Click;
             this.tb_AddViewSV.Click += this.newSmartViewToolStripMenuItem_Click;
             this.rmiAddSmartViewSet.Click += this.newSmartViewSetToolStripMenuItem_Click;
@@ -2607,6 +2631,7 @@ namespace AlleTro
             this.HideShowSpacesShowComponentsViewMenu.Click += this.HideShowSpaces_Click;
             this.tb_HideShowSpaces.Click += this.HideShowSpaces_Click;
             this.spacesToolStripMenuItem.Click += this.spacesToolStripMenuItem_Click;
+            this.tv_tsmiShowSpacesToolStripMenuItem.Click += this.spacesToolStripMenuItem_Click;
             this.ShowHideAllMEP.Click += this.ShowHideAllMEP_Click;
             this.StatusBarPanel.Resize += this.StatusBarPanel_Resize;
             this.tv_tsmiUpdateModel.Click += this.tv_tsmiUpdateModel_Click;
@@ -2630,6 +2655,7 @@ namespace AlleTro
             this.feedbackMenu.Click += this.ShowFeedbackForm;
             this.myLicenseMenu.Click += this.tb_ProLabelTabels_Click;
             this.onboardMenu.Click += this.onboardMenu_Click;
+            this.jaltatraAcademyMenu.Click += this.jaltatraAcademyMenu_Click;
             // The first commit's handlers, each on the event of the control its name names.
             this.ExitFileMenu.Click += this.ExitFileMenu_Click;
             this.ValidateMenu.DropDownOpening += this.ValidateMenu_DropDownOpening;

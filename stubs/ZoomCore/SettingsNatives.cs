@@ -1,5 +1,5 @@
 // Stand-in for the native viewer core's update check, its web pages (licence information,
-// onboarding, marketing) and its point-cloud compare (an engine that cannot be had). The core
+// onboarding, marketing, academy) and its point-cloud compare (an engine that cannot be had). The core
 // opens the frontend's dialog views through FrontendCallbacks.GetView. The update source is the
 // setting UpdateSource: a file path or an address on this machine whose first line is the newest
 // version, whose second line is the address of its release notes and whose third names its
@@ -126,6 +126,13 @@ internal unsafe partial class Module1
         var view = View<MarketingView>(vc, "Marketing");
         view.SetMarketingUrl(WebPage(production ? "marketing" : "marketing-test"));
         view.Show();
+    }
+
+    /// <summary>The academy's page, handed to the host to open: an address in the browser, a file (the setting a folder here) with its program.</summary>
+    internal static void xzx(ViewerController* vc)
+    {
+        string page = WebPage("academy");
+        VcState(vc).Frontend.OpenLink?.Invoke(page, page.Contains("://"));
     }
 
     internal static void xzm(ViewerController* vc)

@@ -157,6 +157,16 @@ internal unsafe partial class Module1
 					views.Insert(views.IndexOf((long)view) + 1, (long)copy);
 					FillSmartViewTree(s, (long)copy);
 				}
+				else if (set != null && !IsRootSet(st, set))
+				{
+					// A set is copied with copies of its views, after it in its top set.
+					SmartViewSet* copy = NewSmartViewSet(Field<string>(set, "Name", ""));
+					SetField(copy, "Description", Field<string>(set, "Description", ""));
+					NativeHeap.Items(copy).AddRange(NativeHeap.Items(set).Select(v => (long)CopySmartView((SmartView*)v, true)));
+					List<long> sets = NativeHeap.Items(RootSetOf(st, set));
+					sets.Insert(sets.IndexOf((long)set) + 1, (long)copy);
+					FillSmartViewTree(s, (long)copy);
+				}
 				break;
 			case "Remove":
 				if (view != null)

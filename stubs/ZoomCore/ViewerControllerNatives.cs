@@ -328,7 +328,6 @@ internal unsafe partial class Module1
     internal static bool ybj(ViewerController* vc) { return false; }
     internal static bool xzz(ViewerController* vc) { return ConnectedToServer && VcGet(vc, "ConflictIssuesChanged", false); }
     internal static bool xzy() { return false; }
-    internal static void xzx(ViewerController* vc) { VcCommand(vc, "ShowAcademy"); }
     /// <summary>The onboarding controller; the core keeps it in the viewer controller.</summary>
     internal static ViewerController* xzv(ViewerController* vc) { return vc; }
     internal static void xzk(ViewerController* vc, bool show) { VcSet(vc, "PointCloudCompareColors", show); }
