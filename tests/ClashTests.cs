@@ -304,5 +304,19 @@ namespace JaltaTraZoom.Tests
             var list = Get<DataGridView>(Get<DlgMain>(form, "_BCM_Main"), "dgvIssues");
             Assert.Contains(list.Rows.Cast<DataGridViewRow>(), r => (r.Cells[Globals.ISSUE_COLUMNNAME_TITLE].Value as string ?? "").Contains("Duplicate " + shared));
         }
+
+        [Fact]
+        public void V17_RuleSetClickedInTheTree_EnablesToolbarEditAndRemove_EditRenamesIt()
+        {
+            AddRule("Walls");
+            AddRule("Doors"); // nothing selected: a second set
+            Assert.False(Get<CommandBarButton>(form, "tb_EditCD").Enabled);
+
+            MouseClick(Rules, Rules.Nodes[1]);
+            Assert.True(Get<CommandBarButton>(form, "tb_EditCD").Enabled);
+            Assert.True(Get<CommandBarButton>(form, "tb_RemoveRuleCD").Enabled);
+            EditRuleSet("Coordination");
+            Assert.Equal(new[] { "Clash rule set 1", " Walls", "Coordination", " Doors" }, RuleTree());
+        }
     }
 }

@@ -239,5 +239,37 @@ namespace JaltaTraZoom.Tests
             Get<RadMenuItem>(form, "ddb_DiscardAndReloadTables").PerformClick();
             Assert.Contains("Hospital\\Quantities\\Walls", Paths(tree));
         }
+
+        [Fact]
+        public void V30_TableSetSharedOffline_KeptOnConnecting_SynchronizeSendsIt()
+        {
+            RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
+            tree.SelectedNode = tree.Nodes[1];
+            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddTableSet").PerformClick(), SetName("Offline tables"));
+            Get<ToolStripMenuItem>(form, "rmiShareAllTables").PerformClick();
+            Assert.Contains("Not connected\\Offline tables", Paths(tree));
+
+            Connect();
+            Assert.Contains("Hospital\\Offline tables", Paths(tree));
+            Sync();
+            Assert.Contains("\tOffline tables\t", File.ReadAllText(Path.Combine(project, "tables.txt")));
+        }
+
+        [Fact]
+        public void V30_TableSetDraggedOntoTheOnlineRoot_ImportingABcfFileSynchronizesItFirst()
+        {
+            Connect();
+            RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
+            tree.SelectedNode = tree.Nodes[1];
+            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddTableSet").PerformClick(), SetName("Dragged"));
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            Point onto = tree.PointToScreen(new Point(60, tree.ItemHeight / 2));
+            typeof(RadTreeView).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new DragEventArgs(new DataObject(tree.SelectedNode), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            Assert.Equal(new[] { "Hospital", "Hospital\\Dragged", "Local" }, Paths(tree));
+
+            // Import BCF: the project's changes are synchronized before the file is asked for (the dialog is closed).
+            Modal(() => Get<RadMenuItem>(form, "tbmi_BC_ImportBCF").PerformClick(), modal => false);
+            Assert.Contains("\tDragged\t", File.ReadAllText(Path.Combine(project, "tables.txt")));
+        }
     }
 }

@@ -160,6 +160,8 @@ internal unsafe partial class Module1
         ClashToolbarChanged(engine);
     }
 
+    internal static void ClashRulesSelectionChanged(ConflictRulesViewModel* viewModel) => ClashToolbarChanged(ClashEngine(ControllerOf(viewModel)));
+
     private static void ClashToolbarChanged(ClashEngineState engine)
     {
         if (engine.ToolbarViewModel == IntPtr.Zero) return;

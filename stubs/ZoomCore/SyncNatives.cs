@@ -292,6 +292,27 @@ internal unsafe partial class Module1
 		FillSmartViewTree(s, item);
 	}
 
+	/// <summary>
+	/// A drop in the tables tree: a set moves to the top set it is dropped on or under (from the local
+	/// sets onto the project's it is shared), a table to the set dropped on or of the table dropped on.
+	/// </summary>
+	internal static void TablesTreeViewDragEnding(ViewerController* vc, long item, long target)
+	{
+		var s = VcState(vc);
+		TablesState st = _tables.GetValue(s, _ => new TablesState());
+		long[] roots = { st.Online, st.Local };
+		List<long> sets = roots.SelectMany(root => NativeHeap.Items((void*)root)).ToList();
+		Func<long, long> setOf = x => sets.Contains(x) ? x : sets.FirstOrDefault(set => NativeHeap.Items((void*)set).Contains(x));
+		long into = sets.Contains(item) ? (roots.Contains(target) ? target : roots.FirstOrDefault(root => NativeHeap.Items((void*)root).Contains(setOf(target)))) : setOf(target);
+		if (item == 0 || into == 0 || item == target)
+			return;
+		foreach (long set in sets.Concat(roots))
+			NativeHeap.Items((void*)set).Remove(item);
+		NativeHeap.Items((void*)into).Add(item);
+		s.ProjectModified = true;
+		FillTableTree(s, item);
+	}
+
 	/// <summary>The synchronize, discard and share commands of the smart view and table lists; true when it was one.</summary>
 	private static bool SharedItemsEdit(ViewerController* vc, string kind, string action)
 	{

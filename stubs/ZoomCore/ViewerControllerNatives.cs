@@ -238,7 +238,7 @@ internal unsafe partial class Module1
     /// <summary>Clash tracking is a licensed feature; the stand-in licence service grants no feature.</summary>
     internal static bool xly() { return false; }
     internal static void yoc(ViewerController* vc, bool allow) { VcSet(vc, "AllowGeneratingIssues", allow); }
-    internal static void ynw(ViewerController* vc) { VcCommand(vc, "ClashResultsUpdateToolbarAndContextMenu"); }
+    internal static void ynw(ViewerController* vc) { ClashToolbarChanged(ClashEngine(vc)); }
     internal static void ynv(ViewerController* vc) { VcCommand(vc, "ClashResultsTreeViewUpdateGUI"); }
     internal static void ynr(ViewerController* vc) { VcState(vc).Toggle("SectionBoxMode", false); }
     internal static void ynp(ViewerController* vc) { VcState(vc).Toggle("FloorplansMode", false); }

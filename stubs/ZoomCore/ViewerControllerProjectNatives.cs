@@ -370,12 +370,24 @@ internal unsafe partial class Module1
     internal static int ViewerControllerGetTotalFiles(ViewerController* vc) { return VcState(vc).TotalFiles; }
     internal static int ViewerControllerGetProcessedFiles(ViewerController* vc) { return VcState(vc).ProcessedFiles; }
     internal static bool ViewerControllerHasSharedFolders(ViewerController* vc) { return VcGet(vc, "SharedFolderCount", 0) > 0; }
-    internal static bool ViewerControllerSynchronizeOnClosing(ViewerController* vc, bool askUser) { if (ConnectedToServer) VcState(vc).ProjectModified = false; return true; }
+    /// <summary>Before closing or importing while connected: the project's changes are synchronized, as the toolbar's Sync does.</summary>
+    internal static bool ViewerControllerSynchronizeOnClosing(ViewerController* vc, bool askUser) { SynchronizeProject(vc); return true; }
     internal static void ViewerControllerSynchronizeProjectStructure(ViewerController* vc) { if (ConnectedToServer) VcState(vc).ProjectModified = false; }
+    /// <summary>
+    /// The connected project's sets are the store's, and those put under the online root here and
+    /// never synchronized (shared while offline) stay beside them, to be sent at the next synchronize.
+    /// </summary>
     internal static void ViewerControllerLoadConnectedProject(ViewerController* vc)
     {
         VcSet(vc, "ProjectOfConnection", VcGet(vc, "ConnectedProjectGuid", ""));
-        foreach (string kind in SharedKinds) DiscardAndReloadShared(vc, kind);
+        foreach (string kind in SharedKinds)
+        {
+            List<string> unsent = SharedSets(vc, kind).Where(set => !Synchronized(VcState(vc), kind).ContainsKey(SetHeader(kind, set)[0])).ToList();
+            DiscardAndReloadShared(vc, kind);
+            if (unsent.Count == 0) continue;
+            SetSharedSets(vc, kind, SharedSets(vc, kind).Concat(unsent).ToList());
+            VcState(vc).ProjectModified = true;
+        }
     }
 
     private static string CacheFolder => Path.Combine(ZoomUserData.Folder, "cache");

@@ -360,7 +360,12 @@ namespace Zoom.Conflicts.ViewModel
 
 		public static UI.Component.ContextMenu.ContextMenuItemCollection* ContextMenuItems(ConflictRulesViewModel* viewModel) => (UI.Component.ContextMenu.ContextMenuItemCollection*)Block(viewModel, "ContextMenu", 8);
 
-		public static void SetSelection(ConflictRulesViewModel* viewModel, List<System.IntPtr> items) => Fields(viewModel)["Selection"] = items;
+		/// <summary>The tree's selection; the toolbar is told, to enable its commands for it.</summary>
+		public static void SetSelection(ConflictRulesViewModel* viewModel, List<System.IntPtr> items)
+		{
+			Fields(viewModel)["Selection"] = items;
+			Module1.ClashRulesSelectionChanged(viewModel);
+		}
 
 		public static Viewer.Events.NativeVoidEvent* TreeChangedEvent(ConflictRulesViewModel* viewModel) => (Viewer.Events.NativeVoidEvent*)Block(viewModel, "TreeChanged", 8);
 

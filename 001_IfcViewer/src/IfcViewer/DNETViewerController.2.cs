@@ -544,7 +544,8 @@ namespace IfcViewer
         }
         public unsafe void TableTreeViewEdited(string name) { Module1.ViewerControllerRenameItem(_viewerController, "Table", name); GC.KeepAlive(this); }
         public unsafe void TableSetNodeExpandedChanged(RadTreeNode node, [MarshalAs(UnmanagedType.I1)] bool expanded) { Module1.ViewerControllerSetValue(_viewerController, "TableSetExpanded:" + node.Name, expanded); GC.KeepAlive(this); }
-        public unsafe void TablesTreeViewDragEnding(RadTreeNode node, RadTreeNode targetNode, [MarshalAs(UnmanagedType.I1)] bool afterNode) { Module1.ViewerControllerCommand(_viewerController, "TablesTreeViewDragEnding"); GC.KeepAlive(this); }
+        public unsafe void TablesTreeViewDragEnding(RadTreeNode node, RadTreeNode targetNode, [MarshalAs(UnmanagedType.I1)] bool afterNode) { Module1.TablesTreeViewDragEnding(_viewerController, TableItem(node), TableItem(targetNode)); GC.KeepAlive(this); }
+        private static unsafe long TableItem(RadTreeNode node) => node?.Tag is ManagedTable table ? (long)table.Unmanaged : node?.Tag is ManagedTableSet set ? (long)set.Unmanaged : 0;
         public unsafe void TableTreeViewKeyDown(ManagedKeyboardKey key, ManagedModifierFlags flags) { Module1.ViewerControllerKey(_viewerController, (int)key, Modifiers(flags), true); GC.KeepAlive(this); }
         public unsafe void TableTreeViewKeyModifierSet(ManagedModifierFlags flags) { Module1.ViewerControllerSetModifiers(_viewerController, Modifiers(flags)); GC.KeepAlive(this); }
         public unsafe void TablesTreeViewKeyModifierSet(ManagedModifierFlags flags) { Module1.ViewerControllerSetModifiers(_viewerController, Modifiers(flags)); GC.KeepAlive(this); }
