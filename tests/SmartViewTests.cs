@@ -256,5 +256,86 @@ namespace JaltaTraZoom.Tests
             Assert.Contains("Kind=Opening", rows("Door B2"));
             Assert.Contains("Category=Partition", rows("Wall A1"));
         }
+
+        /// <summary>Answers the smart view or table set dialog with the name.</summary>
+        private static Func<Form, bool> SetNamed(string name) => modal =>
+        {
+            if (!(modal is SmartViewSetForm) && !(modal is TableSetForm)) return false;
+            Get<TextBox>(modal, "nameTextBox").Text = name;
+            Get<Button>(modal, "btn_Ok").PerformClick();
+            return true;
+        };
+
+        [Fact]
+        public void V16_SmartViewSetExportedRemovedAndImported_ComesBackWithItsViewsAndRules()
+        {
+            RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
+            Modal(() => ClickOn("rmiAddSmartViewSet"), SetNamed("Openings"));
+            string doors = System.IO.Path.Combine(folder, "doors.txt");
+            File.WriteAllLines(doors, new[] { "Any element\tIFC class\tis\tIFCDOOR\tColor\tRed\t" });
+            Modal(() => ClickOn("rmiAddSmartView"), QueryEditor("Doors", doors));
+
+            // The selected view's set exported, removed, then imported from the file.
+            string file = System.IO.Path.Combine(folder, "openings.bcsv"), again = System.IO.Path.Combine(folder, "all.bcsv");
+            Modal(() => ClickOn("rmiExportSmartViewSet"), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), file));
+            Assert.Contains(File.ReadAllLines(file), l => l.StartsWith("rule\t") && l.Contains("\tIFCDOOR\t"));
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            ClickOn("rmiRemoveSmartView");
+            Assert.Equal(new[] { "Not connected", "Local" }, Paths(tree));
+            Modal(() => ClickOn("ddb_ImportSmartViews"), FileDialog(d => d == Get<FileDialog>(form, "OpenFileDialog"), file));
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Openings", "Local\\Openings\\Doors" }, Paths(tree));
+
+            // Export all gives the same lines back: the set, its view and its rules are the exported ones.
+            Modal(() => ClickOn("ddb_ExportAllSmartViewSets"), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), again));
+            Assert.Equal(File.ReadAllLines(file), File.ReadAllLines(again));
+        }
+
+        /// <summary>A local table set "Quantities" with the table "Walls" listing the walls' names (a filter rule on the IFC class).</summary>
+        private RadTreeView WallsTable()
+        {
+            Modal(() => ClickOn("rmiAddTableSet"), SetNamed("Quantities"));
+            string walls = System.IO.Path.Combine(folder, "walls.txt");
+            File.WriteAllLines(walls, new[] { "Any element\tIFC class\tis\tIFCWALL\tShow\tWhite\t" });
+            Modal(() => ClickOn("rmiAddTable"), TableEditor("Walls", 0, new[] { "Attributes|Name" }, new string[0], walls, new List<string>()));
+            return Get<RadTreeView>(form, "TableSetsTreeView");
+        }
+
+        private string[] RunTable(RadTreeNode table)
+        {
+            table.TreeView.SelectedNode = table;
+            ClickOn("rmiRunTable");
+            return Get<RadGridView>(form, "TablePropertiesGrid").Rows.Select(r => (string)r.Cells[0].Value).ToArray();
+        }
+
+        [Fact]
+        public void V19_TableSetExportedRemovedAndImported_ItsTableRunsAsBefore()
+        {
+            RadTreeView tree = WallsTable();
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            string file = System.IO.Path.Combine(folder, "tables.txt");
+            Modal(() => ClickOn("rmiExportTableSet"), FileDialog(d => d == Get<FileDialog>(form, "SaveFileDialog"), file));
+            ClickOn("rmiRemoveTable");
+            Assert.Equal(new[] { "Not connected", "Local" }, Paths(tree));
+
+            Modal(() => ClickOn("ddb_ImportTables"), FileDialog(d => d == Get<FileDialog>(form, "OpenFileDialog"), file));
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Quantities", "Local\\Quantities\\Walls" }, Paths(tree));
+            Assert.Equal(new[] { "Wall A1", "Wall B1" }, RunTable(tree.Nodes[1].Nodes[0].Nodes[0]));
+        }
+
+        [Fact]
+        public void V19_TableAndTableSetCopied_TheCopiesStandBesideAndOutliveTheOriginal()
+        {
+            RadTreeView tree = WallsTable();
+            ClickOn("rmiCopyTable");
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Quantities", "Local\\Quantities\\Walls", "Local\\Quantities\\Walls" }, Paths(tree));
+
+            // The set copied with its tables, then the original set removed: the copy keeps them.
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            ClickOn("rmiCopyTable");
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            ClickOn("rmiRemoveTable");
+            Assert.Equal(new[] { "Not connected", "Local", "Local\\Quantities", "Local\\Quantities\\Walls", "Local\\Quantities\\Walls" }, Paths(tree));
+            Assert.Equal(new[] { "Wall A1", "Wall B1" }, RunTable(tree.Nodes[1].Nodes[0].Nodes[1]));
+        }
     }
 }

@@ -239,5 +239,28 @@ namespace JaltaTraZoom.Tests
             Get<RadMenuItem>(form, "ddb_DiscardAndReloadTables").PerformClick();
             Assert.Contains("Hospital\\Quantities\\Walls", Paths(tree));
         }
+
+        [Fact]
+        public void V30_SmartViewSetRenamedInPlaceAndShared_SynchronizeSendsTheNewName()
+        {
+            Connect();
+            RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
+            tree.SelectedNode = tree.Nodes[1];
+            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddSmartViewSet").PerformClick(), SetName("Draft"));
+
+            // Renamed in the tree's editor (Enter keeps the text); a free licence renames local sets only.
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            Assert.True(tree.SelectedNode.BeginEdit());
+            TextBox editor = tree.Controls.OfType<TextBox>().Single();
+            editor.Text = "Ward views";
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
+            Assert.Equal(new[] { "Hospital", "Local", "Local\\Ward views" }, Paths(tree));
+
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            Point onto = tree.PointToScreen(new Point(60, tree.ItemHeight / 2));
+            typeof(RadTreeView).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new DragEventArgs(new DataObject(tree.SelectedNode), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            Sync();
+            Assert.Equal("Ward views", File.ReadAllLines(Path.Combine(project, "smartviews.txt")).Single().Split('\t')[2]);
+        }
     }
 }

@@ -106,7 +106,9 @@ namespace Telerik.WinControls.UI
         public object Tag { get; set; }
         public object Value { get => Text; set => Text = value?.ToString(); }
         public Image Image { get; set; }
-        public Font Font { get; set; }
+        private Font _font;
+        /// <summary>The node's font; the tree's unless one is set.</summary>
+        public Font Font { get => _font ?? TreeView?.Font; set => _font = value; }
         public Color ForeColor { get; set; } = Color.Empty;
         public string ToolTipText { get; set; }
         public bool Visible { get; set; } = true;

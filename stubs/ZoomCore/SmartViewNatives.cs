@@ -3,8 +3,9 @@
 // rules), the smart view tree the core fills, the editor and set dialog it opens, running a view's
 // rules over the objects of the loaded models (their IFC class, name, GlobalId or a property value
 // compared as the rule's operator says; then shown, hidden, made transparent, coloured or
-// selected), the colour legend of the run and its CSV export. Nothing is drawn: a colour is kept
-// with the object's other colours (ViewerControllerState.Colors).
+// selected), the colour legend of the run and its CSV export, the sets' export and import (in the
+// store's smartviews.txt lines, SyncNatives.cs) and renaming in the tree. Nothing is drawn: a
+// colour is kept with the object's other colours (ViewerControllerState.Colors).
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -118,7 +119,8 @@ internal unsafe partial class Module1
 		return (SmartViewSet*)(NativeHeap.Items((void*)st.Online).Contains((long)set) ? st.Online : st.Local);
 	}
 
-	private static void SmartViewEdit(ViewerControllerState s, string action, bool newSet)
+	/// <summary>New, edit, copy, remove, export (flag: all sets), import and rename of the smart view tree's items.</summary>
+	private static void SmartViewEdit(ViewerControllerState s, string action, bool flag)
 	{
 		var st = SmartViews(s);
 		SharedRoot(s, "SmartView");
@@ -128,7 +130,7 @@ internal unsafe partial class Module1
 		switch (action)
 		{
 			case "New":
-				if (newSet)
+				if (flag)
 					EditSmartViewSet(s, null, RootSetOf(st, set));
 				else
 				{
@@ -165,7 +167,54 @@ internal unsafe partial class Module1
 					NativeHeap.Items(RootSetOf(st, set)).Remove((long)set);
 				FillSmartViewTree(s, 0);
 				break;
+			case "Export":
+				ExportSets(s, "SmartView", flag || set == null ? NativeHeap.Items((void*)st.Online).Concat(NativeHeap.Items((void*)st.Local)) : IsRootSet(st, set) ? NativeHeap.Items(set) : new List<long> { (long)set }, "BCSV (*.bcsv)|*.bcsv", "Smart views.bcsv");
+				break;
+			case "Import":
+				FillSmartViewTree(s, ImportSets(s, "SmartView", "bcsv", st.Online, st.Local));
+				break;
+			case "Renamed":
+				string name = s.Get("SmartView.Name", "").Trim();
+				if (name.Length > 0 && view != null)
+					view->SetName(name);
+				else if (name.Length > 0 && set != null && !IsRootSet(st, set))
+					SetField(set, "Name", name);
+				FillSmartViewTree(s, view != null ? (long)view : (long)set);
+				break;
 		}
+	}
+
+	/// <summary>Export: the sets' lines (as the store's smartviews.txt and tables.txt) to a file the user names.</summary>
+	private static void ExportSets(ViewerControllerState s, string kind, IEnumerable<long> sets, string filter, string name)
+	{
+		List<string> lines = sets.Select(set => SetLines(kind, set)).ToList();
+		string file = lines.Count == 0 ? null : s.Frontend.AskUserForSaveFile?.Invoke(filter, name, "");
+		if (!string.IsNullOrEmpty(file))
+			File.WriteAllLines(file, lines);
+	}
+
+	/// <summary>
+	/// Import: the sets of an exported file the user picks join the local sets; one with the GUID of a
+	/// set here replaces that set where it is. The last set read, or 0.
+	/// </summary>
+	private static long ImportSets(ViewerControllerState s, string kind, string filter, long online, long local)
+	{
+		string file = s.Frontend.AskUserForFile?.Invoke(filter, "");
+		if (string.IsNullOrEmpty(file) || !File.Exists(file))
+			return 0;
+		long made = 0;
+		foreach (string lines in StoredSets(kind, file))
+		{
+			made = ReadSet(kind, lines, false);
+			Func<long, bool> same = set => SetHeader(kind, SetLines(kind, set))[0] == SetHeader(kind, lines)[0];
+			List<long> sets = new[] { online, local }.Select(root => NativeHeap.Items((void*)root)).FirstOrDefault(root => root.Any(same)) ?? NativeHeap.Items((void*)local);
+			int at = sets.FindIndex(set => same(set));
+			if (at >= 0)
+				sets[at] = made;
+			else
+				sets.Add(made);
+		}
+		return made;
 	}
 
 	/// <summary>Opens the set dialog on the set (a new one in the top set when null); OK keeps its name and description.</summary>

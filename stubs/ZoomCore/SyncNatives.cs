@@ -79,25 +79,24 @@ internal unsafe partial class Module1
 		var s = VcState(vc);
 		if (kind == "ClashRule")
 			return ClashEngine(vc).Sets.Where(set => Field<bool>((void*)set.Set, "Online")).Select(set => ClashRuleSetXml(set).ToString(SaveOptions.DisableFormatting)).ToList();
-		var sets = new List<string>();
-		foreach (long set in NativeHeap.Items((void*)SharedRoot(s, kind)))
-		{
-			var lines = new List<string> { string.Join("\t", "set", kind == "SmartView" ? NativeString.ReadWide(GuidString((void*)set)) : NativeString.ReadWide((void*)set), Field<string>((void*)set, "Name", ""), Field<string>((void*)set, "Description", "")) };
-			foreach (long item in NativeHeap.Items((void*)set))
-			{
-				if (kind == "SmartView")
-				{
-					lines.Add(string.Join("\t", "view", NativeString.ReadWide(GuidString((void*)item)), NativeString.ReadWide(((SmartView*)item)->Name())));
-					lines.AddRange(QueryLines(item));
-					continue;
-				}
-				var properties = Field<List<string>>((void*)item, "Properties") ?? new List<string>();
-				lines.Add(string.Join("\t", new[] { "table", NativeString.ReadWide((void*)item), Field<string>((void*)item, "Name", ""), Field<string>((void*)item, "Description", ""), ((int)((Table*)item)->GetTableType()).ToString(CultureInfo.InvariantCulture) }.Concat(properties)));
-				lines.AddRange(QueryLines(Field<long>((void*)item, "Filter")));
-			}
-			sets.Add(string.Join("\n", lines));
-		}
-		return sets;
+		return NativeHeap.Items((void*)SharedRoot(s, kind)).Select(set => SetLines(kind, set)).ToList();
+	}
+
+	/// <summary>A smart view or table set as its lines (the store's and the export's format): the set, then each view or table and its rules.</summary>
+	private static string SetLines(string kind, long set)
+	{
+		var lines = new List<string> { string.Join("\t", "set", kind == "SmartView" ? NativeString.ReadWide(GuidString((void*)set)) : NativeString.ReadWide((void*)set), Field<string>((void*)set, "Name", ""), Field<string>((void*)set, "Description", "")) };
+		lines.AddRange(NativeHeap.Items((void*)set).SelectMany(item => ItemLines(kind, item)));
+		return string.Join("\n", lines);
+	}
+
+	/// <summary>A view or table as its lines: the view or table line, then its (filter's) rules.</summary>
+	private static IEnumerable<string> ItemLines(string kind, long item)
+	{
+		if (kind == "SmartView")
+			return new[] { string.Join("\t", "view", NativeString.ReadWide(GuidString((void*)item)), NativeString.ReadWide(((SmartView*)item)->Name())) }.Concat(QueryLines(item));
+		var properties = Field<List<string>>((void*)item, "Properties") ?? new List<string>();
+		return new[] { string.Join("\t", new[] { "table", NativeString.ReadWide((void*)item), Field<string>((void*)item, "Name", ""), Field<string>((void*)item, "Description", ""), ((int)((Table*)item)->GetTableType()).ToString(CultureInfo.InvariantCulture) }.Concat(properties)) }.Concat(QueryLines(Field<long>((void*)item, "Filter")));
 	}
 
 	/// <summary>The project's sets of the kind become the sets given; the tree shows them.</summary>
@@ -122,46 +121,60 @@ internal unsafe partial class Module1
 		}
 		List<long> roots = NativeHeap.Items((void*)SharedRoot(s, kind));
 		roots.Clear();
-		foreach (string[][] set in sets.Select(b => b.Split('\n').Select(l => l.Split('\t')).ToArray()))
-		{
-			long made = kind == "SmartView" ? (long)NewSmartViewSet(set[0][2]) : (long)NewTableSet(set[0][2]);
-			NativeString.AssignWide(kind == "SmartView" ? (void*)GuidString((void*)made) : (void*)made, set[0][1]);
-			SetField((void*)made, "Description", set[0][3]);
-			roots.Add(made);
-			SmartView* query = null;
-			foreach (string[] cells in set.Skip(1))
-			{
-				if (cells[0] == "rule")
-				{
-					ReadSmartRule(query, cells);
-					continue;
-				}
-				query = CopySmartView(null, true);
-				long item = (long)query;
-				if (cells[0] == "view")
-				{
-					NativeString.AssignWide(GuidString(query), cells[1]);
-					query->SetName(cells[2]);
-				}
-				else
-				{
-					item = (long)NativeHeap.Alloc(64);
-					NativeString.InitWide((void*)item, cells[1]);
-					SetField((void*)item, "Name", cells[2]);
-					SetField((void*)item, "Description", cells[3]);
-					SetField((void*)item, "Type", (Table.TableType)int.Parse(cells[4], CultureInfo.InvariantCulture));
-					SetField((void*)item, "Properties", cells.Skip(5).ToList());
-					SetField((void*)item, "Filter", (long)query);
-				}
-				NativeHeap.Items((void*)made).Add(item);
-			}
-		}
+		roots.AddRange(sets.Select(set => ReadSet(kind, set, false)));
 		if (s.Frontend.Controller == null)
 			return;
 		if (kind == "SmartView")
 			FillSmartViewTree(s, 0);
 		else
 			FillTableTree(s, 0);
+	}
+
+	/// <summary>A set made from its lines (see SetLines); a copy (fresh) gets new GUIDs for the set and its items.</summary>
+	private static long ReadSet(string kind, string lines, bool fresh)
+	{
+		string[][] set = lines.Split('\n').Select(l => l.Split('\t')).ToArray();
+		long made = kind == "SmartView" ? (long)NewSmartViewSet(set[0][2]) : (long)NewTableSet(set[0][2]);
+		if (!fresh)
+			NativeString.AssignWide(kind == "SmartView" ? (void*)GuidString((void*)made) : (void*)made, set[0][1]);
+		SetField((void*)made, "Description", set[0][3]);
+		NativeHeap.Items((void*)made).AddRange(ReadItems(set.Skip(1), fresh));
+		return made;
+	}
+
+	/// <summary>The views or tables of lines (see ItemLines), each with its rules.</summary>
+	private static List<long> ReadItems(IEnumerable<string[]> lines, bool fresh)
+	{
+		var items = new List<long>();
+		SmartView* query = null;
+		foreach (string[] cells in lines)
+		{
+			if (cells[0] == "rule")
+			{
+				ReadSmartRule(query, cells);
+				continue;
+			}
+			query = CopySmartView(null, true);
+			long item = (long)query;
+			if (cells[0] == "view")
+			{
+				if (!fresh)
+					NativeString.AssignWide(GuidString(query), cells[1]);
+				query->SetName(cells[2]);
+			}
+			else
+			{
+				item = (long)NativeHeap.Alloc(64);
+				NativeString.InitWide((void*)item, fresh ? Guid.NewGuid().ToString() : cells[1]);
+				SetField((void*)item, "Name", cells[2]);
+				SetField((void*)item, "Description", cells[3]);
+				SetField((void*)item, "Type", (Table.TableType)int.Parse(cells[4], CultureInfo.InvariantCulture));
+				SetField((void*)item, "Properties", cells.Skip(5).ToList());
+				SetField((void*)item, "Filter", (long)query);
+			}
+			items.Add(item);
+		}
+		return items;
 	}
 
 	private static Dictionary<string, string> Synchronized(ViewerControllerState s, string kind)

@@ -3,7 +3,8 @@
 // kind, chosen properties and a filter, a smart view whose rules pick the objects), the tables tree
 // the core fills, the table set dialog and the table editor it opens, and running a table over the
 // objects of the loaded models: a flat table lists each object's chosen properties, a pivot table
-// counts the objects of each value of its first property.
+// counts the objects of each value of its first property. Copy, rename in the tree, and export and
+// import in the store's tables.txt lines (SyncNatives.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -35,6 +36,7 @@ internal unsafe partial class Module1
 		return set;
 	}
 
+	/// <summary>New, edit, remove, run, copy, rename (in the tree; Renamed when edited), export (flag: all sets) and import of the tables tree's items.</summary>
 	private static void TableEdit(ViewerControllerState s, string action, bool flag)
 	{
 		TablesState st = _tables.GetValue(s, _ => new TablesState());
@@ -73,6 +75,33 @@ internal unsafe partial class Module1
 				else if (set != null && !isRoot)
 					NativeHeap.Items(root).Remove((long)set);
 				FillTableTree(s, 0);
+				break;
+			case "Copy":
+				// The copy (new GUIDs) is read back from the item's export lines and put beside it.
+				long item = table != null ? (long)table : set != null && !isRoot ? (long)set : 0;
+				if (item == 0)
+					break;
+				long copy = table != null ? ReadItems(ItemLines("Table", item).Select(l => l.Split('\t')), true)[0] : ReadSet("Table", SetLines("Table", item), true);
+				List<long> beside = NativeHeap.Items(table != null ? set : root);
+				beside.Insert(beside.IndexOf(item) + 1, copy);
+				FillTableTree(s, copy);
+				break;
+			case "Rename":
+				c.PivotTableTree.EnterEditMode();
+				break;
+			case "Renamed":
+				string name = s.Get("Table.Name", "").Trim();
+				long renamed = table != null ? (long)table : set != null && !isRoot ? (long)set : 0;
+				if (name.Length > 0 && renamed != 0)
+					SetField((void*)renamed, "Name", name);
+				FillTableTree(s, renamed);
+				break;
+			case "Export":
+				ExportSets(s, "Table", flag || set == null ? NativeHeap.Items((void*)st.Online).Concat(NativeHeap.Items((void*)st.Local)) : isRoot ? NativeHeap.Items(set) : new List<long> { (long)set }, "Tables (*.txt)|*.txt", "Tables.txt");
+				break;
+			case "Import":
+				// The host's file dialog has no filter of its own for table files: it shows every file.
+				FillTableTree(s, ImportSets(s, "Table", "", st.Online, st.Local));
 				break;
 			case "Run":
 				foreach (long t in flag ? NativeHeap.Items((void*)st.Online).Concat(NativeHeap.Items((void*)st.Local)).SelectMany(x => NativeHeap.Items((void*)x)).ToList() : new List<long> { (long)table })

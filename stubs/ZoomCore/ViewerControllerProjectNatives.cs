@@ -622,7 +622,8 @@ internal unsafe partial class Module1
         if (action != "Run" && action != "RunOnVisible" && action != "RunOnSelectionSet" && action != "Export" && action != "Synchronize" && action != "DiscardAndReload") s.ProjectModified = true;
         ItemsEdit(vc, kind, action, flag);
     }
-    internal static void ViewerControllerRenameItem(ViewerController* vc, string kind, string name) { VcSet(vc, kind + ".Name", name); VcState(vc).ProjectModified = true; }
+    /// <summary>A smart view, table or set renamed in its tree: the selected item takes the name.</summary>
+    internal static void ViewerControllerRenameItem(ViewerController* vc, string kind, string name) { VcSet(vc, kind + ".Name", name); VcState(vc).ProjectModified = true; ItemsEdit(vc, kind, "Renamed", false); }
     /// <summary>Editing rights of online items come from the issue server; its local stand-in grants them.</summary>
     internal static bool ViewerControllerIsAllowedToEdit(ViewerController* vc, string what) { return true; }
 
