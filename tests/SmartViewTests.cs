@@ -26,6 +26,8 @@ namespace JaltaTraZoom.Tests
             Open(a, b);
         }
 
+        protected override void Close() => Modal(form.Close, modal => false);
+
         /// <summary>Answers a file dialog (the one the test picks) with the files; other forms are left alone.</summary>
         private static Func<Form, bool> FileDialog(Func<FileDialog, bool> which, params string[] files) => modal =>
         {
@@ -261,14 +263,8 @@ namespace JaltaTraZoom.Tests
         public void V16_SmartViewSetEditedDuplicatedAndRemovedFromItsMenu()
         {
             RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
-            Func<string, Func<Form, bool>> named = name => modal =>
-            {
-                Get<TextBox>(modal, "nameTextBox").Text = name;
-                Get<Button>(modal, "btn_Ok").PerformClick();
-                return true;
-            };
-            Modal(() => ClickOn("rmiAddSmartViewSet"), named("Openings"));
-            Modal(() => ClickOn("rmiEditSmartViewSet"), named("Doors"));
+            Modal(() => ClickOn("rmiAddSmartViewSet"), SetNamed("Openings"));
+            Modal(() => ClickOn("rmiEditSmartViewSet"), SetNamed("Doors"));
             Modal(() => ClickOn("rmiAddSmartView"), QueryEditor("Front door", null));
             tree.SelectedNode = Nodes(tree.Nodes).First(n => n.Text == "Doors");
             ClickOn("rmiCopySmartViewSet");

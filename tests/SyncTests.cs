@@ -115,6 +115,14 @@ namespace JaltaTraZoom.Tests
 
         private BC_Project Project => Globals.mDataModel.GetActiveProject();
 
+        /// <summary>Drags the first local set of the tree onto the project's root, the tree's first line.</summary>
+        private static void DragFirstLocalSetOntoTheProject(RadTreeView tree)
+        {
+            tree.SelectedNode = tree.Nodes[1].Nodes[0];
+            Point onto = tree.PointToScreen(new Point(60, tree.ItemHeight / 2));
+            typeof(RadTreeView).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new DragEventArgs(new DataObject(tree.SelectedNode), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+        }
+
         [Fact]
         public void V30_ToolbarSync_BringsAnIssueChangedInTheStore_PublishesANewOne()
         {
@@ -170,9 +178,7 @@ namespace JaltaTraZoom.Tests
             Assert.Contains("Local\\Shared views", Paths(tree));
 
             // Shared: dragged from the local sets onto the project's.
-            tree.SelectedNode = tree.Nodes[1].Nodes[0];
-            Point onto = tree.PointToScreen(new Point(60, tree.ItemHeight / 2));
-            typeof(RadTreeView).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new DragEventArgs(new DataObject(tree.SelectedNode), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            DragFirstLocalSetOntoTheProject(tree);
             Assert.Equal(new[] { "Hospital", "Hospital\\Shared views", "Local" }, Paths(tree));
             Sync();
             string file = Path.Combine(project, "smartviews.txt");
@@ -263,9 +269,7 @@ namespace JaltaTraZoom.Tests
             RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
             tree.SelectedNode = tree.Nodes[1];
             Modal(() => Get<ToolStripMenuItem>(form, "rmiAddTableSet").PerformClick(), SetName("Dragged"));
-            tree.SelectedNode = tree.Nodes[1].Nodes[0];
-            Point onto = tree.PointToScreen(new Point(60, tree.ItemHeight / 2));
-            typeof(RadTreeView).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new DragEventArgs(new DataObject(tree.SelectedNode), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            DragFirstLocalSetOntoTheProject(tree);
             Assert.Equal(new[] { "Hospital", "Hospital\\Dragged", "Local" }, Paths(tree));
 
             // Import BCF: the project's changes are synchronized before the file is asked for (the dialog is closed).
@@ -289,9 +293,7 @@ namespace JaltaTraZoom.Tests
             typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor, new object[] { new KeyEventArgs(Keys.Enter) });
             Assert.Equal(new[] { "Hospital", "Local", "Local\\Ward views" }, Paths(tree));
 
-            tree.SelectedNode = tree.Nodes[1].Nodes[0];
-            Point onto = tree.PointToScreen(new Point(60, tree.ItemHeight / 2));
-            typeof(RadTreeView).GetMethod("OnDragDrop", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(tree, new object[] { new DragEventArgs(new DataObject(tree.SelectedNode), 0, onto.X, onto.Y, DragDropEffects.Move, DragDropEffects.Move) });
+            DragFirstLocalSetOntoTheProject(tree);
             Sync();
             Assert.Equal("Ward views", File.ReadAllLines(Path.Combine(project, "smartviews.txt")).Single().Split('\t')[2]);
         }
