@@ -113,6 +113,13 @@ namespace JaltaTraZoom.Tests
             return true;
         };
 
+        /// <summary>Adds a set to the tree's local sets (its second line) from the menu item, named in the set dialog.</summary>
+        private void AddLocalSet(RadTreeView tree, string menuItem, string name)
+        {
+            tree.SelectedNode = tree.Nodes[1];
+            Modal(() => Get<ToolStripMenuItem>(form, menuItem).PerformClick(), SetName(name));
+        }
+
         private BC_Project Project => Globals.mDataModel.GetActiveProject();
 
         /// <summary>Drags the first local set of the tree onto the project's root, the tree's first line.</summary>
@@ -173,8 +180,7 @@ namespace JaltaTraZoom.Tests
         {
             Connect();
             RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
-            tree.SelectedNode = tree.Nodes[1];
-            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddSmartViewSet").PerformClick(), SetName("Shared views"));
+            AddLocalSet(tree, "rmiAddSmartViewSet", "Shared views");
             Assert.Contains("Local\\Shared views", Paths(tree));
 
             // Shared: dragged from the local sets onto the project's.
@@ -232,8 +238,7 @@ namespace JaltaTraZoom.Tests
             Assert.Equal(new[] { "Hospital", "Hospital\\Quantities", "Hospital\\Quantities\\Walls", "Local" }, Paths(tree));
 
             // A local set shared and synchronized goes to the store.
-            tree.SelectedNode = tree.Nodes[1];
-            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddTableSet").PerformClick(), SetName("Mine"));
+            AddLocalSet(tree, "rmiAddTableSet", "Mine");
             Get<ToolStripMenuItem>(form, "rmiShareAllTables").PerformClick();
             Assert.Contains("Hospital\\Mine", Paths(tree));
             Sync();
@@ -251,8 +256,7 @@ namespace JaltaTraZoom.Tests
         public void V30_TableSetSharedOffline_KeptOnConnecting_SynchronizeSendsIt()
         {
             RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
-            tree.SelectedNode = tree.Nodes[1];
-            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddTableSet").PerformClick(), SetName("Offline tables"));
+            AddLocalSet(tree, "rmiAddTableSet", "Offline tables");
             Get<ToolStripMenuItem>(form, "rmiShareAllTables").PerformClick();
             Assert.Contains("Not connected\\Offline tables", Paths(tree));
 
@@ -267,8 +271,7 @@ namespace JaltaTraZoom.Tests
         {
             Connect();
             RadTreeView tree = Get<RadTreeView>(form, "TableSetsTreeView");
-            tree.SelectedNode = tree.Nodes[1];
-            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddTableSet").PerformClick(), SetName("Dragged"));
+            AddLocalSet(tree, "rmiAddTableSet", "Dragged");
             DragFirstLocalSetOntoTheProject(tree);
             Assert.Equal(new[] { "Hospital", "Hospital\\Dragged", "Local" }, Paths(tree));
 
@@ -282,8 +285,7 @@ namespace JaltaTraZoom.Tests
         {
             Connect();
             RadTreeView tree = Get<RadTreeView>(form, "SmartViewSetsTreeView");
-            tree.SelectedNode = tree.Nodes[1];
-            Modal(() => Get<ToolStripMenuItem>(form, "rmiAddSmartViewSet").PerformClick(), SetName("Draft"));
+            AddLocalSet(tree, "rmiAddSmartViewSet", "Draft");
 
             // Renamed in the tree's editor (Enter keeps the text); a free licence renames local sets only.
             tree.SelectedNode = tree.Nodes[1].Nodes[0];
