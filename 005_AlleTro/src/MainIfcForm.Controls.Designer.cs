@@ -522,7 +522,6 @@ namespace AlleTro
         private RadMenuItem ddb_DiscardAndReloadClashRules;
         private RadMenuItem ddb_DiscardAndReloadSmartViews;
         private RadMenuItem ddb_DiscardAndReloadTables;
-        private RadMenuItem ddb_RevitOptimizedViewCD;
         private RadMenuItem ddb_SynchronizeClashRules;
         private RadMenuItem ddb_SynchronizeSmartViews;
         private RadMenuItem ddb_SynchronizeTables;
@@ -1564,8 +1563,6 @@ namespace AlleTro
             this.ddb_DiscardAndReloadSmartViews.Name = "ddb_DiscardAndReloadSmartViews";
             this.ddb_DiscardAndReloadTables = new RadMenuItem();
             this.ddb_DiscardAndReloadTables.Name = "ddb_DiscardAndReloadTables";
-            this.ddb_RevitOptimizedViewCD = new RadMenuItem();
-            this.ddb_RevitOptimizedViewCD.Name = "ddb_RevitOptimizedViewCD";
             this.ddb_SynchronizeClashRules = new RadMenuItem();
             this.ddb_SynchronizeClashRules.Name = "ddb_SynchronizeClashRules";
             this.ddb_SynchronizeSmartViews = new RadMenuItem();
@@ -1912,7 +1909,6 @@ namespace AlleTro
             this.tb_OptionsDropDownCD.Items.Add(this.ddb_DiscardAndReloadClashRules);
             this.tb_OptionsDropDownTable.Items.Add(this.ddb_SynchronizeTables);
             this.tb_OptionsDropDownTable.Items.Add(this.ddb_DiscardAndReloadTables);
-            this.tb_VisualizationSettingsDropDownCD.Items.Add(this.ddb_RevitOptimizedViewCD);
             // The issue menu (tb_BC_Extra) is rebuilt each time it opens, so the issue sync items go under the sync button.
             this.tb_BC_Sync.Items.Add(this.tbmi_BC_SynchronizeAll);
             this.tb_BC_Sync.Items.Add(this.tbmi_BC_DiscardAndReload);
@@ -1929,7 +1925,6 @@ namespace AlleTro
                 item.Text = text("GUI_SYNC");
             foreach (RadMenuItem item in new[] { this.ddb_DiscardAndReloadSmartViews, this.ddb_DiscardAndReloadClashRules, this.ddb_DiscardAndReloadTables, this.tbmi_BC_DiscardAndReload })
                 item.Text = text("GUI_MENU_DISCARD_RELOAD");
-            this.ddb_RevitOptimizedViewCD.Text = text("CD_REVIT_OPTIMIZED");
             this.tb_Favorites_ResetFilter.Text = text("GUI_RESET_FILTER");
             // Command bars: each bar holds one row of strips, each strip its items.
             this.Toolbar.Rows.Add(new CommandBarRowElement());
@@ -2694,7 +2689,6 @@ namespace AlleTro
             this.saveProjectToolStripMenuItem.Click += this.saveProjectToolStripMenuItem_Click;
             this.rmiRemoveTreeColors.Click += this.Remove_Tree_Colors_Click;
             this.tb_Favorites_ResetFilter.Click += this.tb_Favorites_ResetFilter_Click;
-            this.ddb_RevitOptimizedViewCD.Click += this.ddb_RevitOptimizedViewCD_Click;
             this.ddb_SynchronizeSmartViews.Click += this.ddb_SynchronizeSmartViews_Click;
             this.ddb_DiscardAndReloadSmartViews.Click += this.ddb_DiscardAndReloadSmartViews_Click;
             this.ddb_SynchronizeClashRules.Click += this.ddb_SynchronizeClashRules_Click;
