@@ -78,12 +78,12 @@ public partial class ClashPropertiesView
         GridViewColumnCollection columns1 = _propertiesGrid.Columns;
         int num3 = _propertiesGrid.Width - width1;
         GridViewDataColumn gridViewDataColumn1 = columns1[0];
-        int num4 = num3 - ((GridViewColumn) gridViewDataColumn1).Width;
+        int num4 = (num3 - ((GridViewColumn) gridViewDataColumn1).Width) / 2;
         ((GridViewColumn) column1).Width = num4;
         Telerik.WinControls.UI.GridViewDataColumn column2 = _propertiesGrid.Columns[2];
         GridViewColumnCollection columns2 = _propertiesGrid.Columns;
         GridViewDataColumn gridViewDataColumn2 = columns2[0];
-        int num6 = _propertiesGrid.Width - width1 - ((GridViewColumn) gridViewDataColumn2).Width;
+        int num6 = _propertiesGrid.Width - width1 - ((GridViewColumn) gridViewDataColumn2).Width - ((GridViewColumn) column1).Width;
         ((GridViewColumn) column2).Width = num6;
       }
     }
