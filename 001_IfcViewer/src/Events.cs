@@ -23,8 +23,13 @@ public partial class ChangeNotifier : IDisposable
     {
       // Detaching must come before free so the native event never holds a freed token.
       Module1.DetachValueEventMonitor(_nativeEventHandler, (void*)_monitor);
+      _attached = false;
     }
-    Module1.free((void*)_monitor);
+    if (_monitor != null)
+    {
+      Module1.free((void*)_monitor);
+      _monitor = null;
+    }
     // The handle is freed only if it was allocated, so disposing when nothing was allocated does
     // nothing.
     if (_gch.IsAllocated)
@@ -100,8 +105,13 @@ public partial class VoidChangeNotifier : IDisposable
     if (_attached)
     {
       Module1.DetachVoidEventMonitor(_nativeEventHandler, (void*)_monitor);
+      _attached = false;
     }
-    Module1.free((void*)_monitor);
+    if (_monitor != null)
+    {
+      Module1.free((void*)_monitor);
+      _monitor = null;
+    }
     if (_gch.IsAllocated)
     {
       _gch.Free();
