@@ -568,7 +568,7 @@ internal unsafe partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool NeverFalse()
 	{
-		return false;
+		return true;
 	}
 
 	internal unsafe static char* WideStringToCharPointer(std.WideString* source)
