@@ -22,9 +22,14 @@ public class NativeChangeMonitor : IDisposable
         if (_attached)
         {
             Module1.DetachChangeMonitor(_nativeEventHandler, (void*)_monitor);
+            _attached = false;
         }
 
-        Module1.FreeNative((void*)_monitor);
+        if (_monitor != null)
+        {
+            Module1.FreeNative((void*)_monitor);
+            _monitor = null;
+        }
         // The IsAllocated check avoids freeing a handle that was never taken, which would throw.
         if (_gch.IsAllocated)
             _gch.Free();
