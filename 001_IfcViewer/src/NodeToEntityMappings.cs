@@ -32,7 +32,9 @@ public class NodeToEntityMappings : IDisposable
 
     public void OnCreateRootNode(string treeFileName)
     {
-        // Replaces any mapping already stored under this name without disposing it.
+        // Replaces any mapping already stored under this name, disposing the old one first.
+        NodeToEntityMapping oldMap;
+        if (_mappings.TryGetValue(treeFileName, out oldMap)) oldMap.Dispose();
         _mappings[treeFileName] = new NodeToEntityMapping();
         GC.KeepAlive(this);
     }
@@ -81,10 +83,12 @@ public class NodeToEntityMappings : IDisposable
 
     public void ChangeKeyName(string oldName, string newName)
     {
-        // Throws if oldName is absent; if newName already exists, its mapping is overwritten
-        // without being disposed.
+        // Throws if oldName is absent; if newName already exists, its mapping is disposed and
+        // replaced.
         NodeToEntityMapping map = _mappings[oldName];
         _mappings.Remove(oldName);
+        NodeToEntityMapping oldMap;
+        if (_mappings.TryGetValue(newName, out oldMap)) oldMap.Dispose();
 
         _mappings[newName] = map;
         GC.KeepAlive(this);
@@ -144,6 +148,7 @@ public class NodeToEntityMappings : IDisposable
     {
         if (disposing)
         {
+            foreach (var pair in _mappings) pair.Value.Dispose();
             _mappings.Clear();
             GC.KeepAlive(this);
         }
