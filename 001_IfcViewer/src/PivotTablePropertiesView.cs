@@ -77,8 +77,8 @@ public partial class PivotTablePropertiesView
                 // The scroll bar width is read from the grid rather than using the fixed 16 of the
                 // two-column case.
                 int barWidth = _propertiesGrid.TableElement.VScrollBar.Size.Width;
-                _propertiesGrid.Columns[1].Width = _propertiesGrid.Width - barWidth - _propertiesGrid.Columns[0].Width;
-                _propertiesGrid.Columns[2].Width = _propertiesGrid.Width - barWidth - _propertiesGrid.Columns[0].Width;
+                _propertiesGrid.Columns[1].Width = (_propertiesGrid.Width - barWidth - _propertiesGrid.Columns[0].Width) / 2;
+                _propertiesGrid.Columns[2].Width = _propertiesGrid.Width - barWidth - _propertiesGrid.Columns[0].Width - _propertiesGrid.Columns[1].Width;
             }
         }
     }
