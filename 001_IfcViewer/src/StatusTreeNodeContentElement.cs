@@ -97,6 +97,7 @@ internal class StatusTreeNodeContentElement : TreeNodeContentElement
         set 
         { 
             _statusTextElement.Text = value;
+            _statusTextElement.Measure(new SizeF(float.PositiveInfinity, float.PositiveInfinity));
             // Reserves the status text's measured width plus 2 on the label's right, e.g. a
             // 40-wide status gives a right margin of 42.
             _textElement.Margin = new Padding(0,0, (int)(_statusTextElement.DesiredSize.Width + 2),0);

@@ -171,6 +171,13 @@ namespace Telerik.WinControls
         public Color ForeColor { get; set; } = Color.Empty;
         public Font Font { get; set; } = Control.DefaultFont;
 
+        /// <summary>Measures the element's text in its font, so DesiredSize fits the text.</summary>
+        public void Measure(SizeF availableSize)
+        {
+            Size size = TextRenderer.MeasureText(Text, Font);
+            DesiredSize = new SizeF(Math.Min(size.Width, availableSize.Width), Math.Min(size.Height, availableSize.Height));
+        }
+
         public override void ResetValue(RadProperty property, ValueResetFlags flags)
         {
             if (property == BackColorProperty) BackColor = Color.Empty;
