@@ -157,6 +157,10 @@ namespace JaltaTraZoom.Tests
                     if (step == 0)
                     {
                         seen.Add(editor.GetNameTextBox().Text + ":" + string.Join(",", items.Where(n => n.Checked).Select(n => n.Parent.Text + "|" + n.Text)) + ":" + filter.GetEntityQueryGrid().Rows.Count);
+                        // The first property picked through the search box and Enter: Save is enabled.
+                        editor.GetTreeViewSelectionSearchTextBox().Text = check[0].Split('|')[1] + " - [" + check[0].Split('|')[0] + "]";
+                        typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(editor.GetTreeViewSelectionSearchTextBox(), new object[] { new KeyEventArgs(Keys.Enter) });
+                        seen.Add("save after search: " + editor.GetSaveButton().Enabled);
                         foreach (RadTreeNode item in items)
                             item.Checked = check.Contains(item.Parent.Text + "|" + item.Text) || (item.Checked && !uncheck.Contains(item.Parent.Text + "|" + item.Text));
                         // A table needs a name: Save with an empty name keeps the editor open.
@@ -199,7 +203,7 @@ namespace JaltaTraZoom.Tests
             File.WriteAllLines(walls, new[] { "Any element\tIFC class\tis\tIFCWALL\tShow\tWhite\t" });
             var seen = new List<string>();
             Modal(() => ClickOn("rmiAddTable"), TableEditor("Walls", 0, new[] { "Attributes|Name", "Pset_Test|Reference" }, new string[0], walls, seen));
-            Assert.Equal(new[] { "::0", "open after empty name: True" }, seen);
+            Assert.Equal(new[] { "::0", "save after search: True", "open after empty name: True" }, seen);
             Assert.Equal("Local\\Quantities\\Walls", Paths(tree).Last());
             ClickOn("rmiRunTable");
             RadGridView grid = Get<RadGridView>(form, "TablePropertiesGrid");

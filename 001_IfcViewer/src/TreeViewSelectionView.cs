@@ -316,6 +316,8 @@ public partial class TreeViewSelectionView : IDisposable
             }
         }
 
+        EnableSaveButton();
+
         // The changing handler is not suppressed here, so the selection limit still applies to
         // checks made through the search.
         _disabledNodeCheckedChanged = false;
