@@ -45,7 +45,8 @@ namespace BCFLicenseManager
         public static void SetRegistryValue(string key, object value)
         {
             // The machine copy is written first with no user fallback, then the user copy in the
-            // new location. The overload below swallows each failure.
+            // old "BCF Manager" location, which the getter's user fallback reads. The overload
+            // below swallows each failure.
             SetRegistryValue(true, key, value, false);
             SetRegistryValue(false, key, value, true);
         }
@@ -122,7 +123,6 @@ namespace BCFLicenseManager
                 string regKeyName;
                 if (onLocalMachine)
                 {
-                    Microsoft.Win32.Registry.LocalMachine.OpenSubKey("SOFTWARE", true);
                     regKeyName = MachineLvlConstants.REG_KEYNAME_FULL;
                     currentRegKey = Microsoft.Win32.Registry.LocalMachine.OpenSubKey(regKeyName);
                 }
