@@ -38,6 +38,8 @@ namespace JaltaTra.Login.Webview
 
 		private int _scale;
 
+		private bool _forceDefaultSize;
+
 		private WebViewProxyChecker _proxyChecker;
 
 		private Guid IID_IAuthenticate = new Guid("79eac9d0-baf9-11ce-8c82-00aa004ba90b");
@@ -109,6 +111,7 @@ namespace JaltaTra.Login.Webview
 			CheckAndApplyProxy();
 			// A missing size, or a zero width or height, means the DPI size table is used.
 			bool forceDefaultSize = _loginFormSize == null || _loginFormSize.Height == 0 || _loginFormSize.Width == 0;
+			_forceDefaultSize = forceDefaultSize;
 			InitializeComponent();
 			if (forceDefaultSize)
 			{
@@ -268,9 +271,12 @@ namespace JaltaTra.Login.Webview
 
 		private void LoginForm_Shown(object sender, EventArgs e)
 		{
-			// At the five listed scales, this table size replaces any size passed to the
-			// constructor.
-			ForceFormSizeBasedOnDPI();
+			// At the five listed scales, this table size is applied again when no custom size
+			// was passed to the constructor.
+			if (_forceDefaultSize)
+			{
+				ForceFormSizeBasedOnDPI();
+			}
 		}
 
 		private void LoginForm_FormClosing(object sender, FormClosingEventArgs e)
