@@ -93,7 +93,7 @@ namespace AlleTro.BIMSightImporter.Converter
 
     private void ReadSourceProjectArchive()
     {
-      using (FileStream loadFile = File.Open(sourceProjectPath, FileMode.Open))
+      using (FileStream loadFile = File.Open(sourceProjectPath, FileMode.Open, FileAccess.Read, FileShare.Read))
       using (ZipArchive archive = new ZipArchive(loadFile))
       { 
         foreach (ZipArchiveEntry entry in archive.Entries)
@@ -497,7 +497,7 @@ namespace AlleTro.BIMSightImporter.Converter
         return;
       }
 
-      using (FileStream loadFile = File.Open(sourceProjectPath, FileMode.Open))
+      using (FileStream loadFile = File.Open(sourceProjectPath, FileMode.Open, FileAccess.Read, FileShare.Read))
       using (ZipArchive archive = new ZipArchive(loadFile))
       { 
         foreach (ZipArchiveEntry entry in archive.Entries)
