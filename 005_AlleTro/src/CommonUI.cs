@@ -151,11 +151,10 @@ namespace AlleTro
             // https://docs.microsoft.com/en-us/dotnet/api/system.windows.forms.screen.workingarea?redirectedfrom=MSDN&view=net-5.0#System_Windows_Forms_Screen_WorkingArea
             Rectangle workingAreaOfMoniter = Screen.FromHandle(form.Handle).WorkingArea;
 
-            // Centre is taken from the working area's size only and ignores its Left and Top, so
-            // on a monitor not at the origin the point is relative to that monitor rather than the
-            // virtual screen.
-            var centerX = workingAreaOfMoniter.Width / 2;
-            var centerY = workingAreaOfMoniter.Height / 2;
+            // Centre is taken from the working area's size plus its Left and Top, so on a monitor
+            // not at the origin the point is relative to the virtual screen.
+            var centerX = workingAreaOfMoniter.Left + workingAreaOfMoniter.Width / 2;
+            var centerY = workingAreaOfMoniter.Top + workingAreaOfMoniter.Height / 2;
 
             // Consider OS screen scaling
             var screenLocationX = centerX - (int)(formScale * form.Size.Width / 2f);
