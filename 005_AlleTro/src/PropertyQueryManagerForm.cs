@@ -75,11 +75,13 @@ namespace AlleTro
         }
 
         /// <summary>
-        /// Closing is cancelled and the form only hidden, so the same instance and its tree can be
+        /// A user close is cancelled and the form only hidden, so the same instance and its tree can be
         /// shown again; Owner must be set or this throws.
         /// </summary>
         private void PropertyQueryManagerFormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             // Focus goes back to the owner first so the main window is active once this one hides.
             Owner.Focus();
             Hide();
