@@ -120,6 +120,7 @@ namespace JaltaTraZoom.Tests
                 Field<CheckBox>(settings, "chkProxyEnabled").Checked = true;
                 Field<TextBox>(settings, "txtProxyServer").Text = "localhost";
                 Field<TextBox>(settings, "txtProxyPort").Text = "80a";
+                Field<TextBox>(settings, "txt_DimHeightMin").Text = "abc"; // pasted text is skipped, the rest is saved
                 Click(settings, "OkayButton_Click");
             });
             BCF_Manager.SettingsHelper.SetConnectionSettings(BCF_Manager.SettingsHelper.GetEmail(), server, BCF_Manager.SettingsHelper.GetProxyPort().ToString(), BCF_Manager.SettingsHelper.GetProxyUsername(), BCF_Manager.SettingsHelper.GetProxyPassword(), false);

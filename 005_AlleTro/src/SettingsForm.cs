@@ -568,11 +568,14 @@ namespace AlleTro
 
       if (!string.IsNullOrWhiteSpace(txt_DimHeightMin.Text) && !string.IsNullOrWhiteSpace(txt_DimHeightMax.Text))
       {
-        // float.Parse throws on text that is not a number, for example pasted text. Both fields
-        // must be non-blank, or neither value is applied.
-        float min = float.Parse(txt_DimHeightMin.Text);
-        float max = float.Parse(txt_DimHeightMax.Text);
-        _viewer.DimensionsSetTextHeight(min, max);
+        // Text that is not a number, for example pasted text, is skipped. Both fields
+        // must be non-blank and numeric, or neither value is applied.
+        float min;
+        float max;
+        if (float.TryParse(txt_DimHeightMin.Text, out min) && float.TryParse(txt_DimHeightMax.Text, out max))
+        {
+          _viewer.DimensionsSetTextHeight(min, max);
+        }
       }
 
       if (!string.IsNullOrWhiteSpace(tb_FrontplaneDistanceSettings.Text))
@@ -1119,7 +1122,7 @@ namespace AlleTro
       }
 
       // Only digits and Backspace are accepted, so no decimal separator can be typed here. Pasted
-      // text still goes through unchecked, and SaveSettings parses it with float.Parse.
+      // text still goes through unchecked, and SaveSettings parses it with float.TryParse.
       if (!char.IsDigit(keyChar))
       {
         e.Handled = true;
