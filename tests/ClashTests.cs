@@ -203,11 +203,14 @@ namespace JaltaTraZoom.Tests
                 Modal(() => ClickOn("tb_ReportOfflineClashes"), modal =>
                 {
                     if (modal.GetType().Name != "ClashImport") return false;
+                    Get<ComboBox>(modal, "cmbMilestone").Text = "Phase 2"; // typed: added once, then reused
                     Get<Button>(modal, "btnOk").PerformClick();
                     return true;
                 });
             }
             Assert.Equal(2, Reported.Length);
+            Assert.Equal(1u, Project.GetNumberOfMilestones());
+            Assert.All(Reported, issue => Assert.Equal("Phase 2", Project.GetMilestoneLabelByIndex(issue.GetMilestone())));
             Action updateIssues = () => Modal(() => ClickOn("tb_UpdateIssue"), modal =>
             {
                 if (modal.GetType().Name != "UpdateIssue") return false;

@@ -80,6 +80,9 @@ namespace BCF_Manager
 
         private bool _isReportingAsMultipleIssues = false;
 
+        private string _offlineAddedUserGuid;
+        private string _offlineAddedUserName;
+
         private IssueLastUsedValues lastUsedValues;
         private bool lastUsedValuesApplied;
         private IssueLastUsedValues initialValues;
@@ -1529,9 +1532,9 @@ namespace BCF_Manager
 
         private void SaveMilestone(ref BC_Issue issue)
         {
-            if (cmbMilestone.SelectedIndex > -1)
+            if (cmbMilestone.SelectedIndex > -1 || !Globals.mWS_Params.IsEnabled)
             {
-                uint uiSelectedIndex = ((BC_ListItem)cmbMilestone.Items[cmbMilestone.SelectedIndex]).Index;
+                uint uiSelectedIndex = cmbMilestone.SelectedIndex > -1 ? ((BC_ListItem)cmbMilestone.Items[cmbMilestone.SelectedIndex]).Index : 0;
 
                 if (Globals.mWS_Params.IsEnabled)
                 {
@@ -1545,9 +1548,19 @@ namespace BCF_Manager
                     if (string.IsNullOrEmpty(cmbMilestone.Text))
                         return;
 
-                    // Without the web service, the milestone is typed free text and is added to
-                    // the project as a new milestone for each issue created.
-                    uint milestoneIndex = _project.AddMilestone(_project.GetNumberOfMilestones(), cmbMilestone.Text);
+                    // Without the web service, the milestone is typed free text. A project
+                    // milestone with the same label is reused, otherwise it is added once.
+                    uint milestoneIndex = uint.MaxValue;
+                    for (uint j = 0; j < _project.GetNumberOfMilestones(); j++)
+                    {
+                        if (_project.GetMilestoneLabelByIndex(j) == cmbMilestone.Text)
+                        {
+                            milestoneIndex = j;
+                            break;
+                        }
+                    }
+                    if (milestoneIndex == uint.MaxValue)
+                        milestoneIndex = _project.AddMilestone(_project.GetNumberOfMilestones(), cmbMilestone.Text);
                     issue.SetMilestone(milestoneIndex);
                 }
             }
@@ -1556,6 +1569,7 @@ namespace BCF_Manager
         private void SaveVisibility(ref BC_Issue issue)
         {
             if (!issue.IsOperationAllowed(BC_Operation.operationIssueChangeVisibility)) return;
+            if (cmbVisibility.SelectedValue == null) return;
             uint selectedVisibility = (uint)cmbVisibility.SelectedValue;
             if (Globals.mWS_Params.IsEnabled)
             {
@@ -1605,7 +1619,7 @@ namespace BCF_Manager
                         {
                             issue.RemoveOwner();
                         }
-                        else
+                        else if (ownerSelected || !Globals.IsNullOrWhiteSpace(cmbAssignedTo.Text))
                         {
                             // Get existing user, or add new user 
                             uint iUserIndex = GetOfflineUserIndex(ownerSelected);
@@ -1640,9 +1654,15 @@ namespace BCF_Manager
                 }
                 else
                 {
-                    string strGuid = System.Guid.NewGuid().ToString();
-                    _project.AddUser(strGuid, CurrentUserName(), string.Empty, CurrentUserName(), CurrentUserName());
-                    iSelectedOwnerIndex = _project.GetUserIndexByGuid(strGuid);
+                    string sUserName = CurrentUserName();
+                    if (_offlineAddedUserGuid == null || _offlineAddedUserName != sUserName)
+                    {
+                        string strGuid = System.Guid.NewGuid().ToString();
+                        _project.AddUser(strGuid, sUserName, string.Empty, sUserName, sUserName);
+                        _offlineAddedUserGuid = strGuid;
+                        _offlineAddedUserName = sUserName;
+                    }
+                    iSelectedOwnerIndex = _project.GetUserIndexByGuid(_offlineAddedUserGuid);
                 }
             }
 
@@ -2216,16 +2236,15 @@ namespace BCF_Manager
 
         private void PopulateLastUsedValues(IssueLastUsedValues lastUsedValues)
         {
-            // The type, area, milestone and priority are stored as list positions. ApplyValues
-            // matches them against the items' project indexes, so the two agree only when position
-            // and index coincide.
-            lastUsedValues.iType = this.cmbType.SelectedIndex == -1 ? 0 : this.cmbType.SelectedIndex;
-            lastUsedValues.iArea = this.cmbArea.SelectedIndex == -1 ? 0 : this.cmbArea.SelectedIndex;
-            lastUsedValues.uiMilestone = (uint)(this.cmbMilestone.SelectedIndex == -1 ? 0 : this.cmbMilestone.SelectedIndex);
+            // The type, area, milestone and priority are stored as the items' project indexes,
+            // which ApplyValues matches against the listed items.
+            lastUsedValues.iType = this.cmbType.SelectedIndex == -1 ? 0 : (int)((BC_ListItem)this.cmbType.SelectedItem).Index;
+            lastUsedValues.iArea = this.cmbArea.SelectedIndex == -1 ? 0 : (int)((BC_ListItem)this.cmbArea.SelectedItem).Index;
+            lastUsedValues.uiMilestone = this.cmbMilestone.SelectedIndex == -1 ? 0 : ((BC_ListItem)this.cmbMilestone.SelectedItem).Index;
             lastUsedValues.sUser = CurrentUserName();
             lastUsedValues.uiUserIndex = CurrentUserIndex();
             lastUsedValues.uiDeadline = CurrentDeadline();
-            lastUsedValues.uiPriority = (uint)(this.cmbPriority.SelectedIndex == -1 ? 0 : this.cmbPriority.SelectedIndex);
+            lastUsedValues.uiPriority = this.cmbPriority.SelectedIndex == -1 ? 0 : ((BC_ListItem)this.cmbPriority.SelectedItem).Index;
             // The custom select fields store the option's project index. -1 ("none") is stored as
             // 0.
             lastUsedValues.iCustomField1 = (int)(customField1ComboBox.SelectedIndex == -1 ? 0 : CurrentCustomFieldValue(customField1ComboBox));
