@@ -169,6 +169,9 @@ namespace BCF_Manager.ControlExtension
       {
         menuItem.Checked = false;
         menuItem.ImageIndex = check ? CHECK_ON_INDEX : MARK_OFF_INDEX;
+        var cloneItem = menuItem.Tag as ToolStripMenuItem;
+        if (cloneItem != null)
+          cloneItem.ImageIndex = menuItem.ImageIndex;
       }
       bToolStripMenuItem_CheckedChangedSkipHandlers = false;
     }
