@@ -315,7 +315,7 @@ namespace BCF_Manager
 				projectManager.Connect( _spaceName, string.Empty, switchUser );
 
 				// Set project list (in GUI).
-				LoadProjectList(-1, false);
+				result = LoadProjectList(-1, false);
 			}
 			catch ( Exception ex )
 			{
