@@ -167,6 +167,8 @@ namespace JaltaTraZoom.Tests
             Modal(() => Get<ToolStripButton>(panel, "tsButton_EditIssue").PerformClick(), form =>
             {
                 if (form.GetType().Name != "DlgIssue") return false;
+                // Return in the labels box with no label picked changes nothing.
+                typeof(Control).GetMethod("OnKeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Get<ComboBox>(form, "cmbLabels"), new object[] { new KeyEventArgs(Keys.Return) });
                 Get<TextBox>(form, "txtSubjectTopic").Text = "Wall clashes with duct on level 2";
                 Get<Button>(form, "btnOk").PerformClick();
                 return true;

@@ -197,12 +197,13 @@ namespace BCF_Manager
 
                     try
                     {
-                        // Image.FromStream is used with the stream disposed right after. GDI+ may
-                        // still need the stream to decode or save this image later. Keep that in
-                        // mind before calling currentImage.Save on it.
+                        // The decoded image is copied into a new Bitmap before the stream is
+                        // disposed, so a later currentImage.Save does not depend on the stream.
                         using (var fs = new FileStream(mPicturePath + Globals.FILE_SNAPSHOT, FileMode.Open, FileAccess.Read))
                         {
-                            Image img = Image.FromStream(fs);
+                            Image img;
+                            using (Image src = Image.FromStream(fs))
+                                img = new Bitmap(src);
                             currentImage = img;
                             pictPreview.Image = img;
                             Globals.CropImageToFillPicturebox(ref pictPreview);
@@ -256,7 +257,8 @@ namespace BCF_Manager
                     {
                         try
                         {
-                            img = Image.FromStream(fs);
+                            using (Image src = Image.FromStream(fs))
+                                img = new Bitmap(src);
                             bLoadImage = true;
                         }
                         catch (ArgumentException e)
@@ -343,6 +345,7 @@ namespace BCF_Manager
                     {
                         lastWriteTimeBefore = File.GetLastWriteTime(filePath);
                         Process p = new Process();
+                        bool bStarted = false;
                         try
                         {
                             // The "edit" verb opens the file in the shell's registered image
@@ -351,21 +354,21 @@ namespace BCF_Manager
                             // argument.
                             p.StartInfo.FileName = "\"" + filePath + "\"";
                             p.StartInfo.Verb = "edit";
-                            p.Start();
+                            bStarted = p.Start();
                         }
                         catch (System.Exception)
                         {
                             p = new Process();
                             p.StartInfo.FileName = "mspaint";
                             p.StartInfo.Arguments = "\"" + filePath + "\"";
-                            p.Start();
+                            bStarted = p.Start();
                         }
 
                         Cursor.Current = Cursors.WaitCursor;
                         // Polling blocks the UI thread until the editor exits, so the dialog does
                         // not repaint meanwhile. If the "edit" verb handed the file to an already
                         // running editor, p may exit at once. In that case no change is detected.
-                        while (!p.HasExited)
+                        while (bStarted && !p.HasExited)
                         {
                             Thread.Sleep(500);
                         }
@@ -377,7 +380,9 @@ namespace BCF_Manager
                         {
                             using (var fs = new FileStream(filePath, FileMode.Open, FileAccess.Read))
                             {
-                                Image img = Image.FromStream(fs);
+                                Image img;
+                                using (Image src = Image.FromStream(fs))
+                                    img = new Bitmap(src);
                                 currentImage = img;
                                 pictPreview.Image = img;
                                 Globals.CropImageToFillPicturebox(ref pictPreview);
@@ -867,6 +872,8 @@ namespace BCF_Manager
         private void handleSelectedLabelIndexChanged()
         {
             var comboItem = (ComboBoxItem)cmbLabels.SelectedItem;
+            if (comboItem == null)
+                return;
             int index = comboItem.Index;
             foreach (LabelItem item in labelItems.items)
             {
