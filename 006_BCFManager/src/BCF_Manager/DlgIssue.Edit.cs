@@ -470,7 +470,7 @@ namespace BCF_Manager
 				{
 					nUserIndex = this.CurrentUserIndex();
 				}
-				else
+				else if (!Globals.IsNullOrWhiteSpace(this.cmbAssignedTo.Text))
 				{
 					// The new GUID is the only key used to find the index of the user just added.
 					string sGuid = Guid.NewGuid().ToString();
@@ -529,7 +529,7 @@ namespace BCF_Manager
 							{
 								issue.RemoveOwner();
 							}
-							else
+							else if (bNewUserSelected || !Globals.IsNullOrWhiteSpace(this.cmbAssignedTo.Text))
 							{
 								issue.SetOwnerByIndex(nUserIndex);
 							}
