@@ -255,7 +255,7 @@ namespace BCF_Manager
                             {
                                 DataRow updatedRow = mDlgMain.dataTable.Rows[mDlgMain._dictIssueIndexToItemIndex[mIssueIndices[i]]];
 
-                                var retrieveItemArgs = new RetrieveVirtualItemEventArgs((int)mIssueIndices[i]);
+                                var retrieveItemArgs = new RetrieveVirtualItemEventArgs((int)mDlgMain._dictIssueIndexToItemIndex[mIssueIndices[i]]);
                                 mDlgMain.lvTiles_RetrieveVirtualItem(mDlgMain.lvIssueTiles, retrieveItemArgs);
                                 retrieveItemArgs.Item.Text = mDlgMain.GetListViewItemText(updatedRow);
                             }
