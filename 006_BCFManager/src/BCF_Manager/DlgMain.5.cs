@@ -870,11 +870,12 @@ namespace BCF_Manager
                 // failure messages; No or closing the box stops.
                 if (CreateSnapshot(sSnapshotPath))
                 {
-                    // The image is read from a stream that is closed at once; the snapshot file is
+                    // The image is copied from a stream that is closed at once; the snapshot file is
                     // deleted at the end of this method.
                     using (FileStream fs = new FileStream(sSnapshotPath + Globals.FILE_SNAPSHOT, FileMode.Open, FileAccess.Read))
+                    using (Image streamImage = Image.FromStream(fs))
                     {
-                        snapshotImage = Image.FromStream(fs);
+                        snapshotImage = new Bitmap(streamImage);
                         hasInitialSnapshot = true;
                     }
                 }
