@@ -105,7 +105,10 @@ namespace BCF_Manager
                         // The stream is opened read-only and disposed after Image.FromStream.
                         using (System.IO.FileStream filestream = new System.IO.FileStream(sPath + Globals.FILE_SNAPSHOT, System.IO.FileMode.Open, System.IO.FileAccess.Read))
                         {
-                            e.SnapshotImage = Image.FromStream(filestream);
+                            using (Image streamImage = Image.FromStream(filestream))
+                            {
+                                e.SnapshotImage = new Bitmap(streamImage);
+                            }
                         }
                         // IsHandled is set only when the image was loaded. A failed read leaves it
                         // false and shows a message instead.
