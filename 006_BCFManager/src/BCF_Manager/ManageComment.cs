@@ -233,15 +233,14 @@ namespace BCF_Manager
 				}
 
 				Image image = null;
+				string fileName = Globals.sSnapshotTempPath + Guid.NewGuid().ToString("D") + ".png";
 				using (MemoryStream ms = new MemoryStream(imageData))
 				{
 					image = Image.FromStream(ms);
+					System.IO.Directory.CreateDirectory(Globals.sSnapshotTempPath);
+					image.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
+					image.Dispose();
 				}
-
-				string fileName = Globals.sSnapshotTempPath + Guid.NewGuid().ToString("D") + ".png";
-				System.IO.Directory.CreateDirectory(Globals.sSnapshotTempPath);
-				image.Save(fileName, System.Drawing.Imaging.ImageFormat.Png);
-				image.Dispose();
 
 				if (!File.Exists(fileName))
 				{
@@ -253,12 +252,18 @@ namespace BCF_Manager
 				Process proc = new Process();
 				proc.StartInfo.FileName = "\"" + fileName + "\"";
 				proc.StartInfo.Verb = "edit";
+				bool bShellHandled = false;
 
 				// Exception may be thrown if there is no app associated with the file type
 				// e.g. Windows Server 2012 R2 has no default associate to a .png file
 				try
 				{
-					proc.Start();
+					if (!proc.Start())
+					{
+						proc.Dispose();
+						proc = null;
+						bShellHandled = true;
+					}
 				}
 				catch(Exception)
 				{
@@ -266,7 +271,7 @@ namespace BCF_Manager
 					proc = null;
 				}
 
-				if(proc == null)
+				if(proc == null && !bShellHandled)
 				{
 					// Preferably, we start a Process for the associated (external) application to edit the image 
 					// (see code above). If this does not work, we try to start Microsoft PAINT instead, providing the file name as argument.
@@ -279,7 +284,11 @@ namespace BCF_Manager
 					// Exception may be thrown if PAINT is not available
 					try
 					{
-						proc.Start();
+						if (!proc.Start())
+						{
+							proc.Dispose();
+							proc = null;
+						}
 					}
 					catch(Exception)
 					{
