@@ -198,6 +198,12 @@ namespace BCF_Manager
 				// Deserialize hands over the reader positioned on the Settings start tag itself,
 				// not on its first child.
 				if (!reader.Name.Equals(XML_ROOT_ELEMENT_NAME)) { throw new Exception(XmlHelpers.EX_WRONG_ELEMENT_NAME); };
+				if (reader.IsEmptyElement)
+				{
+					// An empty root, such as the stub file, holds no groups and has no end tag.
+					reader.Read();
+					return;
+				}
 				reader.ReadStartElement(XML_ROOT_ELEMENT_NAME);
 				reader.SkipWS();
 
@@ -224,6 +230,11 @@ namespace BCF_Manager
 						// Groups whose names differ only in case collapse, and the last one read
 						// wins.
 						mSettingGroups[sg.Name] = sg;
+					}
+					else
+					{
+						reader.Skip();
+						reader.SkipWS();
 					}
 				} while (reader.NodeType == XmlNodeType.Element);
 
