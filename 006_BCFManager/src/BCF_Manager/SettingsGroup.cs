@@ -104,6 +104,13 @@ namespace BCF_Manager
 				{
 					throw new Exception(XmlHelpers.EX_HAS_NO_ATTRIBUTES);
 				}
+				if (reader.IsEmptyElement)
+				{
+					// An empty group has no children and no end tag; move on to the next sibling.
+					if (!reader.Read()) { throw new Exception(XmlHelpers.EX_READ_ERROR); }
+					reader.SkipWS();
+					return;
+				}
 				// Moves past the group's start tag to its first Setting child.
 				reader.ReadStartElement();
 				reader.SkipWS();
@@ -139,11 +146,16 @@ namespace BCF_Manager
 						}
 
 						// Make sure we have the expected end element name at the current node		
-						if (reader.NodeType != XmlNodeType.EndElement) { throw new Exception(XmlHelpers.EX_WRONG_NODE_TYPE); }
+						if (reader.NodeType != XmlNodeType.EndElement && !reader.IsEmptyElement) { throw new Exception(XmlHelpers.EX_WRONG_NODE_TYPE); }
 						if (!reader.Name.Equals(XML_ELEMENT_SETTING)) { throw new Exception(XmlHelpers.EX_WRONG_ELEMENT_NAME); };
 						// Moves past the Setting end tag to the next sibling or to the group's end
 						// tag.
 						if (!reader.Read()) { throw new Exception(XmlHelpers.EX_READ_ERROR); }
+						reader.SkipWS();
+					}
+					else
+					{
+						reader.Skip();
 						reader.SkipWS();
 					}
 				} while (reader.NodeType == XmlNodeType.Element);
