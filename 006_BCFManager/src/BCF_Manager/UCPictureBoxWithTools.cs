@@ -171,6 +171,7 @@ namespace BCF_Manager
         // Indicate we need tp repaint the background on resize.
         protected override void OnResize(EventArgs e)
         {
+            base.OnResize(e);
             // The scale and the offsets depend on the size, so the whole client area is redrawn.
             Invalidate();
         }
