@@ -1149,6 +1149,8 @@ namespace BCF_Manager
 					}
 				}
 			}
+			mask.Dispose();
+			scaled.Dispose();
 			return result;
 		}
 
@@ -1477,7 +1479,8 @@ namespace BCF_Manager
 						{
 							using (var ms = new System.IO.MemoryStream(avatarBytes))
 							{
-								this.mAvatarImage = System.Drawing.Image.FromStream(ms);
+								using (var streamImage = System.Drawing.Image.FromStream(ms))
+									this.mAvatarImage = new Bitmap(streamImage);
 								this.AvatarType = AvatarType.PNG;
 							}
 
