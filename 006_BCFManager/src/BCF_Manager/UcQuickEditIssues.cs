@@ -425,6 +425,10 @@ namespace BCF_Manager
                     // alongside an active or resolved one.
                     var mixedOpenClose = (anyActive && !anyResolved && anyClosed) || (!anyActive && anyResolved && anyClosed) || (anyActive && anyResolved && anyClosed);
 
+                    bool allowedActive = issues.Where(i => i.GetStatus() != BC_Issue.STATUS_ACTIVE).All(i => i.IsOperationAllowed(BC_Operation.operationIssueChangeStatus, BC_Issue.STATUS_ACTIVE));
+                    bool allowedResolved = issues.Where(i => i.GetStatus() != BC_Issue.STATUS_RESOLVED).All(i => i.IsOperationAllowed(BC_Operation.operationIssueChangeStatus, BC_Issue.STATUS_RESOLVED));
+                    bool allowedClosed = issues.Where(i => i.GetStatus() != BC_Issue.STATUS_CLOSED).All(i => i.IsOperationAllowed(BC_Operation.operationIssueChangeStatus, BC_Issue.STATUS_CLOSED));
+
                     lblIssueStatus.Text = $"{PRIVIVEX.Localization.GetText(Globals.GUI_COLUMN_STATUS)}: {PRIVIVEX.Localization.GetText(Globals.GUI_FIELD_VALUE_VARIES)}";
 
                     if (anyActive && anyResolved && !anyClosed)
@@ -439,6 +443,11 @@ namespace BCF_Manager
                         btnActionClose.Visible = true;
                         btnActionResolve.Visible = true;
                         btnActionReactivate.Visible = true;
+
+                        btnActionClose.Enabled = allowedClosed;
+                        btnActionResolve.Enabled = allowedResolved;
+                        bool approveOrDisapproveOnResolved = issues.Where(i => i.GetStatus() == BC_Issue.STATUS_RESOLVED).All(i => i.IsOperationAllowed(BC_Operation.operationIssueActionApprove) || i.IsOperationAllowed(BC_Operation.operationIssueActionDisapprove));
+                        btnActionReactivate.Enabled = allowedActive && !approveOrDisapproveOnResolved;
                     }
                     else if (mixedOpenClose)
                     {
@@ -451,6 +460,9 @@ namespace BCF_Manager
 
                         btnActionReopen.Visible = true;
                         btnActionClose.Visible = true;
+
+                        btnActionReopen.Enabled = allowedActive;
+                        btnActionClose.Enabled = allowedClosed;
                     }
                 }
 
