@@ -135,8 +135,9 @@ public class ValuesById : IDisposable, System.Collections.Generic.IDictionary<ui
   }
 
   public bool Contains(System.Collections.Generic.KeyValuePair<uint, string> item) {
-    // Goes through the indexer, so it uses the same native lookup and error handling as getitem.
-    if (this[item.Key] == item.Value)
+    // Goes through TryGetValue, so a missing key gives false instead of going through getitem.
+    string value;
+    if (TryGetValue(item.Key, out value) && value == item.Value)
       return true;
     else
       return false;
