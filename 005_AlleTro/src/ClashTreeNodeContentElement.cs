@@ -92,8 +92,7 @@ namespace AlleTro
         public void SetStatusText(String text)
         {
             this.statusText.Text = text;
-            // This uses DesiredSize as it was at the last measure, which may not yet match the new
-            // text.
+            this.statusText.Measure(new SizeF(float.PositiveInfinity, float.PositiveInfinity));
             this.textElement.Margin = new System.Windows.Forms.Padding(0, 0, (int)(this.statusText.DesiredSize.Width + 2), 0);
         }
     }
