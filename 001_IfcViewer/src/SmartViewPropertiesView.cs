@@ -60,9 +60,8 @@ unsafe public partial class SmartViewPropertiesView
             }
             else if (_propertiesGrid.ColumnCount == 3)
             {
-                // Three columns: columns 1 and 2 each get the width left after 80% and the
-                // scrollbar width. At width 500 with a 16-pixel scrollbar that gives 400 and 84
-                // each, which together overflow the 100 that is left.
+                // Three columns: columns 1 and 2 share the width left after 80% and the
+                // scrollbar width. At width 500 with a 16-pixel scrollbar that gives 400, 42 and 42.
                 int index = GetTabIndex();
 
                 float columnWidth = _propertiesGrid.Width;
@@ -74,8 +73,8 @@ unsafe public partial class SmartViewPropertiesView
                 float scrollBarSize = _propertiesGrid.TableElement.VScrollBar.Size.Width;
                 double otherWidth = columnWidth - firstWidth - scrollBarSize;
 
-                _propertiesGrid.Columns[1].Width = (int)otherWidth;
-                _propertiesGrid.Columns[2].Width = (int)otherWidth;
+                _propertiesGrid.Columns[1].Width = (int)otherWidth / 2;
+                _propertiesGrid.Columns[2].Width = (int)otherWidth - _propertiesGrid.Columns[1].Width;
             }
             else if (_propertiesGrid.ColumnCount == 4)
             {
