@@ -50,7 +50,8 @@ namespace BCF_Manager
 			{
 				using (FileStream fs = new FileStream(sTempPicturePath + Globals.FILE_SNAPSHOT, FileMode.Open, FileAccess.Read))
 				{
-					pictPreview.Image = Image.FromStream(fs); 
+					using (Image streamImage = Image.FromStream(fs))
+						pictPreview.Image = new Bitmap(streamImage);
 					pictPreview.Invalidate();
 				}
             }
