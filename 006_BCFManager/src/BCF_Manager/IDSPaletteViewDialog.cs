@@ -51,11 +51,13 @@ namespace BCF_Manager
         }
 
         /// <summary>
-        /// Closing only hides the window and cancels the close, so the same hosted view is reused;
+        /// A user close only hides the window and cancels the close, so the same hosted view is reused;
         /// clearing _isOpen makes the next selection apply the zoom again.
         /// </summary>
         private void IDSPaletteViewDialog_FormClosing(object sender, FormClosingEventArgs e)
         {
+            if (e.CloseReason != CloseReason.UserClosing)
+                return;
             Hide();
             e.Cancel = true;
             _isOpen = false;
