@@ -138,7 +138,8 @@ public class LocalizationMap : IDisposable, IDictionary<string, string>, ICollec
   /// Matches on both key and value, comparing the stored value with string equality.
   /// </summary>
   public bool Contains(KeyValuePair<string, string> item) {
-    if (this[item.Key] == item.Value)
+    string value;
+    if (TryGetValue(item.Key, out value) && value == item.Value)
       return true;
     else
       return false;
