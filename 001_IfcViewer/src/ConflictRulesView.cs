@@ -147,7 +147,7 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
     // Separator nodes never start a drag.
     if (e.Node != null && !((object) e.Node is ToolStripSeparator))
     {
-      bool canDrag = Module1.ytl(this._viewModel);
+      bool canDrag = Module1.ConflictRulesViewOnDragStarting(this._viewModel);
       // The dragged node is kept only when the view model allows dragging. Otherwise it is
       // cleared, so a stale node can't leak into a later drop.
       this._draggedNode = canDrag ? e.Node : (RadTreeNode) null;

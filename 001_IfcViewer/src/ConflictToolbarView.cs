@@ -58,43 +58,43 @@ internal partial class ConflictToolbarView : IDisposable
   /// </summary>
   private unsafe void OnRunButtonClicked(object sender, EventArgs e)
   {
-    Module1.yub(this._conflictToolbarViewModel);
+    Module1.ConflictToolbarViewOnRunButtonClicked(this._conflictToolbarViewModel);
     GC.KeepAlive((object) this);
   }
 
   private unsafe void OnEditButtonClicked(object sender, EventArgs e)
   {
-    Module1.yua(this._conflictToolbarViewModel);
+    Module1.ConflictToolbarViewOnEditButtonClicked(this._conflictToolbarViewModel);
     GC.KeepAlive((object) this);
   }
 
   private unsafe void OnShowSpecificationButtonClicked(object sender, EventArgs e)
   {
-    Module1.ytz(this._conflictToolbarViewModel);
+    Module1.ConflictToolbarViewOnShowSpecificationButtonClicked(this._conflictToolbarViewModel);
     GC.KeepAlive((object) this);
   }
 
   private unsafe void OnAddButtonClicked(object sender, EventArgs e)
   {
-    Module1.yty(this._conflictToolbarViewModel);
+    Module1.ConflictToolbarViewOnAddButtonClicked(this._conflictToolbarViewModel);
     GC.KeepAlive((object) this);
   }
 
   private unsafe void OnRemoveButtonClicked(object sender, EventArgs e)
   {
-    Module1.ytx(this._conflictToolbarViewModel);
+    Module1.ConflictToolbarViewOnRemoveButtonClicked(this._conflictToolbarViewModel);
     GC.KeepAlive((object) this);
   }
 
   private unsafe void OnImportButtonClicked(object sender, EventArgs e)
   {
-    Module1.ytw(this._conflictToolbarViewModel);
+    Module1.ConflictToolbarViewOnImportButtonClicked(this._conflictToolbarViewModel);
     GC.KeepAlive((object) this);
   }
 
   private unsafe void OnExportButtonClicked(object sender, EventArgs e)
   {
-    Module1.ytv(this._conflictToolbarViewModel);
+    Module1.ConflictToolbarViewOnExportButtonClicked(this._conflictToolbarViewModel);
     GC.KeepAlive((object) this);
   }
 

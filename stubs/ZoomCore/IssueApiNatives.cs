@@ -31,7 +31,7 @@ internal unsafe partial class Module1
     internal static bool IssueApi_IsCameraPerspective(ViewerController* vc) => IssueApiViewer(vc).Get("Perspective", true);
 
     /// <summary>A section box around the models, as the viewer's own section box command makes.</summary>
-    internal static void IssueApi_CreateSectionBox(ViewerController* vc) { if (vc != null) yjx(vc, true); }
+    internal static void IssueApi_CreateSectionBox(ViewerController* vc) { if (vc != null) ViewerControllerCreateSectionBox(vc, true); }
 
     internal static byte[] IssueApi_TakeScreenshot(out uint width)
     {

@@ -211,29 +211,29 @@ internal unsafe partial class Module1
 	// ---- conflict rules and toolbar ----------------------------------------------------------
 
 	/// <summary>Rules can be dragged once there are any.</summary>
-	internal static bool ytl(Zoom.Conflicts.ViewModel.ConflictRulesViewModel* viewModel) => Field<int>(viewModel, "Rules") > 0;
+	internal static bool ConflictRulesViewOnDragStarting(Zoom.Conflicts.ViewModel.ConflictRulesViewModel* viewModel) => Field<int>(viewModel, "Rules") > 0;
 
 	// The toolbar's commands and their CanExecute go to the clash engine (ClashNatives.cs).
 	/// <summary>Run.</summary>
-	internal static void yub(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarRun(viewModel);
+	internal static void ConflictToolbarViewOnRunButtonClicked(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarRun(viewModel);
 
 	/// <summary>Edit.</summary>
-	internal static void yua(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarEdit(viewModel, false);
+	internal static void ConflictToolbarViewOnEditButtonClicked(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarEdit(viewModel, false);
 
 	/// <summary>Show specification.</summary>
-	internal static void ytz(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarEdit(viewModel, true);
+	internal static void ConflictToolbarViewOnShowSpecificationButtonClicked(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarEdit(viewModel, true);
 
 	/// <summary>Add a rule.</summary>
-	internal static void yty(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarAdd(viewModel);
+	internal static void ConflictToolbarViewOnAddButtonClicked(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarAdd(viewModel);
 
 	/// <summary>Remove a rule.</summary>
-	internal static void ytx(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarRemove(viewModel);
+	internal static void ConflictToolbarViewOnRemoveButtonClicked(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarRemove(viewModel);
 
 	/// <summary>Import.</summary>
-	internal static void ytw(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarImport(viewModel);
+	internal static void ConflictToolbarViewOnImportButtonClicked(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarImport(viewModel);
 
 	/// <summary>Export.</summary>
-	internal static void ytv(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarExport(viewModel);
+	internal static void ConflictToolbarViewOnExportButtonClicked(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarExport(viewModel);
 
 	// CanExecute of Run, Edit, Show specification, Add, Remove, Import, Export.
 	internal static bool yup(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Run");
@@ -323,9 +323,9 @@ internal unsafe partial class Module1
 
 	internal static void vug(void* target) => NativeHeap.Drop(target);
 
-	internal static void acnj(void* target, void* source) => NativeHeap.CopyState(target, source);
+	internal static void ProgressEventArgsCopyFrom(void* target, void* source) => NativeHeap.CopyState(target, source);
 
-	internal static void xxl(void* target) => NativeHeap.Drop(target);
+	internal static void ProgressEventArgsDestroy(void* target) => NativeHeap.Drop(target);
 
 	/// <summary>The name and the property set of a property identifier, kept in place.</summary>
 	internal static std.WideString* xmm(Viewer.PropertyIdentifier* identifier) => (std.WideString*)identifier;

@@ -163,12 +163,12 @@ internal unsafe partial class Module1
         if (s.Get("FloorPlan", 0UL) == storey.Entity)
         {
             VcSet(vc, "FloorPlan", 0UL);
-            ymf(vc);
+            ViewerControllerUsePerspectiveCamera(vc);
             return;
         }
         VcSet(vc, "FloorPlan", storey.Entity);
         if (!VcFit(s, Vec(0, 0, -1), e => e.Parent == storey)) Look(Vec(0, 0, 0), Vec(0, 0, -1), 10);
         Look(Vec(CameraTarget[0], CameraTarget[1], storey.Elevation), Vec(0, 0, -1), cameraDistance);
-        yme(vc);
+        ViewerControllerUseOrthographicCamera(vc);
     }
 }

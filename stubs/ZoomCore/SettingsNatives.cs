@@ -34,7 +34,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>Reads the update source; with a newer version the update dialog shows, else the no-update form. An unreadable source is told.</summary>
-    internal static void xzs(ViewerController* vc)
+    internal static void ViewerControllerCheckForUpdates(ViewerController* vc)
     {
         string[] lines;
         try
@@ -53,14 +53,14 @@ internal unsafe partial class Module1
         VcSet(vc, "UpdateAvailable", available);
         VcSet(vc, "ReleaseNotes", lines.Length > 1 ? lines[1].Trim() : "");
         VcSet(vc, "Installer", lines.Length > 2 ? lines[2].Trim() : "");
-        if (available) xzt(vc, true); else View<NoUpdateView>(vc, "NoUpdate").Show();
+        if (available) ViewerControllerShowUpdateDialog(vc, true); else View<NoUpdateView>(vc, "NoUpdate").Show();
     }
 
     /// <summary>
     /// Update now: the installer the update source names is downloaded into the temporary folder,
     /// its progress shown; Cancel (xzq) stops it. The installer is not started.
     /// </summary>
-    internal static void xzr(ViewerController* vc)
+    internal static void ViewerControllerUpdateDialogClickedDownload(ViewerController* vc)
     {
         var view = View<UpdateProgressView>(vc, "UpdateProgress");
         string source = VcGet(vc, "Installer", "");
@@ -96,7 +96,7 @@ internal unsafe partial class Module1
         }
     }
 
-    internal static void xzt(ViewerController* vc, bool force)
+    internal static void ViewerControllerShowUpdateDialog(ViewerController* vc, bool force)
     {
         var view = View<UpdateProgressView>(vc, "UpdateProgress");
         view.SetFormToDefault();
@@ -121,7 +121,7 @@ internal unsafe partial class Module1
         view.SetFormToDefault(false);
     }
 
-    internal static void xzn(ViewerController* vc, bool production, bool force)
+    internal static void ViewerControllerShowMarketingDialog(ViewerController* vc, bool production, bool force)
     {
         var view = View<MarketingView>(vc, "Marketing");
         view.SetMarketingUrl(WebPage(production ? "marketing" : "marketing-test"));
@@ -129,13 +129,13 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The academy's page, handed to the host to open: an address in the browser, a file (the setting a folder here) with its program.</summary>
-    internal static void xzx(ViewerController* vc)
+    internal static void ViewerControllerShowJaltaTraAcademy(ViewerController* vc)
     {
         string page = WebPage("academy");
         VcState(vc).Frontend.OpenLink?.Invoke(page, page.Contains("://"));
     }
 
-    internal static void xzm(ViewerController* vc)
+    internal static void ViewerControllerShowPointCloudCompareDialog(ViewerController* vc)
     {
         var view = View<PointCloudCompareView>(vc, "PointCloudCompare");
         view.SetFormToDefault();
@@ -146,7 +146,7 @@ internal unsafe partial class Module1
     /// Compares the first two scans: a point within the tolerance (mm) of the other scan matches,
     /// one beyond the threshold (mm) does not, one in between intersects.
     /// </summary>
-    internal static void xzl(ViewerController* vc, int threshold, int tolerance)
+    internal static void ViewerControllerPointCloudCompareDialogCompareClicked(ViewerController* vc, int threshold, int tolerance)
     {
         var view = View<PointCloudCompareView>(vc, "PointCloudCompare");
         var scans = VcState(vc).Models.Where(m => m.IsScan).Take(2).Select(m => ReadScan(m.Path)).ToList();

@@ -55,7 +55,7 @@ internal unsafe partial class Module1
     }
 
     /// <summary>The selection follows the active tree's selected nodes, and the panel shows the first selected object.</summary>
-    internal static void yje(ViewerController* vc)
+    internal static void ViewerControllerTreeViewModifySelection(ViewerController* vc)
     {
         var s = VcState(vc);
         VcCommand(vc, "TreeViewModifySelection");

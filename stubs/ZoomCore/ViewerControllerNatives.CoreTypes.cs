@@ -11,32 +11,32 @@ using Zoom;
 internal unsafe partial class Module1
 {
     /// <summary>Starts drawing an annotation of the type; mouse clicks then place it.</summary>
-    internal static void yct(ViewerController* vc, AnnotationType type)
+    internal static void ViewerControllerDrawAnnotation(ViewerController* vc, AnnotationType type)
     {
         VcSet(vc, "DrawingAnnotation", type != AnnotationType.AnnotationType_Unknown);
         VcSet(vc, "AnnotationType", (int)type);
         VcSet(vc, "AnnotationClicks", 0);
     }
 
-    internal static void yjd(ViewerController* vc, KeyboardKey key) { VcSet(vc, "TreeLastKey", (int)key); }
-    internal static void ydi(ViewerController* vc, KeyboardKey key) { VcState(vc).PressedKeys.Add((int)key); VcSet(vc, "LastPressedKey", (int)key); }
-    internal static void ydh(ViewerController* vc, KeyboardKey key) { VcState(vc).PressedKeys.Remove((int)key); }
+    internal static void ViewerControllerTreeViewKeyPressed(ViewerController* vc, KeyboardKey key) { VcSet(vc, "TreeLastKey", (int)key); }
+    internal static void ViewerControllerInsertPressedKey(ViewerController* vc, KeyboardKey key) { VcState(vc).PressedKeys.Add((int)key); VcSet(vc, "LastPressedKey", (int)key); }
+    internal static void ViewerControllerErasePressedKey(ViewerController* vc, KeyboardKey key) { VcState(vc).PressedKeys.Remove((int)key); }
     /// <summary>The key pressed last that is still held, else another held key; NoKey when none is held.</summary>
-    internal static KeyboardKey ydg(ViewerController* vc) { var keys = VcState(vc).PressedKeys; int last = VcGet(vc, "LastPressedKey", 0); return (KeyboardKey)(keys.Contains(last) ? last : keys.LastOrDefault()); }
+    internal static KeyboardKey ViewerControllerGetLastPressedKey(ViewerController* vc) { var keys = VcState(vc).PressedKeys; int last = VcGet(vc, "LastPressedKey", 0); return (KeyboardKey)(keys.Contains(last) ? last : keys.LastOrDefault()); }
 
     internal static void yhl(ViewerController* vc, SmartViewExecutionSet executionSet) { VcSet(vc, "SmartViewExecutionSet", (int)executionSet); VcCommand(vc, "ExecuteSmartView"); }
 
     /// <summary>Opens the settings dialog on the tab through the frontend.</summary>
-    internal static void yos(ViewerController* vc, SettingsTab tabId)
+    internal static void ViewerControllerShowSettingsDialog(ViewerController* vc, SettingsTab tabId)
     {
         VcSet(vc, "SettingsDialogOpen", true);
         VcState(vc).Frontend.ShowSettings?.Invoke(tabId);
     }
 
-    internal static ClashResultViewMode ynu(ViewerController* vc) { return (ClashResultViewMode)VcGet(vc, "ClashResultViewMode", (int)ClashResultViewMode.ClashResultViewMode_Regular); }
-    internal static void ynt(ViewerController* vc, ClashResultViewMode mode) { VcSet(vc, "ClashResultViewMode", (int)mode); }
-    internal static SectionBoxMode yns(ViewerController* vc) { return VcGet(vc, "SectionBoxMode", false) ? SectionBoxMode.SectionBoxMode_Model : SectionBoxMode.SectionBoxMode_None; }
-    internal static FloorplansMode ynq(ViewerController* vc) { return VcGet(vc, "FloorplansMode", false) ? FloorplansMode.FloorplansMode_Slice : FloorplansMode.FloorplansMode_None; }
+    internal static ClashResultViewMode ViewerControllerGetClashResultsViewMode(ViewerController* vc) { return (ClashResultViewMode)VcGet(vc, "ClashResultViewMode", (int)ClashResultViewMode.ClashResultViewMode_Regular); }
+    internal static void ViewerControllerSetClashResultsViewMode(ViewerController* vc, ClashResultViewMode mode) { VcSet(vc, "ClashResultViewMode", (int)mode); }
+    internal static SectionBoxMode ViewerControllerGetSectionBoxMode(ViewerController* vc) { return VcGet(vc, "SectionBoxMode", false) ? SectionBoxMode.SectionBoxMode_Model : SectionBoxMode.SectionBoxMode_None; }
+    internal static FloorplansMode ViewerControllerGetFloorplansMode(ViewerController* vc) { return VcGet(vc, "FloorplansMode", false) ? FloorplansMode.FloorplansMode_Slice : FloorplansMode.FloorplansMode_None; }
 
     // Smart view sets, smart views, clash rule sets and tables keep their name and flags as fields
     // of the native object: "Online" for a set shared through the issue server, "Changed" for one
@@ -44,8 +44,8 @@ internal unsafe partial class Module1
     internal static bool xvv(SmartViewSet* svs) { return Field<bool>(svs, "Online"); }
     internal static bool xvu(SmartViewSet* svs) { return Field<bool>(svs, "Changed"); }
     internal static bool xvr(SmartView* sv) { return Field<bool>(sv, "Changed"); }
-    internal static bool ydp(ClashRuleSet* crs) { return Field<bool>(crs, "Online"); }
-    internal static bool xqf(TableSet* ts) { return Field<bool>(ts, "Online"); }
+    internal static bool ViewerControllerIsOnlineClashRuleNode(ClashRuleSet* crs) { return Field<bool>(crs, "Online"); }
+    internal static bool ViewerControllerIsOnlineTableNode(TableSet* ts) { return Field<bool>(ts, "Online"); }
     internal static bool ypq(TableSet* ts) { return ybj(null) || !Field<bool>(ts, "ProOnly"); }
     internal static bool ypp(Table* t) { return ybj(null) || !Field<bool>(t, "ProOnly"); }
     internal static std.WideString* xvo(SmartViewSet* svs) { return NameString(svs); }

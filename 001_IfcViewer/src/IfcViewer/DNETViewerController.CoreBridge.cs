@@ -449,7 +449,7 @@ namespace IfcViewer
         {
             Module1.ViewerControllerSetModifiers(_viewerController, Modifiers(flags));
             Module1.ViewerControllerSelect(_viewerController, SelectedEntities());
-            Module1.yje(_viewerController);
+            Module1.ViewerControllerTreeViewModifySelection(_viewerController);
             GC.KeepAlive(this);
         }
 

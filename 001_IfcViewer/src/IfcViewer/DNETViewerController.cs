@@ -119,27 +119,27 @@ namespace IfcViewer
         }
         public unsafe void ResizeViews()
         {
-            Module1.you(_viewerController);
+            Module1.ViewerControllerResizeViews(_viewerController);
             GC.KeepAlive(this);
         }
         public unsafe void MovedView()
         {
-            Module1.yot(_viewerController);
+            Module1.ViewerControllerMovedView(_viewerController);
             GC.KeepAlive(this);
         }
         public unsafe void DiscardProject()
         {
-            Module1.ypc(_viewerController);
+            Module1.ViewerControllerDiscardProject(_viewerController);
             GC.KeepAlive(this);
         }
         public unsafe void Resume()
         {
-            Module1.ymh(_viewerController);
+            Module1.ViewerControllerResume(_viewerController);
             GC.KeepAlive(this);
         }
         public unsafe void Suspend()
         {
-            Module1.ymg(_viewerController);
+            Module1.ViewerControllerSuspend(_viewerController);
             GC.KeepAlive(this);
         }
 
@@ -155,97 +155,97 @@ namespace IfcViewer
         }
 
         // Mouse controls
-        public unsafe void MouseLeave() { Module1.ynj(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowOrbitPoint() { Module1.yng(_viewerController); GC.KeepAlive(this); }
-        public unsafe void HideOrbitPoint() { Module1.ynf(_viewerController); GC.KeepAlive(this); }
+        public unsafe void MouseLeave() { Module1.ViewerControllerMouseLeave(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowOrbitPoint() { Module1.ViewerControllerShowOrbitPoint(_viewerController); GC.KeepAlive(this); }
+        public unsafe void HideOrbitPoint() { Module1.ViewerControllerHideOrbitPoint(_viewerController); GC.KeepAlive(this); }
 
         // Touchpad controls
-        public unsafe void TrackpadEndRotate(float x, float y) { Module1.ync(_viewerController, x, y); GC.KeepAlive(this); }
-        public unsafe void TrackpadEndPanning(float x, float y) { Module1.ymz(_viewerController, x, y); GC.KeepAlive(this); }
-        public unsafe void TrackpadBeginMagnifying() { Module1.ymy(_viewerController); GC.KeepAlive(this); }
-        public unsafe void TrackpadEndMagnifying() { Module1.ymx(_viewerController); GC.KeepAlive(this); }
+        public unsafe void TrackpadEndRotate(float x, float y) { Module1.ViewerControllerTrackpadEndRotate(_viewerController, x, y); GC.KeepAlive(this); }
+        public unsafe void TrackpadEndPanning(float x, float y) { Module1.ViewerControllerTrackpadEndPanning(_viewerController, x, y); GC.KeepAlive(this); }
+        public unsafe void TrackpadBeginMagnifying() { Module1.ViewerControllerTrackpadBeginMagnifying(_viewerController); GC.KeepAlive(this); }
+        public unsafe void TrackpadEndMagnifying() { Module1.ViewerControllerTrackpadEndMagnifying(_viewerController); GC.KeepAlive(this); }
 
         // View
-        public unsafe void RestoreView() { Module1.ymi(_viewerController); GC.KeepAlive(this); }
-        public unsafe void UsePerspectiveCamera() { Module1.ymf(_viewerController); GC.KeepAlive(this); }
-        public unsafe void UseOrthographicCamera() { Module1.yme(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowFaces() { Module1.ymd(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowMaquette() { Module1.ymc(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowWireframe() { Module1.ymb(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ToggleWireframe() { Module1.yma(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ToggleFaces() { Module1.ylz(_viewerController); GC.KeepAlive(this); }
-        public unsafe void HideShowFloorPlansViaTree() { Module1.yly(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ToggleAutomaticFloorPlans() { Module1.ylx(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ToggleFootprintOnFloorPlans() { Module1.ylw(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ToggleGridOnFloorPlans() { Module1.ylv(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ToggleSpaceInfoOnFloorPlans() { Module1.ylu(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ToggleTransparent() { Module1.ylt(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ToggleInvisible() { Module1.yls(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowSpaces() { Module1.ylr(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowSlabs() { Module1.ylq(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowWalls() { Module1.ylp(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowCeilings() { Module1.ylo(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowRoofs() { Module1.yln(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowDoors() { Module1.ylm(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowWindows() { Module1.yll(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowBeams() { Module1.ylk(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowColumns() { Module1.ylj(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowStairs() { Module1.yli(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowOpenings() { Module1.ylh(_viewerController); GC.KeepAlive(this); }
-        public unsafe void EnableOpenings() { Module1.ylg(_viewerController); GC.KeepAlive(this); }
-        public unsafe void DisableOpenings() { Module1.ylf(_viewerController); GC.KeepAlive(this); }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreOpeningsEnabled() { bool unsafe_ret = Module1.yle(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe void EnableSpaces() { Module1.yld(_viewerController); GC.KeepAlive(this); }
-        public unsafe void DisableSpaces() { Module1.ylc(_viewerController); GC.KeepAlive(this); }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreSpacesEnabled() { bool unsafe_ret = Module1.ylb(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe void ShowNoComponents() { Module1.ykz(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowHideMEP() { Module1.yky(_viewerController); GC.KeepAlive(this); }
-        public unsafe void Orbit() { Module1.ykx(_viewerController); GC.KeepAlive(this); }
-        public unsafe void Fly() { Module1.ykw(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ZoomToIfcOrigin() { Module1.ykv(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ZoomToRectangle() { Module1.yku(_viewerController); GC.KeepAlive(this); }
+        public unsafe void RestoreView() { Module1.ViewerControllerRestoreView(_viewerController); GC.KeepAlive(this); }
+        public unsafe void UsePerspectiveCamera() { Module1.ViewerControllerUsePerspectiveCamera(_viewerController); GC.KeepAlive(this); }
+        public unsafe void UseOrthographicCamera() { Module1.ViewerControllerUseOrthographicCamera(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowFaces() { Module1.ViewerControllerShowFaces(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowMaquette() { Module1.ViewerControllerShowMaquette(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowWireframe() { Module1.ViewerControllerShowWireframe(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleWireframe() { Module1.ViewerControllerToggleWireframe(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleFaces() { Module1.ViewerControllerToggleFaces(_viewerController); GC.KeepAlive(this); }
+        public unsafe void HideShowFloorPlansViaTree() { Module1.ViewerControllerHideShowFloorPlansViaTree(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleAutomaticFloorPlans() { Module1.ViewerControllerToggleAutomaticFloorPlans(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleFootprintOnFloorPlans() { Module1.ViewerControllerToggleFootprintOnFloorPlans(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleGridOnFloorPlans() { Module1.ViewerControllerToggleGridOnFloorPlans(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleSpaceInfoOnFloorPlans() { Module1.ViewerControllerToggleSpaceInfoOnFloorPlans(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleTransparent() { Module1.ViewerControllerToggleTransparent(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleInvisible() { Module1.ViewerControllerToggleInvisible(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowSpaces() { Module1.ViewerControllerShowSpaces(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowSlabs() { Module1.ViewerControllerShowSlabs(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowWalls() { Module1.ViewerControllerShowWalls(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowCeilings() { Module1.ViewerControllerShowCeilings(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowRoofs() { Module1.ViewerControllerShowRoofs(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowDoors() { Module1.ViewerControllerShowDoors(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowWindows() { Module1.ViewerControllerShowWindows(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowBeams() { Module1.ViewerControllerShowBeams(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowColumns() { Module1.ViewerControllerShowColumns(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowStairs() { Module1.ViewerControllerShowStairs(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowOpenings() { Module1.ViewerControllerShowOpenings(_viewerController); GC.KeepAlive(this); }
+        public unsafe void EnableOpenings() { Module1.ViewerControllerEnableOpenings(_viewerController); GC.KeepAlive(this); }
+        public unsafe void DisableOpenings() { Module1.ViewerControllerDisableOpenings(_viewerController); GC.KeepAlive(this); }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreOpeningsEnabled() { bool unsafe_ret = Module1.ViewerControllerAreOpeningsEnabled(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void EnableSpaces() { Module1.ViewerControllerEnableSpaces(_viewerController); GC.KeepAlive(this); }
+        public unsafe void DisableSpaces() { Module1.ViewerControllerDisableSpaces(_viewerController); GC.KeepAlive(this); }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreSpacesEnabled() { bool unsafe_ret = Module1.ViewerControllerAreSpacesEnabled(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void ShowNoComponents() { Module1.ViewerControllerShowNoComponents(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowHideMEP() { Module1.ViewerControllerShowHideMEP(_viewerController); GC.KeepAlive(this); }
+        public unsafe void Orbit() { Module1.ViewerControllerOrbit(_viewerController); GC.KeepAlive(this); }
+        public unsafe void Fly() { Module1.ViewerControllerFly(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ZoomToIfcOrigin() { Module1.ViewerControllerZoomToIfcOrigin(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ZoomToRectangle() { Module1.ViewerControllerZoomToRectangle(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// Zooms to all drawn entities
         /// </summary>
-        public unsafe void FitInWindow() { Module1.yks(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ZoomToSelection() { Module1.ykr(_viewerController); GC.KeepAlive(this); }
+        public unsafe void FitInWindow() { Module1.ViewerControllerFitInWindow(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ZoomToSelection() { Module1.ViewerControllerZoomToSelection(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// Zooms to selected clash or selected clash component
         /// </summary>
-        public unsafe void ZoomToClashOrClashComponent() { Module1.ykt(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowSelectionSetCommand() { Module1.ykq(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ShowSelectionSetAndMakeRestTransparentCommand() { Module1.ykp(_viewerController); GC.KeepAlive(this); }
-        public unsafe void AddToSelectionSetCommand([MarshalAs(UnmanagedType.I1)] bool show) { Module1.yko(_viewerController, show); GC.KeepAlive(this); }
-        public unsafe void RemoveFromSelectionSetCommand([MarshalAs(UnmanagedType.I1)] bool show) { Module1.ykn(_viewerController, show); GC.KeepAlive(this); }
-        public unsafe void SetAsSelectionSetCommand([MarshalAs(UnmanagedType.I1)] bool show) { Module1.ykm(_viewerController, show); GC.KeepAlive(this); }
-        public unsafe void FilterBySelectionSet() { Module1.ykk(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ZoomToClashOrClashComponent() { Module1.ViewerControllerZoomToClashOrClashComponent(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowSelectionSetCommand() { Module1.ViewerControllerShowSelectionSetCommand(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowSelectionSetAndMakeRestTransparentCommand() { Module1.ViewerControllerShowSelectionSetAndMakeRestTransparentCommand(_viewerController); GC.KeepAlive(this); }
+        public unsafe void AddToSelectionSetCommand([MarshalAs(UnmanagedType.I1)] bool show) { Module1.ViewerControllerAddToSelectionSetCommand(_viewerController, show); GC.KeepAlive(this); }
+        public unsafe void RemoveFromSelectionSetCommand([MarshalAs(UnmanagedType.I1)] bool show) { Module1.ViewerControllerRemoveFromSelectionSetCommand(_viewerController, show); GC.KeepAlive(this); }
+        public unsafe void SetAsSelectionSetCommand([MarshalAs(UnmanagedType.I1)] bool show) { Module1.ViewerControllerSetAsSelectionSetCommand(_viewerController, show); GC.KeepAlive(this); }
+        public unsafe void FilterBySelectionSet() { Module1.ViewerControllerFilterBySelectionSet(_viewerController); GC.KeepAlive(this); }
 
         // Clipplane manipulation
-        public unsafe void AddClipPlaneOnNextMouseClick() { Module1.yjz(_viewerController); GC.KeepAlive(this); }
-        public unsafe void AddClipPlaneAtMouseCursor() { Module1.yjy(_viewerController); GC.KeepAlive(this); }
-        public unsafe void CreateSectionBox() { Module1.yjx(_viewerController, true); GC.KeepAlive(this); }
-        public unsafe void FlipClipPlane() { Module1.yjw(_viewerController); GC.KeepAlive(this); }
-        public unsafe void RemoveClipPlane() { Module1.yjv(_viewerController); GC.KeepAlive(this); }
-        public unsafe void RemoveClipPlanes() { Module1.yju(_viewerController); GC.KeepAlive(this); }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsAnyClipPlaneVisible() { bool unsafe_ret = Module1.yjt(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsAnyClipPlaneEnabled() { bool unsafe_ret = Module1.yjs(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe void HideClipPlanes() { Module1.yjr(_viewerController); GC.KeepAlive(this); }
-        public unsafe void DisableAndHideClipPlanes() { Module1.yjq(_viewerController); GC.KeepAlive(this); }
-        public unsafe void EnableAndShowClipPlanes() { Module1.yjp(_viewerController); GC.KeepAlive(this); }
+        public unsafe void AddClipPlaneOnNextMouseClick() { Module1.ViewerControllerAddClipPlaneOnNextMouseClick(_viewerController); GC.KeepAlive(this); }
+        public unsafe void AddClipPlaneAtMouseCursor() { Module1.ViewerControllerAddClipPlaneAtMouseCursor(_viewerController); GC.KeepAlive(this); }
+        public unsafe void CreateSectionBox() { Module1.ViewerControllerCreateSectionBox(_viewerController, true); GC.KeepAlive(this); }
+        public unsafe void FlipClipPlane() { Module1.ViewerControllerFlipClipPlane(_viewerController); GC.KeepAlive(this); }
+        public unsafe void RemoveClipPlane() { Module1.ViewerControllerRemoveClipPlane(_viewerController); GC.KeepAlive(this); }
+        public unsafe void RemoveClipPlanes() { Module1.ViewerControllerRemoveClipPlanes(_viewerController); GC.KeepAlive(this); }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsAnyClipPlaneVisible() { bool unsafe_ret = Module1.ViewerControllerIsAnyClipPlaneVisible(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsAnyClipPlaneEnabled() { bool unsafe_ret = Module1.ViewerControllerIsAnyClipPlaneEnabled(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void HideClipPlanes() { Module1.ViewerControllerHideClipPlanes(_viewerController); GC.KeepAlive(this); }
+        public unsafe void DisableAndHideClipPlanes() { Module1.ViewerControllerDisableAndHideClipPlanes(_viewerController); GC.KeepAlive(this); }
+        public unsafe void EnableAndShowClipPlanes() { Module1.ViewerControllerEnableAndShowClipPlanes(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// This count indicates how many visible clip planes are selected
         /// </summary>
-        public unsafe uint GetVisibleClipPlaneSelectionCount() { uint unsafe_ret = (uint)(Module1.yjo(_viewerController)); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe uint GetVisibleClipPlaneSelectionCount() { uint unsafe_ret = (uint)(Module1.ViewerControllerGetVisibleClipPlaneSelectionCount(_viewerController)); GC.KeepAlive(this); return unsafe_ret; }
         /// <summary>
         /// This function checks whether a clip plane exists, also below or above a clash or between a clash
         /// </summary>
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool ClipPlaneExists() { bool unsafe_ret = Module1.yjn(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool ClipPlaneExists() { bool unsafe_ret = Module1.ViewerControllerClipPlaneExists(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         // Annotations
-        public unsafe void AnnotationsCancel() { Module1.ycu(_viewerController); GC.KeepAlive(this); }
+        public unsafe void AnnotationsCancel() { Module1.ViewerControllerAnnotationsCancel(_viewerController); GC.KeepAlive(this); }
         /// <summary>
         /// Maps the managed annotation type onto the native one. Any value not listed here is sent
         /// as the native unknown type rather than throwing.
@@ -253,43 +253,43 @@ namespace IfcViewer
         public unsafe void DrawAnnotation(ManagedAnnotationType type)
         {
             switch (type) {
-            case ManagedAnnotationType.Line: Module1.yct(_viewerController, Viewer.AnnotationType.AnnotationType_Line); break;
-            case ManagedAnnotationType.Arrow: Module1.yct(_viewerController, Viewer.AnnotationType.AnnotationType_Arrow); break;
-            case ManagedAnnotationType.Circle: Module1.yct(_viewerController, Viewer.AnnotationType.AnnotationType_Circle); break;
-            case ManagedAnnotationType.Cloud: Module1.yct(_viewerController, Viewer.AnnotationType.AnnotationType_Cloud); break;
-            case ManagedAnnotationType.Rectangle: Module1.yct(_viewerController, Viewer.AnnotationType.AnnotationType_Rectangle); break;
-            case ManagedAnnotationType.Text: Module1.yct(_viewerController, Viewer.AnnotationType.AnnotationType_Text); break;
-            case ManagedAnnotationType.PropertyStamp: Module1.yct(_viewerController, Viewer.AnnotationType.AnnotationType_PropertyStamp); break;
+            case ManagedAnnotationType.Line: Module1.ViewerControllerDrawAnnotation(_viewerController, Viewer.AnnotationType.AnnotationType_Line); break;
+            case ManagedAnnotationType.Arrow: Module1.ViewerControllerDrawAnnotation(_viewerController, Viewer.AnnotationType.AnnotationType_Arrow); break;
+            case ManagedAnnotationType.Circle: Module1.ViewerControllerDrawAnnotation(_viewerController, Viewer.AnnotationType.AnnotationType_Circle); break;
+            case ManagedAnnotationType.Cloud: Module1.ViewerControllerDrawAnnotation(_viewerController, Viewer.AnnotationType.AnnotationType_Cloud); break;
+            case ManagedAnnotationType.Rectangle: Module1.ViewerControllerDrawAnnotation(_viewerController, Viewer.AnnotationType.AnnotationType_Rectangle); break;
+            case ManagedAnnotationType.Text: Module1.ViewerControllerDrawAnnotation(_viewerController, Viewer.AnnotationType.AnnotationType_Text); break;
+            case ManagedAnnotationType.PropertyStamp: Module1.ViewerControllerDrawAnnotation(_viewerController, Viewer.AnnotationType.AnnotationType_PropertyStamp); break;
             // A new ManagedAnnotationType member needs its own case here, or it reaches the engine
             // as unknown.
-            default: Module1.yct(_viewerController, Viewer.AnnotationType.AnnotationType_Unknown); break;
+            default: Module1.ViewerControllerDrawAnnotation(_viewerController, Viewer.AnnotationType.AnnotationType_Unknown); break;
             }
             GC.KeepAlive(this);
         }
-        public unsafe void ChangeAnnotationsLineWidth(int index) { Module1.ycs(_viewerController, index); GC.KeepAlive(this); }
-        public unsafe void ChangeAnnotationsLineType(int index) { Module1.ycr(_viewerController, index); GC.KeepAlive(this); }
-        public unsafe void ChangeAnnotationsArrowsState([MarshalAs(UnmanagedType.I1)] bool rightArrow, [MarshalAs(UnmanagedType.I1)] bool leftArrow) { Module1.ycq(_viewerController, rightArrow, leftArrow); GC.KeepAlive(this); }
-        public unsafe void DuplicateSelectedAnnotations() { Module1.ycn(_viewerController); GC.KeepAlive(this); }
-        public unsafe void RemoveTreeColors() { Module1.yay(_viewerController); GC.KeepAlive(this); }
-        public unsafe void RemoveLastSelectedAnnotation() { Module1.ycm(_viewerController, true); GC.KeepAlive(this); }
-        public unsafe void DecolorizeAllColoredEntities() { Module1.ycl(_viewerController, true); GC.KeepAlive(this); }
-        public unsafe void DecolorizeSelectedEntities() { Module1.yck(_viewerController, true); GC.KeepAlive(this); }
+        public unsafe void ChangeAnnotationsLineWidth(int index) { Module1.ViewerControllerChangeAnnotationsLineWidth(_viewerController, index); GC.KeepAlive(this); }
+        public unsafe void ChangeAnnotationsLineType(int index) { Module1.ViewerControllerChangeAnnotationsLineType(_viewerController, index); GC.KeepAlive(this); }
+        public unsafe void ChangeAnnotationsArrowsState([MarshalAs(UnmanagedType.I1)] bool rightArrow, [MarshalAs(UnmanagedType.I1)] bool leftArrow) { Module1.ViewerControllerChangeAnnotationsArrowsState(_viewerController, rightArrow, leftArrow); GC.KeepAlive(this); }
+        public unsafe void DuplicateSelectedAnnotations() { Module1.ViewerControllerDuplicateSelectedAnnotations(_viewerController); GC.KeepAlive(this); }
+        public unsafe void RemoveTreeColors() { Module1.ViewerControllerRemoveTreeColors(_viewerController); GC.KeepAlive(this); }
+        public unsafe void RemoveLastSelectedAnnotation() { Module1.ViewerControllerRemoveLastSelectedAnnotation(_viewerController, true); GC.KeepAlive(this); }
+        public unsafe void DecolorizeAllColoredEntities() { Module1.ViewerControllerDecolorizeAllColoredEntities(_viewerController, true); GC.KeepAlive(this); }
+        public unsafe void DecolorizeSelectedEntities() { Module1.ViewerControllerDecolorizeSelectedEntities(_viewerController, true); GC.KeepAlive(this); }
         /// <summary>
         /// The third native flag is always false from this entry point; only the two caller flags
         /// vary.
         /// </summary>
-        public unsafe void RemoveAnnotations([MarshalAs(UnmanagedType.I1)] bool annotations, [MarshalAs(UnmanagedType.I1)] bool dimensions) { Module1.ycj(_viewerController, annotations, dimensions, false); GC.KeepAlive(this); }
-        public unsafe void RotateAnnotation() { Module1.yci(_viewerController); GC.KeepAlive(this); }
-        public unsafe void FlipAnnotation() { Module1.ych(_viewerController); GC.KeepAlive(this); }
-        public unsafe void RemoveClipPlaneOrAnnotation([MarshalAs(UnmanagedType.I1)] bool ctrlPressed) { Module1.ycg(_viewerController, ctrlPressed); GC.KeepAlive(this); }
-        public unsafe int FindSelectedAnnotationWidthForGUI() { int unsafe_ret = Module1.ycf(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int FindSelectedAnnotationLineTypeForGUI() { int unsafe_ret = Module1.yce(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int FindSelectedAnnotationArrowEndTypeForGUI() { int unsafe_ret = Module1.ycd(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int FindSelectedAnnotationArrowStyleForGUI() { int unsafe_ret = Module1.ycc(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreAllSelectedAnnotationsLineOrArrow() { bool unsafe_ret = Module1.ycb(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreAllSelectedAnnotationsWithLines() { bool unsafe_ret = Module1.yca(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreAllSelectedAnnotationsText() { bool unsafe_ret = Module1.ybz(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsSelectedAnnotation() { bool unsafe_ret = Module1.yby(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void RemoveAnnotations([MarshalAs(UnmanagedType.I1)] bool annotations, [MarshalAs(UnmanagedType.I1)] bool dimensions) { Module1.ViewerControllerRemoveAnnotations(_viewerController, annotations, dimensions, false); GC.KeepAlive(this); }
+        public unsafe void RotateAnnotation() { Module1.ViewerControllerRotateAnnotation(_viewerController); GC.KeepAlive(this); }
+        public unsafe void FlipAnnotation() { Module1.ViewerControllerFlipAnnotation(_viewerController); GC.KeepAlive(this); }
+        public unsafe void RemoveClipPlaneOrAnnotation([MarshalAs(UnmanagedType.I1)] bool ctrlPressed) { Module1.ViewerControllerRemoveClipPlaneOrAnnotation(_viewerController, ctrlPressed); GC.KeepAlive(this); }
+        public unsafe int FindSelectedAnnotationWidthForGUI() { int unsafe_ret = Module1.ViewerControllerFindSelectedAnnotationWidthForGUI(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int FindSelectedAnnotationLineTypeForGUI() { int unsafe_ret = Module1.ViewerControllerFindSelectedAnnotationLineTypeForGUI(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int FindSelectedAnnotationArrowEndTypeForGUI() { int unsafe_ret = Module1.ViewerControllerFindSelectedAnnotationArrowEndTypeForGUI(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int FindSelectedAnnotationArrowStyleForGUI() { int unsafe_ret = Module1.ViewerControllerFindSelectedAnnotationArrowStyleForGUI(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreAllSelectedAnnotationsLineOrArrow() { bool unsafe_ret = Module1.ViewerControllerAreAllSelectedAnnotationsLineOrArrow(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreAllSelectedAnnotationsWithLines() { bool unsafe_ret = Module1.ViewerControllerAreAllSelectedAnnotationsWithLines(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool AreAllSelectedAnnotationsText() { bool unsafe_ret = Module1.ViewerControllerAreAllSelectedAnnotationsText(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsSelectedAnnotation() { bool unsafe_ret = Module1.ViewerControllerIsSelectedAnnotation(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         // Clashes
         public unsafe void ShowSimilarTypeElements() { Module1.yau(_viewerController, false); GC.KeepAlive(this); }
@@ -308,33 +308,33 @@ namespace IfcViewer
         public unsafe void ShowSimilarClashProperties() { Module1.yat(_viewerController, false, true); GC.KeepAlive(this); }
         public unsafe void HideSimilarClashProperties() { Module1.yat(_viewerController, true, true); GC.KeepAlive(this); }
         public unsafe void FilterSimilarClashProperties() { Module1.yas(_viewerController, true); GC.KeepAlive(this); }
-        public unsafe void SetSelectedCellIndexesClashProperties(int columnIndex, int rowIndex) { Module1.yar(_viewerController, columnIndex, rowIndex); GC.KeepAlive(this); }
-        public unsafe void ClashProperyViewShowContextMenu(int x, int y) { Module1.yaq(_viewerController, x, y); GC.KeepAlive(this); }
-        public unsafe void CopyValueClashProperties() { Module1.yap(_viewerController); GC.KeepAlive(this); }
-        public unsafe void OpenLinkProperties([MarshalAs(UnmanagedType.I1)] bool fromClashDetection) { Module1.yao(_viewerController, fromClashDetection); GC.KeepAlive(this); }
+        public unsafe void SetSelectedCellIndexesClashProperties(int columnIndex, int rowIndex) { Module1.ViewerControllerSetSelectedCellIndexesClashProperties(_viewerController, columnIndex, rowIndex); GC.KeepAlive(this); }
+        public unsafe void ClashProperyViewShowContextMenu(int x, int y) { Module1.ViewerControllerClashProperyViewShowContextMenu(_viewerController, x, y); GC.KeepAlive(this); }
+        public unsafe void CopyValueClashProperties() { Module1.ViewerControllerCopyValueClashProperties(_viewerController); GC.KeepAlive(this); }
+        public unsafe void OpenLinkProperties([MarshalAs(UnmanagedType.I1)] bool fromClashDetection) { Module1.ViewerControllerOpenLinkProperties(_viewerController, fromClashDetection); GC.KeepAlive(this); }
 
         // Relative view
-        public unsafe void LookPerpendicular() { Module1.yjm(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ViewFront() { Module1.yjl(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ViewBack() { Module1.yjk(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ViewLeft() { Module1.yjj(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ViewRight() { Module1.yji(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ViewTop() { Module1.yjh(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ViewBottom() { Module1.yjg(_viewerController); GC.KeepAlive(this); }
+        public unsafe void LookPerpendicular() { Module1.ViewerControllerLookPerpendicular(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ViewFront() { Module1.ViewerControllerViewFront(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ViewBack() { Module1.ViewerControllerViewBack(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ViewLeft() { Module1.ViewerControllerViewLeft(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ViewRight() { Module1.ViewerControllerViewRight(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ViewTop() { Module1.ViewerControllerViewTop(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ViewBottom() { Module1.ViewerControllerViewBottom(_viewerController); GC.KeepAlive(this); }
 
-        public unsafe void PropertiesTabsChange() { Module1.yit(_viewerController); GC.KeepAlive(this); }
+        public unsafe void PropertiesTabsChange() { Module1.ViewerControllerPropertiesTabsChange(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// Called after setting up the controller, will proceed with some GUI inits
         /// </summary>
-        public unsafe void OnGuiInitialized() { Module1.yin(_viewerController); GC.KeepAlive(this); }
+        public unsafe void OnGuiInitialized() { Module1.ViewerControllerOnGuiInitialized(_viewerController); GC.KeepAlive(this); }
 
         // Tree selection
-        public unsafe void LookUpInTreeCommand() { Module1.yjf(_viewerController); GC.KeepAlive(this); }
-        public unsafe void TreeViewModifySelection() { Module1.yje(_viewerController); GC.KeepAlive(this); }
-        public unsafe void TreeViewKeyPressed(ManagedKeyboardKey key) { Module1.yjd(_viewerController, (KeyboardKey)key); GC.KeepAlive(this); }
-        public unsafe void TreeViewDoubleClick(float x, float y) { Module1.yjc(_viewerController, x, y); GC.KeepAlive(this); }
-        public unsafe void TreeViewShowContextMenu(int selectedNodesNumber) { Module1.yjb(_viewerController, selectedNodesNumber); GC.KeepAlive(this); }
+        public unsafe void LookUpInTreeCommand() { Module1.ViewerControllerLookUpInTreeCommand(_viewerController); GC.KeepAlive(this); }
+        public unsafe void TreeViewModifySelection() { Module1.ViewerControllerTreeViewModifySelection(_viewerController); GC.KeepAlive(this); }
+        public unsafe void TreeViewKeyPressed(ManagedKeyboardKey key) { Module1.ViewerControllerTreeViewKeyPressed(_viewerController, (KeyboardKey)key); GC.KeepAlive(this); }
+        public unsafe void TreeViewDoubleClick(float x, float y) { Module1.ViewerControllerTreeViewDoubleClick(_viewerController, x, y); GC.KeepAlive(this); }
+        public unsafe void TreeViewShowContextMenu(int selectedNodesNumber) { Module1.ViewerControllerTreeViewShowContextMenu(_viewerController, selectedNodesNumber); GC.KeepAlive(this); }
         /// <summary>
         /// Unlike IsEntityVisibleForNode, this asks the active tree directly and does not check
         /// whether the root node is loaded.
@@ -345,26 +345,26 @@ namespace IfcViewer
         /// The managed tree expands the node before the engine is told, so the engine sees the
         /// expanded state.
         /// </summary>
-        public unsafe void TreeViewExpanding(RadTreeNode node) { GetActiveManagedTreeView().ExpandNode(node); Module1.yiz(_viewerController); GC.KeepAlive(this); }
-        public unsafe void TreeViewCollapsing() { Module1.yiy(_viewerController); GC.KeepAlive(this); }
-        public unsafe void TreeViewExpandingFinished() { Module1.yix(_viewerController); GC.KeepAlive(this); }
-        public unsafe void TreeViewCollapsingFinished() { Module1.yiw(_viewerController); GC.KeepAlive(this); }
+        public unsafe void TreeViewExpanding(RadTreeNode node) { GetActiveManagedTreeView().ExpandNode(node); Module1.ViewerControllerTreeViewExpanding(_viewerController); GC.KeepAlive(this); }
+        public unsafe void TreeViewCollapsing() { Module1.ViewerControllerTreeViewCollapsing(_viewerController); GC.KeepAlive(this); }
+        public unsafe void TreeViewExpandingFinished() { Module1.ViewerControllerTreeViewExpandingFinished(_viewerController); GC.KeepAlive(this); }
+        public unsafe void TreeViewCollapsingFinished() { Module1.ViewerControllerTreeViewCollapsingFinished(_viewerController); GC.KeepAlive(this); }
 
-        public unsafe void ReloadSelectedModelTreeView() { Module1.yho(_viewerController); GC.KeepAlive(this); }
-        public unsafe void RedrawTreeView() { Module1.yhn(_viewerController); GC.KeepAlive(this); }
-        public unsafe uint GetAmountOfObjectsInSelectionSet() { uint unsafe_ret = Module1.yij(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe uint GetAmountOfObjectsSelected([MarshalAs(UnmanagedType.I1)] bool skipIssuePins) { uint unsafe_ret = Module1.yii(_viewerController, skipIssuePins); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void ReloadSelectedModelTreeView() { Module1.ViewerControllerReloadSelectedModelTreeView(_viewerController); GC.KeepAlive(this); }
+        public unsafe void RedrawTreeView() { Module1.ViewerControllerRedrawTreeView(_viewerController); GC.KeepAlive(this); }
+        public unsafe uint GetAmountOfObjectsInSelectionSet() { uint unsafe_ret = Module1.ViewerControllerGetAmountOfObjectsInSelectionSet(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe uint GetAmountOfObjectsSelected([MarshalAs(UnmanagedType.I1)] bool skipIssuePins) { uint unsafe_ret = Module1.ViewerControllerGetAmountOfObjectsSelected(_viewerController, skipIssuePins); GC.KeepAlive(this); return unsafe_ret; }
 
         /// <summary>
         /// Static, so it can run before any controller instance exists.
         /// </summary>
-        public static void SetupLog() { Module1.xyt(); }
+        public static void SetupLog() { Module1.ViewerControllerSetupLog(); }
 
         /// <summary>
         /// Loads the user settings from file
         /// </summary>
-        [return: MarshalAs(UnmanagedType.I1)] public static bool UpdateUserSettings() { byte unsafe_ret = ((byte)((((Module1.xyz()))!=(0))?1:0)); return unsafe_ret != 0; }
-        [return: MarshalAs(UnmanagedType.I1)] public static bool LoadSettings() { return Module1.xys(); }
+        [return: MarshalAs(UnmanagedType.I1)] public static bool UpdateUserSettings() { byte unsafe_ret = ((byte)((((Module1.ViewerControllerUpdateUserSettings()))!=(0))?1:0)); return unsafe_ret != 0; }
+        [return: MarshalAs(UnmanagedType.I1)] public static bool LoadSettings() { return Module1.ViewerControllerLoadSettings(); }
 
         // Utility -> HELPER METHOD
 
@@ -402,19 +402,19 @@ namespace IfcViewer
             case ManagedSettingsTab.Connection: activeId = SettingsTab.ConnectionTabId; break;
             case ManagedSettingsTab.Licensing: activeId = SettingsTab.LicensingTabId; break;
             }
-            Module1.yos(_viewerController, activeId);
+            Module1.ViewerControllerShowSettingsDialog(_viewerController, activeId);
             GC.KeepAlive(this);
         }
 
         /// <summary>
         /// Dialog closing
         /// </summary>
-        public unsafe void SettingsDialogClosing() { Module1.yor(_viewerController); GC.KeepAlive(this); }
+        public unsafe void SettingsDialogClosing() { Module1.ViewerControllerSettingsDialogClosing(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// This function is called whenever a new node will be selected or deselected.
         /// </summary>
-        public unsafe void TreeViewChanging([MarshalAs(UnmanagedType.I1)] bool changingNodeSelected) { Module1.yhk(_viewerController, changingNodeSelected); GC.KeepAlive(this); }
+        public unsafe void TreeViewChanging([MarshalAs(UnmanagedType.I1)] bool changingNodeSelected) { Module1.ViewerControllerTreeViewChanging(_viewerController, changingNodeSelected); GC.KeepAlive(this); }
 
         /// <summary>
         /// Return if whole node visible in the viewer
@@ -604,32 +604,32 @@ namespace IfcViewer
             bool retVal = false;
 
             if (_viewerController != null)
-                retVal = Module1.yja(_viewerController);
+                retVal = Module1.ViewerControllerIsOnlyOnlineModelSelected(_viewerController);
 
             GC.KeepAlive(this);
 
             return retVal;
         }
 
-        public unsafe void InsertPressedKey(ManagedKeyboardKey key) { Module1.ydi(_viewerController, (KeyboardKey)key); GC.KeepAlive(this); }
-        public unsafe void ErasePressedKey(ManagedKeyboardKey key) { Module1.ydh(_viewerController, (KeyboardKey)key); GC.KeepAlive(this); }
-        public unsafe ManagedKeyboardKey GetLastPressedKey() { var unsafe_ret = Module1.ydg(_viewerController); GC.KeepAlive(this); return (ManagedKeyboardKey)unsafe_ret; }
+        public unsafe void InsertPressedKey(ManagedKeyboardKey key) { Module1.ViewerControllerInsertPressedKey(_viewerController, (KeyboardKey)key); GC.KeepAlive(this); }
+        public unsafe void ErasePressedKey(ManagedKeyboardKey key) { Module1.ViewerControllerErasePressedKey(_viewerController, (KeyboardKey)key); GC.KeepAlive(this); }
+        public unsafe ManagedKeyboardKey GetLastPressedKey() { var unsafe_ret = Module1.ViewerControllerGetLastPressedKey(_viewerController); GC.KeepAlive(this); return (ManagedKeyboardKey)unsafe_ret; }
 
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsFlying() { bool unsafe_ret = Module1.ydf(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsDrawingAnnotation() { bool unsafe_ret = Module1.yde(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsDrawingRubberBand() { bool unsafe_ret = Module1.ydd(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsDrawingPropertyStamp() { bool unsafe_ret = Module1.ydc(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int AnnotationClickCount() { int unsafe_ret = Module1.ydb(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsFlying() { bool unsafe_ret = Module1.ViewerControllerIsFlying(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsDrawingAnnotation() { bool unsafe_ret = Module1.ViewerControllerIsDrawingAnnotation(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsDrawingRubberBand() { bool unsafe_ret = Module1.ViewerControllerIsDrawingRubberBand(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsDrawingPropertyStamp() { bool unsafe_ret = Module1.ViewerControllerIsDrawingPropertyStamp(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int AnnotationClickCount() { int unsafe_ret = Module1.ViewerControllerAnnotationClickCount(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         // Dimensions
 
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool DimensionIsEnabled() { bool unsafe_ret = Module1.yda(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe void DimensionsSetEnabled([MarshalAs(UnmanagedType.I1)] bool enabled) { Module1.ycz(_viewerController, enabled); }
-        public unsafe void DimensionsSetEndType([MarshalAs(UnmanagedType.I1)] bool typeA) { Module1.ycy(_viewerController, typeA); GC.KeepAlive(this); }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool DimensionIsEnabled() { bool unsafe_ret = Module1.ViewerControllerDimensionIsEnabled(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void DimensionsSetEnabled([MarshalAs(UnmanagedType.I1)] bool enabled) { Module1.ViewerControllerDimensionsSetEnabled(_viewerController, enabled); }
+        public unsafe void DimensionsSetEndType([MarshalAs(UnmanagedType.I1)] bool typeA) { Module1.ViewerControllerDimensionsSetEndType(_viewerController, typeA); GC.KeepAlive(this); }
 
         /// <summary>Sets a minimum and maximum distance for the text height of the dimensions, and returns whether this size has changed</summary>
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool DimensionsSetTextHeight(float min, float max) { bool unsafe_ret = Module1.ycx(_viewerController, min, max); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool DimensionsIsSelected() { bool unsafe_ret = Module1.ycv(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool DimensionsSetTextHeight(float min, float max) { bool unsafe_ret = Module1.ViewerControllerDimensionsSetTextHeight(_viewerController, min, max); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool DimensionsIsSelected() { bool unsafe_ret = Module1.ViewerControllerDimensionsIsSelected(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         /// <summary>
         /// Only arrow up/down, W, A, S, D and Page Up/Down count as flying keys; every other key
@@ -662,8 +662,8 @@ namespace IfcViewer
             GC.KeepAlive(this);
         }
 
-        public unsafe void ClearTreePropertiesSelection() { Module1.yiv(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ResetCommands() { Module1.yiu(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ClearTreePropertiesSelection() { Module1.ViewerControllerClearTreePropertiesSelection(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ResetCommands() { Module1.ViewerControllerResetCommands(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// Requires the SmartView set editor view to be set; there is no null check.
@@ -682,13 +682,13 @@ namespace IfcViewer
             GC.KeepAlive(this);
         }
 
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsCameraOrbit() { bool unsafe_ret = Module1.yax(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsCameraPerspective() { bool unsafe_ret = Module1.yaw(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int GetActiveViewMode() { int unsafe_ret = Module1.yav(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsCameraOrbit() { bool unsafe_ret = Module1.ViewerControllerIsCameraOrbit(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsCameraPerspective() { bool unsafe_ret = Module1.ViewerControllerIsCameraPerspective(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int GetActiveViewMode() { int unsafe_ret = Module1.ViewerControllerGetActiveViewMode(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
-        public unsafe void ImportClashDetectionRules() { Module1.yoq(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ClashRuleEditorCancelClicked() { Module1.yon(_viewerController); GC.KeepAlive(this); }
-        public unsafe void ClashRuleSetEditorOKClicked() { Module1.yom(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ImportClashDetectionRules() { Module1.ViewerControllerImportClashDetectionRules(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ClashRuleEditorCancelClicked() { Module1.ViewerControllerClashRuleEditorCancelClicked(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ClashRuleSetEditorOKClicked() { Module1.ViewerControllerClashRuleSetEditorOKClicked(_viewerController); GC.KeepAlive(this); }
         [return: MarshalAs(UnmanagedType.I1)] public bool IsClashTrackingFeatureOn()
         {
             var result = Module1.xly();
@@ -730,8 +730,8 @@ namespace IfcViewer
         /// Both GUI updates are skipped when no native controller exists, so they may be called
         /// before set-up or after teardown.
         /// </summary>
-        public unsafe void ClashResultsUpdateToolbarAndContextMenu() { if (_viewerController != null) { Module1.ynw(_viewerController); } GC.KeepAlive(this); }
-        public unsafe void ClashResultsTreeViewUpdateGUI() { if (_viewerController != null) { Module1.ynv(_viewerController); } GC.KeepAlive(this); }
+        public unsafe void ClashResultsUpdateToolbarAndContextMenu() { if (_viewerController != null) { Module1.ViewerControllerClashResultsUpdateToolbarAndContextMenu(_viewerController); } GC.KeepAlive(this); }
+        public unsafe void ClashResultsTreeViewUpdateGUI() { if (_viewerController != null) { Module1.ViewerControllerClashResultsTreeViewUpdateGUI(_viewerController); } GC.KeepAlive(this); }
         /// <summary>
         /// The clash-rule editor forwards below all require _clashRuleEditorView to be set; there
         /// is no null check.
@@ -799,7 +799,7 @@ namespace IfcViewer
         {
             // Take care: This function is also performed when not in clash results mode and old clash results still in view (transparent)
             ManagedClashResultViewMode retVal;
-            switch (Module1.ynu(_viewerController))
+            switch (Module1.ViewerControllerGetClashResultsViewMode(_viewerController))
             {
             case Viewer.ClashResultViewMode.ClashResultViewMode_Schematic:
                 retVal = ManagedClashResultViewMode.Schematic;
@@ -825,7 +825,7 @@ namespace IfcViewer
             case ManagedClashResultViewMode.Schematic: viewMode = Viewer.ClashResultViewMode.ClashResultViewMode_Schematic; break;
             case ManagedClashResultViewMode.Selected: viewMode = Viewer.ClashResultViewMode.ClashResultViewMode_Selected; break;
             }
-            Module1.ynt(_viewerController, viewMode);
+            Module1.ViewerControllerSetClashResultsViewMode(_viewerController, viewMode);
             GC.KeepAlive(this);
         }
         /// <summary>
@@ -834,7 +834,7 @@ namespace IfcViewer
         public unsafe ManagedSectionBoxMode GetSectionBoxMode()
         {
             ManagedSectionBoxMode unsafe_ret;
-            switch (Module1.yns(_viewerController))
+            switch (Module1.ViewerControllerGetSectionBoxMode(_viewerController))
             {
             case Viewer.SectionBoxMode.SectionBoxMode_None: unsafe_ret = ManagedSectionBoxMode.None; break;
             case Viewer.SectionBoxMode.SectionBoxMode_Model: unsafe_ret = ManagedSectionBoxMode.Model; break;
@@ -843,7 +843,7 @@ namespace IfcViewer
             GC.KeepAlive(this);
             return unsafe_ret;
         }
-        public unsafe void ToggleSectionBoxMode() { Module1.ynr(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ToggleSectionBoxMode() { Module1.ViewerControllerToggleSectionBoxMode(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// Any native mode other than Slice, including unknown ones, is reported as None.
@@ -851,7 +851,7 @@ namespace IfcViewer
         public unsafe ManagedFloorplansMode GetFloorplansMode()
         {
             ManagedFloorplansMode unsafe_ret;
-            switch (Module1.ynq(_viewerController))
+            switch (Module1.ViewerControllerGetFloorplansMode(_viewerController))
             {
             case Viewer.FloorplansMode.FloorplansMode_None: unsafe_ret = ManagedFloorplansMode.None; break;
             case Viewer.FloorplansMode.FloorplansMode_Slice: unsafe_ret = ManagedFloorplansMode.Slice; break;
@@ -860,8 +860,8 @@ namespace IfcViewer
             GC.KeepAlive(this);
             return unsafe_ret;
         }
-        public unsafe void ToggleFloorplansMode() { Module1.ynp(_viewerController); GC.KeepAlive(this); }
-        public unsafe void PropertyViewShowContextMenu(float x, float y) { Module1.xyk(_viewerController, x, y); GC.KeepAlive(this); }
+        public unsafe void ToggleFloorplansMode() { Module1.ViewerControllerToggleFloorplansMode(_viewerController); GC.KeepAlive(this); }
+        public unsafe void PropertyViewShowContextMenu(float x, float y) { Module1.ViewerControllerPropertyViewShowContextMenu(_viewerController, x, y); GC.KeepAlive(this); }
         /// <summary>
         /// Returns false without calling the engine when no native controller exists.
         /// </summary>
@@ -870,7 +870,7 @@ namespace IfcViewer
             bool retVal = false;
             if (_viewerController != null)
             {
-                retVal = Module1.ybe(_viewerController, enabled);
+                retVal = Module1.ViewerControllerIfcOriginSetEnabled(_viewerController, enabled);
             }
             GC.KeepAlive(this);
             return retVal;
@@ -879,44 +879,44 @@ namespace IfcViewer
         /// The Load... getters read stored window and panel layout from the engine; the Store...
         /// setters below write it back.
         /// </summary>
-        public unsafe int LoadWindowWidth() { int unsafe_ret = Module1.ymv(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int LoadWindowHeight() { int unsafe_ret = Module1.ymu(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int LoadWindowState() { int unsafe_ret = Module1.ymt(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int LoadWindowTop() { int unsafe_ret = Module1.yms(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int LoadWindowLeft() { int unsafe_ret = Module1.ymr(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int LoadLeftHandPanelWidth() { int unsafe_ret = Module1.ymq(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int LoadTreePanelHeight() { int unsafe_ret = Module1.ymp(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int LoadClashResultTreePanelHeight() { int unsafe_ret = Module1.ymo(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe void StoreLeftHandPanelWidth(int width) { Module1.ymn(_viewerController, width); GC.KeepAlive(this); }
-        public unsafe void StoreTreePanelHeight(int height) { Module1.ymm(_viewerController, height); GC.KeepAlive(this); }
-        public unsafe void StoreClashResultTreePanelHeight(int height) { Module1.yml(_viewerController, height); GC.KeepAlive(this); }
-        public unsafe void StoreWindowLocation(int top, int left) { Module1.ymk(_viewerController, top, left); GC.KeepAlive(this); }
+        public unsafe int LoadWindowWidth() { int unsafe_ret = Module1.ViewerControllerLoadWindowWidth(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int LoadWindowHeight() { int unsafe_ret = Module1.ViewerControllerLoadWindowHeight(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int LoadWindowState() { int unsafe_ret = Module1.ViewerControllerLoadWindowState(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int LoadWindowTop() { int unsafe_ret = Module1.ViewerControllerLoadWindowTop(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int LoadWindowLeft() { int unsafe_ret = Module1.ViewerControllerLoadWindowLeft(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int LoadLeftHandPanelWidth() { int unsafe_ret = Module1.ViewerControllerLoadLeftHandPanelWidth(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int LoadTreePanelHeight() { int unsafe_ret = Module1.ViewerControllerLoadTreePanelHeight(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int LoadClashResultTreePanelHeight() { int unsafe_ret = Module1.ViewerControllerLoadClashResultTreePanelHeight(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void StoreLeftHandPanelWidth(int width) { Module1.ViewerControllerStoreLeftHandPanelWidth(_viewerController, width); GC.KeepAlive(this); }
+        public unsafe void StoreTreePanelHeight(int height) { Module1.ViewerControllerStoreTreePanelHeight(_viewerController, height); GC.KeepAlive(this); }
+        public unsafe void StoreClashResultTreePanelHeight(int height) { Module1.ViewerControllerStoreClashResultTreePanelHeight(_viewerController, height); GC.KeepAlive(this); }
+        public unsafe void StoreWindowLocation(int top, int left) { Module1.ViewerControllerStoreWindowLocation(_viewerController, top, left); GC.KeepAlive(this); }
         /// <summary>
         /// Size and both state flags go in one call, so the stored size and state are always
         /// written together.
         /// </summary>
-        public unsafe void StoreWindowSize(int width, int height, [MarshalAs(UnmanagedType.I1)] bool maximized, [MarshalAs(UnmanagedType.I1)] bool minimized) { Module1.ymj(_viewerController, width, height, maximized, minimized); GC.KeepAlive(this); }
-        public unsafe float GetCameraFieldOfView() { float unsafe_ret = Module1.yhj(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetMouseYInverted() { bool unsafe_ret = Module1.yhi(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe float GetHighlightDelay() { float unsafe_ret = Module1.yhe(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetShowHighlight() { bool unsafe_ret = Module1.yhd(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetAutomaticallyCheckForUpdates() { bool unsafe_ret = Module1.yhc(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void StoreWindowSize(int width, int height, [MarshalAs(UnmanagedType.I1)] bool maximized, [MarshalAs(UnmanagedType.I1)] bool minimized) { Module1.ViewerControllerStoreWindowSize(_viewerController, width, height, maximized, minimized); GC.KeepAlive(this); }
+        public unsafe float GetCameraFieldOfView() { float unsafe_ret = Module1.ViewerControllerGetCameraFieldOfView(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetMouseYInverted() { bool unsafe_ret = Module1.ViewerControllerGetMouseYInverted(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe float GetHighlightDelay() { float unsafe_ret = Module1.ViewerControllerGetHighlightDelay(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetShowHighlight() { bool unsafe_ret = Module1.ViewerControllerGetShowHighlight(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetAutomaticallyCheckForUpdates() { bool unsafe_ret = Module1.ViewerControllerGetAutomaticallyCheckForUpdates(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
         public unsafe void EnableUsageTrackingInfoClick() { Module1.yha(_viewerController); GC.KeepAlive(this); }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetWireframeTransparentEnabled() { bool unsafe_ret = Module1.ygy(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe float GetTransparency() { float unsafe_ret = Module1.ygx(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetShowSectionLines() { bool unsafe_ret = Module1.ygw(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe float GetCutLineThickness() { float unsafe_ret = Module1.ygs(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe float GetWalkSpeedLevel() { float unsafe_ret = Module1.ygr(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int GetLinearDimensionDecimals() { int unsafe_ret = Module1.ygn(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int GetAreaDecimals() { int unsafe_ret = Module1.ygl(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int GetVolumeDecimals() { int unsafe_ret = Module1.ygj(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe int GetAngleDecimals() { int unsafe_ret = Module1.ygh(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe float GetObjectsDrawnInNavigation() { float unsafe_ret = Module1.ygf(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe float GetObjectsDrawn() { float unsafe_ret = Module1.yge(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetShowPanFirst() { bool unsafe_ret = Module1.ygd(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetCentralRotation() { bool unsafe_ret = Module1.yfy(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetWireframeGeneration() { bool unsafe_ret = Module1.yfw(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe float GetSpaceInfoSize() { float unsafe_ret = Module1.yfz(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetWireframeTransparentEnabled() { bool unsafe_ret = Module1.ViewerControllerGetWireframeTransparentEnabled(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe float GetTransparency() { float unsafe_ret = Module1.ViewerControllerGetTransparency(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetShowSectionLines() { bool unsafe_ret = Module1.ViewerControllerGetShowSectionLines(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe float GetCutLineThickness() { float unsafe_ret = Module1.ViewerControllerGetCutLineThickness(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe float GetWalkSpeedLevel() { float unsafe_ret = Module1.ViewerControllerGetWalkSpeedLevel(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int GetLinearDimensionDecimals() { int unsafe_ret = Module1.ViewerControllerGetLinearDimensionDecimals(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int GetAreaDecimals() { int unsafe_ret = Module1.ViewerControllerGetAreaDecimals(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int GetVolumeDecimals() { int unsafe_ret = Module1.ViewerControllerGetVolumeDecimals(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe int GetAngleDecimals() { int unsafe_ret = Module1.ViewerControllerGetAngleDecimals(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe float GetObjectsDrawnInNavigation() { float unsafe_ret = Module1.ViewerControllerGetObjectsDrawnInNavigation(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe float GetObjectsDrawn() { float unsafe_ret = Module1.ViewerControllerGetObjectsDrawn(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetShowPanFirst() { bool unsafe_ret = Module1.ViewerControllerGetShowPanFirst(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetCentralRotation() { bool unsafe_ret = Module1.ViewerControllerGetCentralRotation(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool GetWireframeGeneration() { bool unsafe_ret = Module1.ViewerControllerGetWireframeGeneration(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe float GetSpaceInfoSize() { float unsafe_ret = Module1.ViewerControllerGetSpaceInfoSize(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         /// <summary>
         /// Read from the clash grouping view model, not from the engine; requires _clashGrouping to
@@ -929,44 +929,44 @@ namespace IfcViewer
             return retVal;
         }
 
-        public unsafe void SetMouseYInverted([MarshalAs(UnmanagedType.I1)] bool inverted) { Module1.yfn(_viewerController, inverted); GC.KeepAlive(this); }
-        public unsafe void SetFieldOfView(float fov) { Module1.yfm(_viewerController, fov); GC.KeepAlive(this); }
-        public unsafe void SetShowHighlight([MarshalAs(UnmanagedType.I1)] bool showHighlight) { Module1.yfi(_viewerController, showHighlight); GC.KeepAlive(this); }
-        public unsafe void SetAutomaticallyCheckForUpdates([MarshalAs(UnmanagedType.I1)] bool automatically) { Module1.yfg(_viewerController, automatically); GC.KeepAlive(this); }
-        public unsafe void SetWireframeTransparentEnabled([MarshalAs(UnmanagedType.I1)] bool showWireframeOnTransparent) { Module1.yfd(_viewerController, showWireframeOnTransparent); GC.KeepAlive(this); }
-        public unsafe void SetTransparency(float transparency) { Module1.yfc(_viewerController, transparency); GC.KeepAlive(this); }
-        public unsafe void SetShowSectionLines([MarshalAs(UnmanagedType.I1)] bool showSectionLines) { Module1.yfb(_viewerController, showSectionLines); GC.KeepAlive(this); }
-        public unsafe void SetCutLineThickness(float thickness) { Module1.yez(_viewerController, thickness); GC.KeepAlive(this); }
-        public unsafe void SetWalkSpeedLevel(float speed) { Module1.yey(_viewerController, speed); GC.KeepAlive(this); }
-        public unsafe void SetLinearDimensionDecimals(int linearDimDecimals) { Module1.yes(_viewerController, linearDimDecimals); GC.KeepAlive(this); }
-        public unsafe void SetAreaDecimals(int areaDecimals) { Module1.yeq(_viewerController, areaDecimals); GC.KeepAlive(this); }
-        public unsafe void SetVolumeDecimals(int volumeDecimals) { Module1.yem(_viewerController, volumeDecimals); GC.KeepAlive(this); }
-        public unsafe void SetAngleDecimals(int angleDecimals) { Module1.yeo(_viewerController, angleDecimals); GC.KeepAlive(this); }
-        public unsafe void SetFrontPlaneDistance(float frontPlaneDistance) { Module1.yel(_viewerController, frontPlaneDistance); GC.KeepAlive(this); }
-        public unsafe void SetBackPlaneDistance(float backPlaneDistance) { Module1.yek(_viewerController, backPlaneDistance); GC.KeepAlive(this); }
-        public unsafe void SetObjectsDrawnInNavigation(float objectsDrawnInNav) { Module1.yej(_viewerController, objectsDrawnInNav); GC.KeepAlive(this); }
-        public unsafe void SetObjectsDrawn(float objectsDrawn) { Module1.yei(_viewerController, objectsDrawn); GC.KeepAlive(this); }
-        public unsafe void SetShowPanFirst([MarshalAs(UnmanagedType.I1)] bool showPanFirst) { Module1.yeh(_viewerController, showPanFirst); GC.KeepAlive(this); }
-        public unsafe void SetSpaceInfoSize(float speed) { Module1.yed(_viewerController, speed); GC.KeepAlive(this); }
-        public unsafe void SetCentralRotation([MarshalAs(UnmanagedType.I1)] bool activate) { Module1.yec(_viewerController, activate); GC.KeepAlive(this); }
-        public unsafe void SetWireframeGeneration([MarshalAs(UnmanagedType.I1)] bool enabled) { Module1.yea(_viewerController, enabled); GC.KeepAlive(this); }
+        public unsafe void SetMouseYInverted([MarshalAs(UnmanagedType.I1)] bool inverted) { Module1.ViewerControllerSetMouseYInverted(_viewerController, inverted); GC.KeepAlive(this); }
+        public unsafe void SetFieldOfView(float fov) { Module1.ViewerControllerSetFieldOfView(_viewerController, fov); GC.KeepAlive(this); }
+        public unsafe void SetShowHighlight([MarshalAs(UnmanagedType.I1)] bool showHighlight) { Module1.ViewerControllerSetShowHighlight(_viewerController, showHighlight); GC.KeepAlive(this); }
+        public unsafe void SetAutomaticallyCheckForUpdates([MarshalAs(UnmanagedType.I1)] bool automatically) { Module1.ViewerControllerSetAutomaticallyCheckForUpdates(_viewerController, automatically); GC.KeepAlive(this); }
+        public unsafe void SetWireframeTransparentEnabled([MarshalAs(UnmanagedType.I1)] bool showWireframeOnTransparent) { Module1.ViewerControllerSetWireframeTransparentEnabled(_viewerController, showWireframeOnTransparent); GC.KeepAlive(this); }
+        public unsafe void SetTransparency(float transparency) { Module1.ViewerControllerSetTransparency(_viewerController, transparency); GC.KeepAlive(this); }
+        public unsafe void SetShowSectionLines([MarshalAs(UnmanagedType.I1)] bool showSectionLines) { Module1.ViewerControllerSetShowSectionLines(_viewerController, showSectionLines); GC.KeepAlive(this); }
+        public unsafe void SetCutLineThickness(float thickness) { Module1.ViewerControllerSetCutLineThickness(_viewerController, thickness); GC.KeepAlive(this); }
+        public unsafe void SetWalkSpeedLevel(float speed) { Module1.ViewerControllerSetWalkSpeedLevel(_viewerController, speed); GC.KeepAlive(this); }
+        public unsafe void SetLinearDimensionDecimals(int linearDimDecimals) { Module1.ViewerControllerSetLinearDimensionDecimals(_viewerController, linearDimDecimals); GC.KeepAlive(this); }
+        public unsafe void SetAreaDecimals(int areaDecimals) { Module1.ViewerControllerSetAreaDecimals(_viewerController, areaDecimals); GC.KeepAlive(this); }
+        public unsafe void SetVolumeDecimals(int volumeDecimals) { Module1.ViewerControllerSetVolumeDecimals(_viewerController, volumeDecimals); GC.KeepAlive(this); }
+        public unsafe void SetAngleDecimals(int angleDecimals) { Module1.ViewerControllerSetAngleDecimals(_viewerController, angleDecimals); GC.KeepAlive(this); }
+        public unsafe void SetFrontPlaneDistance(float frontPlaneDistance) { Module1.ViewerControllerSetFrontPlaneDistance(_viewerController, frontPlaneDistance); GC.KeepAlive(this); }
+        public unsafe void SetBackPlaneDistance(float backPlaneDistance) { Module1.ViewerControllerSetBackPlaneDistance(_viewerController, backPlaneDistance); GC.KeepAlive(this); }
+        public unsafe void SetObjectsDrawnInNavigation(float objectsDrawnInNav) { Module1.ViewerControllerSetObjectsDrawnInNavigation(_viewerController, objectsDrawnInNav); GC.KeepAlive(this); }
+        public unsafe void SetObjectsDrawn(float objectsDrawn) { Module1.ViewerControllerSetObjectsDrawn(_viewerController, objectsDrawn); GC.KeepAlive(this); }
+        public unsafe void SetShowPanFirst([MarshalAs(UnmanagedType.I1)] bool showPanFirst) { Module1.ViewerControllerSetShowPanFirst(_viewerController, showPanFirst); GC.KeepAlive(this); }
+        public unsafe void SetSpaceInfoSize(float speed) { Module1.ViewerControllerSetSpaceInfoSize(_viewerController, speed); GC.KeepAlive(this); }
+        public unsafe void SetCentralRotation([MarshalAs(UnmanagedType.I1)] bool activate) { Module1.ViewerControllerSetCentralRotation(_viewerController, activate); GC.KeepAlive(this); }
+        public unsafe void SetWireframeGeneration([MarshalAs(UnmanagedType.I1)] bool enabled) { Module1.ViewerControllerSetWireframeGeneration(_viewerController, enabled); GC.KeepAlive(this); }
 
         /// <summary>
         /// Returns true if one of the clash grouping property attributes is dependend on the clash rule values, else false
         /// </summary>
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool EnableClashSpecificGroupSettings() { bool unsafe_ret = Module1.ydv(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool EnableClashSpecificGroupSettings() { bool unsafe_ret = Module1.ViewerControllerEnableClashSpecificGroupSettings(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         /// <summary>
         /// Enables / Disables the check for changes in clash session when reopening clash detection dialog
         /// </summary>
-        public unsafe void SetCheckValuesForChange([MarshalAs(UnmanagedType.I1)] bool checkForChanges) { Module1.ydu(_viewerController, checkForChanges); GC.KeepAlive(this); }
+        public unsafe void SetCheckValuesForChange([MarshalAs(UnmanagedType.I1)] bool checkForChanges) { Module1.ViewerControllerSetCheckValuesForChange(_viewerController, checkForChanges); GC.KeepAlive(this); }
 
         /// <summary>
         /// Static native query; the instance is only kept alive around it.
         /// </summary>
         [return: MarshalAs(UnmanagedType.I1)] public bool IsConnected()
         {
-            var result = Module1.ydq();
+            var result = Module1.ViewerControllerIsConnected();
             GC.KeepAlive(this);
             return result;
         }
@@ -1103,23 +1103,23 @@ namespace IfcViewer
                 }
                 
                 if (managedClashRuleSet != null)
-                    retVal = Module1.ydp(managedClashRuleSet.Unmanaged);
+                    retVal = Module1.ViewerControllerIsOnlineClashRuleNode(managedClashRuleSet.Unmanaged);
             }
             GC.KeepAlive(this);
             return retVal;
         }
 
         /// <summary>Enumerate to the previous view widget</summary>
-        public unsafe void PreviousTab() { Module1.xyi(_viewerController); GC.KeepAlive(this); }
+        public unsafe void PreviousTab() { Module1.ViewerControllerPreviousTab(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>Enumerate to the next view widget</summary>
-        public unsafe void NextTab() { Module1.xyh(_viewerController); GC.KeepAlive(this); }
+        public unsafe void NextTab() { Module1.ViewerControllerNextTab(_viewerController); GC.KeepAlive(this); }
 
-        public unsafe void SynchronizeClashRules() { Module1.ydk(_viewerController); GC.KeepAlive(this); }
-        public unsafe void DiscardAndReloadClashRules() { Module1.yrf(_viewerController); GC.KeepAlive(this); }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsOnlineClashRulesChanged() { bool unsafe_ret = Module1.ypg(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        public unsafe void ResetNewerVersionFlags() { Module1.ydj(_viewerController); GC.KeepAlive(this); }
-        public unsafe void SynchronizeProject() { Module1.ypd(_viewerController); GC.KeepAlive(this); }
+        public unsafe void SynchronizeClashRules() { Module1.ViewerControllerSynchronizeClashRules(_viewerController); GC.KeepAlive(this); }
+        public unsafe void DiscardAndReloadClashRules() { Module1.ViewerControllerDiscardAndReloadClashRules(_viewerController); GC.KeepAlive(this); }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsOnlineClashRulesChanged() { bool unsafe_ret = Module1.ViewerControllerIsOnlineClashRulesChanged(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        public unsafe void ResetNewerVersionFlags() { Module1.ViewerControllerResetNewerVersionFlags(_viewerController); GC.KeepAlive(this); }
+        public unsafe void SynchronizeProject() { Module1.ViewerControllerSynchronizeProject(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// Connection dialog specific things
@@ -1127,7 +1127,7 @@ namespace IfcViewer
         public unsafe void LoadLicenseConnection() { Module1.yan(_viewerController); GC.KeepAlive(this); }
 
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsInProMode() { bool unsafe_ret = Module1.ybj(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
-        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool ShouldShowUpdateIssues() { bool unsafe_ret = Module1.xzz(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
+        [return: MarshalAs(UnmanagedType.I1)] public unsafe bool ShouldShowUpdateIssues() { bool unsafe_ret = Module1.ViewerControllerShouldShowUpdateIssues(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         /// <summary>'Read only' is sometimes requested when user tries to edit pin of online issue</summary>
         [return: MarshalAs(UnmanagedType.I1)] public bool IsAllowedToEditOnlineIssues()
@@ -1136,7 +1136,7 @@ namespace IfcViewer
             GC.KeepAlive(this);
             return result;
         }
-        public unsafe void ShowJaltaTraAcademy() { Module1.xzx(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowJaltaTraAcademy() { Module1.ViewerControllerShowJaltaTraAcademy(_viewerController); GC.KeepAlive(this); }
         public unsafe void ShowOnboardDialog() { Module1.xzw(Module1.xzv(_viewerController)); GC.KeepAlive(this); }
 
         /// <summary>
@@ -1155,19 +1155,19 @@ namespace IfcViewer
         public unsafe void ShowUpdateDialog([Optional] bool? force)
         {
             var unsafe_arg_0 = force.HasValue ? force.Value : false;
-            Module1.xzt(_viewerController, unsafe_arg_0);
+            Module1.ViewerControllerShowUpdateDialog(_viewerController, unsafe_arg_0);
             GC.KeepAlive(this);
         }
-        public unsafe void ShowPointCloudCompareDialog() { Module1.xzm(_viewerController); GC.KeepAlive(this); }
-        public unsafe void PointCloudCompareDialogCompareClicked(int threshold, int tolerance) { Module1.xzl(_viewerController, threshold, tolerance); GC.KeepAlive(this); }
-        public unsafe void ShowPointCloudCompareColors([MarshalAs(UnmanagedType.I1)] bool showCompareColors) { Module1.xzk(_viewerController, showCompareColors); GC.KeepAlive(this); }
-        public unsafe void ClearPointCloudCompareColors() { Module1.xzj(_viewerController); GC.KeepAlive(this); }
+        public unsafe void ShowPointCloudCompareDialog() { Module1.ViewerControllerShowPointCloudCompareDialog(_viewerController); GC.KeepAlive(this); }
+        public unsafe void PointCloudCompareDialogCompareClicked(int threshold, int tolerance) { Module1.ViewerControllerPointCloudCompareDialogCompareClicked(_viewerController, threshold, tolerance); GC.KeepAlive(this); }
+        public unsafe void ShowPointCloudCompareColors([MarshalAs(UnmanagedType.I1)] bool showCompareColors) { Module1.ViewerControllerShowPointCloudCompareColors(_viewerController, showCompareColors); GC.KeepAlive(this); }
+        public unsafe void ClearPointCloudCompareColors() { Module1.ViewerControllerClearPointCloudCompareColors(_viewerController); GC.KeepAlive(this); }
 
-        public unsafe void CheckForUpdates() { Module1.xzs(_viewerController); GC.KeepAlive(this); }
-        public unsafe void UpdateDialogClickedDownload() { Module1.xzr(_viewerController); GC.KeepAlive(this); }
-        public unsafe void UpdateDialogClickedCancel() { Module1.xzq(_viewerController); GC.KeepAlive(this); }
-        public unsafe void UpdateDialogClickedRemindMeLater() { Module1.xzp(_viewerController); GC.KeepAlive(this); }
-        public unsafe void UpdateDialogSkipVersion() { Module1.xzo(_viewerController); GC.KeepAlive(this); }
+        public unsafe void CheckForUpdates() { Module1.ViewerControllerCheckForUpdates(_viewerController); GC.KeepAlive(this); }
+        public unsafe void UpdateDialogClickedDownload() { Module1.ViewerControllerUpdateDialogClickedDownload(_viewerController); GC.KeepAlive(this); }
+        public unsafe void UpdateDialogClickedCancel() { Module1.ViewerControllerUpdateDialogClickedCancel(_viewerController); GC.KeepAlive(this); }
+        public unsafe void UpdateDialogClickedRemindMeLater() { Module1.ViewerControllerUpdateDialogClickedRemindMeLater(_viewerController); GC.KeepAlive(this); }
+        public unsafe void UpdateDialogSkipVersion() { Module1.ViewerControllerUpdateDialogSkipVersion(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// Only force is nullable; production is always passed through as given.
@@ -1175,7 +1175,7 @@ namespace IfcViewer
         public unsafe void ShowMarketingDialog([MarshalAs(UnmanagedType.I1)] bool production, [Optional] bool? force)
         {
             var unsafe_arg_1 = force.HasValue ? force.Value : false;
-            Module1.xzn(_viewerController, production, unsafe_arg_1);
+            Module1.ViewerControllerShowMarketingDialog(_viewerController, production, unsafe_arg_1);
             GC.KeepAlive(this);
         }
 
@@ -1233,7 +1233,7 @@ namespace IfcViewer
                 }
                 
                 if (managedTableSet != null)
-                    retVal = Module1.xqf(managedTableSet.Unmanaged);
+                    retVal = Module1.ViewerControllerIsOnlineTableNode(managedTableSet.Unmanaged);
             }
             GC.KeepAlive(this);
             return retVal;
@@ -1274,8 +1274,8 @@ namespace IfcViewer
 
         // Event handler, timer called regular:
         private unsafe void OnTimerEvent(object source, EventArgs e) { Module1.ysd(_viewerController); GC.KeepAlive(this); }
-        private unsafe void OnToolTipTimerEvent(object source, EventArgs e) { Module1.ysc(_viewerController); GC.KeepAlive(this); }
-        private unsafe void OnMouseOverTimerEvent(object source, EventArgs e) { Module1.ysb(_viewerController); GC.KeepAlive(this); }
+        private unsafe void OnToolTipTimerEvent(object source, EventArgs e) { Module1.ViewerControllerOnToolTipTimerEvent(_viewerController); GC.KeepAlive(this); }
+        private unsafe void OnMouseOverTimerEvent(object source, EventArgs e) { Module1.ViewerControllerOnMouseOverTimerEvent(_viewerController); GC.KeepAlive(this); }
 
         /// <summary>
         /// Native resources are freed only on the explicit dispose path. A false disposing argument

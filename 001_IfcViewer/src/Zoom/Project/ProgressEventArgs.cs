@@ -19,10 +19,10 @@ namespace Zoom.Project
       // A null target is ignored. The source is passed on unchecked.
       if (target == null)
         return;
-      Module1.acnj(target, source);
+      Module1.ProgressEventArgsCopyFrom(target, source);
     }
 
     [SpecialName]
-    public static unsafe void Destroy(ProgressEventArgs* target) => Module1.xxl(target);
+    public static unsafe void Destroy(ProgressEventArgs* target) => Module1.ProgressEventArgsDestroy(target);
   }
 }
