@@ -13,7 +13,7 @@ namespace JaltaTraZoom.Tests
         public void Start_LogsItsStepsAndEndsAtTheLicenceGate()
         {
             string home = Path.Combine(Path.GetTempPath(), "zoomstart-" + Guid.NewGuid().ToString("N"));
-            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../005_AlleTro/bin/Debug/net48/JaltaTra Zoom.exe"));
+            string exe = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../AlleTro/bin/Debug/net48/JaltaTra Zoom.exe"));
             var psi = new ProcessStartInfo("mono", "\"" + exe + "\" -robotscript=none.txt") { UseShellExecute = false };
             psi.EnvironmentVariables["HOME"] = home;
             psi.EnvironmentVariables.Remove("XDG_CONFIG_HOME");

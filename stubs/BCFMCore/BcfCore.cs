@@ -1,4 +1,4 @@
-// Stand-in for the native BCF core (the C++ library behind the SWIG wrappers of 006): its objects
+// Stand-in for the native BCF core (the C++ library behind the SWIG wrappers of BCFManager): its objects
 // (project manager, projects, issues, comments, viewpoints, users, fields, filters...) are managed
 // NObj instances kept in a handle table keyed by an IntPtr handed out here. Entry points whose name
 // is a plain accessor share the generic property storage below (a value set is the value read);

@@ -8,7 +8,7 @@ namespace AlleTro
     /// The entity query editor: name, description with the auto colour (information takeoff)
     /// choices, the grid of rules with its buttons, and Save/Cancel. One instance sits in each
     /// editor form (smart view, clash rule source and target, table filter, property query); the
-    /// editor type tells the core which one it is. The controls are handed to 001's
+    /// editor type tells the core which one it is. The controls are handed to IfcViewer's
     /// EntityQueryEditorView, which does the editing.
     /// </summary>
     public partial class EntityQueryEditorUserControl : UserControl

@@ -537,7 +537,7 @@ namespace IfcViewer
 		TypesTreeView,
 		ModelTreeView = IfcTreeView,
 		SpatialStructureTreeView = IfcTreeView,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		projectTree = IfcTreeView, productTree = TypesTreeView,
 	}
 
@@ -551,7 +551,7 @@ namespace IfcViewer
 		Text,
 		PropertyStamp,
 		Undefined,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		Freehand = Undefined,
 	}
 
@@ -566,7 +566,7 @@ namespace IfcViewer
 		Regular,
 		Schematic,
 		Selected,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		Default = Regular, Centroids = Schematic, Selections = Selected,
 	}
 
@@ -581,7 +581,7 @@ namespace IfcViewer
 		ConflictResultsTreeContextMenu = 2,
 		ThreeDViewContextMenu = 3,
 		Unknown = 4,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		ContextMenu = MenuBar, ReportNavigation = ConflictResultsToolbar, TreeViewContextMenu = ConflictResultsTreeContextMenu, ViewerContextMenu = ThreeDViewContextMenu,
 	}
 
@@ -603,7 +603,7 @@ namespace IfcViewer
 		dlgDiscard,
 		dlgKeepBoth,
 		Abort, Retry, Ignore,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		NO = dlgNo, No = dlgNo, YES = dlgYes, Yes = dlgYes, OK = dlgOk, Ok = dlgOk, OPTION_2 = dlgOk, CANCEL = dlgCancel, Cancel = dlgCancel,
 		KEEP_LATEST_CHANGES = dlgOverwrite, DISCARD_LATEST_CHANGES = dlgDiscard, KEEP_BOTH_VERSIONS = dlgKeepBoth,
 	}
@@ -627,7 +627,7 @@ namespace IfcViewer
 		MiddleButton,
 		KeyboardKey,
 		OtherEvent,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		ViewMouse_Left = LeftButton, EV_PICK = LeftButton, MULTI_SELECT = LeftButton, ViewMouse_Right = RightButton, MET_SINGLE_RIGHT = RightButton, MouseRButtonDown = RightButton,
 		ViewMouse_Middle = MiddleButton, ViewMouse_None = OtherEvent,
 	}
@@ -637,7 +637,7 @@ namespace IfcViewer
 		None,
 		Active,
 		Slice = Active,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		Disabled = None, Enabled = Active,
 	}
 
@@ -695,7 +695,7 @@ namespace IfcViewer
 		Command = 45,
 		Up = UpArrow,
 		Down = DownArrow,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		ManagedKey_Unknown = NoKey, ManagedKeyboardKey_Undefined = NoKey, ManagedKeyboardKey_None = NoKey,
 		ManagedKey_Up = UpArrow, KEY_UP = UpArrow, UP = UpArrow, ManagedKeyboardKey_UpArrow = UpArrow, ManagedKey_Down = DownArrow, KEY_DOWN = DownArrow, ManagedKeyboardKey_DownArrow = DownArrow,
 		ManagedKey_Left = LeftArrow, KEY_LEFT = LeftArrow, LEFT = LeftArrow, ManagedKeyboardKey_LeftArrow = LeftArrow, ManagedKey_Right = RightArrow, KEY_RIGHT = RightArrow, RIGHT = RightArrow, ManagedKeyboardKey_RightArrow = RightArrow,
@@ -722,7 +722,7 @@ namespace IfcViewer
 		iconWarning = 48,
 		iconInformation = 64,
 		iconAsterisk = 64,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		ICON_NONE = iconNone, ICON_ERROR = iconError, ICON_QUESTION = iconQuestion, ICON_WARNING = iconWarning, ICON_INFORMATION = iconInformation,
 	}
 
@@ -731,7 +731,7 @@ namespace IfcViewer
 		None,
 		Active,
 		Model = Active,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		Disabled = None, Enabled = Active,
 	}
 
@@ -745,7 +745,7 @@ namespace IfcViewer
 		Properties,
 		Connection,
 		Licensing,
-		// Spellings used by 005 (AlleTro).
+		// Spellings used by AlleTro.
 		general = General, MST_Licences = Licensing, BCF = Properties,
 	}
 

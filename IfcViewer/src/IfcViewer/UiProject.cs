@@ -15,7 +15,7 @@ namespace IfcViewer
         Trial,
         NotAvailable,
         Free,
-        // Spellings used by 005 (AlleTro).
+        // Spellings used by AlleTro.
         PersonalUse = Personal, Professional = Company
     }
 
