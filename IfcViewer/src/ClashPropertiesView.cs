@@ -57,37 +57,23 @@ public partial class ClashPropertiesView
       if (_propertiesGrid.ColumnCount == 2)
       {
         if (GetTabIndex() == 1)
-          _propertiesGrid.Columns[0].Width = (int) ((double) _propertiesGrid.Width * 0.8);
+          _propertiesGrid.Columns[0].Width = (int) (_propertiesGrid.Width * 0.8);
         else
-          _propertiesGrid.Columns[0].Width = (int) ((double) _propertiesGrid.Width * 0.4);
-        Telerik.WinControls.UI.GridViewDataColumn column = _propertiesGrid.Columns[1];
-        GridViewColumnCollection columns = _propertiesGrid.Columns;
-        int num1 = -16 - ((GridViewColumn) columns[0]).Width;
-        int num2 = _propertiesGrid.Width + num1;
-        ((GridViewColumn) column).Width = num2;
+          _propertiesGrid.Columns[0].Width = (int) (_propertiesGrid.Width * 0.4);
+        _propertiesGrid.Columns[1].Width = _propertiesGrid.Width - 16 - _propertiesGrid.Columns[0].Width;
       }
       else if (_propertiesGrid.ColumnCount == 3)
       {
         // Three columns use a fixed 35% split, so the active tab does not matter here.
         GetTabIndex();
-        _propertiesGrid.Columns[0].Width = (int) ((double) _propertiesGrid.Width * 0.35);
+        _propertiesGrid.Columns[0].Width = (int) (_propertiesGrid.Width * 0.35);
         // The scroll bar width is taken out so the columns fit beside the vertical scroll bar.
-        Size size = _propertiesGrid.TableElement.VScrollBar.Size;
-        int width1 = size.Width;
-        Telerik.WinControls.UI.GridViewDataColumn column1 = _propertiesGrid.Columns[1];
-        GridViewColumnCollection columns1 = _propertiesGrid.Columns;
-        int num3 = _propertiesGrid.Width - width1;
-        GridViewDataColumn gridViewDataColumn1 = columns1[0];
-        int num4 = (num3 - ((GridViewColumn) gridViewDataColumn1).Width) / 2;
-        ((GridViewColumn) column1).Width = num4;
-        Telerik.WinControls.UI.GridViewDataColumn column2 = _propertiesGrid.Columns[2];
-        GridViewColumnCollection columns2 = _propertiesGrid.Columns;
-        GridViewDataColumn gridViewDataColumn2 = columns2[0];
-        int num6 = _propertiesGrid.Width - width1 - ((GridViewColumn) gridViewDataColumn2).Width - ((GridViewColumn) column1).Width;
-        ((GridViewColumn) column2).Width = num6;
+        int barWidth = _propertiesGrid.TableElement.VScrollBar.Size.Width;
+        _propertiesGrid.Columns[1].Width = (_propertiesGrid.Width - barWidth - _propertiesGrid.Columns[0].Width) / 2;
+        _propertiesGrid.Columns[2].Width = _propertiesGrid.Width - barWidth - _propertiesGrid.Columns[0].Width - _propertiesGrid.Columns[1].Width;
       }
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
