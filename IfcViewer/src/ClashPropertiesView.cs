@@ -28,7 +28,7 @@ public partial class ClashPropertiesView
     var text1 = _propertiesNamePanel.Controls[0];
     var utF8StringToManagedString = Module1.UTF8StringToManagedString(entityName);
     text1.Text = utF8StringToManagedString;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public void ClearTabs()
@@ -88,7 +88,7 @@ public partial class ClashPropertiesView
       {
         if (_tabButtons[index].ToggleState == ToggleState.On)
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
           return index;
         }
         ++index;
@@ -111,7 +111,7 @@ public partial class ClashPropertiesView
   public int TabsCount()
   {
     int count = _tabButtons.Count;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return count;
   }
 
@@ -122,13 +122,13 @@ public partial class ClashPropertiesView
     IntPtr handle = _propertiesTabPanel.Handle;
     int msg = 11;
     Module1.SendMessage(handle, msg, wParam, lParam);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public bool IsActive()
   {
     Control parent = _propertiesGrid.Parent.Parent;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     int num = parent == null ? 0 : 1;
     return num != 0;
   }
@@ -139,7 +139,7 @@ public partial class ClashPropertiesView
     // Rows past the end of the menu are ignored, and so is a null menu.
     if ((contextMenuStrip != null ? (row < contextMenuStrip.Items.Count ? 1 : 0) : 0) != 0)
       _contextMenuStrip.Items[row].Visible = enabled;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public void ShowContextMenu(float x, float y)
@@ -147,22 +147,22 @@ public partial class ClashPropertiesView
     ContextMenuStrip contextMenuStrip = _contextMenuStrip;
     if (contextMenuStrip != null)
       contextMenuStrip.Show((int) (double) x, (int) (double) y);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   public unsafe void CopyValue(WideString* value)
   {
     // The second argument keeps the text on the clipboard after the application exits.
-    Clipboard.SetDataObject((object) Module1.WStringToManagedString(value), true);
-    GC.KeepAlive((object) this);
+    Clipboard.SetDataObject(Module1.WStringToManagedString(value), true);
+    GC.KeepAlive(this);
   }
 
   private void OnSizeChanged(object sender, EventArgs e)
   {
-    ((Control) _propertiesTabPanel).SuspendLayout();
+    _propertiesTabPanel.SuspendLayout();
     ResizeButtons();
-    ((Control) _propertiesTabPanel).ResumeLayout();
-    GC.KeepAlive((object) this);
+    _propertiesTabPanel.ResumeLayout();
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -174,22 +174,22 @@ public partial class ClashPropertiesView
     if (_tabButtons.Count <= 0)
       return;
     int tabIndex = GetTabIndex();
-    bool flag = false;
-    int width1 = ((Control) _propertiesTabPanel).Width;
+    bool narrow = false;
+    int panelWidth = _propertiesTabPanel.Width;
     // Below 225 pixels at most three tabs show. For 200 pixels and 5 tabs each gets 200 / 3 = 66.
-    int val2_1 = width1 / _tabButtons.Count;
-    int val2_2 = width1 / 75;
-    if (width1 < 225 /*0xE1*/)
+    int buttonWidth = panelWidth / _tabButtons.Count;
+    int fittingTabs = panelWidth / 75;
+    if (panelWidth < 225)
     {
-      flag = true;
+      narrow = true;
       if (_tabButtons.Count >= 3)
-        val2_1 = width1 / 3;
+        buttonWidth = panelWidth / 3;
     }
     else
     {
       // With 10 tabs in 600 pixels, 600 / 75 = 8 fit, so each gets 600 / 8 = 75.
-      if (val2_2 < _tabButtons.Count)
-        val2_1 = width1 / val2_2;
+      if (fittingTabs < _tabButtons.Count)
+        buttonWidth = panelWidth / fittingTabs;
     }
     int index = 0;
     if (0 >= _tabButtons.Count)
@@ -199,72 +199,70 @@ public partial class ClashPropertiesView
       // Each button starts one pixel inside the one before it and is one pixel wider, so
       // neighbouring borders overlap.
       if (index == 0)
-        ((Control) _tabButtons[0]).Location = new Point(0, 0);
+        _tabButtons[0].Location = new Point(0, 0);
       else
-        ((Control) _tabButtons[index]).Location = new Point(((Control) _tabButtons[index - 1]).Location.X + ((Control) _tabButtons[index - 1]).Width - 1, 0);
+        _tabButtons[index].Location = new Point(_tabButtons[index - 1].Location.X + _tabButtons[index - 1].Width - 1, 0);
       // The last button fills the remaining width, which absorbs the rounding left by the integer
       // division.
       if (index == _tabButtons.Count - 1)
       {
         if (_tabButtons.Count > 1)
         {
-          Point location = ((Control) _tabButtons[index]).Location;
-          ((Control) _tabButtons[index]).Width = width1 - location.X;
+          Point location = _tabButtons[index].Location;
+          _tabButtons[index].Width = panelWidth - location.X;
         }
         else
-          ((Control) _tabButtons[index]).Width = width1 + 1;
+          _tabButtons[index].Width = panelWidth + 1;
       }
       else
-        ((Control) _tabButtons[index]).Width = val2_1 + 1;
-      if (flag && index >= 3)
+        _tabButtons[index].Width = buttonWidth + 1;
+      if (narrow && index >= 3)
       {
-        ((Control) _tabButtons[index]).Visible = false;
+        _tabButtons[index].Visible = false;
         // An active tab that would be hidden takes the slot of tab 2, and tab 2 is hidden instead.
         if (tabIndex == index)
         {
-          ((Control) _tabButtons[index]).Visible = true;
-          ((Control) _tabButtons[index]).Location = ((Control) _tabButtons[2]).Location;
-          ((Control) _tabButtons[index]).Width = width1 - ((Control) _tabButtons[index]).Location.X;
-          ((Control) _tabButtons[2]).Visible = false;
+          _tabButtons[index].Visible = true;
+          _tabButtons[index].Location = _tabButtons[2].Location;
+          _tabButtons[index].Width = panelWidth - _tabButtons[index].Location.X;
+          _tabButtons[2].Visible = false;
         }
       }
-      else if (val2_2 < _tabButtons.Count && index >= val2_2 && index >= 3)
+      else if (fittingTabs < _tabButtons.Count && index >= fittingTabs && index >= 3)
       {
-        ((Control) _tabButtons[index]).Visible = false;
+        _tabButtons[index].Visible = false;
         if (tabIndex == index)
         {
-          ((Control) _tabButtons[index]).Visible = true;
-          ((Control) _tabButtons[index]).Location = ((Control) _tabButtons[val2_2 - 1]).Location;
-          ((Control) _tabButtons[index]).Width = width1 - ((Control) _tabButtons[index]).Location.X;
-          ((Control) _tabButtons[val2_2 - 1]).Visible = false;
+          _tabButtons[index].Visible = true;
+          _tabButtons[index].Location = _tabButtons[fittingTabs - 1].Location;
+          _tabButtons[index].Width = panelWidth - _tabButtons[index].Location.X;
+          _tabButtons[fittingTabs - 1].Visible = false;
         }
       }
       else
       {
-        ((Control) _tabButtons[index]).Visible = true;
+        _tabButtons[index].Visible = true;
         if (index >= 3)
         {
-          int num3 = index;
-          int num4 = val2_2 - 1;
           // The last tab that fits stretches to the panel edge.
-          if (num3 == num4)
+          if (index == fittingTabs - 1)
           {
-            Point location = ((Control) _tabButtons[index]).Location;
-            ((Control) _tabButtons[index]).Width = width1 - location.X;
+            Point location = _tabButtons[index].Location;
+            _tabButtons[index].Width = panelWidth - location.X;
           }
         }
       }
       ++index;
     }
     while (index < _tabButtons.Count);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void OnClick(object sender, EventArgs e)
   {
     // The menu item's Tag must hold a boxed int, or this cast throws.
     SetTabIndex((int) ((RadMenuItem) sender).Tag);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 }
 

@@ -81,7 +81,7 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
       int newValue = Math.Min(scrollValue, Math.Max(this._treeView.VScrollBar.Maximum + offset, this._treeView.VScrollBar.Minimum));
       vscrollBar.Value = newValue;
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void ConflictResultsEnableMultiSelect()
@@ -113,7 +113,7 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
         this._treeView.SelectedNodes.Clear();
       }
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void OnContextMenuOpening(object sender, System.ComponentModel.CancelEventArgs e)
@@ -121,7 +121,7 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
     this.UpdateSelection();
     // When no menu items were created, the menu is not opened at all.
     e.Cancel = !this.CreateContextMenuItems();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -138,7 +138,7 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
   {
     string str1 = methodName + (node == null ? "" : " Node: " + node.Text);
     string str2 = str1 + (targetNode == null ? "" : " TargetNode: " + targetNode.Text);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return str2;
   }
 
@@ -152,10 +152,10 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
       // cleared, so a stale node can't leak into a later drop.
       this._draggedNode = canDrag ? e.Node : (RadTreeNode) null;
       e.Cancel = !canDrag;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
     else
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -173,7 +173,7 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
   private void OnCreateNodeElement(object sender, CreateTreeNodeElementEventArgs e)
   {
     e.NodeElement = (TreeNodeElement) new StatusTreeNodeElement();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -212,7 +212,7 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
+    GC.SuppressFinalize(this);
   }
 }
 
@@ -284,7 +284,7 @@ internal sealed partial class ConflictRulesView
         items.Add(item);
     }
     ConflictRulesViewModel.SetSelection(this._viewModel, items);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>Fills the context menu with the view model's commands for the selection; false when there are none.</summary>
@@ -292,7 +292,7 @@ internal sealed partial class ConflictRulesView
   {
     this._contextMenuStrip.Items.Clear();
     this._contextMenuStrip.Items.AddRange(this._contextMenuStripGenerator.Generate(ConflictRulesViewModel.ContextMenuItems(this._viewModel)));
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return this._contextMenuStrip.Items.Count > 0;
   }
 }

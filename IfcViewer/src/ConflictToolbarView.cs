@@ -38,7 +38,7 @@ internal partial class ConflictToolbarView : IDisposable
     this._buttonRemove.Click += new EventHandler(this.OnRemoveButtonClicked);
     this._buttonImport.Click += new EventHandler(this.OnImportButtonClicked);
     this._buttonExport.Click += new EventHandler(this.OnExportButtonClicked);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -49,7 +49,7 @@ internal partial class ConflictToolbarView : IDisposable
   {
     this._buttonEdit.Visibility = ElementVisibility.Visible;
     this._buttonShowSpecification.Visibility = ElementVisibility.Collapsed;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -59,43 +59,43 @@ internal partial class ConflictToolbarView : IDisposable
   private unsafe void OnRunButtonClicked(object sender, EventArgs e)
   {
     Module1.ConflictToolbarViewOnRunButtonClicked(this._conflictToolbarViewModel);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void OnEditButtonClicked(object sender, EventArgs e)
   {
     Module1.ConflictToolbarViewOnEditButtonClicked(this._conflictToolbarViewModel);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void OnShowSpecificationButtonClicked(object sender, EventArgs e)
   {
     Module1.ConflictToolbarViewOnShowSpecificationButtonClicked(this._conflictToolbarViewModel);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void OnAddButtonClicked(object sender, EventArgs e)
   {
     Module1.ConflictToolbarViewOnAddButtonClicked(this._conflictToolbarViewModel);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void OnRemoveButtonClicked(object sender, EventArgs e)
   {
     Module1.ConflictToolbarViewOnRemoveButtonClicked(this._conflictToolbarViewModel);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void OnImportButtonClicked(object sender, EventArgs e)
   {
     Module1.ConflictToolbarViewOnImportButtonClicked(this._conflictToolbarViewModel);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private unsafe void OnExportButtonClicked(object sender, EventArgs e)
   {
     Module1.ConflictToolbarViewOnExportButtonClicked(this._conflictToolbarViewModel);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -111,7 +111,7 @@ internal partial class ConflictToolbarView : IDisposable
     this._buttonRemove.Enabled = Module1.yul(this._conflictToolbarViewModel);
     this._buttonImport.Enabled = Module1.yuk(this._conflictToolbarViewModel);
     this._buttonExport.Enabled = Module1.yuj(this._conflictToolbarViewModel);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -143,7 +143,7 @@ internal partial class ConflictToolbarView : IDisposable
   public void Dispose()
   {
     this.Dispose(true);
-    GC.SuppressFinalize((object) this);
+    GC.SuppressFinalize(this);
   }
 }
 
@@ -176,6 +176,6 @@ internal partial class ConflictToolbarView
         bool canEdit = Module1.yuo(this._conflictToolbarViewModel);
         this._buttonEdit.Visibility = canEdit ? ElementVisibility.Visible : ElementVisibility.Collapsed;
         this._buttonShowSpecification.Visibility = canEdit ? ElementVisibility.Collapsed : ElementVisibility.Visible;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
     }
 }

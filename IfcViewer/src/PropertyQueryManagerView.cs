@@ -255,7 +255,7 @@ public partial class PropertyQueryManagerView : IDisposable
     private unsafe void OnExportButtonClicked(object sender, EventArgs e)
     {
         Zoom.PropertyQueryManagerController.Export(_controller, true);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
     }
     
     private void OnNodeMouseUp(object sender, RadTreeViewMouseEventArgs e)
@@ -307,7 +307,7 @@ public partial class PropertyQueryManagerView : IDisposable
     {
         // Returning false from CreateContextMenuItems cancels the menu, so no empty menu is shown.
         e.Cancel = !CreateContextMenuItems();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
     }
 
     private void MultiSelectBeforeBuildTree([MarshalAs(UnmanagedType.U1)] bool multiSelectBeforeFocus)
@@ -335,7 +335,7 @@ public partial class PropertyQueryManagerView : IDisposable
         var num1 = node != null ? node.Level : -1;
         var num2 = targetNode != null ? targetNode.Level : -1;
         var s0 = "PropertyQueryManagerView::" + eventName + " : " + str1 + " Level: " + num1.ToString() + " TargetNode:" + str2 + " Level:" + num2.ToString();
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return s0;
     }
 

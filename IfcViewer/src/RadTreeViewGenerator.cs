@@ -26,7 +26,7 @@ internal sealed partial class RadTreeViewGenerator
       parentNode.Nodes.Add(radTreeNode);
     else
       rootNodes.Add(radTreeNode);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return radTreeNode;
   }
 }
@@ -40,7 +40,7 @@ internal sealed partial class RadTreeViewGenerator
     string iconName = NativeInterop.WStringToManagedString(TreeViewNodeItem.IconName(node));
     if (iconName.Length > 0 && this._iconService != null && this._iconService.TryGetIcon(iconName, out System.Drawing.Image image))
       radTreeNode.Image = image;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return radTreeNode;
   }
 }
