@@ -104,13 +104,13 @@ internal partial class ConflictToolbarView : IDisposable
   /// </summary>
   private unsafe void OnCanExecuteChanged()
   {
-    this._buttonRun.Enabled = Module1.yup(this._conflictToolbarViewModel);
-    this._buttonEdit.Enabled = Module1.yuo(this._conflictToolbarViewModel);
-    this._buttonShowSpecification.Enabled = Module1.yun(this._conflictToolbarViewModel);
-    this._buttonAdd.Enabled = Module1.yum(this._conflictToolbarViewModel);
-    this._buttonRemove.Enabled = Module1.yul(this._conflictToolbarViewModel);
-    this._buttonImport.Enabled = Module1.yuk(this._conflictToolbarViewModel);
-    this._buttonExport.Enabled = Module1.yuj(this._conflictToolbarViewModel);
+    this._buttonRun.Enabled = Module1.ConflictToolbarViewCanRun(this._conflictToolbarViewModel);
+    this._buttonEdit.Enabled = Module1.ConflictToolbarViewCanEdit(this._conflictToolbarViewModel);
+    this._buttonShowSpecification.Enabled = Module1.ConflictToolbarViewCanShowSpecification(this._conflictToolbarViewModel);
+    this._buttonAdd.Enabled = Module1.ConflictToolbarViewCanAdd(this._conflictToolbarViewModel);
+    this._buttonRemove.Enabled = Module1.ConflictToolbarViewCanRemove(this._conflictToolbarViewModel);
+    this._buttonImport.Enabled = Module1.ConflictToolbarViewCanImport(this._conflictToolbarViewModel);
+    this._buttonExport.Enabled = Module1.ConflictToolbarViewCanExport(this._conflictToolbarViewModel);
     GC.KeepAlive(this);
   }
 
@@ -173,7 +173,7 @@ internal partial class ConflictToolbarView
     /// <summary>A rule that can be edited shows Edit; one that cannot shows its specification instead.</summary>
     private unsafe void OnVisibilityChanged()
     {
-        bool canEdit = Module1.yuo(this._conflictToolbarViewModel);
+        bool canEdit = Module1.ConflictToolbarViewCanEdit(this._conflictToolbarViewModel);
         this._buttonEdit.Visibility = canEdit ? ElementVisibility.Visible : ElementVisibility.Collapsed;
         this._buttonShowSpecification.Visibility = canEdit ? ElementVisibility.Collapsed : ElementVisibility.Visible;
         GC.KeepAlive(this);

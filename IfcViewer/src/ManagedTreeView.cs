@@ -516,7 +516,7 @@ public abstract partial class ManagedTreeView
     {
         ulong entity = GetEntity(node);
         if (entity != 0)
-            Module1.ulq(entities, &entity);
+            Module1.ConflictRangeHolderPushBack(entities, &entity);
         foreach (RadTreeNode child in node.Nodes)
             CollectNodeEntities(child, entities);
     }

@@ -767,7 +767,7 @@ internal partial class Module1
 
 	internal unsafe static void PushBackConflict(std.NativeConflictRangeHolder* self, ulong* _Val)
 	{
-		ulq(self, _Val);
+		ConflictRangeHolderPushBack(self, _Val);
 	}
 
 	internal unsafe static std.bqn* ConstructRowIndexIterator(std.bqn* self, std.bqo* node, std.bqp* owner)

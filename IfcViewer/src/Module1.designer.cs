@@ -461,14 +461,14 @@ internal partial class Module1 {
         DestroyCarObject((std.CarHandle*)(std.ByeHandle*)a);
     }
     internal static unsafe void* DeleteZoomCoreInitializer(ZoomCoreInitializer* a, uint A_0) {
-        ysh(a);
+        ZoomCoreInitializerRelease(a);
         if ((A_0 & 0x1) != 0x0) {
             @delete((void*)a, 0x1f0);
         }
         return (void*)a;
     }
     internal static unsafe void* DeleteZoomFrontendInterfaces(ZoomFrontendInterfaces* a, uint A_0) {
-        ysg(a);
+        ZoomFrontendInterfacesRelease(a);
         if ((A_0 & 0x1) != 0x0) {
             @delete((void*)a, 0x148);
         }

@@ -236,19 +236,19 @@ internal unsafe partial class Module1
 	internal static void ConflictToolbarViewOnExportButtonClicked(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarExport(viewModel);
 
 	// CanExecute of Run, Edit, Show specification, Add, Remove, Import, Export.
-	internal static bool yup(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Run");
+	internal static bool ConflictToolbarViewCanRun(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Run");
 
-	internal static bool yuo(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Edit");
+	internal static bool ConflictToolbarViewCanEdit(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Edit");
 
-	internal static bool yun(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Edit");
+	internal static bool ConflictToolbarViewCanShowSpecification(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Edit");
 
-	internal static bool yum(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => true;
+	internal static bool ConflictToolbarViewCanAdd(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => true;
 
-	internal static bool yul(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Remove");
+	internal static bool ConflictToolbarViewCanRemove(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Remove");
 
-	internal static bool yuk(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => true;
+	internal static bool ConflictToolbarViewCanImport(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => true;
 
-	internal static bool yuj(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Export");
+	internal static bool ConflictToolbarViewCanExport(Zoom.Conflicts.ViewModel.ConflictToolbarViewModel* viewModel) => ClashToolbarCan(viewModel, "Export");
 
 	// ---- event listeners ---------------------------------------------------------------------
 

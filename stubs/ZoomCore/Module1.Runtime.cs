@@ -243,7 +243,7 @@ internal unsafe partial class Module1
 
 	internal static long ulm(std.NativePropertyVectorBase* self, ulong* key) => Find(self, (long)*key);
 
-	internal static void ulq(std.NativeConflictRangeHolder* self, ulong* value) => Add(self, (long)*value);
+	internal static void ConflictRangeHolderPushBack(std.NativeConflictRangeHolder* self, ulong* value) => Add(self, (long)*value);
 
 	internal static void ulw(std.bqe* self, std.bqe* source) => NativeHeap.CopyState(self, source);
 

@@ -24,7 +24,7 @@ internal unsafe partial class Module1
     /// <summary>The key pressed last that is still held, else another held key; NoKey when none is held.</summary>
     internal static KeyboardKey ViewerControllerGetLastPressedKey(ViewerController* vc) { var keys = VcState(vc).PressedKeys; int last = VcGet(vc, "LastPressedKey", 0); return (KeyboardKey)(keys.Contains(last) ? last : keys.LastOrDefault()); }
 
-    internal static void yhl(ViewerController* vc, SmartViewExecutionSet executionSet) { VcSet(vc, "SmartViewExecutionSet", (int)executionSet); VcCommand(vc, "ExecuteSmartView"); }
+    internal static void ViewerControllerExecuteSmartView(ViewerController* vc, SmartViewExecutionSet executionSet) { VcSet(vc, "SmartViewExecutionSet", (int)executionSet); VcCommand(vc, "ExecuteSmartView"); }
 
     /// <summary>Opens the settings dialog on the tab through the frontend.</summary>
     internal static void ViewerControllerShowSettingsDialog(ViewerController* vc, SettingsTab tabId)
@@ -41,15 +41,15 @@ internal unsafe partial class Module1
     // Smart view sets, smart views, clash rule sets and tables keep their name and flags as fields
     // of the native object: "Online" for a set shared through the issue server, "Changed" for one
     // changed since it was last synchronized, "ProOnly" for one that needs the Pro mode.
-    internal static bool xvv(SmartViewSet* svs) { return Field<bool>(svs, "Online"); }
-    internal static bool xvu(SmartViewSet* svs) { return Field<bool>(svs, "Changed"); }
-    internal static bool xvr(SmartView* sv) { return Field<bool>(sv, "Changed"); }
+    internal static bool SmartViewSetIsOnline(SmartViewSet* svs) { return Field<bool>(svs, "Online"); }
+    internal static bool SmartViewSetIsChanged(SmartViewSet* svs) { return Field<bool>(svs, "Changed"); }
+    internal static bool SmartViewIsChanged(SmartView* sv) { return Field<bool>(sv, "Changed"); }
     internal static bool ViewerControllerIsOnlineClashRuleNode(ClashRuleSet* crs) { return Field<bool>(crs, "Online"); }
     internal static bool ViewerControllerIsOnlineTableNode(TableSet* ts) { return Field<bool>(ts, "Online"); }
     internal static bool ypq(TableSet* ts) { return ybj(null) || !Field<bool>(ts, "ProOnly"); }
     internal static bool ypp(Table* t) { return ybj(null) || !Field<bool>(t, "ProOnly"); }
-    internal static std.WideString* xvo(SmartViewSet* svs) { return NameString(svs); }
-    internal static std.WideString* xus(SmartView* sv) { return sv->Name(); }
+    internal static std.WideString* SmartViewSetGetName(SmartViewSet* svs) { return NameString(svs); }
+    internal static std.WideString* SmartViewGetName(SmartView* sv) { return sv->Name(); }
 
     /// <summary>The object's name as a native string kept with the object.</summary>
     private static std.WideString* NameString(void* item)

@@ -16,8 +16,8 @@ internal unsafe partial class Module1
 
     // Life cycle: the initializer and the frontend interfaces are released by ysh / ysg before
     // their blocks are deleted; the controller by ViewerController_Destroy.
-    internal static void ysh(ZoomCoreInitializer* zci) { ViewerControllerState.Initializers.Remove((IntPtr)zci); }
-    internal static void ysg(ZoomFrontendInterfaces* zfi) { ViewerControllerState.Frontends.Remove((IntPtr)zfi); }
+    internal static void ZoomCoreInitializerRelease(ZoomCoreInitializer* zci) { ViewerControllerState.Initializers.Remove((IntPtr)zci); }
+    internal static void ZoomFrontendInterfacesRelease(ZoomFrontendInterfaces* zfi) { ViewerControllerState.Frontends.Remove((IntPtr)zfi); }
 
     /// <summary>The log is set up by the core before any controller exists; it has nothing to open here.</summary>
     internal static void ViewerControllerSetupLog() { }
@@ -26,7 +26,7 @@ internal unsafe partial class Module1
     internal static bool ViewerControllerLoadSettings() { return ZoomUserData.LoadSettings(); }
 
     // Timers: the regular tick runs pending actions, the others end the tooltip and mouse-over waits.
-    internal static void ysd(ViewerController* vc) { var s = VcState(vc); s.Set("Ticks", s.Get("Ticks", 0L) + 1); VcTick(s); }
+    internal static void ViewerControllerOnTimerEvent(ViewerController* vc) { var s = VcState(vc); s.Set("Ticks", s.Get("Ticks", 0L) + 1); VcTick(s); }
     internal static void ViewerControllerOnToolTipTimerEvent(ViewerController* vc) { VcSet(vc, "TooltipPending", false); }
     internal static void ViewerControllerOnMouseOverTimerEvent(ViewerController* vc) { VcSet(vc, "MouseOverPending", false); }
 
@@ -183,9 +183,9 @@ internal unsafe partial class Module1
     internal static bool ViewerControllerDimensionsIsSelected(ViewerController* vc) { return VcGet(vc, "DimensionSelected", false); }
 
     // Clash properties and similar elements
-    internal static void yau(ViewerController* vc, bool hide) { VcSimilarType(vc, hide); }
-    internal static void yat(ViewerController* vc, bool hide, bool clashProperties) { if (clashProperties) VcSet(vc, "SimilarClashPropertiesHidden", hide); else VcSimilarProperty(vc, hide ? "Hide" : "Show"); }
-    internal static void yas(ViewerController* vc, bool clashProperties) { if (clashProperties) VcSet(vc, "FilterSimilarClashProperties", true); else VcSimilarProperty(vc, "Filter"); }
+    internal static void ViewerControllerShowHideSimilarTypeElements(ViewerController* vc, bool hide) { VcSimilarType(vc, hide); }
+    internal static void ViewerControllerShowHideSimilar(ViewerController* vc, bool hide, bool clashProperties) { if (clashProperties) VcSet(vc, "SimilarClashPropertiesHidden", hide); else VcSimilarProperty(vc, hide ? "Hide" : "Show"); }
+    internal static void ViewerControllerFilterSimilar(ViewerController* vc, bool clashProperties) { if (clashProperties) VcSet(vc, "FilterSimilarClashProperties", true); else VcSimilarProperty(vc, "Filter"); }
     internal static void ViewerControllerSetSelectedCellIndexesClashProperties(ViewerController* vc, int columnIndex, int rowIndex) { VcSet(vc, "ClashPropertiesCell", new[] { columnIndex, rowIndex }); }
     internal static void ViewerControllerClashProperyViewShowContextMenu(ViewerController* vc, int x, int y) { VcSet(vc, "ContextMenuAt", new[] { x, y }); }
     internal static void ViewerControllerCopyValueClashProperties(ViewerController* vc) { VcCommand(vc, "CopyValueClashProperties"); ClashCopyValue(vc); }

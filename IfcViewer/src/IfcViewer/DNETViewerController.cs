@@ -87,7 +87,7 @@ namespace IfcViewer
             {
                 // The release call comes before delete because it still needs the object to be
                 // alive.
-                Module1.ysh(_zci);
+                Module1.ZoomCoreInitializerRelease(_zci);
                 // The number passed with the pointer must stay paired with this pointer type; keep
                 // the two together if either one changes.
                 Module1.delete(_zci, 496);
@@ -96,7 +96,7 @@ namespace IfcViewer
             // Handled like _zci: release, delete with its paired number, then clear the field.
             if (_zfi != null)
             {
-                Module1.ysg(_zfi);
+                Module1.ZoomFrontendInterfacesRelease(_zfi);
                 Module1.delete(_zfi, 328);
             }
             _zfi = null;
@@ -114,7 +114,7 @@ namespace IfcViewer
             // GC.KeepAlive(this) after a native call keeps this instance reachable until the call
             // has returned. The same pattern is used in every wrapper below and should be kept
             // when adding new ones.
-            Module1.ysd(_viewerController);
+            Module1.ViewerControllerOnTimerEvent(_viewerController);
             GC.KeepAlive(this);
         }
         public unsafe void ResizeViews()
@@ -292,22 +292,22 @@ namespace IfcViewer
         [return: MarshalAs(UnmanagedType.I1)] public unsafe bool IsSelectedAnnotation() { bool unsafe_ret = Module1.ViewerControllerIsSelectedAnnotation(_viewerController); GC.KeepAlive(this); return unsafe_ret; }
 
         // Clashes
-        public unsafe void ShowSimilarTypeElements() { Module1.yau(_viewerController, false); GC.KeepAlive(this); }
-        public unsafe void HideSimilarTypeElements() { Module1.yau(_viewerController, true); GC.KeepAlive(this); }
+        public unsafe void ShowSimilarTypeElements() { Module1.ViewerControllerShowHideSimilarTypeElements(_viewerController, false); GC.KeepAlive(this); }
+        public unsafe void HideSimilarTypeElements() { Module1.ViewerControllerShowHideSimilarTypeElements(_viewerController, true); GC.KeepAlive(this); }
         /// <summary>
         /// The first flag picks hide (true) or show (false), and the second picks clash properties
         /// (true) or elements (false). Example: HideSimilarClashProperties passes (true, true).
         /// </summary>
-        public unsafe void ShowSimilar() { Module1.yat(_viewerController, false, false); GC.KeepAlive(this); }
-        public unsafe void HideSimilar() { Module1.yat(_viewerController, true, false); GC.KeepAlive(this); }
+        public unsafe void ShowSimilar() { Module1.ViewerControllerShowHideSimilar(_viewerController, false, false); GC.KeepAlive(this); }
+        public unsafe void HideSimilar() { Module1.ViewerControllerShowHideSimilar(_viewerController, true, false); GC.KeepAlive(this); }
         /// <summary>
         /// The flag picks clash properties (true) or elements (false), matching
         /// FilterSimilarClashProperties.
         /// </summary>
-        public unsafe void FilterSimilar() { Module1.yas(_viewerController, false); GC.KeepAlive(this); }
-        public unsafe void ShowSimilarClashProperties() { Module1.yat(_viewerController, false, true); GC.KeepAlive(this); }
-        public unsafe void HideSimilarClashProperties() { Module1.yat(_viewerController, true, true); GC.KeepAlive(this); }
-        public unsafe void FilterSimilarClashProperties() { Module1.yas(_viewerController, true); GC.KeepAlive(this); }
+        public unsafe void FilterSimilar() { Module1.ViewerControllerFilterSimilar(_viewerController, false); GC.KeepAlive(this); }
+        public unsafe void ShowSimilarClashProperties() { Module1.ViewerControllerShowHideSimilar(_viewerController, false, true); GC.KeepAlive(this); }
+        public unsafe void HideSimilarClashProperties() { Module1.ViewerControllerShowHideSimilar(_viewerController, true, true); GC.KeepAlive(this); }
+        public unsafe void FilterSimilarClashProperties() { Module1.ViewerControllerFilterSimilar(_viewerController, true); GC.KeepAlive(this); }
         public unsafe void SetSelectedCellIndexesClashProperties(int columnIndex, int rowIndex) { Module1.ViewerControllerSetSelectedCellIndexesClashProperties(_viewerController, columnIndex, rowIndex); GC.KeepAlive(this); }
         public unsafe void ClashProperyViewShowContextMenu(int x, int y) { Module1.ViewerControllerClashProperyViewShowContextMenu(_viewerController, x, y); GC.KeepAlive(this); }
         public unsafe void CopyValueClashProperties() { Module1.ViewerControllerCopyValueClashProperties(_viewerController); GC.KeepAlive(this); }
@@ -378,9 +378,9 @@ namespace IfcViewer
 
         // SmartView
 
-        public unsafe void ExecuteSmartViewOnVisible() { Module1.yhl(_viewerController, SmartViewExecutionSet.SmartViewExecutionSet_Visible); GC.KeepAlive(this); }
-        public unsafe void ExecuteSmartViewOnAll() { Module1.yhl(_viewerController, SmartViewExecutionSet.SmartViewExecutionSet_All); GC.KeepAlive(this); }
-        public unsafe void ExecuteSmartViewOnSelectionSet() { Module1.yhl(_viewerController, SmartViewExecutionSet.SmartViewExecutionSet_SelectionSet); GC.KeepAlive(this); }
+        public unsafe void ExecuteSmartViewOnVisible() { Module1.ViewerControllerExecuteSmartView(_viewerController, SmartViewExecutionSet.SmartViewExecutionSet_Visible); GC.KeepAlive(this); }
+        public unsafe void ExecuteSmartViewOnAll() { Module1.ViewerControllerExecuteSmartView(_viewerController, SmartViewExecutionSet.SmartViewExecutionSet_All); GC.KeepAlive(this); }
+        public unsafe void ExecuteSmartViewOnSelectionSet() { Module1.ViewerControllerExecuteSmartView(_viewerController, SmartViewExecutionSet.SmartViewExecutionSet_SelectionSet); GC.KeepAlive(this); }
 
         // Settings dialog
 
@@ -993,7 +993,7 @@ namespace IfcViewer
                     managedSmartViewSet = node.Tag as ManagedSmartViewSet;
                 }
                 if (managedSmartViewSet != null)
-                    retVal = Module1.xvv(managedSmartViewSet.Unmanaged);
+                    retVal = Module1.SmartViewSetIsOnline(managedSmartViewSet.Unmanaged);
             }
             GC.KeepAlive(this);
             return retVal;
@@ -1014,14 +1014,14 @@ namespace IfcViewer
                 SmartViewSet* svs = (node.Tag as ManagedSmartViewSet).Unmanaged;
                 if (svs != null)
                 {
-                    retVal = Module1.WStringToManagedString(Module1.xvo(svs));
+                    retVal = Module1.WStringToManagedString(Module1.SmartViewSetGetName(svs));
                     if (showStatus)
                     {
                         bool hasConnection = IsConnected();
                         GC.KeepAlive(this);
                         if (hasConnection)
                         {
-                            if (Module1.xvv(svs))
+                            if (Module1.SmartViewSetIsOnline(svs))
                             {
                                 //status 'read only', localized
                                 retVal += IsAllowedToEditOnlineSmartViewSets() ? "" : " (" + GetStringStatic("GUI_READ_ONLY") + ")";
@@ -1035,16 +1035,16 @@ namespace IfcViewer
                 SmartViewSet* svs = (node.Tag as ManagedSmartViewSet).Unmanaged;
                 if (svs != null)
                 {
-                    retVal = Module1.WStringToManagedString(Module1.xvo(svs));
+                    retVal = Module1.WStringToManagedString(Module1.SmartViewSetGetName(svs));
                     if (showStatus)
                     {
                         bool hasConnection = IsConnected();
                         GC.KeepAlive(this);
                         if (hasConnection)
                         {
-                            if (Module1.xvv(svs))
+                            if (Module1.SmartViewSetIsOnline(svs))
                             {
-                                retVal += Module1.xvu(svs) ? " *" : "";
+                                retVal += Module1.SmartViewSetIsChanged(svs) ? " *" : "";
                             }
                         }
                     }
@@ -1057,7 +1057,7 @@ namespace IfcViewer
                 SmartView* sv = smartView.Unmanaged;
                 if (sv != null)
                 {
-                    retVal = Module1.WStringToManagedString(Module1.xus(sv));
+                    retVal = Module1.WStringToManagedString(Module1.SmartViewGetName(sv));
 
                     if (showStatus)
                     {
@@ -1065,9 +1065,9 @@ namespace IfcViewer
                         GC.KeepAlive(this);
                         if (hasConnection)
                         {
-                            if (Module1.xvv(managedSvs.Unmanaged))
+                            if (Module1.SmartViewSetIsOnline(managedSvs.Unmanaged))
                             {
-                                retVal += Module1.xvr(sv) ? " *" : "";
+                                retVal += Module1.SmartViewIsChanged(sv) ? " *" : "";
                             }
                         }
                     }
@@ -1273,7 +1273,7 @@ namespace IfcViewer
         }
 
         // Event handler, timer called regular:
-        private unsafe void OnTimerEvent(object source, EventArgs e) { Module1.ysd(_viewerController); GC.KeepAlive(this); }
+        private unsafe void OnTimerEvent(object source, EventArgs e) { Module1.ViewerControllerOnTimerEvent(_viewerController); GC.KeepAlive(this); }
         private unsafe void OnToolTipTimerEvent(object source, EventArgs e) { Module1.ViewerControllerOnToolTipTimerEvent(_viewerController); GC.KeepAlive(this); }
         private unsafe void OnMouseOverTimerEvent(object source, EventArgs e) { Module1.ViewerControllerOnMouseOverTimerEvent(_viewerController); GC.KeepAlive(this); }
 
