@@ -21,7 +21,7 @@ internal sealed class ManagedRadItemCollectionGenerator
     ManagedRadDropdownMenu menu = new ManagedRadDropdownMenu();
     RadMenuItem selectedHeaderItem = new RadMenuItem();
     selectedHeaderItem.Text = selectedPropertyName;
-    selectedHeaderItem.Tag = (object) selectedIndex;
+    selectedHeaderItem.Tag = selectedIndex;
     selectedHeaderItem.IsChecked = true;
     menu.Items.Add((RadItem) selectedHeaderItem);
     menu.Items.Add((RadItem) new RadMenuSeparatorItem());
@@ -37,7 +37,7 @@ internal sealed class ManagedRadItemCollectionGenerator
         case PropertyDropdownItemTypeManaged.Item:
           RadMenuItem menuItem = new RadMenuItem();
           menuItem.Text = node.Name;
-          menuItem.Tag = (object) node.Index;
+          menuItem.Tag = node.Index;
           menuItem.Click += eventHandler;
           menuItem.CheckOnClick = selectedIndex >= 0;
           // The test is greater than zero, not at least zero. Index 0 is always the header, so a
@@ -80,7 +80,7 @@ internal sealed class ManagedRadItemCollectionGenerator
         case PropertyDropdownItemTypeManaged.PropertiesGroup:
           RadMenuItem groupMenuItem = new RadMenuItem();
           groupMenuItem.Text = node.Name;
-          groupMenuItem.Tag = (object) node.Index;
+          groupMenuItem.Tag = node.Index;
           groupMenuItem.IsChecked = false;
           // The group's index in the menu is kept so that following nested items attach to it.
           groupIndex = menu.Items.Add((RadItem) groupMenuItem);
@@ -98,7 +98,7 @@ internal sealed class ManagedRadItemCollectionGenerator
         propertySetItem.IsChecked = true;
         RadMenuItem propertyItem = new RadMenuItem();
         propertyItem.Text = selectedPropertyName;
-        propertyItem.Tag = (object) selectedIndex;
+        propertyItem.Tag = selectedIndex;
         propertyItem.Click += eventHandler;
         propertyItem.IsChecked = true;
         propertySetItem.Items.Add((RadItem) propertyItem);
@@ -110,7 +110,7 @@ internal sealed class ManagedRadItemCollectionGenerator
       {
         RadMenuItem propertyItem = new RadMenuItem();
         propertyItem.Text = selectedPropertyName;
-        propertyItem.Tag = (object) selectedIndex;
+        propertyItem.Tag = selectedIndex;
         propertyItem.Click += eventHandler;
         propertyItem.IsChecked = true;
         menu.Items.Insert(0, (RadItem) propertyItem);

@@ -97,10 +97,10 @@ namespace BCF_Manager
             this.SuspendLayout();
             this.grpTopActions.AccessibleName = "grpTopActions";
             this.grpTopActions.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
-            this.grpTopActions.Controls.Add((Control) this.btnApplyValues);
-            this.grpTopActions.Controls.Add((Control) this.lblApplyValuesInfo);
-            this.grpTopActions.Controls.Add((Control) this.lblTopAction);
-            this.grpTopActions.Controls.Add((Control) this.pbTopActionIcon);
+            this.grpTopActions.Controls.Add(this.btnApplyValues);
+            this.grpTopActions.Controls.Add(this.lblApplyValuesInfo);
+            this.grpTopActions.Controls.Add(this.lblTopAction);
+            this.grpTopActions.Controls.Add(this.pbTopActionIcon);
             this.grpTopActions.Location = new System.Drawing.Point(10, 4);
             this.grpTopActions.Margin = new Padding(0);
             this.grpTopActions.Name = "grpTopActions";
@@ -175,7 +175,7 @@ namespace BCF_Manager
             this.txtComment.ScrollBars = ScrollBars.Vertical;
             this.txtComment.Size = new System.Drawing.Size(702, 143);
             this.txtComment.TabIndex = 16;
-            this.txtComment.Tag = (object) "";
+            this.txtComment.Tag = "";
             this.txtComment.TextChanged += new EventHandler(this.txtComment_TextChanged);
             this.btnOk.AccessibleName = "btnOk";
             this.btnOk.Anchor = (AnchorStyles.Bottom | AnchorStyles.Right);
@@ -202,10 +202,10 @@ namespace BCF_Manager
             this.cmbType.ItemHeight = 13;
             this.cmbType.Items.AddRange(new object[4]
             {
-                (object) "Error",
-                (object) "Warning",
-                (object) "Info",
-                (object) "Unknown"
+                "Error",
+                "Warning",
+                "Info",
+                "Unknown"
             });
             this.cmbType.Location = new System.Drawing.Point(645, 122);
             this.cmbType.Margin = new Padding(5, 5, 0, 5);
@@ -215,34 +215,34 @@ namespace BCF_Manager
             this.cmbType.SelectedIndexChanged += new EventHandler(this.cmbType_SelectedIndexChanged);
             this.grpIssueTop.AccessibleName = "grpIssue";
             this.grpIssueTop.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
-            this.grpIssueTop.Controls.Add((Control) this.lblLabelsStar);
-            this.grpIssueTop.Controls.Add((Control) this.lblMilestoneStar);
-            this.grpIssueTop.Controls.Add((Control) this.lblAreaStar);
-            this.grpIssueTop.Controls.Add((Control) this.lblTypeStar);
-            this.grpIssueTop.Controls.Add((Control) this.lblPriorityStar);
-            this.grpIssueTop.Controls.Add((Control) this.lblDeadlineStar);
-            this.grpIssueTop.Controls.Add((Control) this.lblAssignedToStar);
-            this.grpIssueTop.Controls.Add((Control) this.richTextLabels);
-            this.grpIssueTop.Controls.Add((Control) this.lblTitleStar);
-            this.grpIssueTop.Controls.Add((Control) this.txtSubjectTopic);
-            this.grpIssueTop.Controls.Add((Control) this.lblDeadlineValue);
-            this.grpIssueTop.Controls.Add((Control) this.dtpDeadline);
-            this.grpIssueTop.Controls.Add((Control) this.lblDeadline);
-            this.grpIssueTop.Controls.Add((Control) this.txtDescription);
-            this.grpIssueTop.Controls.Add((Control) this.lblDescription);
-            this.grpIssueTop.Controls.Add((Control) this.cmbAssignedTo);
-            this.grpIssueTop.Controls.Add((Control) this.cmbPriority);
-            this.grpIssueTop.Controls.Add((Control) this.cmbType);
-            this.grpIssueTop.Controls.Add((Control) this.cmbArea);
-            this.grpIssueTop.Controls.Add((Control) this.cmbMilestone);
-            this.grpIssueTop.Controls.Add((Control) this.lblLabels);
-            this.grpIssueTop.Controls.Add((Control) this.lblMilestone);
-            this.grpIssueTop.Controls.Add((Control) this.lblArea);
-            this.grpIssueTop.Controls.Add((Control) this.lblPriority);
-            this.grpIssueTop.Controls.Add((Control) this.lblAssignedTo);
-            this.grpIssueTop.Controls.Add((Control) this.lblType);
-            this.grpIssueTop.Controls.Add((Control) this.lblTitle);
-            this.grpIssueTop.Controls.Add((Control) this.pnlLabels);
+            this.grpIssueTop.Controls.Add(this.lblLabelsStar);
+            this.grpIssueTop.Controls.Add(this.lblMilestoneStar);
+            this.grpIssueTop.Controls.Add(this.lblAreaStar);
+            this.grpIssueTop.Controls.Add(this.lblTypeStar);
+            this.grpIssueTop.Controls.Add(this.lblPriorityStar);
+            this.grpIssueTop.Controls.Add(this.lblDeadlineStar);
+            this.grpIssueTop.Controls.Add(this.lblAssignedToStar);
+            this.grpIssueTop.Controls.Add(this.richTextLabels);
+            this.grpIssueTop.Controls.Add(this.lblTitleStar);
+            this.grpIssueTop.Controls.Add(this.txtSubjectTopic);
+            this.grpIssueTop.Controls.Add(this.lblDeadlineValue);
+            this.grpIssueTop.Controls.Add(this.dtpDeadline);
+            this.grpIssueTop.Controls.Add(this.lblDeadline);
+            this.grpIssueTop.Controls.Add(this.txtDescription);
+            this.grpIssueTop.Controls.Add(this.lblDescription);
+            this.grpIssueTop.Controls.Add(this.cmbAssignedTo);
+            this.grpIssueTop.Controls.Add(this.cmbPriority);
+            this.grpIssueTop.Controls.Add(this.cmbType);
+            this.grpIssueTop.Controls.Add(this.cmbArea);
+            this.grpIssueTop.Controls.Add(this.cmbMilestone);
+            this.grpIssueTop.Controls.Add(this.lblLabels);
+            this.grpIssueTop.Controls.Add(this.lblMilestone);
+            this.grpIssueTop.Controls.Add(this.lblArea);
+            this.grpIssueTop.Controls.Add(this.lblPriority);
+            this.grpIssueTop.Controls.Add(this.lblAssignedTo);
+            this.grpIssueTop.Controls.Add(this.lblType);
+            this.grpIssueTop.Controls.Add(this.lblTitle);
+            this.grpIssueTop.Controls.Add(this.pnlLabels);
             this.grpIssueTop.Location = new System.Drawing.Point(10, 44);
             this.grpIssueTop.Margin = new Padding(0);
             this.grpIssueTop.Name = "grpIssueTop";
@@ -391,10 +391,10 @@ namespace BCF_Manager
             this.cmbAssignedTo.FormattingEnabled = true;
             this.cmbAssignedTo.Items.AddRange(new object[4]
             {
-                (object) "Assigned",
-                (object) "Closed",
-                (object) "Open",
-                (object) "Resolved"
+                "Assigned",
+                "Closed",
+                "Open",
+                "Resolved"
             });
             this.cmbAssignedTo.Location = new System.Drawing.Point(645, 52);
             this.cmbAssignedTo.Margin = new Padding(5, 5, 0, 5);
@@ -410,11 +410,11 @@ namespace BCF_Manager
             this.cmbPriority.FormattingEnabled = true;
             this.cmbPriority.Items.AddRange(new object[5]
             {
-                (object) "Critical",
-                (object) "Major",
-                (object) "Normal",
-                (object) "Minor",
-                (object) "On hold"
+                "Critical",
+                "Major",
+                "Normal",
+                "Minor",
+                "On hold"
             });
             this.cmbPriority.Location = new System.Drawing.Point(937, 122);
             this.cmbPriority.Margin = new Padding(5, 5, 0, 5);
@@ -600,11 +600,11 @@ namespace BCF_Manager
             this.customField2ComboBox.FormattingEnabled = true;
             this.customField2ComboBox.Items.AddRange(new object[5]
             {
-                (object) "Critical",
-                (object) "Major",
-                (object) "Normal",
-                (object) "Minor",
-                (object) "On hold"
+                "Critical",
+                "Major",
+                "Normal",
+                "Minor",
+                "On hold"
             });
             this.customField2ComboBox.Location = new System.Drawing.Point(527, 16);
             this.customField2ComboBox.Margin = new Padding(5, 5, 0, 5);
@@ -627,11 +627,11 @@ namespace BCF_Manager
             this.customField1ComboBox.FormattingEnabled = true;
             this.customField1ComboBox.Items.AddRange(new object[5]
             {
-                (object) "Critical",
-                (object) "Major",
-                (object) "Normal",
-                (object) "Minor",
-                (object) "On hold"
+                "Critical",
+                "Major",
+                "Normal",
+                "Minor",
+                "On hold"
             });
             this.customField1ComboBox.Location = new System.Drawing.Point(118, 16);
             this.customField1ComboBox.Margin = new Padding(5, 5, 0, 5);
@@ -690,9 +690,9 @@ namespace BCF_Manager
             this.cmbLinkObjects.FormattingEnabled = true;
             this.cmbLinkObjects.Items.AddRange(new object[3]
             {
-                (object) "Visible",
-                (object) "Selected",
-                (object) "Whole model"
+                "Visible",
+                "Selected",
+                "Whole model"
             });
             this.cmbLinkObjects.Location = new System.Drawing.Point(841, 170);
             this.cmbLinkObjects.Name = "cmbLinkObjects";
@@ -708,15 +708,15 @@ namespace BCF_Manager
             this.lblLinkObjects.TextAlign = System.Drawing.ContentAlignment.TopRight;
             this.grpCommentSnapshot.AccessibleName = "grpCommentSnapshot";
             this.grpCommentSnapshot.Anchor = (AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right);
-            this.grpCommentSnapshot.Controls.Add((Control) this.txtNotification);
-            this.grpCommentSnapshot.Controls.Add((Control) this.chckSaveColored);
-            this.grpCommentSnapshot.Controls.Add((Control) this.lblComment);
-            this.grpCommentSnapshot.Controls.Add((Control) this.chckSaveSelection);
-            this.grpCommentSnapshot.Controls.Add((Control) this.lblLinkObjects);
-            this.grpCommentSnapshot.Controls.Add((Control) this.cmbLinkObjects);
-            this.grpCommentSnapshot.Controls.Add((Control) this.lblNotification);
-            this.grpCommentSnapshot.Controls.Add((Control) this.txtComment);
-            this.grpCommentSnapshot.Controls.Add((Control) this.pictPreview);
+            this.grpCommentSnapshot.Controls.Add(this.txtNotification);
+            this.grpCommentSnapshot.Controls.Add(this.chckSaveColored);
+            this.grpCommentSnapshot.Controls.Add(this.lblComment);
+            this.grpCommentSnapshot.Controls.Add(this.chckSaveSelection);
+            this.grpCommentSnapshot.Controls.Add(this.lblLinkObjects);
+            this.grpCommentSnapshot.Controls.Add(this.cmbLinkObjects);
+            this.grpCommentSnapshot.Controls.Add(this.lblNotification);
+            this.grpCommentSnapshot.Controls.Add(this.txtComment);
+            this.grpCommentSnapshot.Controls.Add(this.pictPreview);
             this.grpCommentSnapshot.Location = new System.Drawing.Point(10, 351);
             this.grpCommentSnapshot.Margin = new Padding(5);
             this.grpCommentSnapshot.Name = "grpCommentSnapshot";
@@ -873,22 +873,22 @@ namespace BCF_Manager
             this.lblMandatoryFieldsStar.Size = new System.Drawing.Size(8, 13);
             this.lblMandatoryFieldsStar.TabIndex = 113;
             this.lblMandatoryFieldsStar.Text = "*";
-            this.grpIssueBottom.Controls.Add((Control) this.customField4Star);
-            this.grpIssueBottom.Controls.Add((Control) this.customField2Star);
-            this.grpIssueBottom.Controls.Add((Control) this.customField3Star);
-            this.grpIssueBottom.Controls.Add((Control) this.customField1Star);
-            this.grpIssueBottom.Controls.Add((Control) this.customField1ComboBox);
-            this.grpIssueBottom.Controls.Add((Control) this.customField1Label);
-            this.grpIssueBottom.Controls.Add((Control) this.customField2ComboBox);
-            this.grpIssueBottom.Controls.Add((Control) this.customField2Label);
-            this.grpIssueBottom.Controls.Add((Control) this.customField3TextBox);
-            this.grpIssueBottom.Controls.Add((Control) this.customField3Label);
-            this.grpIssueBottom.Controls.Add((Control) this.customField4TextBox);
-            this.grpIssueBottom.Controls.Add((Control) this.txtApprovers);
-            this.grpIssueBottom.Controls.Add((Control) this.lblApprovers);
-            this.grpIssueBottom.Controls.Add((Control) this.customField4Label);
-            this.grpIssueBottom.Controls.Add((Control) this.cmbVisibility);
-            this.grpIssueBottom.Controls.Add((Control) this.lblVisibility);
+            this.grpIssueBottom.Controls.Add(this.customField4Star);
+            this.grpIssueBottom.Controls.Add(this.customField2Star);
+            this.grpIssueBottom.Controls.Add(this.customField3Star);
+            this.grpIssueBottom.Controls.Add(this.customField1Star);
+            this.grpIssueBottom.Controls.Add(this.customField1ComboBox);
+            this.grpIssueBottom.Controls.Add(this.customField1Label);
+            this.grpIssueBottom.Controls.Add(this.customField2ComboBox);
+            this.grpIssueBottom.Controls.Add(this.customField2Label);
+            this.grpIssueBottom.Controls.Add(this.customField3TextBox);
+            this.grpIssueBottom.Controls.Add(this.customField3Label);
+            this.grpIssueBottom.Controls.Add(this.customField4TextBox);
+            this.grpIssueBottom.Controls.Add(this.txtApprovers);
+            this.grpIssueBottom.Controls.Add(this.lblApprovers);
+            this.grpIssueBottom.Controls.Add(this.customField4Label);
+            this.grpIssueBottom.Controls.Add(this.cmbVisibility);
+            this.grpIssueBottom.Controls.Add(this.lblVisibility);
             this.grpIssueBottom.Location = new System.Drawing.Point(10, 214);
             this.grpIssueBottom.Name = "grpIssueBottom";
             this.grpIssueBottom.Size = new System.Drawing.Size(1124, 129);
@@ -900,24 +900,24 @@ namespace BCF_Manager
             this.AutoScaleMode = AutoScaleMode.Dpi;
             this.CancelButton = (IButtonControl) this.btnCancel;
             this.ClientSize = new System.Drawing.Size(1144, 605);
-            this.Controls.Add((Control) this.grpTopActions);
-            this.Controls.Add((Control) this.pbFavorites);
-            this.Controls.Add((Control) this.lblIssueStatus);
-            this.Controls.Add((Control) this.grpIssueBottom);
-            this.Controls.Add((Control) this.lblMandatoryFieldsStar);
-            this.Controls.Add((Control) this.lblMandatoryFields);
-            this.Controls.Add((Control) this.btnHelp);
-            this.Controls.Add((Control) this.btnSetDisapproved);
-            this.Controls.Add((Control) this.btnSetApproved);
-            this.Controls.Add((Control) this.btnSetReopen);
-            this.Controls.Add((Control) this.btnSetClosed);
-            this.Controls.Add((Control) this.btnSetActive);
-            this.Controls.Add((Control) this.btnSetResolved);
-            this.Controls.Add((Control) this.btnResolveAndClose);
-            this.Controls.Add((Control) this.grpCommentSnapshot);
-            this.Controls.Add((Control) this.btnCancel);
-            this.Controls.Add((Control) this.btnOk);
-            this.Controls.Add((Control) this.grpIssueTop);
+            this.Controls.Add(this.grpTopActions);
+            this.Controls.Add(this.pbFavorites);
+            this.Controls.Add(this.lblIssueStatus);
+            this.Controls.Add(this.grpIssueBottom);
+            this.Controls.Add(this.lblMandatoryFieldsStar);
+            this.Controls.Add(this.lblMandatoryFields);
+            this.Controls.Add(this.btnHelp);
+            this.Controls.Add(this.btnSetDisapproved);
+            this.Controls.Add(this.btnSetApproved);
+            this.Controls.Add(this.btnSetReopen);
+            this.Controls.Add(this.btnSetClosed);
+            this.Controls.Add(this.btnSetActive);
+            this.Controls.Add(this.btnSetResolved);
+            this.Controls.Add(this.btnResolveAndClose);
+            this.Controls.Add(this.grpCommentSnapshot);
+            this.Controls.Add(this.btnCancel);
+            this.Controls.Add(this.btnOk);
+            this.Controls.Add(this.grpIssueTop);
             this.FormBorderStyle = FormBorderStyle.FixedSingle;
             this.Icon = BcfManagerResources.Resources.Icon;
             this.MaximizeBox = false;
