@@ -2,7 +2,7 @@ namespace BCF_Manager
 {
     /// <summary>
     /// Members of Globals the panel's callers use that only the left-out copy (Globals.cs) declares,
-    /// joined here with the copy that is built (Globals.2.cs), and the names the callers use for
+    /// joined here with the copy that is built (Globals.Fields.cs), and the names the callers use for
     /// values declared elsewhere.
     /// </summary>
     public partial class Globals
