@@ -136,10 +136,9 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
 
   private string LogMessage(string methodName, RadTreeNode node, RadTreeNode targetNode)
   {
-    string str1 = methodName + (node == null ? "" : " Node: " + node.Text);
-    string str2 = str1 + (targetNode == null ? "" : " TargetNode: " + targetNode.Text);
+    string message = methodName + (node == null ? "" : " Node: " + node.Text) + (targetNode == null ? "" : " TargetNode: " + targetNode.Text);
     GC.KeepAlive(this);
-    return str2;
+    return message;
   }
 
   private unsafe void OnDragStarting(object sender, RadTreeViewDragCancelEventArgs e)

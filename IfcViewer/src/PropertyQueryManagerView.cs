@@ -322,21 +322,21 @@ public partial class PropertyQueryManagerView : IDisposable
     /// </summary>
     private string LogMessage(string eventName, RadTreeNode node, RadTreeNode targetNode)
     {
-        string str1;
+        string nodeText;
         if (node == null)
-            str1 = "";
+            nodeText = "";
         else
-            str1 = node.Text;
-        string str2;
+            nodeText = node.Text;
+        string targetText;
         if (targetNode == null)
-            str2 = "";
+            targetText = "";
         else
-            str2 = targetNode.Text;
-        var num1 = node != null ? node.Level : -1;
-        var num2 = targetNode != null ? targetNode.Level : -1;
-        var s0 = "PropertyQueryManagerView::" + eventName + " : " + str1 + " Level: " + num1.ToString() + " TargetNode:" + str2 + " Level:" + num2.ToString();
+            targetText = targetNode.Text;
+        var nodeLevel = node != null ? node.Level : -1;
+        var targetLevel = targetNode != null ? targetNode.Level : -1;
+        var message = "PropertyQueryManagerView::" + eventName + " : " + nodeText + " Level: " + nodeLevel.ToString() + " TargetNode:" + targetText + " Level:" + targetLevel.ToString();
         GC.KeepAlive(this);
-        return s0;
+        return message;
     }
 
     private unsafe void OnDragStopped(object sender, EventArgs e)

@@ -483,16 +483,16 @@ namespace BCF_Manager
 
         private uint GetAddOnVersion()
         {
-            uint num = Globals.mDataModel.GetVersionCheckStatus();
+            uint status = Globals.mDataModel.GetVersionCheckStatus();
             // Polls up to 10 more times, 100 ms apart, while the status is 0 or 1. That blocks the
             // calling thread for at most about one second. After that the last status is returned,
             // even if it is still 0 or 1.
-            for (int num2 = 10; num <= 1 && num2 > 0; num2--)
+            for (int retries = 10; status <= 1 && retries > 0; retries--)
             {
                 Thread.Sleep(100);
-                num = Globals.mDataModel.GetVersionCheckStatus();
+                status = Globals.mDataModel.GetVersionCheckStatus();
             }
-            return num;
+            return status;
         }
 
         private void CheckAddOnVersion()
