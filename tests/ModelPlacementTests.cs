@@ -194,7 +194,9 @@ namespace JaltaTraZoom.Tests
                 Entry(zip, "modelreferences/m2.xml", ModelFile("m2", "b.ifc", "files/2.ifc", "<X>0</X><Y>0</Y><Z>3000</Z>", "<X>1</X><Y>0</Y><Z>0</Z>"));
                 Entry(zip, "modelgroups/g1.xml", "<ModelGroup><Identifier>g1</Identifier><Name>ARK</Name></ModelGroup>");
                 Entry(zip, "modelgroups/g2.xml", "<ModelGroup><Identifier>g2</Identifier><Name>STR</Name></ModelGroup>");
-                Entry(zip, "links/l1.xml", "<Link><TypeName>modelfiles</TypeName><From>g1</From><To><Guid>m1</Guid></To></Link>");
+                // A second model of the first group has the same name: it is left out, and the rest still extracted.
+                Entry(zip, "modelreferences/m4.xml", ModelFile("m4", "a.ifc", "files/2.ifc", "<X>0</X><Y>0</Y><Z>0</Z>", "<X>1</X><Y>0</Y><Z>0</Z>"));
+                Entry(zip, "links/l1.xml", "<Link><TypeName>modelfiles</TypeName><From>g1</From><To><Guid>m1</Guid><Guid>m4</Guid></To></Link>");
                 // The second group also names a model the project does not hold: it is left out.
                 Entry(zip, "links/l2.xml", "<Link><TypeName>modelfiles</TypeName><From>g2</From><To><Guid>m2</Guid><Guid>m3</Guid></To></Link>");
                 foreach (string name in new[] { "1", "2" })

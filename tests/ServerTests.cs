@@ -288,6 +288,10 @@ namespace JaltaTraZoom.Tests
                 new[] { (door, "Door too narrow for beds", "2026-02-01T10:00:00Z"), (wall, "Wall clashes with pipe", "2026-03-01T10:00:00Z") }));
             Assert.Single(messages); // changed by another user meanwhile
             Assert.Equal("Active", (string)Stored(wall).Attribute("TopicStatus"));
+            ContextMenuStrip menu = RightClick("Wall");
+            Assert.Contains("Overwrite and publish", menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            Assert.Contains("Discard changes and reload", menu.Items.Cast<ToolStripItem>().Select(i => i.Text));
+            menu.Close();
             int item = Enumerable.Range(0, 2).First(i => (uint)Call(panel, "GetIssueIndexByItemIndex", i) == (uint)Project.GetIssueIndexByGuid(wall));
             var shown = new List<string>();
             Modal(() => typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Field<DataGridView>(panel, "dgvIssues"), new object[] { new DataGridViewCellEventArgs(Field<DataGridView>(panel, "dgvIssues").Columns[Globals.ISSUE_COLUMNNAME_TOPUBLISH].Index, item) }), dialog =>

@@ -206,11 +206,12 @@ namespace AlleTro
         private void tables_timerSafeguard_Tick(object sender, EventArgs e)
         {
             //Start the drag from the timeout of the safeguard timer to solve initial drag failure issues
+            // The timer stops first: the drag's message loop would otherwise tick it again.
+            tables_timerSafeguard.Stop();
             if (tables_draggedNode != null)
             {
                 TableSetsTreeView.DoDragDrop(tables_draggedNode, tables_currentEffect);
             }
-            tables_timerSafeguard.Stop();
         }
         #endregion
 

@@ -620,12 +620,13 @@ namespace AlleTro
         }
         private void timerSafeguard_Tick(object sender, EventArgs e)
         {
+            // The timer stops first: the drag's message loop would otherwise tick it again.
+            timerSafeguard.Stop();
+
             // draggedNode may already be null if the drop or DragEnding ran before the tick; then
             // no drag is started.
             if (draggedNode != null)
                 SmartViewSetsTreeView.DoDragDrop(draggedNode, currentEffect);
-
-            timerSafeguard.Stop();
 
         }
 

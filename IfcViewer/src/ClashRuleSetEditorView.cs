@@ -11,8 +11,7 @@ public sealed class ClashRuleSetEditorView : IDisposable
     IfcViewer.IHost.IGuiClashRuleSetEditorView _clashRuleSetEditorForm;
     Form _clashRuleSetDialog;
     /// <summary>
-    /// Null after construction. It must be set before SetClashRuleSetName, which passes it straight
-    /// to native code.
+    /// Null after construction; SetClashRuleSetPtr gives it the set the editor opens.
     /// </summary>
     unsafe Zoom.ClashRuleSet* _clashRuleSet;
 
@@ -26,6 +25,12 @@ public sealed class ClashRuleSetEditorView : IDisposable
     public unsafe Zoom.ClashRuleSet* GetClashRuleSet()
     {
         return this._clashRuleSet;
+    }
+
+    /// <summary>The set the core opens in the editor; SetClashRuleSetName writes to it.</summary>
+    public unsafe void SetClashRuleSetPtr(Zoom.ClashRuleSet* clashRuleSet)
+    {
+        this._clashRuleSet = clashRuleSet;
     }
 
     /// <summary>

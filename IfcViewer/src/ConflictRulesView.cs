@@ -56,6 +56,8 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
   private void OnTreeCollectionChanged()
   {
     this._preventFormattingEvent = true;
+    this._preventSelectionEvent = true;
+    this._preventExpandedEvent = true;
     // The scroll position is read before Nodes.Clear, which would reset it.
     int scrollValue = this._treeView.VScrollBar.Value;
     this._treeView.BeginUpdate();
@@ -63,8 +65,6 @@ internal sealed partial class ConflictRulesView : IManagedConflictRulesView, IDi
     this._treeView.ClearSelection();
     // Reapplies the stored multi-select mode, because the rebuild may come from a mode switch.
     this._treeView.MultiSelect = this._multiSelect;
-    this._preventSelectionEvent = true;
-    this._preventExpandedEvent = true;
     this.BuildTree();
     this.RestoreTreeNodeItemState();
     this._preventSelectionEvent = false;

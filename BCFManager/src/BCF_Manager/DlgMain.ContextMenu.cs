@@ -135,8 +135,11 @@ namespace BCF_Manager
                     if (existsPublishProblem)
                     {
                         // With a publish problem present, AllowPublish stays false, so this issue
-                        // suppresses the publish item for the whole selection.
-                        issue.GetActiveError().GetCode();
+                        // suppresses the publish item for the whole selection. The changes can be
+                        // discarded, and a change made meanwhile on the server can be overwritten,
+                        // as the issue's publish icon offers.
+                        visible.OverwritePublish = issue.GetActiveError().GetCode() == BC_MessageCode.messageCodePublishFailedModified;
+                        visible.DiscardReload = true;
                     }
                     else
                     {

@@ -34,6 +34,7 @@ namespace IfcViewer
             frontend.EditRuleSet = set =>
             {
                 IHost.IGuiClashRuleSetEditorView setEditor = _host.GetClashRuleSetEditorView();
+                _clashRuleSetEditorView.SetClashRuleSetPtr((Zoom.ClashRuleSet*)set.Set);
                 setEditor.SetNameOfClashRuleSet(set.Name, set.Description, GetString("GUI_EDIT"));
                 return setEditor.GetClashRuleSetEditorForm().ShowDialog() == DialogResult.OK;
             };

@@ -22,6 +22,8 @@ namespace AlleTro.BIMSightImporter.Converter
     private readonly List<ModelReference> modelReferences;
     private readonly List<ModelGroup> modelGroups;
     private readonly List<Links> links;
+    /// <summary>The files this run extracted, once for each model written.</summary>
+    private readonly List<string> extractedPaths = new List<string>();
     private Manifest manifest;
     private readonly BackgroundWorker backgroundWorker;
 
@@ -415,7 +417,7 @@ namespace AlleTro.BIMSightImporter.Converter
     }
 
     /// <summary>
-    /// An exception here stops any remaining extractions, but Run continues with the next step.
+    /// A model that fails to extract is logged and left out; the others are still extracted.
     /// </summary>
     private void CopyIfcFilesToModelGroupDirectories()
     {
@@ -452,7 +454,14 @@ namespace AlleTro.BIMSightImporter.Converter
           // The model name comes straight from the archive XML. It may contain separators or "..",
           // which is why the path is checked before extraction.
           string extractPath = Path.Combine(targetProjectPath, modelGroup.GetName(), modelReference.GetName());
-          ExtractArchiveEntry(modelReference.GetLocation(), extractPath);
+          try
+          {
+            ExtractArchiveEntry(modelReference.GetLocation(), extractPath);
+          }
+          catch (Exception e)
+          {
+            SharedPrivivexLogging.Log.Write(e.Message + Environment.NewLine + e.StackTrace);
+          }
         }
       }
     }
@@ -486,8 +495,9 @@ namespace AlleTro.BIMSightImporter.Converter
     }
 
     /// <summary>
-    /// The archive is reopened for every file. ExtractToFile without overwrite throws if the file
-    /// already exists, and the caller catches that.
+    /// The archive is reopened for every file. A file left by an earlier import is overwritten;
+    /// one written by this run for another model of the same name is not: ExtractToFile then
+    /// throws, and the caller catches that.
     /// </summary>
     private void ExtractArchiveEntry(string fullName, string extractPath)
     {
@@ -504,7 +514,8 @@ namespace AlleTro.BIMSightImporter.Converter
         {
           if (entry.FullName == fullName)
           {
-            entry.ExtractToFile(extractPath);
+            entry.ExtractToFile(extractPath, !extractedPaths.Contains(extractPath));
+            extractedPaths.Add(extractPath);
           }
         }
       }
@@ -533,8 +544,7 @@ namespace AlleTro.BIMSightImporter.Converter
     }
 
     /// <summary>
-    /// Paths are recorded even when extraction failed or was refused, so an entry in these lists
-    /// does not guarantee the file exists.
+    /// Only the models whose file this run extracted are recorded.
     /// </summary>
     private void TryCreateIfcFilesData()
     {
@@ -557,6 +567,10 @@ namespace AlleTro.BIMSightImporter.Converter
           }
 
           string path = Path.Combine(targetProjectPath, modelGroup.GetName(), modelReference.GetName());
+          if (!extractedPaths.Remove(path))
+          {
+            continue;
+          }
           IfcFilesPaths.Add(path);
           IfcFilesPrefix.Add(modelGroup.GetName());
           double[] translations = CreateTranslationCoordinates(modelReference);
